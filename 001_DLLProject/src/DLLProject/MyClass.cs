@@ -1,0 +1,10 @@
+namespace DLLProject
+{
+    /// <summary>
+    /// Declares no members, so instances carry no state.
+    /// </summary>
+    public class MyClass
+    {
+        
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Beltelio.Lobi.SDK {
+	/// <summary>
+	/// Lobi rec API bridge.
+	/// </summary>
+	public class LobiRecAPIBridge {
+	}
+
+}

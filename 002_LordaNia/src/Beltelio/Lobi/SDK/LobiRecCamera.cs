@@ -1,0 +1,17 @@
+using UnityEngine;
+
+namespace Beltelio.Lobi.SDK {
+
+	public class LobiRecCamera : MonoBehaviour {
+		
+		public LobiRecCamera() {}
+		
+		/// <summary>
+		/// Runs before this camera renders each frame, so the script must be on a Camera.
+		/// </summary>
+		void OnPreRender() {
+			LobiRec.CameraPreRender();
+		}
+	}
+
+}

@@ -1,0 +1,17 @@
+/// <summary>
+/// The numbers follow declaration order from 0. For example, GACHA_PREMIUM_10 is 10.
+/// </summary>
+public enum COMMISSION_TYPE {
+	NONE,
+	LOGIN,
+	QUEST_CLEAR,
+	UNIT_BOOK,
+	UNIT_SELL,
+	UNIT_COMBINE_STRENGTH,
+	UNIT_COMBINE_EVOLVE,
+	UNIT_COMBINE_EVOLVE_RANK,
+	GACHA_NORMAL,
+	GACHA_PREMIUM,
+	GACHA_PREMIUM_10,
+	SIZEOF,
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class CriAtomLobiRecDelegates : Beltelio.Lobi.SDK.ILobiRecDelegates
+{
+    public void BeforeStartCapturingDelegate()
+    {
+        CriAtomBridgeLobiRec.StartRecording();
+    }
+
+    public void AfterStartCapturingDelegate()
+    {
+    }
+
+    public void BeforeStopCapturingDelegate()
+    {
+    }
+
+    public void AfterStopCapturingDelegate()
+    {
+        CriAtomBridgeLobiRec.StopRecording();
+    }
+
+}

@@ -1,0 +1,4 @@
+public static class FriendUI_BaseObjName
+{
+	public const string MenuBg = "MenuBg";	// MenuBg
+}

@@ -1,0 +1,5 @@
+public static class ItemIconObjName
+{
+	public const string Frame = "Frame";	// Frame
+	public const string Text = "Text";	// Text
+}

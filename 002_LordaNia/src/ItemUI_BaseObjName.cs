@@ -1,0 +1,4 @@
+public static class ItemUI_BaseObjName
+{
+	public const string MenuBg = "MenuBg";	// MenuBg
+}

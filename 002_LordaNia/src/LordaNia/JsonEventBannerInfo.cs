@@ -1,0 +1,8 @@
+namespace LordaNia
+{
+	public class JsonEventBannerInfo
+	{
+	    public string image_url;
+	    public string link_value;
+	}
+}

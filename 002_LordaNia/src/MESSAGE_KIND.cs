@@ -1,0 +1,32 @@
+/// <summary>
+/// The numbers follow declaration order from 0. Append new kinds just before SIZEOF, because
+/// inserting one renumbers every later member.
+/// </summary>
+public enum MESSAGE_KIND {
+	NONE,
+	PRESENT,
+	LOGIN_BONUS,
+	SERIAL_CODE,
+	RAID_BOSS_REWARD,
+	RAID_BOSS_ACHIEVEMENT,
+	INVITE,
+	DAILY_BONUS,
+	DAILY_BONUS_2,
+	BRIDGE_TEST,
+	APPLI_STYLE,
+	DRAMEVIO_OFFICIAL,
+	DRAMEVIO_PRE_REGIST,
+	YOYAKU_TOP10,
+	GAME_GIFT,
+	NICO_PREMIUM,
+	EVENT_ACHIEVEMENT_REWARD,
+	DENGEKI,
+	LOBI_COMMUNITY_JOIN,
+	COMMISSION,
+	NAZOKUE,
+	DENGEKI_B,
+	COMEBACK_BONUS,
+	MPF_BATTLE_REWARD,
+	DL90,
+	SIZEOF,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The numbers follow declaration order from 0. Add new kinds just before SIZEOF.
+/// </summary>
+public enum MISSION_KIND {
+	NONE,
+	QUEST,
+	BATTLE,
+	SIZEOF,
+}

@@ -1,0 +1,34 @@
+/// <summary>
+/// Object names for the quest select screen. The values are the same as the event and helper select
+/// screens.
+/// </summary>
+public static class QuestUI_QuestSelectObjName
+{
+    //! メインルート
+
+    public const string MainRoot = "MainRoot";
+    //! スクロールパネルベース
+
+    public const string ScrollPanelBase = "ScrollPanelBase";
+    //! スクロールバー
+
+    public const string ScrollBar = "ScrollBar";
+    //! スライダー
+
+    public const string Slider = "Slider";
+    //! スクロールビュー
+
+    public const string ScrollView = "ScrollView";
+    //! グリッド
+
+    public const string Grid = "Grid";
+    //! ページタイトル
+
+    public const string PageTitle = "PageTitle";
+    //! 戻る
+
+    public const string BackBtn = "BackBtn";
+    //! カスタムラベル
+
+    public const string LabelCustom = "LabelCustom";
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to MoveObject; it exists only as a separate component type.
+/// </summary>
+public class ScaleObject : MoveObject
+{
+
+}

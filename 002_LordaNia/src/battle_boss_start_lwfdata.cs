@@ -1,0 +1,11 @@
+/// <summary>
+/// LWF names and paths. Path is FolderPath + Name.
+/// </summary>
+public static class battle_boss_start_lwfdata
+{
+	public const string Name = "battle_boss_start";
+	public const string Path = "AssetBundleData/Scene/Battle/LWF/Battle/battle_boss_start.lwfdata/battle_boss_start";
+	public const string FolderPath = "AssetBundleData/Scene/Battle/LWF/Battle/battle_boss_start.lwfdata/";
+	public const string End = "End";
+	public const string Start = "Start";
+}

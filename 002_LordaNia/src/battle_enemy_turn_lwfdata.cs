@@ -1,0 +1,11 @@
+/// <summary>
+/// LWF names and paths. Path is FolderPath + Name.
+/// </summary>
+public static class battle_enemy_turn_lwfdata
+{
+	public const string Name = "battle_enemy_turn";
+	public const string Path = "AssetBundleData/Scene/Battle/LWF/Battle/battle_enemy_turn.lwfdata/battle_enemy_turn";
+	public const string FolderPath = "AssetBundleData/Scene/Battle/LWF/Battle/battle_enemy_turn.lwfdata/";
+	public const string End = "End";
+	public const string Start = "Start";
+}
