@@ -1,0 +1,219 @@
+// Stands in for the Unity engine: position, rotation and scale of a GameObject, and its place in the hierarchy.
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.Hosting;
+
+namespace UnityEngine
+{
+	public enum Space
+	{
+		World = 0,
+		Self = 1,
+	}
+
+	public class Transform : Component, IEnumerable
+	{
+		internal Transform m_parent;
+		internal readonly List<Transform> m_children = new List<Transform>();
+		Vector3 m_localPosition = Vector3.zero;
+		Quaternion m_localRotation = Quaternion.identity;
+		Vector3 m_localScale = Vector3.one;
+
+		internal Transform(GameObject owner) : base(owner) { }
+
+		// ---- hierarchy ----
+
+		public Transform parent
+		{
+			get { return m_parent; }
+			set { SetParent(value, true); }
+		}
+
+		public void SetParent(Transform parent) { SetParent(parent, true); }
+		public void SetParent(Transform parent, bool worldPositionStays)
+		{
+			if (IsNull(parent)) parent = null;
+			if (parent == m_parent) return;
+			for (Transform t = parent; t != null; t = t.m_parent) {
+				if (t == this) { Debug.LogError("Setting the parent of a transform to itself or its child is not allowed: " + name); return; }
+			}
+			Vector3 worldPos = position;
+			Quaternion worldRot = rotation;
+			Vector3 worldScale = lossyScale;
+			bool keptOnLoad = root.gameObject.m_dontDestroyOnLoad;
+			if (m_parent != null) m_parent.m_children.Remove(this);
+			m_parent = parent;
+			if (parent != null) parent.m_children.Add(this);
+			else if (keptOnLoad) gameObject.m_dontDestroyOnLoad = true;
+			if (worldPositionStays) {
+				position = worldPos;
+				rotation = worldRot;
+				Vector3 ps = parent != null ? parent.lossyScale : Vector3.one;
+				m_localScale = new Vector3(Div(worldScale.x, ps.x), Div(worldScale.y, ps.y), Div(worldScale.z, ps.z));
+			}
+			gameObject.RefreshTree();
+		}
+
+		/// <summary>Puts this transform under the parent as a clone is built: no callbacks, local values kept.</summary>
+		internal void AttachRaw(Transform parent)
+		{
+			m_parent = parent;
+			parent.m_children.Add(this);
+		}
+
+		internal void DetachRaw()
+		{
+			if (m_parent != null) m_parent.m_children.Remove(this);
+			m_parent = null;
+		}
+
+		public Transform root
+		{
+			get
+			{
+				Transform t = this;
+				while (t.m_parent != null) t = t.m_parent;
+				return t;
+			}
+		}
+
+		public int childCount { get { return m_children.Count; } }
+
+		public Transform GetChild(int index)
+		{
+			if (index < 0 || index >= m_children.Count) throw new UnityException("Transform child out of bounds");
+			return m_children[index];
+		}
+
+		public bool IsChildOf(Transform parent)
+		{
+			for (Transform t = this; t != null; t = t.m_parent) {
+				if (t == parent) return true;
+			}
+			return false;
+		}
+
+		public void DetachChildren()
+		{
+			foreach (Transform child in m_children.ToArray()) child.SetParent(null, true);
+		}
+
+		public IEnumerator GetEnumerator() { return m_children.ToArray().GetEnumerator(); }
+
+		/// <summary>Finds a child by name or by a "a/b/c" path below this transform.</summary>
+		public Transform Find(string name) { return FindPath(name, true); }
+		public Transform FindChild(string name) { return FindPath(name, true); }
+
+		/// <summary>With <paramref name="make"/>, a placeholder makes a blank child for a missing name.</summary>
+		internal Transform FindPath(string path, bool make)
+		{
+			if (path == null) return null;
+			Transform current = this;
+			foreach (string part in path.Split('/')) {
+				if (part.Length == 0) continue;
+				Transform next = null;
+				foreach (Transform child in current.m_children) {
+					if (!child.m_destroyed && child.name == part) { next = child; break; }
+				}
+				if (next == null) {
+					if (!make || !current.gameObject.m_placeholder) return null;
+					next = EngineCore.MakeBlankChild(current.gameObject, part).transform;
+				}
+				current = next;
+			}
+			return current;
+		}
+
+		// ---- local values ----
+
+		public Vector3 localPosition { get { return m_localPosition; } set { m_localPosition = value; } }
+		public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value; } }
+		public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
+		public Vector3 localEulerAngles { get { return m_localRotation.eulerAngles; } set { m_localRotation = Quaternion.Euler(value); } }
+
+		// ---- world values ----
+
+		public Vector3 position
+		{
+			get { return m_parent == null ? m_localPosition : m_parent.TransformPoint(m_localPosition); }
+			set { m_localPosition = m_parent == null ? value : m_parent.InverseTransformPoint(value); }
+		}
+
+		public Quaternion rotation
+		{
+			get { return m_parent == null ? m_localRotation : m_parent.rotation * m_localRotation; }
+			set { m_localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
+		}
+
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+
+		public Vector3 lossyScale { get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); } }
+
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
+		public Vector3 right { get { return rotation * Vector3.right; } }
+		public Vector3 up { get { return rotation * Vector3.up; } }
+
+		public Vector3 TransformPoint(Vector3 point)
+		{
+			Vector3 p = m_localRotation * Vector3.Scale(m_localScale, point) + m_localPosition;
+			return m_parent == null ? p : m_parent.TransformPoint(p);
+		}
+		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
+
+		public Vector3 InverseTransformPoint(Vector3 point)
+		{
+			Vector3 p = m_parent == null ? point : m_parent.InverseTransformPoint(point);
+			p = Quaternion.Inverse(m_localRotation) * (p - m_localPosition);
+			return new Vector3(Div(p.x, m_localScale.x), Div(p.y, m_localScale.y), Div(p.z, m_localScale.z));
+		}
+		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
+
+		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
+		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
+
+		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
+
+		// ---- movement ----
+
+		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
+		public void Translate(Vector3 translation, Space relativeTo)
+		{
+			position += relativeTo == Space.World ? translation : TransformDirection(translation);
+		}
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
+		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
+
+		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
+		public void Rotate(Vector3 eulerAngles, Space relativeTo)
+		{
+			Quaternion q = Quaternion.Euler(eulerAngles);
+			if (relativeTo == Space.Self) m_localRotation = m_localRotation * q;
+			else rotation = q * rotation;
+		}
+		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
+		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
+		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
+		public void Rotate(Vector3 axis, float angle, Space relativeTo)
+		{
+			Quaternion q = Quaternion.AngleAxis(angle, axis);
+			if (relativeTo == Space.Self) m_localRotation = m_localRotation * q;
+			else rotation = q * rotation;
+		}
+
+		public void RotateAround(Vector3 point, Vector3 axis, float angle)
+		{
+			Quaternion q = Quaternion.AngleAxis(angle, axis);
+			position = point + q * (position - point);
+			rotation = q * rotation;
+		}
+
+		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
+		public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
+		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
+		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+		{
+			Vector3 dir = worldPosition - position;
+			if (dir != Vector3.zero) rotation = Quaternion.LookRotation(dir, worldUp);
+		}
+	}
+}
