@@ -7,24 +7,14 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform
 	{
-		OSXEditor = 0,
-		OSXPlayer = 1,
-		WindowsPlayer = 2,
-		WindowsEditor = 7,
 		IPhonePlayer = 8,
 		Android = 11,
-		LinuxPlayer = 13,
 	}
 
 	public enum SystemLanguage
 	{
-		Chinese = 6,
 		English = 10,
-		French = 14,
-		German = 15,
 		Japanese = 22,
-		Korean = 23,
-		Unknown = 42,
 	}
 
 	public static class Application
@@ -53,7 +43,6 @@ namespace UnityEngine
 
 		public static string loadedLevelName { get { return s_loadedLevelName; } }
 		public static int loadedLevel { get { return s_loadedLevel; } }
-		public static int levelCount { get { return Engine.Scenes.Count; } }
 
 		internal static void SetLoadedLevel(string name)
 		{
@@ -91,7 +80,6 @@ namespace UnityEngine
 
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static bool isPlaying { get { return true; } }
-		public static bool isEditor { get { return false; } }
 		public static SystemLanguage systemLanguage { get { return Engine.SystemLanguage; } }
 		public static string persistentDataPath { get { return Engine.SaveFolder; } }
 		public static string temporaryCachePath { get { return Path.Combine(Engine.SaveFolder, "cache"); } }

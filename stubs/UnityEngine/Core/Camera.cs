@@ -13,43 +13,34 @@ namespace UnityEngine
 		public float orthographicSize { get; set; } = 5f;
 		public bool orthographic { get; set; }
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
-		public Color backgroundColor { get; set; } = new Color(0.192f, 0.302f, 0.475f, 0f);
 		/// <summary>The viewport, as fractions of the screen.</summary>
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
-		public Rect pixelRect
+		Rect pixelRect
 		{
 			get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); }
-			set { rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); }
 		}
-		public float pixelWidth { get { return pixelRect.width; } }
-		public float pixelHeight { get { return pixelRect.height; } }
 
 		public float aspect
 		{
-			get { return m_aspect > 0f ? m_aspect : (pixelHeight > 0f ? pixelWidth / pixelHeight : 1f); }
+			get { Rect r = pixelRect; return m_aspect > 0f ? m_aspect : (r.height > 0f ? r.width / r.height : 1f); }
 			set { m_aspect = value; }
 		}
-		public void ResetAspect() { m_aspect = -1f; }
-
-		public static Camera current { get { return null; } }
 
 		public static Camera main
 		{
 			get
 			{
 				foreach (Camera c in Enabled()) {
-					if (c.CompareTag("MainCamera")) return c;
+					if (c.tag == "MainCamera") return c;
 				}
 				return null;
 			}
 		}
 
 		public static Camera[] allCameras { get { return Enabled().ToArray(); } }
-		public static int allCamerasCount { get { return Enabled().Count; } }
 
 		static List<Camera> Enabled()
 		{
@@ -87,22 +78,10 @@ namespace UnityEngine
 			return new Vector3(r.x + (nx + 1f) * 0.5f * r.width, r.y + (ny + 1f) * 0.5f * r.height, local.z);
 		}
 
-		public Vector3 ScreenToViewportPoint(Vector3 position)
-		{
-			Rect r = pixelRect;
-			return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
-		}
-
-		public Vector3 ViewportToScreenPoint(Vector3 position)
-		{
-			Rect r = pixelRect;
-			return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
-		}
-
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			Vector3 origin = ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
-			Vector3 direction = orthographic ? transform.forward : origin - transform.position;
+			Vector3 direction = orthographic ? transform.rotation * Vector3.forward : origin - transform.position;
 			return new Ray(origin, direction);
 		}
 	}

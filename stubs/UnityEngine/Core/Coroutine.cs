@@ -26,25 +26,18 @@ namespace UnityEngine
 	{
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction
-	{
-	}
-
 	public class AsyncOperation : YieldInstruction, IWaitable
 	{
 		internal bool m_isDone;
-		bool m_allowSceneActivation = true;
 
 		public bool isDone { get { return m_isDone; } }
-		public float progress { get { return m_isDone ? 1f : (m_allowSceneActivation ? 0f : 0.9f); } }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get { return m_allowSceneActivation; } set { m_allowSceneActivation = value; } }
+		public float progress { get { return m_isDone ? 1f : 0f; } }
 	}
 
 	public sealed class Coroutine : YieldInstruction
 	{
-		internal enum Phase { Fixed, Update, EndOfFrame }
-		enum Wait { Frame, Seconds, EndOfFrame, Fixed, Until }
+		internal enum Phase { Update, EndOfFrame }
+		enum Wait { Frame, Seconds, EndOfFrame, Until }
 
 		internal readonly MonoBehaviour m_owner;
 		internal readonly IEnumerator m_routine;
@@ -103,7 +96,6 @@ namespace UnityEngine
 			m_until = null;
 			if (y is WaitForSeconds s) { m_wait = Wait.Seconds; m_wakeTime = Time.time + s.m_Seconds; }
 			else if (y is WaitForEndOfFrame) { m_wait = Wait.EndOfFrame; if (EngineCore.s_inFrame) m_wakeFrame = Time.frameCount; }
-			else if (y is WaitForFixedUpdate) m_wait = Wait.Fixed;
 			else if (y is Coroutine || y is IWaitable) { m_wait = Wait.Until; m_until = y; }
 			else m_wait = Wait.Frame;
 		}
@@ -112,7 +104,6 @@ namespace UnityEngine
 		{
 			if (m_done || Time.frameCount < m_wakeFrame) return false;
 			switch (m_wait) {
-				case Wait.Fixed: return phase == Phase.Fixed;
 				case Wait.EndOfFrame: return phase == Phase.EndOfFrame;
 				case Wait.Seconds: return phase == Phase.Update && Time.time >= m_wakeTime;
 				case Wait.Until:

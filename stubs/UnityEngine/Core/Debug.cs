@@ -16,17 +16,12 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
-
 		public static void Log(object message) { Write(message, LogType.Log); }
 		public static void Log(object message, Object context) { Write(message, LogType.Log); }
 		public static void LogWarning(object message) { Write(message, LogType.Warning); }
-		public static void LogWarning(object message, Object context) { Write(message, LogType.Warning); }
 		public static void LogError(object message) { Write(message, LogType.Error); }
-		public static void LogError(object message, Object context) { Write(message, LogType.Error); }
 
-		public static void LogException(Exception exception) { LogException(exception, null); }
-		public static void LogException(Exception exception, Object context)
+		public static void LogException(Exception exception)
 		{
 			if (exception == null) return;
 			string text = exception.GetType().Name + ": " + exception.Message;
@@ -39,13 +34,8 @@ namespace UnityEngine
 		/// <summary>Pauses the editor; a device player has no editor to pause, so the request is only logged.</summary>
 		public static void Break() { Write("Debug.Break", LogType.Log); }
 
-		/// <summary>Lines are drawn in the editor's scene view only; a player draws nothing.</summary>
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
+		/// <summary>Rays are drawn in the editor's scene view only; a player draws nothing.</summary>
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 
 		static void Write(object message, LogType type)
 		{

@@ -35,10 +35,7 @@ namespace UnityEngine.Hosting
 				Time.Advance(Engine.FrameStep);
 				Input.BeginFrame();
 				RunStarts();
-				if (Time.timeScale > 0f) {
-					RunCallback("FixedUpdate");
-					RunCoroutines(Coroutine.Phase.Fixed);
-				}
+				if (Time.timeScale > 0f) RunCallback("FixedUpdate");
 				RunCallback("Update");
 				RunCoroutines(Coroutine.Phase.Update);
 				RunCallback("LateUpdate");
@@ -405,6 +402,15 @@ namespace UnityEngine.Hosting
 		{
 			Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
 			if (s_typesByName == null || assemblies.Length != s_assemblyCount) {
+				// Assemblies the program references but has not touched yet hold the game's types too.
+				foreach (Assembly a in assemblies) {
+					if (IsFramework(a)) continue;
+					foreach (AssemblyName referenced in a.GetReferencedAssemblies()) {
+						try { Assembly.Load(referenced); }
+						catch (Exception) { }
+					}
+				}
+				assemblies = AppDomain.CurrentDomain.GetAssemblies();
 				Dictionary<string, List<Type>> index = new Dictionary<string, List<Type>>();
 				foreach (Assembly a in assemblies) {
 					if (IsFramework(a)) continue;
@@ -452,7 +458,6 @@ namespace UnityEngine.Hosting
 		{
 			while (s_loads.Count > 0) {
 				PendingLoad load = s_loads[0];
-				if (load.operation != null && !load.operation.allowSceneActivation) return;
 				s_loads.RemoveAt(0);
 				LoadNow(load.name, load.additive);
 				if (load.operation != null) load.operation.m_isDone = true;

@@ -41,7 +41,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 
 		public string tag { get { return m_tag; } set { m_tag = value ?? "Untagged"; } }
-		public bool CompareTag(string tag) { return m_tag == tag; }
 
 		public int layer
 		{
@@ -200,17 +199,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = m_transform; t != null; t = t.m_parent) {
-				if (!t.gameObject.activeInHierarchy) continue;
-				Component c = t.gameObject.FindComponent(type);
-				if (c != null) return c;
-			}
-			return null;
-		}
-
 		static T[] ToArray<T>(Component[] items)
 		{
 			T[] result = new T[items.Length];
@@ -244,7 +232,6 @@ namespace UnityEngine
 			GameObject[] all = FindGameObjectsWithTag(tag);
 			return all.Length > 0 ? all[0] : null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{

@@ -15,35 +15,21 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0,
-		Backspace = 8,
-		Tab = 9,
-		Return = 13,
-		Escape = 27,
 		Space = 32,
 		UpArrow = 273,
 		DownArrow = 274,
 		RightArrow = 275,
 		LeftArrow = 276,
-		Mouse0 = 323,
-		Mouse1 = 324,
-		Mouse2 = 325,
 	}
 
 	public struct Touch
 	{
-		internal int m_FingerId;
 		internal Vector2 m_Position;
 		internal Vector2 m_PositionDelta;
-		internal float m_TimeDelta;
-		internal int m_TapCount;
 		internal TouchPhase m_Phase;
 
-		public int fingerId { get { return m_FingerId; } }
 		public Vector2 position { get { return m_Position; } }
 		public Vector2 deltaPosition { get { return m_PositionDelta; } }
-		public float deltaTime { get { return m_TimeDelta; } }
-		public int tapCount { get { return m_TapCount; } }
 		public TouchPhase phase { get { return m_Phase; } }
 	}
 
@@ -136,11 +122,8 @@ namespace UnityEngine
 		{
 			if (index < 0 || index >= touchCount) throw new ArgumentException("Index out of bounds.");
 			return new Touch {
-				m_FingerId = 0,
 				m_Position = s_position,
 				m_PositionDelta = s_delta,
-				m_TimeDelta = Time.deltaTime,
-				m_TapCount = 1,
 				m_Phase = s_phase,
 			};
 		}
@@ -150,10 +133,8 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return new Vector3(s_position.x, s_position.y, 0f); } }
 		public static bool GetMouseButton(int button) { return button == 0 && s_down; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && s_pressed; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && s_released; }
 
 		public static bool GetKeyDown(KeyCode key) { return Array.IndexOf(s_keys, key) >= 0; }
-		public static bool GetKey(KeyCode key) { return GetKeyDown(key); }
 		public static string inputString { get { return s_inputString; } }
 
 		public static float GetAxis(string axisName)

@@ -44,7 +44,7 @@ namespace UnityEngine
 			return other is Object o && this == o;
 		}
 		public override int GetHashCode() { return m_instanceId; }
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+		public override string ToString() { return m_destroyed ? "null" : name + " (" + GetType().FullName + ")"; }
 
 		// ---- destruction ----
 

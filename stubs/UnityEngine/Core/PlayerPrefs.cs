@@ -30,13 +30,11 @@ namespace UnityEngine
 		}
 
 		public static void SetString(string key, string value) { Values[key] = value ?? ""; }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue)
+		public static string GetString(string key)
 		{
 			string value;
-			return Values.TryGetValue(key, out value) ? value : defaultValue;
+			return Values.TryGetValue(key, out value) ? value : "";
 		}
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
 		public static void Save()
 		{

@@ -5,12 +5,6 @@ using UnityEngine.Hosting;
 
 namespace UnityEngine
 {
-	public enum Space
-	{
-		World = 0,
-		Self = 1,
-	}
-
 	public class Transform : Component, IEnumerable
 	{
 		internal Transform m_parent;
@@ -29,8 +23,7 @@ namespace UnityEngine
 			set { SetParent(value, true); }
 		}
 
-		public void SetParent(Transform parent) { SetParent(parent, true); }
-		public void SetParent(Transform parent, bool worldPositionStays)
+		void SetParent(Transform parent, bool worldPositionStays)
 		{
 			if (IsNull(parent)) parent = null;
 			if (parent == m_parent) return;
@@ -85,19 +78,6 @@ namespace UnityEngine
 			return m_children[index];
 		}
 
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; t != null; t = t.m_parent) {
-				if (t == parent) return true;
-			}
-			return false;
-		}
-
-		public void DetachChildren()
-		{
-			foreach (Transform child in m_children.ToArray()) child.SetParent(null, true);
-		}
-
 		public IEnumerator GetEnumerator() { return m_children.ToArray().GetEnumerator(); }
 
 		/// <summary>Finds a child by name or by a "a/b/c" path below this transform.</summary>
@@ -147,18 +127,13 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
-		public Vector3 lossyScale { get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); } }
-
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
+		Vector3 lossyScale { get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); } }
 
 		public Vector3 TransformPoint(Vector3 point)
 		{
 			Vector3 p = m_localRotation * Vector3.Scale(m_localScale, point) + m_localPosition;
 			return m_parent == null ? p : m_parent.TransformPoint(p);
 		}
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 
 		public Vector3 InverseTransformPoint(Vector3 point)
 		{
@@ -166,39 +141,19 @@ namespace UnityEngine
 			p = Quaternion.Inverse(m_localRotation) * (p - m_localPosition);
 			return new Vector3(Div(p.x, m_localScale.x), Div(p.y, m_localScale.y), Div(p.z, m_localScale.z));
 		}
-		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-
-		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
 
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 
 		// ---- movement ----
 
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.World ? translation : TransformDirection(translation);
-		}
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
+		/// <summary>Moves along the object's own axes.</summary>
+		public void Translate(Vector3 translation) { position += rotation * translation; }
 
-		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
-		public void Rotate(Vector3 eulerAngles, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulerAngles);
-			if (relativeTo == Space.Self) m_localRotation = m_localRotation * q;
-			else rotation = q * rotation;
-		}
-		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-		public void Rotate(Vector3 axis, float angle, Space relativeTo)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			if (relativeTo == Space.Self) m_localRotation = m_localRotation * q;
-			else rotation = q * rotation;
-		}
+		/// <summary>Turns about the object's own axes (Z, then X, then Y).</summary>
+		public void Rotate(Vector3 eulerAngles) { m_localRotation = m_localRotation * Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z); }
+		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
+		/// <summary>Turns by the angle in degrees about the object's own axis.</summary>
+		public void Rotate(Vector3 axis, float angle) { m_localRotation = m_localRotation * Quaternion.AngleAxis(angle, axis); }
 
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
@@ -207,8 +162,7 @@ namespace UnityEngine
 			rotation = q * rotation;
 		}
 
-		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
+		/// <summary>Turns the forward axis toward the point, with the up axis toward worldUp as far as it can.</summary>
 		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
 		{

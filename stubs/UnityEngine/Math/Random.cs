@@ -8,13 +8,8 @@ namespace UnityEngine
 
 		internal static void Reset() { s_random = new System.Random(DefaultSeed); }
 
-		public static int seed { set { s_random = new System.Random(value); } }
-
-		/// <summary>A float in [0, 1], both ends included.</summary>
-		public static float value { get { return s_random.Next(0, 0x1000001) / (float)0x1000000; } }
-
 		/// <summary>A float in [min, max], both ends included.</summary>
-		public static float Range(float min, float max) { return min + (max - min) * value; }
+		public static float Range(float min, float max) { return min + (max - min) * (s_random.Next(0, 0x1000001) / (float)0x1000000); }
 
 		/// <summary>An int in [min, max): the maximum is excluded; min when the range is empty.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : s_random.Next(min, max); }
