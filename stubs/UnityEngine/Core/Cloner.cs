@@ -96,13 +96,20 @@ namespace UnityEngine.Hosting
 			if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
 			if (t.IsArray) return t.GetArrayRank() == 1 && IsSerializable(t.GetElementType(), depth + 1);
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializable(t.GetGenericArguments()[0], depth + 1);
+			return IsSerializableType(t);
+		}
+
+		/// <summary>An engine type, or a non-generic [Serializable] type of the program (not of the framework).</summary>
+		static bool IsSerializableType(Type t)
+		{
 			if (typeof(Delegate).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface || t.IsGenericType) return false;
-			return IsEngineType(t) || t.IsDefined(typeof(SerializableAttribute), false);
+			if (IsEngineType(t)) return true;
+			return t.IsDefined(typeof(SerializableAttribute), false) && !(t.Namespace ?? "").StartsWith("System", StringComparison.Ordinal);
 		}
 
 		static object CopyValue(object value, Dictionary<Object, Object> map, bool whole, int depth)
 		{
-			if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum) return value;
+			if (value == null || value is string || value.GetType().IsValueType) return value;
 			if (value is Object o) {
 				Object mapped;
 				return map.TryGetValue(o, out mapped) ? mapped : o;
@@ -119,13 +126,10 @@ namespace UnityEngine.Hosting
 				foreach (object item in (IList)value) copy.Add(CopyValue(item, map, whole, depth + 1));
 				return copy;
 			}
-			if (t.IsValueType && IsEngineType(t)) return value;
-			if (depth >= MaxDepth || typeof(Delegate).IsAssignableFrom(t) || !(IsEngineType(t) || t.IsDefined(typeof(SerializableAttribute), false))) {
-				return whole ? value : null;
-			}
-			object made = t.IsValueType || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null
+			if (depth >= MaxDepth || !IsSerializableType(t)) return whole ? value : null;
+			object made = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null
 				? RuntimeHelpers.GetUninitializedObject(t) : Activator.CreateInstance(t, true);
-			for (Type level = t; level != null && level != typeof(object) && level != typeof(ValueType); level = level.BaseType) {
+			for (Type level = t; level != null && level != typeof(object); level = level.BaseType) {
 				CopyDeclaredFields(level, value, made, map, IsEngineType(level) && whole, depth + 1);
 			}
 			return made;

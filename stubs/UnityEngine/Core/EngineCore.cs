@@ -454,11 +454,12 @@ namespace UnityEngine.Hosting
 			s_loads.Add(new PendingLoad { name = name, additive = additive, operation = operation });
 		}
 
+		/// <summary>Loads the scenes asked for up to now; a load asked for while loading waits for the next frame.</summary>
 		static void ProcessLoads()
 		{
-			while (s_loads.Count > 0) {
-				PendingLoad load = s_loads[0];
-				s_loads.RemoveAt(0);
+			PendingLoad[] loads = s_loads.ToArray();
+			s_loads.Clear();
+			foreach (PendingLoad load in loads) {
 				LoadNow(load.name, load.additive);
 				if (load.operation != null) load.operation.m_isDone = true;
 			}

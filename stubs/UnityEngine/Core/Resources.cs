@@ -14,7 +14,7 @@ namespace UnityEngine
 
 		internal static void Reset() { s_cache.Clear(); }
 
-		internal static IEnumerable<Object> LoadedAssets() { return new List<Object>(s_cache.Values); }
+		internal static IEnumerable<Object> LoadedAssets() { return new HashSet<Object>(s_cache.Values, ReferenceEqualityComparer.Instance); }
 
 		public static Object Load(string path) { return LoadOrPlaceholder(path, typeof(Object)); }
 		public static Object Load(string path, Type systemTypeInstance) { return LoadOrPlaceholder(path, systemTypeInstance); }
@@ -106,7 +106,12 @@ namespace UnityEngine
 			string file = FindFile(rel);
 			Object asset;
 			if (file != null && IsText(file) && type.IsAssignableFrom(typeof(TextAsset))) {
-				asset = new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
+				// One file is one asset, whichever way the path names it.
+				string fileKey = type.FullName + "|" + Path.GetFullPath(file);
+				if (!s_cache.TryGetValue(fileKey, out asset) || !asset) {
+					asset = new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
+					s_cache[fileKey] = asset;
+				}
 			}
 			else if (type == typeof(TextAsset)) {
 				return null;
