@@ -12,6 +12,11 @@ namespace SydeRel {
 			NO_DATA = 0,		// データなし.
 			PARAM_BROKEN,		// パラメータ破損.
 			RPC_UNKNOWN,		// 未知のRPC.
+			RESPONSE_EMPTY,		// 空の応答.
+			RESPONSE_MALFORMED,	// 不正な応答.
+			RESPONSE_NOT_IMPLEMENT,	// 未実装の応答.
+			ILLEGAL_PACKET,		// 不正なパケット.
+			ILLEGAL_DATA,		// 不正なデータ.
 		}
 		// NetGameEngine.
 		private CWWWNetworkGameEngine mNE;

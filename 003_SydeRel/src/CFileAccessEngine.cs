@@ -213,15 +213,14 @@ namespace SydeRel {
 			if (data == null) {
 				result = (int)ERROR_REASON.NO_DATA;
 			}
-			// Each check overwrites the previous reason, so the last failing check decides the
-			// code returned.
-			if (data.www == null) {
+			// The first failing check decides the code returned.
+			else if (data.www == null) {
 				result = (int)ERROR_REASON.WWW_NULL;
 			}
-			if (param == null) {
+			else if (param == null) {
 				result = (int)ERROR_REASON.PARAM_NULL;
 			}
-			if (param.isAssetBundle) {
+			else if (param.isAssetBundle) {
 				if (data.www.assetBundle == null) {
 					result = (int)ERROR_REASON.ASSETBUNDLE_NULL;
 				}
@@ -555,11 +554,15 @@ namespace SydeRel {
 					}
  					that.current.retry = 0;
 					// Requests without a time stamp give up quietly, handing the failed access to
-					// the callback and moving on.
+					// the callback and to the callers waiting on the same URL, and moving on.
 					if (!that.current.isTimeStamp) {
 						// The callback may receive an access whose download failed, so it must
 						// check the result itself.
 						that.current.act(that.mFa);
+						string url = that.current.url;
+						that.mAccessParamList.FindAll(p => p.url == url).ForEach(p => p.act(that.mFa));
+						that.mAccessParamList.RemoveAll(p => p.url == url);
+						that.mAccessList.Remove(url);
 						that.setState(WWW_STATE.READY);
 						return;
 					}

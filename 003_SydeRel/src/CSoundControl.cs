@@ -61,7 +61,7 @@ public class CSoundControl : MonoBehaviour
                 }
                 SetVolume(fadeVolume);
 
-                if (mFadeToVolume == GetVolume())
+                if (Mathf.Clamp01(mFadeToVolume) == GetVolume())
                 {
                     mIsFadeVolume = false;
 

@@ -146,7 +146,7 @@ namespace SydeRel
 				if ( readDataPath.IndexOf( @"txt" ) != -1 )
 				{
 					//文字列で返す
-					ret		= br.ToString();
+					ret		= br.ReadString();
 				}
 				else
 				{

@@ -16,10 +16,9 @@ namespace SydeRel
 		/// <summary> 文字列の比較 /// </summary>
 		public int Compare(string x, string y)
 		{
-			// Convert.ToString turns null into an empty string, so null inputs compare as empty
-			// strings.
-			var xx = Convert.ToString(x);
-			var yy = Convert.ToString(y);
+			// Null inputs compare as empty strings.
+			var xx = x ?? string.Empty;
+			var yy = y ?? string.Empty;
 
 			string orgX = xx;
 			string orgY = yy;

@@ -59,9 +59,9 @@ namespace SydeRel
 						{
 							format.AppendFormat("{{{0}}}", strIndex++);
 						}
-						format.Append("_");
+						format.Append(separator);
 					}
-					format = format.Remove(format.Length - 1, 1);
+					format = format.Remove(format.Length - separator.Length, separator.Length);
 
 
 					formattableTexts.Add(format.ToString());

@@ -1,0 +1,10 @@
+namespace SydeRel
+{
+	public enum HelpBoxType
+	{
+		None,
+		Info,
+		Warning,
+		Error,
+	}
+}
