@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Holds the commission list from the server, split into unclaimed and claimed, for the whole

@@ -1,8 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
-using SydeRel.JSON;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Scene root that builds the achievement UI and forwards the reward reply to the top screen.

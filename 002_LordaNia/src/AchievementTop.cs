@@ -1,5 +1,5 @@
 using UnityEngine;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using SydeRel;
 
 //実績のトップ画面

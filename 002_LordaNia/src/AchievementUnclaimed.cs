@@ -1,5 +1,5 @@
 using UnityEngine;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 public class AchievementUnclaimed : MonoBehaviour
 {

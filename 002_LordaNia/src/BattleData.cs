@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using UnityEngine;
 using System;
 

@@ -1,5 +1,4 @@
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Fight state of one enemy, built from EnemyData and bound to one EnemyUI slot.

@@ -1,5 +1,4 @@
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 using System;
 using System.Collections.Generic;
 using System.Linq;

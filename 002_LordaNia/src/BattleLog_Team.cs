@@ -1,4 +1,4 @@
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 /// <summary>
 /// バトルログの要素達 
 /// </summary>

@@ -3,8 +3,6 @@ using UnityEngine;
 using SydeRel;
 		
 using LordaNia;
-using LordaNia.AssetBundleLib;
-using LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// バトルメニュー：パーティ編成

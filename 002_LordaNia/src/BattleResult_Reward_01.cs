@@ -1,8 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SydeRel;
-using NSBattle;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 public class BattleResult_Reward_01 : SydeRel.IState<BattleResultScene>
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Text;
 using System;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 using System.Collections.Generic;
 
 public class BattleResult_ScoreView : IState<BattleResultScene>

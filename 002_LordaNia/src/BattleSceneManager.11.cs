@@ -1,8 +1,7 @@
 using UnityEngine;
 using SydeRel;
 using LordaNia;
-using LordaNia.CGameClientProtocol;
-using FTBSData;
+using static LordaNia.CGameClientProtocol;
 
 public partial class BattleSceneManager : MonoBehaviour {
 

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SydeRel;
-using DG.Tweening;
-using Json;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 public partial class BattleSceneManager : MonoBehaviour
 {
@@ -47,7 +45,7 @@ public partial class BattleSceneManager : MonoBehaviour
 			mIsLoadSkipBonus = true;
 
 			string strScore = saveData.mScore;
-			BattleInfoManager.Instance.Score = LordaNia.CGameClientProtocol.BattleScore.ParseJsonData(strScore);
+			BattleInfoManager.Instance.Score = BattleScore.ParseJsonData(strScore);
 		} else {
 			// 中断復帰用データ クリア
 			saveData.mBattleResume = false;	//	戦闘データシリアライズ有無 false

@@ -4,8 +4,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System;
 using SydeRel;
-using ItemBox;
-using Da_Vinci;
 
 public partial class BattleSceneManager : MonoBehaviour {
 

@@ -1,7 +1,4 @@
-using Boomlagoon.JSON;
-using TalvorixCommon;
 using SydeRel;
-using SydeRel.msgPack;
 using System;
 using System.Collections.Generic;
 using System.Linq;

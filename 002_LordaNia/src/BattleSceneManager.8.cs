@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using SydeRel;
-using SimpleJSON;
 
 public partial class BattleSceneManager : MonoBehaviour {
 

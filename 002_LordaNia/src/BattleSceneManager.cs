@@ -2,7 +2,6 @@ using UnityEngine;
 using SydeRel;
 using System;
 using System.Collections.Generic;
-using FTBS;
 
 //===========================================================
 /// <summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Text;
 using LordaNia;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 using SydeRel;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SydeRel;
-using TalvorixServerModule;
 
 public class EffectAppendManager : SydeRel.SingletonTemplate<EffectAppendManager>
 {

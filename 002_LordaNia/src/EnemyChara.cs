@@ -1,7 +1,4 @@
 using UnityEngine;
-using NKVector3 = TALVORIXVector3;
-using DG.Tweening;
-using NKUtility;
 using SydeRel;
 
 

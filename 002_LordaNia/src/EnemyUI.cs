@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using NKUtility;
-using DG.Tweening;
 using SydeRel;
 
 /// <summary>

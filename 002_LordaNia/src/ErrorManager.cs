@@ -1,4 +1,3 @@
-using TalvorixServerModule;
 using SydeRel;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using SydeRel;
-using R = TALVORIXResources;
 
 /// <summary>
 /// Scrolling grid of icons, five per row, built from the evolve list prefab.

@@ -1,3 +1,4 @@
+global using CYDELIXUtility = FTBSUtility;
 using UnityEngine;
 using System;
 using System.IO;
@@ -42,7 +43,7 @@ public static class FTBSUtility {
     /// <param name="min">minの値</param>
     /// <param name="max">maxの値</param>
 	/// <returns>clamp結果</returns>
-    public static T Clamp<T>(T value, T min, T max) where T : System.IComparable<T>
+    public static T Clamp<T>(this T value, T min, T max) where T : System.IComparable<T>
     {
 	    T result = value;
 
@@ -59,7 +60,7 @@ public static class FTBSUtility {
         return result;
     }
 
-    public static string[][] parseCsvDataFromFile(string filepath)
+    public static string[][] parseCsvDataFromFile(this string filepath)
     {
         string csvdata = null;
         FileInfo fileInfo = new FileInfo(filepath);
@@ -195,7 +196,7 @@ public static class FTBSUtility {
     /// </summary>
     /// <param name="name">Transformの名前</param>
     /// <returns>Transform</returns>
-    public static Transform FindTransform(Transform trans, string name) {
+    public static Transform FindTransform(this Transform trans, string name) {
         // Depth-first search: each child's whole subtree is searched before its next sibling, and
         // the first match in that order wins.
         foreach (Transform t in trans) {
@@ -216,7 +217,7 @@ public static class FTBSUtility {
     /// </summary>
     /// <param name="name">gameObjectの名前</param>
     /// <returns>GameObject</returns>
-    public static GameObject FindObject(GameObject obj, string name) {
+    public static GameObject FindObject(this GameObject obj, string name) {
         if (obj == null) {
             return null;
         }
@@ -232,7 +233,7 @@ public static class FTBSUtility {
     /// </summary>
     /// <param name="parentObj">startチェックを開始する親のGameObj</param>
     /// <param name="layerNumber">変更するレイヤー番号</param>
-    public static void ChangeLayerAllChild(GameObject parentObj, int layerNumber){
+    public static void ChangeLayerAllChild(this GameObject parentObj, int layerNumber){
         // The parent itself is changed as well as every descendant.
         parentObj.layer = layerNumber;
         foreach (Transform t in parentObj.transform) {
@@ -253,7 +254,7 @@ public static class FTBSUtility {
     /// </summary>
     /// <param name="parentGobj">生成するPrefabの親GameObject</param>
     /// <param name="path">生成するPrefabのパス</param>
-    public static GameObject createUIGameObject(GameObject parentGobj, string objPath) {
+    public static GameObject createUIGameObject(this GameObject parentGobj, string objPath) {
         GameObject tmp = FTBSUtility.createGameObjectCopy(objPath);
         if (parentGobj != null) {
             // Setting parent keeps the world position, so the next line copies the world position
@@ -317,7 +318,7 @@ public static class FTBSUtility {
     /// 画面のタイトル名を設定
     /// </summary>
     /// <param name="parent_gobj">親GameObjcet</param>
-    public static void SetUIPageTitle(GameObject parent_gobj, string str, Action<GameObject> back_btn = null) {
+    public static void SetUIPageTitle(this GameObject parent_gobj, string str, Action<GameObject> back_btn = null) {
         GameObject pageTitle = FindObject(parent_gobj, "PageTitle");
         if (pageTitle == null) {
             pageTitle = parent_gobj;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using SydeRel;
 
 /// <summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 public class FriendMenuRequestList : MonoBehaviour
 {

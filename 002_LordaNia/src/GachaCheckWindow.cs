@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Confirmation popup for a draw: one instance reuses its root object, and the yes/no handlers are

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Result screen with up to GACHA_MAX slots; reveals units one at a time, in order, chained through
@@ -119,7 +119,7 @@ public class GachaMultiResult : MonoBehaviour {
 		mLwf[count].setLwfEventHandle("End_out", PlayLwf);
 		mLwf[count].SetActive(true);
 		mLwf[count].play("Label_out");
-		SoundManager.PlaySe("se104");
+		CSoundManager.PlaySe("se104");
 	}
 
 	/// <summary>
@@ -150,7 +150,7 @@ public class GachaMultiResult : MonoBehaviour {
 						mLwf[count].setLwfEventHandle("End_out", PlayLwf);
 						mLwf[count].SetActive(true);
 						mLwf[count].play("Label_out");
-						SoundManager.PlaySe("se104");
+						CSoundManager.PlaySe("se104");
 					}
 					else
 					{
@@ -169,7 +169,7 @@ public class GachaMultiResult : MonoBehaviour {
 				mLwf[count].setLwfEventHandle("End_out", PlayLwf);
 				mLwf[count].SetActive(true);
 				mLwf[count].play("Label_out");
-				SoundManager.PlaySe("se104");
+				CSoundManager.PlaySe("se104");
 			}
 			else
 			{

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using SydeRel;
-using LordaNia.CGameClientProtocol ;
+using static LordaNia.CGameClientProtocol;
 using System.Collections.Generic;
 
 //! ガチャ実装クラス

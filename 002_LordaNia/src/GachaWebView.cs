@@ -1,7 +1,6 @@
 using UnityEngine;
 using WebViewLibrary;
 using SydeRel;
-using FTBSNetwork;
 
 /// <summary>
 /// Shows a prize lineup page in a web view hosted inside a popup; the web view stays hidden

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Loads event, login bonus, invite and collection shop master data, and holds the event list

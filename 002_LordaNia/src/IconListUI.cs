@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using SydeRel;
-using R = TALVORIXResources;
 
 /// <summary>
 /// Same grid as EvolveListUI with the unit list prefab, plus a count label.

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Mst;
 using UnityEngine;
 using SydeRel;
 
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 public class ItemDataManager : SingletonTemplate<ItemDataManager>
 {

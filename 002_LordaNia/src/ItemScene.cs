@@ -1,8 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using FTBSNetwork;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using SydeRel;
 
 

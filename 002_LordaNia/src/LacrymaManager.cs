@@ -1,7 +1,6 @@
 using UnityEngine;
-using FTBS;
 using System.Collections.Generic;
-using BattleSaveData;
+using static BattleSaveData;
 using SydeRel;
 
 public class LacrymaManager : MonoBehaviour

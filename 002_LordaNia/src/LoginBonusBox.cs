@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using SydeRel;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Treasure box picker; the player selects up to mSelectMax of nine boxes, then all boxes are

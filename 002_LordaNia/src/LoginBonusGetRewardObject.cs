@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Text;
 using LordaNia;
-using LordaNia.CGameClientProtocol;
 
 using SydeRel;
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 using SydeRel;
 
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Singleton that keeps the event state received from the server: event list, info, week info,

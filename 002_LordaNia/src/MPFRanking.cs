@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Ranking screen that toggles world/friend and top/near-self lists and caches each list per mode.

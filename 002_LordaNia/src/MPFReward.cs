@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Screen that lists rank-range rewards from MPFManager.mpf_reward_info.

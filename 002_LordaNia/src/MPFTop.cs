@@ -1,6 +1,5 @@
-using CYDELIXEnum;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using System;
 using UnityEngine;
 

@@ -1,5 +1,5 @@
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using System;
 using System.Collections.Generic;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Talvorix.Application.Cache;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Rotates the quest-screen event banners and routes a tapped banner to the screen its link value

@@ -1,7 +1,6 @@
 using System.Text;
 using UnityEngine;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// <para>依頼Topのスクロールリスト用アイテム</para>

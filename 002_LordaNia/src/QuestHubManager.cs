@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using UnityEngine;
 
 

@@ -1,5 +1,5 @@
 using LordaNia;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using UnityEngine;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using SydeRel;
 
 /// <summary>

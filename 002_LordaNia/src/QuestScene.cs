@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Talvorix.Application.Cache;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using SydeRel;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Holds the quest sections read from the section table, keyed by section id, and per-section

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using SydeRel;
 
 /**
@@ -18,7 +18,7 @@ public class RaidManager : SingletonTemplate<RaidManager> {
 	 */
 	public List<uint> raid_advance_event_id = null;
 	// レイドボス出現情報
-	public RaidBossInfo[] raid_boss_appear{get; set;}			// CJsonRecvParamRaidBossAppearR
+	public LordaNia.CGameClientProtocol.RaidBossInfo[] raid_boss_appear{get; set;}			// CJsonRecvParamRaidBossAppearR
 	// レイドボス戦闘情報
 	public RaidBossBattleInfo raid_boss_battle_info{get; set;}	// CJsonRecvParamRaidBossBattleInfoR
 	// レイドイベント情報
@@ -29,7 +29,7 @@ public class RaidManager : SingletonTemplate<RaidManager> {
 	public bool IsRaidBoss {get; set;}
 
 	// レイドボス一覧取得時アクション
-	public Action<RaidBossInfo[]> onRecvRaidBossGetList = (RaidBossInfo[] a) => {};
+	public Action<LordaNia.CGameClientProtocol.RaidBossInfo[]> onRecvRaidBossGetList = (LordaNia.CGameClientProtocol.RaidBossInfo[] a) => {};
 	// 前回取得時ポイント値
 	int mOldRaidPoint;
 	// 前回取得時時間値
@@ -101,7 +101,7 @@ public class RaidManager : SingletonTemplate<RaidManager> {
 
 
 	// レイドボス一覧取得
-	public bool send_raid_boss_get_list(uint event_id, System.Action<RaidBossInfo[]> act) {
+	public bool send_raid_boss_get_list(uint event_id, System.Action<LordaNia.CGameClientProtocol.RaidBossInfo[]> act) {
 		// Only one callback is held: a second request before the reply replaces the first
 		// callback, and the reply goes to the latest one.
 		onRecvRaidBossGetList = act;
@@ -120,7 +120,7 @@ public class RaidManager : SingletonTemplate<RaidManager> {
 
 		// Copied into a new list so the filtering and sorting below leave the received array
 		// unchanged.
-		List<RaidBossInfo> resultList = new List<RaidBossInfo>(param.raid_boss_info);
+		List<LordaNia.CGameClientProtocol.RaidBossInfo> resultList = new List<LordaNia.CGameClientProtocol.RaidBossInfo>(param.raid_boss_info);
 
 		//0以下の日付か、討伐済みで見つかるかもの日付なら除外する
 		resultList = resultList.FindAll(n => {
@@ -140,7 +140,7 @@ public class RaidManager : SingletonTemplate<RaidManager> {
 
 		//フィールドに出現しているレイドを優先的に表示する
 		//appear_typeは1がフィールドで2が見つかるかも
-		List<RaidBossInfo> FieldList = resultList.FindAll(n => {	//フィールド出現を抽出
+		List<LordaNia.CGameClientProtocol.RaidBossInfo> FieldList = resultList.FindAll(n => {	//フィールド出現を抽出
 			// Field appearances come first, then type 2 entries; any other appear_type is dropped
 			// here even if it passed the filter above.
 			if (n.appear_type == 1) {
@@ -159,7 +159,7 @@ public class RaidManager : SingletonTemplate<RaidManager> {
 				return 0;
 			}
 		});
-		List<RaidBossInfo> DiscoveryList = resultList.FindAll(n => {	//見つかるかもを抽出
+		List<LordaNia.CGameClientProtocol.RaidBossInfo> DiscoveryList = resultList.FindAll(n => {	//見つかるかもを抽出
 			if (n.appear_type == 2) {
 				return true;
 			}

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
-using TalvorixGameLogic;
 using SydeRel;
-using SydeRel.Monetization.Billing;
 
 /// <summary>
 /// Dialog shown when this month's spending has reached the limit.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using SydeRel.Monetization.Billing;
 using SydeRel;
 
 /// <summary>

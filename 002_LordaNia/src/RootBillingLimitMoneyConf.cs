@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
-using TalvorixGameLogic;
 using SydeRel;
-using SydeRel.Monetization.Billing;
 
 /// <summary>
 /// Dialog showing the registered birth year and month, and this month's spending.

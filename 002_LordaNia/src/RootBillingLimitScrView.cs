@@ -1,5 +1,4 @@
 using UnityEngine;
-using SydeRel.Monetization.Billing;
 using SydeRel;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Scene singleton that drives the shop screens through a small state machine; the lineup must

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Facebook.MiniJSON;
 using SydeRel;
 
 public class StoryScene : MonoBehaviour {

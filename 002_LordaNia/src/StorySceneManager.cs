@@ -1,7 +1,5 @@
 using System;
 using SydeRel;
-using Talvorix.Nijigen.Model.Response;
-using Talvorix.Nijigen.Model;
 
 public class StorySceneManager : SingletonTemplate < StorySceneManager >
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 using SnsLibrary.Line;
-using SnsLibrary.Twitter;
 using SnsLibrary.Facebook;
 
 /// <summary>

@@ -6,7 +6,7 @@ using System;
 using System.Text;
 using Talvorix.Application.Cache;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using BillingLibrary;
 
 

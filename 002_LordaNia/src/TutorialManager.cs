@@ -5,7 +5,7 @@ using System.IO;    // Stream
 using System.Xml;
 using System.Xml.Serialization; // XML使うのに使用
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using Talvorix.Application.Cache;
 
 /// <summary>

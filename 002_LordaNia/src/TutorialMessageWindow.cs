@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using SydeRel;
-using Game;
-using LordaNia.CGameClientProtocol;
 
 
 /// <summary>

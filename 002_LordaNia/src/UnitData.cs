@@ -2,6 +2,7 @@ using SydeRel;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using LordaNia;
 
 /// <summary>
 /// One character's state: master data copy, level, experience, stats grown by level, specials,

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SydeRel;
-using GameDefine;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using LordaNia;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using SydeRel;
 
 //-----------------------

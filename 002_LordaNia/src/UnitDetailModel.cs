@@ -1,5 +1,4 @@
 using UnityEngine;
-using FTBSUtilityExtensions;
 using SydeRel;
 
 /// <summary>

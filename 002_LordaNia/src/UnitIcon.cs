@@ -1,4 +1,3 @@
-using FTBSUtility;
 using SydeRel;
 using LordaNia;
 using System;
@@ -80,11 +79,11 @@ public class UnitIcon : UIIconBase
 	{
 		if (!this.mIsDoneFindObject)
 		{
-			this.mRare = FTBSUtility.FTBSUtility.FindObject(base.gameObject, "Rare");
-			this.mRare2 = FTBSUtility.FTBSUtility.FindObject(base.gameObject, "Rare2");
-			this.mBg = FTBSUtility.FTBSUtility.FindObject(base.gameObject, "Bg");
-			this.mLock = FTBSUtility.FTBSUtility.FindObject(base.gameObject, "Lock");
-			this.mRareStar = FTBSUtility.FTBSUtility.FindObject(base.gameObject, "RareStar");
+			this.mRare = FTBSUtility.FindObject(base.gameObject, "Rare");
+			this.mRare2 = FTBSUtility.FindObject(base.gameObject, "Rare2");
+			this.mBg = FTBSUtility.FindObject(base.gameObject, "Bg");
+			this.mLock = FTBSUtility.FindObject(base.gameObject, "Lock");
+			this.mRareStar = FTBSUtility.FindObject(base.gameObject, "RareStar");
 			this.mIsDoneFindObject = true;
 		}
 		if (this.mRare != null)
@@ -372,7 +371,7 @@ public class UnitIcon : UIIconBase
 		{
 			UILabelCustom component = this.mText2.GetComponent<UILabelCustom>();
 			string text = StringManager.Instance.GetString("UNIT_COST_OVER");
-			text = FTBSUtility.FTBSUtility.ParseHTMLTag(text);
+			text = FTBSUtility.ParseHTMLTag(text);
 			component.text = text;
 			this.mIsBlinkText2 = true;
 			this.mText2Wgt.color = Color.red;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 using SydeRel;
 
 /// <summary>

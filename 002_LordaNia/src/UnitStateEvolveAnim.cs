@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 
 using SydeRel;
-using SydeRel.GameObjectExtensions;
 
 public class UnitStateEvolveAnim : IState<UnitScene>
 {

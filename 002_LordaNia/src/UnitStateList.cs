@@ -1,5 +1,4 @@
 using UnityEngine;
-using LordaNia.CGameClientProtocol;
 using SydeRel;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Result screen for unit strengthening: plays the success animation (EXP_UP), then counts the

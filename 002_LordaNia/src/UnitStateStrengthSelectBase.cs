@@ -1,6 +1,5 @@
 using UnityEngine;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Picks the base unit to strengthen from the unit list.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 using System.Collections.Generic;
 using System.Text;
 

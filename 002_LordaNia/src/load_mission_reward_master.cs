@@ -1,5 +1,4 @@
 using UnityEngine;
-using TalvorixFile;
 using SydeRel;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using TalvorixFile;
 using SydeRel;
 using System.Collections.Generic;
 using UnityEngine;

@@ -6,7 +6,6 @@ using System.Text;
 using LitJson;
 using System.Security.Cryptography;
 using System.Collections.Generic;
-using FastLZ3;
 using SydeRel;
 
 namespace LordaNia

@@ -1,11 +1,4 @@
-using Candlelight;
-using Candlelight.Text;
-using Candlelight.IO;
-using Candlelight.JsonUtility;
-using Candlelight.Collections;
-using Candlelight.Serialize;
 using SydeRel;
-using TalvorixUtility;
 using Talvorix;
 
 namespace LordaNia

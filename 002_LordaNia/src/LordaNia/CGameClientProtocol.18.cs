@@ -1,4 +1,3 @@
-using Mock;
 using UnityEngine;
 
 namespace LordaNia

@@ -1,7 +1,4 @@
-using UniRx;
 using UnityEngine;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Serialization;
 using SydeRel;
 
 

@@ -1,5 +1,5 @@
 using System;
-using CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 namespace LordaNia
 {
@@ -558,8 +558,8 @@ public class GameDeserializer
 	////////////////////////////
 	// RaidBossInfo
 	////////////////////////////
-	public static RaidBossInfo pop_raid_boss_info(JsonRaidBossInfo param){
-		return new RaidBossInfo(){
+	public static CGameClientProtocol.RaidBossInfo pop_raid_boss_info(JsonRaidBossInfo param){
+		return new CGameClientProtocol.RaidBossInfo(){
 			raid_boss_uniqid = pop_uint64(param.raid_boss_uniqid),
 			event_id = pop_uint32(param.event_id),
 			player_name = pop_string(param.player_name, 100),

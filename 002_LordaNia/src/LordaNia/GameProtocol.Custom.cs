@@ -1,6 +1,5 @@
 using SydeRel;
 using UnityEngine;
-using TalvorixHttpProtocol;
 
 namespace LordaNia
 {
