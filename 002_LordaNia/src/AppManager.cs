@@ -810,7 +810,7 @@ public class AppManager : SydeRel.CSingletonMonoBehaviour<AppManager> {
         onDetailPlayerIcon(UnitDetail.START_FLAG.MOTION_WIN);
     }
 
-    private static void onDetailPlayerIcon(UnitDetail.START_FLAG st_flg = UnitDetail.START_FLAG.NORMAL)
+    private static void onDetailPlayerIcon(UnitDetail.START_FLAG st_flg = UnitDetail.START_FLAG.NONE)
     {
         //ヘルプ画面表示中かを確認する
         if (Application.loadedLevelName == "SubMenuScene")

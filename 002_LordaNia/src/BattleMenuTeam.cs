@@ -229,7 +229,7 @@ public class BattleMenuTeam : MonoBehaviour
 						// The description replaces the "disabled" text only when the helper is a
 						// friend and the skill is a leader trigger; otherwise the disabled message
 						// stays.
-						if (unitData.SkillData[j].IsLeaderTrigger() && BattleInfoManager.Instance.HelperInfo.player_relation_type == (int)FriendData.RelationshipType.FRIEND)
+						if (unitData.SkillData[j].IsLeaderTrigger() && BattleInfoManager.Instance.HelperInfo.player_relation_type == (int)PLAYER_RELATION_TYPE.FRIEND)
                         {
                             mFriendSkillInfoLabel.text = unitData.SkillData[j].Info;
                         }

@@ -202,18 +202,18 @@ public class BattleResult_Mission : SydeRel.IState <BattleResultScene> {
 
 			switch( info.reward_data[i].reward_type )
 			{
-			case (int)LordaNia.Constant.RewardType.Item:
+			case (int)REWARD_TYPE.ITEM:
 				MasterItemData item =  ItemDataManager.Instance.GetItemData( info.reward_data[i].reward_id );
 				rewardStr += StringManager.Instance.GetString( "MISSION_REWARD_ITEM" ).FormatWith( item.mName , info.reward_data[i].reward_amount.ToString());
 				break;
-			case (int)LordaNia.Constant.RewardType.Money:
+			case (int)REWARD_TYPE.MONEY:
 				rewardStr += StringManager.Instance.GetString( "MISSION_REWARD_MONEY" ).FormatWith( info.reward_data[i].reward_amount );
 				break;
-			case (int)LordaNia.Constant.RewardType.Unit:
+			case (int)REWARD_TYPE.UNIT:
 				MasterUnitData unit = UnitDataManager.Instance.GetUnitData( info.reward_data[i].reward_id );
 				rewardStr += StringManager.Instance.GetString( "MISSION_REWARD_UNIT" ).FormatWith( unit.mName, info.reward_data[i].reward_amount.ToString() );
 				break;
-			case (int)LordaNia.Constant.RewardType.UnitRandom:
+			case (int)REWARD_TYPE.RANDOM:
 				rewardStr += StringManager.Instance.GetString( "MISSION_REWARD_RANDOM" ).FormatWith( info.reward_data[i].reward_amount.ToString() );
 				break;
 			}

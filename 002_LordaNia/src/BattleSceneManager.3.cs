@@ -201,9 +201,9 @@ public partial class BattleSceneManager : MonoBehaviour {
 				float damage = atkValue; // 実ダメージ
 
 				// A special with ATK_VALUE deals a fixed value: the element bonus is forced to
-				// VALID_BONUS and both attacker and defender skill effects are skipped, so only
+				// NONE and both attacker and defender skill effects are skipped, so only
 				// the damage-fix skill still applies.
-				BattleDefine.CHARA_TYPE_BOUNUS charaTypeBounus = (spEffectType ? BattleDefine.CHARA_TYPE_BOUNUS.VALID_BONUS : GetCharaTypeBounusArray( sp.ElementType, target.ElementType ));
+				BattleDefine.CHARA_TYPE_BOUNUS charaTypeBounus = (spEffectType ? BattleDefine.CHARA_TYPE_BOUNUS.NONE : GetCharaTypeBounusArray( sp.ElementType, target.ElementType ));
 				//デバフエフェクト用
 				if ( charaTypeBounus == BattleDefine.CHARA_TYPE_BOUNUS.ADVANTAGE ) {
 					damage *= BattleSetting.Instance.ADVANTAGE_VALUE;

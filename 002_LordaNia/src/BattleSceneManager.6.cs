@@ -59,7 +59,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 			BattleDefine.CHARA_TYPE_BOUNUS bounus = GetCharaTypeBounus(enemyData.ElementType, mCharaStates[i].ElementType);
 			switch(targetType) {
 			case AI_TARGET_TYPE.NORMAL:
-				if(bounus == BattleDefine.CHARA_TYPE_BOUNUS.NORMAL) {
+				if(bounus == BattleDefine.CHARA_TYPE_BOUNUS.NONE) {
 					targetIndexList.Add(i);
 				}
 				break;

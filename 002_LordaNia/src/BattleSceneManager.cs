@@ -400,7 +400,7 @@ public partial class BattleSceneManager : MonoBehaviour
         Input.multiTouchEnabled = false;
 
         //状態初期化
-        mFSM = new CStateManager<BattleSceneManager>(this, (int)BATTLE_STATE.MAX);
+        mFSM = new CStateManager<BattleSceneManager>(this, (int)BATTLE_STATE.SIZEOF);
         mFSM.add((int)BATTLE_STATE.NONE, new CNone());
         mFSM.add((int)BATTLE_STATE.DATA_LOAD, new CDataLoad());
         mFSM.add((int)BATTLE_STATE.DATA_SET, new CDataSet());
@@ -419,13 +419,13 @@ public partial class BattleSceneManager : MonoBehaviour
         mFSM.add((int)BATTLE_STATE.PLAYER_TURN_START_END, new CPlayerTurnStartEnd());
         mFSM.add((int)BATTLE_STATE.CHARA_PART, new CCharaPart());
         mFSM.add((int)BATTLE_STATE.LACRYMA_PART, new CLacrymaPart());
-        mFSM.add((int)BATTLE_STATE.CHARA_ACTION, new CCharaAction());
-        mFSM.add((int)BATTLE_STATE.CHARA_SP_ACTION, new CCharaSpAction());
+        mFSM.add((int)BATTLE_STATE.CHARACTER_ACTION, new CCharaAction());
+        mFSM.add((int)BATTLE_STATE.CHARACTER_SP_ACTION, new CCharaSpAction());
         mFSM.add((int)BATTLE_STATE.CHECK_BATTLE, new CCheckBattle());
         mFSM.add((int)BATTLE_STATE.ENEMY_PART, new CEnemyPart());
         mFSM.add((int)BATTLE_STATE.ENEMY_TURN_START, new CEnemyTurnStart());
         mFSM.add((int)BATTLE_STATE.ENEMY_ACTION, new CEnemyAction());
-        mFSM.add((int)BATTLE_STATE.ENEMY_ACTION_SP, new CEnemySpAction());
+        mFSM.add((int)BATTLE_STATE.ENEMY_SP_ACTION, new CEnemySpAction());
         mFSM.add((int)BATTLE_STATE.LACRYMA_EFFECT, new CLacrymaEffect());
         mFSM.add((int)BATTLE_STATE.LACRYMA_ACTION, new CLacrymaAction());
         mFSM.add((int)BATTLE_STATE.BATTLE_WIN, new CBattleWin());

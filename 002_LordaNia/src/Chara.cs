@@ -1,4 +1,5 @@
 using UnityEngine;
+using SydeRel;
 
 /// <summary>
 /// Battle model driving motions, labels and effects for one fighter.

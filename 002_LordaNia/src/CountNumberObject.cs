@@ -1,4 +1,5 @@
 using UnityEngine;
+using SydeRel;
 using System;
 
 /// <summary>
@@ -81,7 +82,7 @@ public class CountNumberObject : MonoBehaviour
     /// <summary>
     /// 数値の変化を開始する
     /// </summary>
-    public void StartChange(float from, float to, float sec, System.Action procAct = null, System.Action endAct = null, float delay = 0f, Easing.TYPE easingType = Easing.TYPE.LINEAR) {
+    public void StartChange(float from, float to, float sec, System.Action procAct = null, System.Action endAct = null, float delay = 0f, Easing.TYPE easingType = Easing.TYPE.LINER) {
         // mPause is not reset, so a change started while paused waits for Resume.
         mIsStart = true;
         

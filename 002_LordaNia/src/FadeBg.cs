@@ -1,4 +1,5 @@
 using UnityEngine;
+using SydeRel;
 using System;
 
 /// <summary>
@@ -75,7 +76,7 @@ public class FadeBg {
     /// <param name="sec">フェードにかける時間 0〜n in seconds</param>
     /// <param name="tex">フェードするのに利用するテクスチャ</param>
     /// <param name="act">ビジー終了後にコールバックされるアクション</param>
-    public void StartFadeTexture(GameObject rootPanelObj, Color from, Color to, int depth, float sec, FadeManager.FADE_DISP_TYPE dispType = FadeManager.FADE_DISP_TYPE.WINDOW, Texture2D tex = null, Action act = null, Easing.TYPE type = Easing.TYPE.LINER) {
+    public void StartFadeTexture(GameObject rootPanelObj, Color from, Color to, int depth, float sec, FadeManager.FADE_DISP_TYPE dispType = FadeManager.FADE_DISP_TYPE.DEFAULT, Texture2D tex = null, Action act = null, Easing.TYPE type = Easing.TYPE.LINER) {
         SetFade(rootPanelObj);
         SetActive(true);
 
@@ -140,7 +141,7 @@ public class FadeBg {
     /// <param name="atlas">フェードするのに利用するスプライトのアトラス</param>
     /// <param name="sprite">フェードするのに利用するスプライト</param>
     /// <param name="act">ビジー終了後にコールバックされるアクション</param>
-    public void StartFadeSprite(GameObject rootPanelObj, Color from, Color to, int depth, float sec, FadeManager.FADE_DISP_TYPE dispType = FadeManager.FADE_DISP_TYPE.WINDOW, UIAtlas atlas = null, string spriteName = null, Action act = null, Easing.TYPE type = Easing.TYPE.LINER) {
+    public void StartFadeSprite(GameObject rootPanelObj, Color from, Color to, int depth, float sec, FadeManager.FADE_DISP_TYPE dispType = FadeManager.FADE_DISP_TYPE.DEFAULT, UIAtlas atlas = null, string spriteName = null, Action act = null, Easing.TYPE type = Easing.TYPE.LINER) {
         SetFade(rootPanelObj);
         SetActive(true);
 

@@ -117,7 +117,7 @@ public class FriendManager : SingletonTemplate<FriendManager>
 		List<FriendInfo> list = friend_info.FindAll(
 			delegate(FriendInfo n)
 			{
-				if(n.status == (int)FriendInfo.STATUS.FRIEND)
+				if(n.status == (int)FRIEND_STATUS.FRIEND)
 				{
 					return true;
 				}
@@ -132,7 +132,7 @@ public class FriendManager : SingletonTemplate<FriendManager>
 		List<FriendInfo> list = friend_info.FindAll(
 			delegate(FriendInfo n)
 			{
-				if(n.status == (int)FriendInfo.STATUS.REQUEST)
+				if(n.status == (int)FRIEND_STATUS.REQUEST)
 				{
 					return true;
 				}
@@ -147,7 +147,7 @@ public class FriendManager : SingletonTemplate<FriendManager>
 		List<FriendInfo> list = friend_info.FindAll(
 			delegate(FriendInfo n)
 			{
-				if(n.status == (int)FriendInfo.STATUS.RECEIVE)
+				if(n.status == (int)FRIEND_STATUS.RECEIVE)
 				{
 					return true;
 				}

@@ -105,14 +105,14 @@ public class GachaCheckWindow {
 		string havelabel = string.Empty ;
 		string havetext  = string.Empty ;
 
-		if( relateData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.FRIEND_POINT_GACHA )) {
+		if( relateData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL )) {
 			needlabel = StringManager.Instance.GetString("GACHA_INFO_LABEL_USE_FRIENDPOINT");
 			needtext  = StringManager.Instance.GetString("GACHA_INFO_LABEL_FRIENDPOINT_AMOUNT" );
 
 			havelabel = StringManager.Instance.GetString("GACHA_INFO_LABEL_FRIENDPOINT");
 			havetext  = StringManager.Instance.GetString("GACHA_INFO_LABEL_FRIENDPOINT_AMOUNT" );
 
-			havetext  = string.Format( havetext ,PlayerData.Instance.GetPoint(FriendPointType.FP).ToString());
+			havetext  = string.Format( havetext ,PlayerData.Instance.GetPoint((int)POINT_TYPE.FRIEND).ToString());
 	
 			if( isMulti ) {
 				needtext  = string.Format( needtext , relateData.baseData[1].price.ToString() );
@@ -121,7 +121,7 @@ public class GachaCheckWindow {
 				needtext  = string.Format( needtext , relateData.baseData[0].price.ToString() );
 			}
 		}
-		else if( relateData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.TICKET_GACHA ) ) {
+		else if( relateData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.TICKET ) ) {
 			// A ticket draw always reads the first ticket id and price of entry 0, even when
 			// isMulti is set.
 			ItemDataManager.HaveInfo mInfo = ItemDataManager.Instance.GetHaveInfo(uint.Parse(relateData.baseData[0].ticketIds[0]));
@@ -169,16 +169,16 @@ public class GachaCheckWindow {
 			//  通貨
 			else {
 				//フレンドポイント
-				if( relateData.useMoneyType == CEnumAssetsKind.toString( CEnumAssetsKind.EM_ASSETS_KIND_FP )) {
+				if( relateData.useMoneyType == CEnumAssetsKind.toString( (int)ASSETS_KIND.POINT_FRIEND )) {
 					needlabel = StringManager.Instance.GetString("GACHA_INFO_LABEL_USE_FRIENDPOINT");
 					needtext  = StringManager.Instance.GetString("GACHA_INFO_LABEL_FRIENDPOINT_AMOUNT");
 
 					havelabel = StringManager.Instance.GetString("GACHA_INFO_LABEL_FRIENDPOINT" );
 					havetext  = StringManager.Instance.GetString("GACHA_INFO_LABEL_FRIENDPOINT_AMOUNT");
-					havetext  = string.Format( havetext , PlayerData.Instance.GetPoint(FriendPointType.FP).ToString());
+					havetext  = string.Format( havetext , PlayerData.Instance.GetPoint((int)POINT_TYPE.FRIEND).ToString());
 				}
 				//クリスタル
-				else if( relateData.useMoneyType == CEnumAssetsKind.toString( CEnumAssetsKind.EM_ASSETS_KIND_CRYSTALS )) {
+				else if( relateData.useMoneyType == CEnumAssetsKind.toString( (int)ASSETS_KIND.MONEY_BILLING )) {
 
 					needlabel = StringManager.Instance.GetString("GACHA_INFO_LABEL_USE_BILLINGPOINT");
 					needtext  = StringManager.Instance.GetString("GACHA_INFO_LABEL_BILLINGPOINT_AMOUNT");

@@ -157,14 +157,14 @@ public class GachaScene : CSingletonMonoBehaviour<GachaScene> {
            
             // もう用済み・開くのみ
             string type = that.mGachaUITop.GetGachaType();
-            if( type == CEnumGachaKind.toString(CEnumGachaKind.Normal)){
+            if( type == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL)){
                 that.mLwfDoorNormal.play("Label_out");
             }
-            else if( type == CEnumGachaKind.toString(CEnumGachaKind.Premium)){
+            else if( type == CEnumGachaKind.toString((int)GACHA_KIND.PREMIUM)){
                 that.mLwfDoorPremium.play("Label_out");
             }
-            else if( type == CEnumGachaKind.toString(CEnumGachaKind.Event) 
-            || type == CEnumGachaKind.toString(CEnumGachaKind.EventSG)){
+            else if( type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT) 
+            || type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT)){
                 that.mLwfDoorEvent.play("Label_out");
             }
         }
@@ -395,20 +395,20 @@ public class GachaScene : CSingletonMonoBehaviour<GachaScene> {
         // Draw type is compared as strings against CEnumGachaKind names; a type matching none of
         // the four plays no door, so no "End_out" ever arrives and only the touch animation runs.
         string type = mGachaUITop.GetGachaType();
-        if( type == CEnumGachaKind.toString(CEnumGachaKind.Normal))
+        if( type == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
         {
             mLwfDoorNormal.SetActive(true);
             mLwfDoorNormal.changeDepth( (int)UIDepthManager.PANEL_DEPTH.GACHA_DOOR_NORMAL) ;
             mLwfDoorNormal.play("Label_in");
         }
-        else if( type == CEnumGachaKind.toString(CEnumGachaKind.Premium))
+        else if( type == CEnumGachaKind.toString((int)GACHA_KIND.PREMIUM))
         {
             mLwfDoorPremium.SetActive(true);
             mLwfDoorPremium.changeDepth( (int)UIDepthManager.PANEL_DEPTH.GACHA_DOOR_PREMIUM) ;
             mLwfDoorPremium.play("Label_in");
         }
-        else if( type == CEnumGachaKind.toString(CEnumGachaKind.Event)
-        || type == CEnumGachaKind.toString(CEnumGachaKind.EventSG))
+        else if( type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT)
+        || type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT))
         {
             mLwfDoorEvent.SetActive(true);
             mLwfDoorEvent.changeDepth((int)UIDepthManager.PANEL_DEPTH.GACHA_DOOR_PREMIUM) ;
@@ -481,20 +481,20 @@ public class GachaScene : CSingletonMonoBehaviour<GachaScene> {
         door.setLwfEventHandle("Start_eff_add", () =>
         {
             string type = mGachaUITop.GetGachaType();
-            if( type == CEnumGachaKind.toString(CEnumGachaKind.Normal))
+            if( type == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
             {
                 mLwfEffectAddNormal.play();
                 mLwfEffectAddNormal.changeDepth( (int)UIDepthManager.PANEL_DEPTH.GACHA_EFFECT_ADD_1);
                 mLwfEffectAddNormal.SetActive(true);
             }
-            else if( type == CEnumGachaKind.toString(CEnumGachaKind.Premium))
+            else if( type == CEnumGachaKind.toString((int)GACHA_KIND.PREMIUM))
             {
                 mLwfEffectAddPremium.play();
                 mLwfEffectAddPremium.changeDepth( (int)UIDepthManager.PANEL_DEPTH.GACHA_EFFECT_ADD_2);
                 mLwfEffectAddPremium.SetActive(true);
             }
-            else if( type == CEnumGachaKind.toString(CEnumGachaKind.Event)
-            || type == CEnumGachaKind.toString(CEnumGachaKind.EventSG))
+            else if( type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT)
+            || type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT))
             {
                 mLwfEffectAddEvent.play();
                 mLwfEffectAddEvent.changeDepth( (int)UIDepthManager.PANEL_DEPTH.GACHA_EFFECT_ADD_2);
@@ -505,20 +505,20 @@ public class GachaScene : CSingletonMonoBehaviour<GachaScene> {
         door.setLwfEventHandle("Start_eff", () =>
         {
             string type = mGachaUITop.GetGachaType();
-            if( type == CEnumGachaKind.toString(CEnumGachaKind.Normal))
+            if( type == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
             {
                 mLwfEffectNormal.play();
                 mLwfEffectNormal.changeDepth( (int)UIDepthManager.PANEL_DEPTH.GACHA_EFFECT_1);
                 mLwfEffectNormal.SetActive(true);
             }
-            else if( type == CEnumGachaKind.toString(CEnumGachaKind.Premium))
+            else if( type == CEnumGachaKind.toString((int)GACHA_KIND.PREMIUM))
             {
                 mLwfEffectPremium.play();
                 mLwfEffectPremium.changeDepth( (int)UIDepthManager.PANEL_DEPTH.GACHA_EFFECT_2);
                 mLwfEffectPremium.SetActive(true);
             }
-            else if( type == CEnumGachaKind.toString(CEnumGachaKind.Event)
-            || type == CEnumGachaKind.toString(CEnumGachaKind.EventSG))
+            else if( type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT)
+            || type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT))
             {
                 mLwfEffectEvent.play();
                 mLwfEffectEvent.changeDepth( (int)UIDepthManager.PANEL_DEPTH.GACHA_EFFECT_2);

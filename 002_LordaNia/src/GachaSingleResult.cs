@@ -50,7 +50,7 @@ public class GachaSingleResult : MonoBehaviour {
                                                      (Action)(()=>{
                                                      })
                                                      ,UnitDetail.START_FLAG.TRANSLATE_TEXT  | 
-                                                      UnitDetail.START_FLAG.OPEN_ANIM |
+                                                      UnitDetail.START_FLAG.RARE_ANIM |
                                                       UnitDetail.START_FLAG.SPECIAL_ABILITY);
     }
 }

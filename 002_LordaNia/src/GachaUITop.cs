@@ -223,7 +223,7 @@ public class GachaUITop : MonoBehaviour {
 
                 // A RESPECT group builds both slots from one entry, so it needs only one entry. A
                 // second entry would rebuild both slots with the same values.
-                if (item.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.RESPECT))
+                if (item.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
                 {
                     // 単発(必ずID 0 にデータが1件あり。)
                     BaseGachaData singleData = new BaseGachaData();
@@ -267,7 +267,7 @@ public class GachaUITop : MonoBehaviour {
                     item.baseData[0] = singleData;
                     item.baseData[1] = multiData;
                 }
-                else if (item.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.TICKET))
+                else if (item.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.TICKET))
                 {
                     BaseGachaData singleData = new BaseGachaData();
                     singleData.gachaData = (GachaManager.GachaData)pair.Value[i];
@@ -396,11 +396,11 @@ public class GachaUITop : MonoBehaviour {
                 img.MakePixelPerfect();
 
                 // ガチャ種別毎にボタンの設定を入れる.
-                if (relateData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.RESPECT))
+                if (relateData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
                 {
                     SetNormalGachaButton(item.gameObject, relateData);
                 }
-                else if (relateData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.TICKET))
+                else if (relateData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.TICKET))
                 {
                     SetTicketGachaButton(item.gameObject, relateData);
                 }
@@ -424,7 +424,7 @@ public class GachaUITop : MonoBehaviour {
 
                 UISprite bgSprite = FTBSUtility.FindObject(item.gameObject, "bg").GetComponent<UISprite>();
 
-                if (relateData.useMoneyType == CEnumAssetsKind.toString(CEnumAssetsKind.KindType.FRIEND))
+                if (relateData.useMoneyType == CEnumAssetsKind.toString((int)ASSETS_KIND.POINT_FRIEND))
                 {
                     caption1.text = SydeRel.SingletonTemplate<StringManager>.Instance.GetString("GACHA_INFO_LABEL_FRIENDPOINT");
                     point1.text = SydeRel.SingletonTemplate<StringManager>.Instance.GetString("GACHA_INFO_LABEL_FRIENDPOINT_AMOUNT");
@@ -442,7 +442,7 @@ public class GachaUITop : MonoBehaviour {
                     receiveTicketCaption3.text = string.Empty;
                     receiveTicketIcon3.spriteName = string.Empty;
                 }
-                else if (relateData.useMoneyType == CEnumAssetsKind.toString(CEnumAssetsKind.KindType.TICKET))
+                else if (relateData.useMoneyType == CEnumAssetsKind.toString((int)ASSETS_KIND.ITEM_GACHA_TICKET))
                 {
                     caption1.text = SydeRel.SingletonTemplate<StringManager>.Instance.GetString("GACHA_INFO_LABEL_TICKETPOINT");
                     point1.text = SydeRel.SingletonTemplate<StringManager>.Instance.GetString("GACHA_INFO_LABEL_TICKETPOINT_AMOUNT");
@@ -805,7 +805,7 @@ public class GachaUITop : MonoBehaviour {
             {
                 // For paid friend point draws the button is enabled only when points cover the
                 // price. Other currencies stay enabled here, and the balance is checked on click.
-                if (reData.useMoneyType == CEnumAssetsKind.toString(CEnumAssetsKind.KindType.FRIEND))
+                if (reData.useMoneyType == CEnumAssetsKind.toString((int)ASSETS_KIND.POINT_FRIEND))
                 {
                     uint nowPoint = SydeRel.SingletonTemplate<PlayerData>.Instance.GetPoint(1);
                     if (nowPoint >= reData.baseData[0].price)
@@ -853,7 +853,7 @@ public class GachaUITop : MonoBehaviour {
         RelateData reData = ((RelateData)afterGachaList[idx]);
 
         // ガチャのユニット取得数を元に、スロットに空きがあるかを調べる
-        if (reData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.RESPECT))
+        if (reData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
         {
             bool status = CheckUnitCountCheck();
             if (!status)
@@ -896,11 +896,11 @@ public class GachaUITop : MonoBehaviour {
                 status = CheckMoney(false);
                 if (!status)
                 {
-                    if (reData.useMoneyType == CEnumAssetsKind.toString(CEnumAssetsKind.KindType.FRIEND))
+                    if (reData.useMoneyType == CEnumAssetsKind.toString((int)ASSETS_KIND.POINT_FRIEND))
                     {
                         CreateNoHaveMoneyDialog("COMMON_POINTTYPE_1");
                     }
-                    else if (reData.useMoneyType == CEnumAssetsKind.toString(CEnumAssetsKind.KindType.BILLING))
+                    else if (reData.useMoneyType == CEnumAssetsKind.toString((int)ASSETS_KIND.MONEY_BILLING))
                     {
                         // A currency type other than FRIEND or BILLING that fails the check shows
                         // no dialog, but the buttons are still turned back on.
@@ -950,7 +950,7 @@ public class GachaUITop : MonoBehaviour {
         RelateData reData = ((RelateData)afterGachaList[idx]);
 
         // ガチャのユニット取得数を元に、スロットに空きがあるかを調べる
-        if (reData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.RESPECT))
+        if (reData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
         {
             bool status = CheckUnitCountCheck();
             if (!status)
@@ -1078,7 +1078,7 @@ public class GachaUITop : MonoBehaviour {
         }
 
         // 通常ガチャ.
-        if (reData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.RESPECT))
+        if (reData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
         {
             uint money = SydeRel.SingletonTemplate<PlayerData>.Instance.GetPoint(1);
             if (money < usePoint)
@@ -1093,7 +1093,7 @@ public class GachaUITop : MonoBehaviour {
         }
         else
         {
-            if (reData.useMoneyType == CEnumAssetsKind.toString(CEnumAssetsKind.KindType.FRIEND))
+            if (reData.useMoneyType == CEnumAssetsKind.toString((int)ASSETS_KIND.POINT_FRIEND))
             {
                 uint money = SydeRel.SingletonTemplate<PlayerData>.Instance.GetPoint(1);
                 if (money < usePoint)
@@ -1101,7 +1101,7 @@ public class GachaUITop : MonoBehaviour {
                     return false;
                 }
             }
-            else if (reData.useMoneyType == CEnumAssetsKind.toString(CEnumAssetsKind.KindType.BILLING))
+            else if (reData.useMoneyType == CEnumAssetsKind.toString((int)ASSETS_KIND.MONEY_BILLING))
             {
                 uint pointCash = SydeRel.SingletonTemplate<PlayerData>.Instance.GetMoney(MONEY_TYPE.BILLING);
                 if (pointCash < usePoint)
@@ -1121,7 +1121,7 @@ public class GachaUITop : MonoBehaviour {
         , UIDepthManager.PANEL_DEPTH.LETTER_BOX, -1, () =>
         {
             ScrollView srcView = FTBSUtility.FindObject(gameObject, "ScrollView").GetComponent<ScrollView>();
-            if (reData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.RESPECT))
+            if (reData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
             {
                 SydeRel.CSingletonMonoBehaviour<NetworkManager>.Instance.Protocol.send_gacha_run(
                     uint.Parse(reData.baseData[0].gachaId), reData.baseData[0].getValue);
@@ -1146,7 +1146,7 @@ public class GachaUITop : MonoBehaviour {
         , UIDepthManager.PANEL_DEPTH.LETTER_BOX, -1, () =>
         {
             ScrollView srcView = FTBSUtility.FindObject(gameObject, "ScrollView").GetComponent<ScrollView>();
-            if (reData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.RESPECT))
+            if (reData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
             {
                 SydeRel.CSingletonMonoBehaviour<NetworkManager>.Instance.Protocol.send_gacha_run(
                     uint.Parse(reData.baseData[1].gachaId), reData.baseData[1].getValue);
@@ -1334,7 +1334,7 @@ public class GachaUITop : MonoBehaviour {
         int idx = srcView.CurrentIdx;
         RelateData reData = ((RelateData)afterGachaList[idx]);
 
-        if (reData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.RESPECT))
+        if (reData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
         {
             // 更新した数値で一気に引く値を更新する.
             // 友情ポイント数を取得.
@@ -1349,7 +1349,7 @@ public class GachaUITop : MonoBehaviour {
             reData.baseData[1].price = (uint)(getNum * reData.baseData[0].price);
             reData.baseData[1].getValue = getNum;
         }
-        else if (reData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.TICKET))
+        else if (reData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.TICKET))
         {
             // チケットを持っているかどうか
             uint ticketValue = 0;
@@ -1475,7 +1475,7 @@ public class GachaUITop : MonoBehaviour {
         RelateData reData = ((RelateData)afterGachaList[idx]);
 
         // ガチャのユニット取得数を元に、スロットに空きがあるかを調べる
-        if (reData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.RESPECT))
+        if (reData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
         {
             bool status = CheckMoney(false);
             if (!status)
@@ -1541,7 +1541,7 @@ public class GachaUITop : MonoBehaviour {
         RelateData reData = ((RelateData)afterGachaList[idx]);
 
         // ガチャのユニット取得数を元に、スロットに空きがあるかを調べる
-        if (reData.gachaType == CEnumGachaKind.toString(CEnumGachaKind.KindType.RESPECT))
+        if (reData.gachaType == CEnumGachaKind.toString((int)GACHA_KIND.NORMAL))
         {
             bool status = CheckMoney(true);
             if (!status)

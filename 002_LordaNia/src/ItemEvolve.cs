@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using SydeRel;
 
 /// <summary>
 /// Page of evolution materials: fills numbered icon and label slots from the owned material list

@@ -1,4 +1,5 @@
 using UnityEngine;
+using SydeRel;
 using System.Collections.Generic;
 
 /// <summary>

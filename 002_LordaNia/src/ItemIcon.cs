@@ -32,7 +32,7 @@ public class ItemIcon : UIIconBase
 
         // Equipment shows the equipped mark instead of a count; SetHaveNum would return early for
         // equipment anyway once inf is set.
-        if (HaveInfo.dat.ItemType == NwSQLib.NGDatabase.dat_item_info.ITEM_KIND.EQUIP)
+        if (HaveInfo.dat.ItemType == ITEM_KIND.EQUIP)
         {
             SetEquip();
         }
@@ -107,7 +107,7 @@ public class ItemIcon : UIIconBase
          {
              return true;
          },
-         IsNewActive() ? ItemWindow.OPEN_FLAG.NEW : ItemWindow.OPEN_FLAG.NONE);
+         IsNewActive() ? ItemWindow.OPEN_FLAG.NEW_UPDATE : ItemWindow.OPEN_FLAG.NONE);
     }
 
     public void SetNumText(string text)
@@ -127,7 +127,7 @@ public class ItemIcon : UIIconBase
                 return;
             }
 
-            if (this.HaveInfo.dat.ItemType == NwSQLib.NGDatabase.dat_item_info.ITEM_KIND.EQUIP)
+            if (this.HaveInfo.dat.ItemType == ITEM_KIND.EQUIP)
             {
                 return;
             }
@@ -175,7 +175,7 @@ public class ItemIcon : UIIconBase
                 return;
             }
 
-            if (this.HaveInfo.dat.ItemType == NwSQLib.NGDatabase.dat_item_info.ITEM_KIND.EQUIP)
+            if (this.HaveInfo.dat.ItemType == ITEM_KIND.EQUIP)
             {
                 return;
             }
@@ -205,7 +205,7 @@ public class ItemIcon : UIIconBase
                 return;
             }
 
-            if (this.HaveInfo.dat.ItemType == NwSQLib.NGDatabase.dat_item_info.ITEM_KIND.EQUIP)
+            if (this.HaveInfo.dat.ItemType == ITEM_KIND.EQUIP)
             {
                 return;
             }
@@ -235,7 +235,7 @@ public class ItemIcon : UIIconBase
         }
         // Only equipment shows IconStr; for other kinds this does nothing, leaving the text hidden
         // by Init.
-        if (this.HaveInfo.dat.ItemType != NwSQLib.NGDatabase.dat_item_info.ITEM_KIND.EQUIP)
+        if (this.HaveInfo.dat.ItemType != ITEM_KIND.EQUIP)
         {
             return;
         }
@@ -310,10 +310,10 @@ public class ItemIcon : UIIconBase
         }, is_single);
     }
 
-    public void SetMoney(NwSQLib.NGDatabase.dat_player_gacha.MONEY_TYPE mtype)
+    public void SetMoney(MONEY_TYPE mtype)
     {
         // Any money type other than FREE maps to the billing icon.
-        var akind = (mtype == NwSQLib.NGDatabase.dat_player_gacha.MONEY_TYPE.FREE ? ASSETS_KIND.MONEY_FREE : ASSETS_KIND.MONEY_BILLING);
+        var akind = (mtype == MONEY_TYPE.FREE ? ASSETS_KIND.MONEY_FREE : ASSETS_KIND.MONEY_BILLING);
         SetAsset(akind);
     }
 

@@ -1171,8 +1171,8 @@ public class LacrymaManager : MonoBehaviour
         int heal_rate = HEAL_LACRYMA_RATE + (int)lacrymaTypeRate[4];
         if (MPFManager.Instance.IsMPF) { heal_rate = 0; }
 
-        // Heal is also held back early in the tutorial, before the DEL_TUTORIAL step.
-        if (TutorialManager.Instance.IsTutorial && ((int)TutorialManager.Instance.GetState() < (int)TutorialManager.STATE.DEL_TUTORIAL))
+        // Heal is also held back in the tutorial until its TUTORIAL_END step.
+        if (TutorialManager.Instance.IsTutorial && ((int)TutorialManager.Instance.GetState() < (int)TutorialManager.TUTORIAL_STATE.TUTORIAL_END))
         { heal_rate = 0; }
         // Weight table indexed by LACRYMA_TYPE order. Slot 0 is always 0, so it can never be
         // picked. Slots 1 to 4 take the skill effect values in the order MOON, SUN, STAR, EARTH,

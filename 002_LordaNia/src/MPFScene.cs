@@ -148,10 +148,10 @@ public class MPFScene : MonoBehaviour {
         if (param.result != 0) {
             string str = string.Empty;
             switch ((RESULT_CODE)param.result) {
-				case RESULT_CODE.ERROR_MPF_IS_END:
+				case RESULT_CODE.ERROR_MPF_WEEK_STATUS_IS_END:
 					str = SingletonTemplate<StringManager>.Instance.GetString("MPF_STATUS_IS_END_ERROR");
 					break;
-                case RESULT_CODE.ERROR_MPF_STATUS_ID_RESULT:
+                case RESULT_CODE.ERROR_MPF_WEEK_STATUS_IS_RESULT:
                     str = SingletonTemplate<StringManager>.Instance.GetString("MPF_STATUS_ID_RESULT_ERROR");
                     break;
             }

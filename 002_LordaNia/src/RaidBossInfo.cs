@@ -46,7 +46,7 @@ public class RaidBossInfo : MonoBehaviour {
 		
 		// One slot per possible raid point; a slot stays null when its object is not found in the
 		// prefab, so whatever fills these sprites must accept null entries.
-		mRaidPointSpr = new UISprite[RaidManager.RAID_POINT_MAX];
+		mRaidPointSpr = new UISprite[CMaxValue.RAID_POINT];
 		for (int i = 0; i < mRaidPointSpr.Length; i++) {
 			var pointObj = FTBSUtility.FindObject(gameObject, RaidUI_BossInfoObjName.Get_RaidPoint_X(i));
 			if (pointObj == null) {
@@ -239,7 +239,7 @@ public class RaidBossInfo : MonoBehaviour {
 		if (flg){
 			UILabelCustom point_lbl = FTBSUtility.FindObject(mBattleObject, "RaidPointNumLabel").GetComponent<UILabelCustom>();
 			// Example: with 3 points and a maximum of 5 this reads "3/5".
-			point_lbl.text = PlayerData.Instance.NowRaidPoint.ToString() + "/" + RaidManager.RAID_POINT_MAX;
+			point_lbl.text = PlayerData.Instance.NowRaidPoint.ToString() + "/" + CMaxValue.RAID_POINT;
 			SingletonTemplate<RaidManager>.Instance.UpdateRaidPointAndTime(mRaidPointSpr, mRecoveryTimeLabel, true);
 		}
 	}

@@ -92,7 +92,7 @@ public class RaidBossList : MonoBehaviour {
 		
 		mWebViewObject = FTBSUtility.createUIGameObject(gameObject, "LocalData/Prefab/UI/WebView.prefab");
 
-		mRaidPointSpr = new UISprite[RaidManager.RAID_POINT_MAX];
+		mRaidPointSpr = new UISprite[CMaxValue.RAID_POINT];
 		for (int i = 0; i < mRaidPointSpr.Length; i++) {
 			var pointObj = FTBSUtility.FindObject(gameObject, RaidUI_BossListObjName.Get_RaidPoint_X(i));
 			if (pointObj == null) {
@@ -126,7 +126,7 @@ public class RaidBossList : MonoBehaviour {
 
 		//レイドポイント
 		UILabelCustom point_lbl = FTBSUtility.FindObject(gameObject, "RaidPointNumLabel").GetComponent<UILabelCustom>();
-		point_lbl.text = PlayerData.Instance.NowRaidPoint.ToString() + "/" + RaidManager.RAID_POINT_MAX;
+		point_lbl.text = PlayerData.Instance.NowRaidPoint.ToString() + "/" + CMaxValue.RAID_POINT;
 
 		SingletonTemplate<RaidManager>.Instance.UpdateRaidPointAndTime(mRaidPointSpr, mRecoveryTimeLabel, true);
 

@@ -232,7 +232,7 @@ public class ShopScene : CSingletonMonoBehaviour<ShopScene> {
 	{
 		// A full-stamina result shows its own message; any other result is passed to the top menu
 		// as success.
-		if(param.result == (int)Result.STAMINA_FULL)
+		if(param.result == (int)RESULT_CODE.ERROR_PLAYER_STAMINA_IS_MAX)
 		{
 			SystemWindow window = new SystemWindow();
             window.Open(string.Empty,SingletonTemplate<StringManager>.Instance.GetString("SHOP_STAMINA_FULL"),()=>{

@@ -146,7 +146,7 @@ public class ShopTop : MonoBehaviour {
 
         shopdata = SingletonTemplate<ShopLineupManager>.Instance.GetData(shopinfo.shop_lineup_id.ToString());
         // Pre-checks run before the money check so a player who can gain nothing is told so first.
-        if(shopdata.effectType == CEnumEffectType.toString(CEnumEffectType.ID.GIVE_CLEAR_FLAG))
+        if(shopdata.effectType == CEnumEffectType.toString((int)EFFECT_TYPE.STAMINA_RECOVERY_MAX))
         {
             //検査してみる。
             if(SingletonTemplate<PlayerData>.Instance.NowStamina == SingletonTemplate<PlayerData>.Instance.MaxStamina)
@@ -158,12 +158,12 @@ public class ShopTop : MonoBehaviour {
                 return;
             }
         }
-        else if(shopdata.effectType == CEnumEffectType.toString(CEnumEffectType.ID.GIVE_APPEND))
+        else if(shopdata.effectType == CEnumEffectType.toString((int)EFFECT_TYPE.APPEND))
         {
             EffectAppendManager.EffectAppendData appendata = SingletonTemplate<EffectAppendManager>.Instance.GetData(shopdata.effect0.ToString());
-            if(appendata.effectName == CEnumAppendType.toString(CEnumAppendType.ID.UNITINCREASE))
+            if(appendata.effectName == CEnumAppendType.toString((int)APPEND_TYPE.UNIT_INVENTORY))
             {
-                if(SingletonTemplate<PlayerData>.Instance.MaxUnit == PlayerData.MAX_UNIT_NUM)
+                if(SingletonTemplate<PlayerData>.Instance.MaxUnit == CMaxValue.UNIT)
                 {
                     SystemWindow window = new SystemWindow();
                     window.Open(string.Empty,SingletonTemplate<StringManager>.Instance.GetString("SHOP_UNIT_EXTEND_FULL"),()=>{
@@ -172,9 +172,9 @@ public class ShopTop : MonoBehaviour {
                     return;
                 }
             }
-            else if(appendata.effectName == CEnumAppendType.toString(CEnumAppendType.ID.ITEMINCREASE))
+            else if(appendata.effectName == CEnumAppendType.toString((int)APPEND_TYPE.ITEM_INVENTORY))
             {
-                if(SingletonTemplate<PlayerData>.Instance.MaxItem == PlayerData.MAX_ITEM_NUM)
+                if(SingletonTemplate<PlayerData>.Instance.MaxItem == CMaxValue.ITEM_INVENTORY)
                 {
                     SystemWindow window = new SystemWindow();
                     window.Open(string.Empty,SingletonTemplate<StringManager>.Instance.GetString("SHOP_ITEM_EXTEND_FULL"),()=>{
@@ -203,13 +203,13 @@ public class ShopTop : MonoBehaviour {
         // name and {1} with the amount.
         strbase = strbase.Replace("<unitcount>",SingletonTemplate<PlayerData>.Instance.MaxUnit.ToString());
         strbase = strbase.Replace("<itemcount>",SingletonTemplate<PlayerData>.Instance.MaxItem.ToString());
-        strbase = strbase.Replace("<unitcountmax>",PlayerData.MAX_UNIT_NUM.ToString());
-        strbase = strbase.Replace("<itemcountmax>",PlayerData.MAX_ITEM_NUM.ToString());
+        strbase = strbase.Replace("<unitcountmax>",CMaxValue.UNIT.ToString());
+        strbase = strbase.Replace("<itemcountmax>",CMaxValue.ITEM_INVENTORY.ToString());
 
 
         string str = string.Empty;
         // For any other money type str stays empty, and the prompt opens with no text.
-        if(shopdata.moneyType == CEnumMoneyType.toString(CEnumMoneyType.ID.MONEY_TYPE3))
+        if(shopdata.moneyType == CEnumMoneyType.toString((int)MONEY_TYPE.BILLING))
         {
             str = string.Format(strbase,SingletonTemplate<StringManager>.Instance.GetString("COMMON_MONEYTYPE_3"),shopinfo.amount.ToString());
         }
@@ -231,24 +231,24 @@ public class ShopTop : MonoBehaviour {
     /// </summary>
     public void recv_shop_buy_r()
     {
-        if(shopdata.effectType == CEnumEffectType.toString(CEnumEffectType.ID.GIVE_CLEAR_FLAG))
+        if(shopdata.effectType == CEnumEffectType.toString((int)EFFECT_TYPE.STAMINA_RECOVERY_MAX))
         {
             SystemWindow window = new SystemWindow();
             window.Open(string.Empty,SingletonTemplate<StringManager>.Instance.GetString("SHOP_STAMINA_SUCCESS"),()=>{
                 return true;
             });
         }
-        else if(shopdata.effectType == CEnumEffectType.toString(CEnumEffectType.ID.GIVE_APPEND))
+        else if(shopdata.effectType == CEnumEffectType.toString((int)EFFECT_TYPE.APPEND))
         {
             EffectAppendManager.EffectAppendData appendata = SingletonTemplate<EffectAppendManager>.Instance.GetData(shopdata.effect0.ToString());
-            if(appendata.effectName == CEnumAppendType.toString(CEnumAppendType.ID.UNITINCREASE))
+            if(appendata.effectName == CEnumAppendType.toString((int)APPEND_TYPE.UNIT_INVENTORY))
             {
                 SystemWindow window = new SystemWindow();
                 window.Open(string.Empty,SingletonTemplate<StringManager>.Instance.GetString("SHOP_UNIT_EXTEND_SUCCESS"),()=>{
                     return true;
                 });
             }
-            else if(appendata.effectName == CEnumAppendType.toString(CEnumAppendType.ID.ITEMINCREASE))
+            else if(appendata.effectName == CEnumAppendType.toString((int)APPEND_TYPE.ITEM_INVENTORY))
             {
                 SystemWindow window = new SystemWindow();
                 window.Open(string.Empty,SingletonTemplate<StringManager>.Instance.GetString("SHOP_ITEM_EXTEND_SUCCESS"),()=>{

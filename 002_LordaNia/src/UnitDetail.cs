@@ -33,6 +33,18 @@ public class UnitDetail : SingletonTemplate<UnitDetail>
 		LOCK_DI = 1 << 5,
 		MOTION_WIN = 1 << 6,
 		BTN_DI = 1 << 7,
+		DISABLE_DECK = 1 << 8,
+		DISP_BACKBTN = 1 << 9,
+		FROM_RESULT = 1 << 10,
+		NEW_GET = 1 << 11,
+		TRANSLATE_TEXT = 1 << 12,
+		SPECIAL_ABILITY = 1 << 13,
+		FLAG_LIST = 1 << 14,
+		FLAG_SHOW = 1 << 15,
+		TYPE_OBTAIN = 1 << 16,
+		LV_STATUS_DISPLAY = 1 << 17,
+		NOT_BACK = 1 << 18,
+		MODE_EVOLVE_SELECT = 1 << 19,
 	}
 #endregion
 

@@ -179,7 +179,7 @@ public class UnitIcon : UIIconBase
 	{
 		// Start flags are OR-ed: the caller's flag, the status-view flag while the new mark shows,
 		// and any flag set through SetUnitDetailStartFlag.
-		UnitDetail.START_FLAG st_flag = (!this.IsNewActive()) ? UnitDetail.START_FLAG.NONE : UnitDetail.START_FLAG.UNIT_STATUS_VIEW;
+		UnitDetail.START_FLAG st_flag = (!this.IsNewActive()) ? UnitDetail.START_FLAG.NONE : UnitDetail.START_FLAG.NEW_UPDATE;
 		st_flg |= st_flag;
 		st_flg |= this.mUnitDetailStartFlag;
 		UnitDetail.Instance.Start(this.HaveInfo, st_flg);

@@ -254,7 +254,7 @@ public class UnitStateEquipSelectEquip : IState<UnitScene>
 		ItemIcon iicon = clickObj.GetComponent<ItemIcon>();
 		// The change button appears only when the icon is flagged new. Otherwise the window only
 		// shows the item.
-		var prm_open_flag = iicon.IsNewActive() ? ItemWindow.OPEN_FLAG.EQUIP_CHG_BTN : ItemWindow.OPEN_FLAG.ONLY_DISP;
+		var prm_open_flag = iicon.IsNewActive() ? ItemWindow.OPEN_FLAG.EQUIP_CHG_BTN : ItemWindow.OPEN_FLAG.NONE;
 		SingletonTemplate<ItemWindow>.Instance.Open(mScene.UIFrontRootObject,
 			CSingletonMonoBehaviour<UnitScene>.Instance.mEquipCrrHaveInfo,
 			GetEquipCrrHaveInfo(),

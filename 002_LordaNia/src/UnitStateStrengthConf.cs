@@ -57,7 +57,7 @@ public class UnitStateStrengthConf : IState<UnitScene>
 
 		// 初期化判定
 		if( UnitScene.UnitClickUniqId > 0
-			|| CSingletonMonoBehaviour<UnitScene>.Instance.GetPrevState() == UnitScene.UNIT_STATE.MENU
+			|| CSingletonMonoBehaviour<UnitScene>.Instance.GetPrevState() == UnitScene.UNIT_STATE.TOP
 			|| CSingletonMonoBehaviour<UnitScene>.Instance.GetPrevState() == UnitScene.UNIT_STATE.STRENGTH_SELECT_BASE
 			|| CSingletonMonoBehaviour<UnitScene>.Instance.GetPrevState() == UnitScene.UNIT_STATE.STRENGTH_RESULT
 		)

@@ -350,10 +350,10 @@ public partial class CGameClientProtocol : CBaseWWWProtocol
 		public QuestInfo()
 		{
 			quest_id = 0;
-			status = (int) QUEST_STATUS.NOT_PLAYED;
+			status = (int) QUEST_STATUS.NONE;
 			score = 0;
 			clear_rank = 0;
-			// A new quest is NOT_PLAYED and not cleared. Status and is_cleared are separate fields
+			// A new quest is NONE and not cleared. Status and is_cleared are separate fields
 			// and are not kept in step by this class.
 			is_cleared = (byte) NETWORK_BOOL.FALSE;
 		}
