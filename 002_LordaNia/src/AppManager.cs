@@ -456,7 +456,7 @@ public class AppManager : SydeRel.CSingletonMonoBehaviour<AppManager> {
         MIN
     }
     //特殊フェード背景表示
-    public static void FadeBgOn(FadeBg fb, GameObject gobj, FadeBgDepthType depth_type, System.Action OnEnd = null)
+    public static void FadeBgOn(FadeBg fb, GameObject gobj, FadeBgDepthType depth_type = FadeBgDepthType.MIN, System.Action OnEnd = null)
     {
         int depth = 0;
         int offset = 0;
@@ -1352,7 +1352,7 @@ public class AppManager : SydeRel.CSingletonMonoBehaviour<AppManager> {
     /// Only one callback is kept. A second call before the reply overwrites the first, and only the
     /// latest callback runs.
     /// </summary>
-    public static void UpdateNowTime(Action cb)
+    public static void UpdateNowTime(Action cb = null)
     {
         NetworkManager.Instance.Protocol.send_server_utc();
         mUpdateNowTimeCb = cb;

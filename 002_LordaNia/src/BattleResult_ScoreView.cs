@@ -77,7 +77,7 @@ public class BattleResult_ScoreView : IState<BattleResultScene>
         mIsScoreHighJingle = false;
 
         //UIオブジェクト
-        mUIObject = that.SetCurrentStateUIObject(FTBSUtility.getResource(
+        mUIObject = that.SetCurrentStateUIObject((GameObject)FTBSUtility.getResource(
             "AssetBundleData/Scene/Battle/Prefab/UI/BattleResultUI/BattleResultUI_Score.prefab",
             typeof(GameObject))
         );

@@ -47,7 +47,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 			// Rounding up happens inside the motion event, so atk keeps the rate and flat bonus
 			// applied before the hit frame; the element bonus is then applied to this rounded
 			// base, not to the raw stat.
-			atk = CUtility.toRoundUp( atk );
+			atk = CUtility.toRoundUp( atk, 0 );
 			float damage = atk; // 実ダメージ
 
 			BattleDefine.CHARA_TYPE_BOUNUS charaTypeBounus = GetCharaTypeBounus( type, target.ElementType );
@@ -67,7 +67,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 			damage = CharaDamageFixBody( targetNo, damage, false ); // 被ダメージ変動特技を適用
 			// Rounding happens after every multiplier and skill effect, so a fractional result
 			// such as 10.2 becomes 11 before it reaches HP, score and logs.
-			damage = CUtility.toRoundUp( damage );
+			damage = CUtility.toRoundUp( damage, 0 );
 
 			// The clamp bound sits slightly inside the int range, so the later (int) casts for the
 			// damage popup cannot overflow.
@@ -197,7 +197,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 			if ( atkValue != 0 ) {
 				bool spEffectType = sp.GetIsSpEffeectType(SPECIAL_EFFECT_TYPE.ATK_VALUE);
 
-				atkValue = CUtility.toRoundUp( atkValue );
+				atkValue = CUtility.toRoundUp( atkValue, 0 );
 				float damage = atkValue; // 実ダメージ
 
 				// A special with ATK_VALUE deals a fixed value: the element bonus is forced to
@@ -221,7 +221,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 				// 被ダメージ変動特技を適用
 				damage = CharaDamageFixBody( targetNo, damage, spEffectType );
 
-				damage = CUtility.toRoundUp( damage );
+				damage = CUtility.toRoundUp( damage, 0 );
 
 				atkValue = FTBSUtility.Clamp( atkValue, -2147483000, 2147483000 );
 				damage = FTBSUtility.Clamp( damage, -2147483000, 2147483000 );
@@ -255,7 +255,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 			// The defeat check below runs even when nothing is healed, since this event is always
 			// the last step of a special attack.
 			if ( healValue != 0 ) {
-				healValue = CUtility.toRoundUp( healValue );
+				healValue = CUtility.toRoundUp( healValue, 0 );
 				if ( sp.Target == TARGET_TYPE.ENEMY_ALL ) { // 回復対象が敵全体であるなら
 					for ( int i = 0; i < mEnemyCahraStates[ mStageNo ].Length; i++ ) { // 配置してある敵の数分
 						// Enemies at 0 HP or below are skipped, so an all-enemy heal cannot bring
@@ -601,7 +601,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 			SetTurnLog(); // ターンログセット
 			// The skip bonus is half of the remaining action time rounded down, e.g. 7.0 seconds
 			// gives 3; it is stored before saving and cleared right after.
-			mSkipBounusTime = CUtility.toRoundDown( mLacrymaManager.GetRestActionTime() * 0.5f );
+			mSkipBounusTime = CUtility.toRoundDown( mLacrymaManager.GetRestActionTime() * 0.5f, 0 );
 		}
 		//リトライ用保険
 		SaveBattleData( false );

@@ -423,7 +423,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 		}
 		else if (mTurnNum != 0)
 		{
-			mSkipBounusTime = CUtility.toRoundDown(mLacrymaManager.GetRestActionTime() * 0.5f);
+			mSkipBounusTime = CUtility.toRoundDown(mLacrymaManager.GetRestActionTime() * 0.5f, 0);
 		}
 		mLacrymaManager.ResetActionTime(mSkipBounusTime);
 
@@ -461,7 +461,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 		SetTurnLog();
 
 		// Saving happens before the turn counter is incremented.
-		SaveBattleData();
+		SaveBattleData(false);
 
 
 		PlayerTurnStartSkillEffect();

@@ -64,7 +64,7 @@ public class Chara : CharaBase
 		// ラベル
 		GameObject labelObj		= createLabel();
 		BattleLabel label		= labelObj.SafeGetComponent<BattleLabel>();
-		label.SetLabel(BattleLabel.TYPE.HEAL, 0, num, ELEMENT_TYPE.STAR);
+		label.SetLabel(BattleLabel.TYPE.HEAL, 0, num, ELEMENT_TYPE.STAR, BattleDefine.CHARA_TYPE_BOUNUS.NONE);
 	}
 	
 	// 自分に防御力アップ

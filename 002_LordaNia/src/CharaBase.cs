@@ -458,7 +458,7 @@ public abstract class CharaBase : MonoBehaviour
 	/// <summary>
 	/// Unlike playMotion, any pending end callback is dropped without being called.
 	/// </summary>
-	public void CrossFadeMotion (string name, float transitionDuration, MotionEventDelegate motionEnd = null){
+	public void CrossFadeMotion (string name, float transitionDuration = 0.1f, MotionEventDelegate motionEnd = null){
 		mMotion.speed = 1.0f;
 		motionEndDelegate = motionEnd;
 		mMotionName = name;

@@ -156,7 +156,7 @@ public class EnemyDataManager : SingletonTemplate< EnemyDataManager >
     /// <summary>
     /// Returns null when the id is not in the master table.
     /// </summary>
-    public EnemyData CreateEnemyData( string id, uint lv, uint spLv, LordaNia.CGameClientProtocol.EnemyDropInfo[] dropInfo = null )
+    public EnemyData CreateEnemyData( string id, uint lv, uint spLv = 1u, LordaNia.CGameClientProtocol.EnemyDropInfo[] dropInfo = null )
     {
         // 敵マスターデータ取得
         EnemyData enemyData = new EnemyData();

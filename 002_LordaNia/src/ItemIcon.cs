@@ -357,7 +357,7 @@ public class ItemIcon : UIIconBase
         (
         pass,
         typeof(GameObject),
-        Func_completeAction_AfterLoadByCache: (obj) =>
+        cb: (obj) =>
         {
             SetColliderEnable(false);
 
@@ -393,7 +393,7 @@ public class ItemIcon : UIIconBase
         (
         pass,
         typeof(GameObject),
-        Func_completeAction_AfterLoadByCache: (obj) =>
+        cb: (obj) =>
         {
             // The collider is turned on only once the real sprite is in place, so the question
             // mark icon cannot be pressed.

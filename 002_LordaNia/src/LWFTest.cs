@@ -183,6 +183,7 @@ public class LWFTest : MonoBehaviour {
 						continue;
 					}
 					
+					int lCachePlayLabel;
 					bool lCache = mLwfData[i].isDisp;
 
 					GUILayout.BeginVertical("Box");
@@ -190,7 +191,7 @@ public class LWFTest : MonoBehaviour {
 						mLwfData[i].isDisp = GUILayout.Toggle( mLwfData[i].isDisp , mLwfData[i].lwfName );
 						// Hiding an animation resets its selected label.
 						mLwfData[i].playLabel = mLwfData[i].isDisp?mLwfData[i].playLabel:0;
-						int lCachePlayLabel = mLwfData[i].playLabel;
+						lCachePlayLabel = mLwfData[i].playLabel;
 						GUILayout.BeginVertical("Box");
 						{
 							// playLabel is index+1, with 0 meaning play without a label; the

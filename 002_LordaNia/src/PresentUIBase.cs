@@ -165,30 +165,30 @@ public class PresentUIBase : MonoBehaviour
         itemIcon.SetActive(true);
         switch (presentInfo[index].present_kind)
         {
-            case (uint)PRESENT_KIND.UNIT:
+            case (int)PRESENT_KIND.UNIT:
                 itemName = UnitDataManager.Instance.GetUnitData(presentInfo[index].present_unit[0].unit_id).mName;
                 UnitIcon charaIconScript = UnitDataManager.SetupIcon(presentInfo[index].present_unit[0].unit_id, charaIcon);
                 Debug.Log(presentInfo[index].present_unit[0].level.ToString());
                 itemIcon.SetActive(false);
                 break;
-            case (uint)PRESENT_KIND.ITEM:
+            case (int)PRESENT_KIND.ITEM:
                 itemName = ItemDataManager.Instance.GetItemData((uint)presentInfo[index].present_id).mName;
                 ItemIcon itemIconScript = ItemDataManager.SetupIcon((uint)presentInfo[index].present_id, itemIcon);
                 charaIcon.SetActive(false);
                 break;
-            case (uint)PRESENT_KIND.MONEY:
+            case (int)PRESENT_KIND.MONEY:
                 itemName = StringManager.Instance.GetString("COMMON_MONEYTYPE_1");
                 ItemIcon itemIconScript2 = ItemDataManager.SetupIcon(0, itemIcon);
                 itemIconScript2.SetMoney(MONEY_TYPE.FREE);
                 charaIcon.SetActive(false);
                 break;
-            case (uint)PRESENT_KIND.BILLING:
+            case (int)PRESENT_KIND.BILLING:
                 itemName = StringManager.Instance.GetString("COMMON_MONEYTYPE_3");
                 ItemIcon itemIconScript3 = ItemDataManager.SetupIcon(0, itemIcon);
                 itemIconScript3.SetMoney(MONEY_TYPE.BILLING);
                 charaIcon.SetActive(false);
                 break;
-            case (uint)PRESENT_KIND.POINT:
+            case (int)PRESENT_KIND.POINT:
                 itemName = StringManager.Instance.GetString("COMMON_POINTTYPE_1");
                 ItemIcon itemIconScript4 = ItemDataManager.SetupIcon(0, itemIcon);
                 itemIconScript4.SetAsset(ASSETS_KIND.POINT_FRIEND);

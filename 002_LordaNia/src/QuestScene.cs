@@ -1249,16 +1249,16 @@ public class QuestScene : MonoBehaviour
 				UISprite _qt_tp_bg	= FTBSUtility.FindObject (item_obj, "QuestTypeBg").GetComponent<UISprite> ();
 				UISprite _qt_tp_ctr = FTBSUtility.FindObject (item_obj, "Category").GetComponent<UISprite> ();
 				string _qtr_tp_bg = "Questitle_event";
-				string _qt_tp_ctr = "Category_event";
+				string _qtr_tp_ctr = "Category_event";
 				if( minfo.type == QUEST_TYPE.MAIN) {
 					_qtr_tp_bg = "Questitle_story";
-					_qt_tp_ctr = "Category_story";
+					_qtr_tp_ctr = "Category_story";
 				} else if (minfo.type == QUEST_TYPE.SUB || minfo.type == QUEST_TYPE.FREE) {
 					_qtr_tp_bg = "Questitle_free";
-					_qt_tp_ctr = "Category_free";
+					_qtr_tp_ctr = "Category_free";
 				}
 				_qt_tp_bg.spriteName = _qtr_tp_bg;
-				_qt_tp_ctr.spriteName= _qt_tp_ctr;
+				_qt_tp_ctr.spriteName= _qtr_tp_ctr;
 
 				// 次情報がある場合は出す
 				_tmp = FTBSUtility.FindObject(item_obj, "Next");

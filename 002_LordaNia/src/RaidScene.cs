@@ -380,7 +380,7 @@ public class RaidScene : MonoBehaviour
 		// boss battle.
 		RaidManager.Instance.IsRaidBoss = true;
 		LoadingScene.mNextSceneName = "BattleScene";
-		AppManager.LoadLevel("LoadingScene", null, seq_move: true);
+		AppManager.LoadLevel("LoadingScene", null, is_fade_out: true);
 		return true;
 	}
 
@@ -410,7 +410,7 @@ public class RaidScene : MonoBehaviour
 			// Only result code 15 goes on to the shop after the window is closed. All other codes
 			// just close the window.
 			if(param.result == 15) {
-				AppManager.LoadLevel("ShopScene", null, seq_move: true);
+				AppManager.LoadLevel("ShopScene", null, is_fade_out: true);
 			}
 			return true;
 		});
@@ -510,9 +510,9 @@ public class RaidScene : MonoBehaviour
 		mTopSlideObj
 			.StartSlideIn(
 				style:        SlideFadeObject.STYLE.RIGHT
-				, similarity:  0.4f
+				, time:        0.4f
 				, delay:       0.0f
-				, OnEnterEnd : () =>{
+				, endAct :     () =>{
 					UIButtonOnClick.SetAllActive(true);
 					OnEnd.Call();
 				}
@@ -520,9 +520,9 @@ public class RaidScene : MonoBehaviour
 		mMenuSlideObj
 			.StartSlideIn( 
 				style:        SlideFadeObject.STYLE.LEFT
-				, similarity:  0.4f
+				, time:        0.4f
 				, delay:       0.0f
-				, OnEnterEnd: null
+				, endAct:     null
 			);
 		// The buttons are disabled right after the slides start. They are enabled again only in
 		// the title slide's end callback, along with the optional OnEnd.
@@ -544,9 +544,9 @@ public class RaidScene : MonoBehaviour
 		mTopSlideObj
 			.StartSlideOut(
 				style:        SlideFadeObject.STYLE.LEFT
-				, similarity:  0.4f
+				, time:        0.4f
 				, delay:       0.0f
-				, OnEnd:       ()=> {
+				, endAct:      ()=> {
 					ui_gobj.SetActive(false);
 					UIButtonOnClick.SetAllActive(true);
 					OnEnd.Call();
@@ -555,9 +555,9 @@ public class RaidScene : MonoBehaviour
 		mMenuSlideObj
 			.StartSlideOut( 
 				style:        SlideFadeObject.STYLE.RIGHT
-				, similarity:  0.4f
+				, time:        0.4f
 				, delay:       0.0f
-				, OnEnd: null
+				, endAct: null
 			);
 	}
 
@@ -824,7 +824,7 @@ public class RaidScene : MonoBehaviour
 		public void begin(RaidScene that)
 		{
 			// Leaving the raid screen always loads the quest scene.
-			AppManager.LoadLevel("QuestScene", null, seq_move: true);
+			AppManager.LoadLevel("QuestScene", null, is_fade_out: true);
 		}
 		public void update(RaidScene that)
 		{

@@ -670,7 +670,7 @@ public class UnitData
 		// skills to it by slot.
 		this.mAddSkillData = new Dictionary<int, SkillData[]>();
 		this.mItemData = new ItemData[this.EquipSlot];
-		this.mItemData.Clear();
+		Array.Clear(this.mItemData);
 		if (equip != null && equip.Length > 0)
 		{
 			// The loop counts the unit's slots and reads equip[k] for each, so equip must hold at
@@ -841,6 +841,6 @@ public class UnitData
 		{
 			this.RemoveItemData(i);
 		}
-		this.mItemData.Clear();
+		Array.Clear(this.mItemData);
 	}
 }

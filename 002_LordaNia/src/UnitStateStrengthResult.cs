@@ -191,7 +191,7 @@ public class UnitStateStrengthResult : IState<UnitScene> {
 
         // next_exp is how much experience is still needed for the next level after adding exp;
         // zero or below means that level is reached.
-        long next_exp = val_high - LeaderHinf.inf.exp;
+        long next_exp = val_high - (long)LeaderHinf.inf.exp;
         next_exp -= exp;
 
         uint add_lv = 0;
@@ -214,7 +214,7 @@ public class UnitStateStrengthResult : IState<UnitScene> {
             val_low = val_high;
             val_high = (long)expdat.mUnitExpData[next_lv + add_lv];
 
-            next_exp = val_high - LeaderHinf.inf.exp;
+            next_exp = val_high - (long)LeaderHinf.inf.exp;
             next_exp -= exp;
         }
 
