@@ -11,7 +11,8 @@ namespace GameServer
 {
 	/// <summary>
 	/// GET / answers the access point, POST answers the game protocol, any other GET is the resource
-	/// host: /FtbsData/&lt;platform&gt;/AssetBundle/&lt;path&gt; and /SoundData/&lt;file&gt; are read from the data folder.
+	/// host: /FtbsData/&lt;platform&gt;/AssetBundle/&lt;path&gt; and /SoundData/&lt;file&gt; are read from the data
+	/// folder (the asset list is its AssetBundleList.csv).
 	/// </summary>
 	public class Server
 	{
@@ -118,13 +119,14 @@ namespace GameServer
 			if (path == "/") {
 				return new Response { ContentType = "application/json", Body = Encoding.UTF8.GetBytes(AccessPoint()) };
 			}
-			string file = ResourceFile(path);
+			string rest = ResourcePath(path);
+			string file = rest == null ? null : Path.Combine(DataFolder, rest);
 			if (file != null && File.Exists(file)) {
 				return new Response { ContentType = "application/octet-stream", Body = File.ReadAllBytes(file) };
 			}
-			// A bundle is a folder of the data folder that the client's AssetBundle views in place,
-			// and a sound file the data folder lacks arrives empty: both are answered with no body.
-			if (file != null && (Directory.Exists(file) || path.StartsWith("/SoundData/"))) {
+			// A bundle of the asset list is a folder of the data folder that the client's AssetBundle
+			// views in place, and a sound file the data folder lacks arrives empty: both have no body.
+			if (rest != null && (rest.StartsWith("SoundData/") || IsBundle(rest))) {
 				return new Response { ContentType = "application/octet-stream" };
 			}
 			return new Response { Status = 404 };
@@ -144,7 +146,8 @@ namespace GameServer
 			});
 		}
 
-		private string ResourceFile(string path)
+		/// <summary>The path under the data folder that a resource URL names, or null.</summary>
+		private static string ResourcePath(string path)
 		{
 			const string bundles = "/AssetBundle/";
 			string rest = null;
@@ -153,10 +156,14 @@ namespace GameServer
 			} else if (path.StartsWith("/SoundData/")) {
 				rest = path.Substring(1);
 			}
-			if (rest == null || rest.Contains("..")) {
-				return null;
-			}
-			return Path.Combine(DataFolder, rest.TrimStart('/'));
+			return rest == null || rest.Contains("..") ? null : rest.TrimStart('/');
+		}
+
+		/// <summary>Whether AssetBundleList.csv ("version,asset path" rows) lists the path as a bundle.</summary>
+		private bool IsBundle(string rest)
+		{
+			string list = Path.Combine(DataFolder, "AssetBundleList.csv");
+			return File.Exists(list) && Array.Exists(File.ReadAllLines(list), line => line.Split(',').Length > 1 && line.Split(',')[1].Trim() == rest);
 		}
 
 		/// <summary>An urlencoded form; Base64's '+' arrives either percent-encoded or as is, never as a space.</summary>
