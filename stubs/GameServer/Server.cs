@@ -81,7 +81,8 @@ namespace GameServer
 						read += n;
 					}
 					Respond(stream, Answer(request[0], request[1], headers, Encoding.UTF8.GetString(body)));
-				} catch (IOException) {
+				} catch (Exception e) {
+					Console.Error.WriteLine("GameServer: " + e);
 				}
 			}
 		}
