@@ -1,5 +1,6 @@
 // Stands in for the game's server: the functions of the start, the account and login (session to load).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace GameServer
@@ -14,7 +15,7 @@ namespace GameServer
 		public static readonly string[] NgWords = { "admin", "official", "gm", "damn", "idiot" };
 
 		/// <summary>The events this server runs (ids from cl_game_event); none unless one is scheduled.</summary>
-		public readonly System.Collections.Generic.List<GameEvent> Events = new System.Collections.Generic.List<GameEvent>();
+		public readonly List<GameEvent> Events = new List<GameEvent>();
 
 		public static uint Now => (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
