@@ -1,0 +1,6 @@
+// Stands in for NGUI: UIFont, a bitmap font asset (nothing is drawn, so it carries no glyphs).
+using UnityEngine;
+
+public class UIFont : MonoBehaviour
+{
+}

@@ -1,0 +1,4 @@
+// Stands in for NGUI: UIScrollBar, the slider that shows and sets a scroll view's position.
+public class UIScrollBar : UISlider
+{
+}

@@ -1,0 +1,106 @@
+// Stands in for NGUI: UIScrollView, which scrolls the contents of its panel (moving the panel, shifting its clip back).
+using UnityEngine;
+
+public class UIScrollView : MonoBehaviour
+{
+	public enum Movement { Horizontal, Vertical }
+
+	public delegate void OnDragNotification();
+
+	/// <summary>Asked before the view springs back to its start; true means the handler did it itself (a local patch).</summary>
+	public delegate bool SpringToStartPosNotification();
+
+	public Movement movement = Movement.Horizontal;
+
+	/// <summary>With this set, contents that fit in the panel cannot be dragged.</summary>
+	public bool disableDragIfFits;
+
+	/// <summary>How far a released drag carries on.</summary>
+	public float momentumAmount = 35f;
+
+	/// <summary>The speed the contents move at after a drag.</summary>
+	public Vector3 currentMomentum = Vector3.zero;
+
+	public UIProgressBar horizontalScrollBar;
+	public UIProgressBar verticalScrollBar;
+
+	/// <summary>Called when a drag of the contents ends.</summary>
+	public OnDragNotification onDragFinished;
+
+	public SpringToStartPosNotification onSpringToStartPos;
+
+	UIPanel mPanel;
+
+	/// <summary>The panel on the scroll view's object.</summary>
+	public UIPanel panel { get { if (mPanel == null) mPanel = GetComponent<UIPanel>(); return mPanel; } }
+
+	public bool canMoveHorizontally { get { return movement == Movement.Horizontal; } }
+	public bool canMoveVertically { get { return movement == Movement.Vertical; } }
+
+	/// <summary>The box around every widget below the scroll view, in its own space.</summary>
+	public Bounds bounds
+	{
+		get
+		{
+			Transform root = transform;
+			bool any = false;
+			Vector3 min = Vector3.zero, max = Vector3.zero;
+			foreach (UIWidget w in GetComponentsInChildren<UIWidget>())
+			{
+				if (!w.enabled) continue;
+				foreach (Vector3 corner in w.worldCorners)
+				{
+					Vector3 p = root.InverseTransformPoint(corner);
+					if (!any) { min = max = p; any = true; continue; }
+					min = new Vector3(System.Math.Min(min.x, p.x), System.Math.Min(min.y, p.y), System.Math.Min(min.z, p.z));
+					max = new Vector3(System.Math.Max(max.x, p.x), System.Math.Max(max.y, p.y), System.Math.Max(max.z, p.z));
+				}
+			}
+			return new Bounds((min + max) * 0.5f, max - min);
+		}
+	}
+
+	/// <summary>
+	/// Scrolls to a fraction of the scrollable range on each axis the view moves along: x = 0 shows the
+	/// left end and 1 the right end; y = 0 shows the bottom and 1 the top.
+	/// </summary>
+	public void SetDragAmount(float x, float y, bool updateScrollbars)
+	{
+		UIPanel p = panel;
+		if (p == null) return;
+		Bounds b = bounds;
+		Vector4 clip = p.finalClipRegion;
+		Vector2 delta = Vector2.zero;
+
+		if (canMoveHorizontally)
+		{
+			float range = System.Math.Max(0f, b.size.x - clip.z);
+			float left = b.min.x + range * x;
+			delta.x = left + clip.z * 0.5f - clip.x;
+		}
+		if (canMoveVertically)
+		{
+			float range = System.Math.Max(0f, b.size.y - clip.w);
+			float top = b.max.y - range * (1f - y);
+			delta.y = top - clip.w * 0.5f - clip.y;
+		}
+		MoveRelative(delta);
+	}
+
+	/// <summary>Shows the start of the contents (left end, or top) and stops any motion.</summary>
+	public void ResetPosition()
+	{
+		currentMomentum = Vector3.zero;
+		SetDragAmount(0f, 1f, false);
+	}
+
+	/// <summary>Moves the shown region by delta in the panel's space: the panel goes the other way and its clip follows.</summary>
+	internal void MoveRelative(Vector2 delta)
+	{
+		UIPanel p = panel;
+		if (p == null || (delta.x == 0f && delta.y == 0f)) return;
+		p.clipOffset = p.clipOffset + delta;
+		Transform t = transform;
+		t.localPosition = t.localPosition - new Vector3(delta.x, delta.y, 0f);
+	}
+}

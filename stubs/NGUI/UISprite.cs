@@ -1,0 +1,28 @@
+// Stands in for NGUI: UISprite, a widget showing one named sprite of an atlas.
+using UnityEngine;
+
+public class UISprite : UIBasicSprite
+{
+	UIAtlas mAtlas;
+	string mSpriteName;
+
+	public UIAtlas atlas { get { return mAtlas; } set { if (mAtlas != value) { mAtlas = value; MarkAsChanged(); } } }
+
+	public string spriteName { get { return mSpriteName; } set { if (mSpriteName != value) { mSpriteName = value; MarkAsChanged(); } } }
+
+	/// <summary>The atlas entry of the current sprite; null without an atlas or a name.</summary>
+	public UISpriteData GetAtlasSprite()
+	{
+		if (mAtlas == null || string.IsNullOrEmpty(mSpriteName)) return null;
+		return mAtlas.GetSprite(mSpriteName);
+	}
+
+	/// <summary>Takes the size of the sprite in its atlas, where the atlas knows one.</summary>
+	public override void MakePixelPerfect()
+	{
+		UISpriteData sp = GetAtlasSprite();
+		if (sp == null || sp.width <= 0 || sp.height <= 0) return;
+		width = sp.width;
+		height = sp.height;
+	}
+}
