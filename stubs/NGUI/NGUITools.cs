@@ -65,6 +65,15 @@ public static class NGUITools
 		return Random.Range(min, max + 1);
 	}
 
+	/// <summary>Whether go and all its parents are active.</summary>
+	internal static bool GetActive(GameObject go)
+	{
+		if (go == null) return false;
+		for (Transform t = go.transform; t != null; t = t.parent)
+			if (!t.gameObject.activeSelf) return false;
+		return true;
+	}
+
 	/// <summary>The nearest T on go or one of its parents.</summary>
 	public static T FindInParents<T>(GameObject go) where T : Component
 	{

@@ -27,7 +27,7 @@ public class SpringPanel : MonoBehaviour
 		if (panel != null)
 		{
 			Vector3 moved = after - before;
-			panel.clipOffset = panel.clipOffset - new Vector2(moved.x, moved.y);
+			panel.clipOffset = new Vector2(panel.clipOffset.x - moved.x, panel.clipOffset.y - moved.y);
 		}
 		t.localPosition = after;
 

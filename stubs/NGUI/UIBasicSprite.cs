@@ -13,6 +13,6 @@ public abstract class UIBasicSprite : UIWidget
 	public float fillAmount
 	{
 		get { return mFillAmount; }
-		set { float v = Mathf.Clamp01(value); if (mFillAmount != v) { mFillAmount = v; MarkAsChanged(); } }
+		set { mFillAmount = Mathf.Clamp01(value); }
 	}
 }

@@ -28,7 +28,7 @@ public class UICamera : MonoBehaviour
 	/// </summary>
 	public static void Notify(GameObject go, string funcName, object obj)
 	{
-		if (go == null || !go.activeInHierarchy) return;
+		if (!NGUITools.GetActive(go)) return;
 		mTouch.pos = Input.mousePosition;
 		mTouch.current = go;
 		hoveredObject = go;

@@ -3,5 +3,11 @@ using UnityEngine;
 
 public class UIDragScrollView : MonoBehaviour
 {
+	/// <summary>The scroll view dragged; the nearest one above the object when none is set.</summary>
 	public UIScrollView scrollView;
+
+	void Start()
+	{
+		if (scrollView == null) scrollView = NGUITools.FindInParents<UIScrollView>(gameObject);
+	}
 }

@@ -6,7 +6,7 @@ public class UILabel : UIWidget
 	string mText = "";
 
 	/// <summary>The text shown; never null.</summary>
-	public string text { get { return mText; } set { value = value ?? ""; if (mText != value) { mText = value; MarkAsChanged(); } } }
+	public string text { get { return mText; } set { mText = value ?? ""; } }
 
 	public int fontSize = 16;
 	public bool applyGradient;

@@ -99,7 +99,7 @@ public class UIScrollView : MonoBehaviour
 	{
 		UIPanel p = panel;
 		if (p == null || (delta.x == 0f && delta.y == 0f)) return;
-		p.clipOffset = p.clipOffset + delta;
+		p.clipOffset = new Vector2(p.clipOffset.x + delta.x, p.clipOffset.y + delta.y);
 		Transform t = transform;
 		t.localPosition = t.localPosition - new Vector3(delta.x, delta.y, 0f);
 	}

@@ -6,9 +6,9 @@ public class UISprite : UIBasicSprite
 	UIAtlas mAtlas;
 	string mSpriteName;
 
-	public UIAtlas atlas { get { return mAtlas; } set { if (mAtlas != value) { mAtlas = value; MarkAsChanged(); } } }
+	public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
 
-	public string spriteName { get { return mSpriteName; } set { if (mSpriteName != value) { mSpriteName = value; MarkAsChanged(); } } }
+	public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
 
 	/// <summary>The atlas entry of the current sprite; null without an atlas or a name.</summary>
 	public UISpriteData GetAtlasSprite()

@@ -8,7 +8,7 @@ public class UITexture : UIBasicSprite
 	public override Texture mainTexture
 	{
 		get { return mTexture; }
-		set { if (mTexture != value) { mTexture = value; MarkAsChanged(); } }
+		set { mTexture = value; }
 	}
 
 	/// <summary>Takes the size of the texture.</summary>

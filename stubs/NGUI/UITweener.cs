@@ -28,13 +28,13 @@ public abstract class UITweener : MonoBehaviour
 
 	static AnimationCurve LinearCurve()
 	{
-		return new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f));
+		return new AnimationCurve(new Keyframe[] { new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f) });
 	}
 
 	/// <summary>A new tween starts and ends at the target's current value.</summary>
 	protected virtual void Awake() { SetToCurrentValue(); }
 
-	void Update()
+	protected void Update()
 	{
 		float dt = Time.deltaTime;
 		if (!mStarted)

@@ -15,7 +15,7 @@ public class UIWidget : UIRect
 	/// <summary>With this set, a BoxCollider on the object follows the widget's size.</summary>
 	public bool autoResizeBoxCollider;
 
-	public Color color { get { return mColor; } set { if (mColor != value) { mColor = value; MarkAsChanged(); } } }
+	public Color color { get { return mColor; } set { mColor = value; } }
 
 	public override float alpha { get { return mColor.a; } set { Color c = mColor; c.a = value; color = c; } }
 
@@ -24,18 +24,18 @@ public class UIWidget : UIRect
 	public int width
 	{
 		get { return mWidth; }
-		set { if (mWidth != value) { mWidth = value; MarkAsChanged(); if (autoResizeBoxCollider) ResizeCollider(); } }
+		set { mWidth = value; if (autoResizeBoxCollider) ResizeCollider(); }
 	}
 
 	public int height
 	{
 		get { return mHeight; }
-		set { if (mHeight != value) { mHeight = value; MarkAsChanged(); if (autoResizeBoxCollider) ResizeCollider(); } }
+		set { mHeight = value; if (autoResizeBoxCollider) ResizeCollider(); }
 	}
 
-	public int depth { get { return mDepth; } set { if (mDepth != value) { mDepth = value; MarkAsChanged(); } } }
+	public int depth { get { return mDepth; } set { mDepth = value; } }
 
-	public Pivot pivot { get { return mPivot; } set { if (mPivot != value) { mPivot = value; MarkAsChanged(); } } }
+	public Pivot pivot { get { return mPivot; } set { mPivot = value; } }
 
 	/// <summary>Fraction of the size that lies left of and below the pivot point.</summary>
 	internal Vector2 pivotOffset
@@ -59,8 +59,6 @@ public class UIWidget : UIRect
 	/// <summary>Looks the panel up again; returns it (null when there is none).</summary>
 	public UIPanel CreatePanel() { return panel; }
 
-	public override void ParentHasChanged() { MarkAsChanged(); }
-
 	/// <summary>The draw call the widget's panel draws it with; null when it has no panel.</summary>
 	public UIDrawCall drawCall
 	{
@@ -71,7 +69,7 @@ public class UIWidget : UIRect
 		}
 	}
 
-	public virtual Material material { get { return mMat; } set { if (mMat != value) { mMat = value; MarkAsChanged(); } } }
+	public virtual Material material { get { return mMat; } set { mMat = value; } }
 
 	public virtual Texture mainTexture
 	{
@@ -120,7 +118,7 @@ public class UIWidget : UIRect
 		t.localPosition = pos;
 	}
 
-	/// <summary>Nothing is drawn, so there is no geometry to rebuild; the hook stays for widgets that track it.</summary>
+	/// <summary>Asks for the widget to be drawn again; nothing is drawn here, so there is nothing to redo.</summary>
 	public virtual void MarkAsChanged() { }
 
 	/// <summary>Snaps to whole pixels; sprites and textures also take their art's size.</summary>
