@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Text;
 using System;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
 using System.Collections.Generic;
 
 public class BattleResult_ScoreView : IState<BattleResultScene>
@@ -78,7 +77,7 @@ public class BattleResult_ScoreView : IState<BattleResultScene>
         mIsScoreHighJingle = false;
 
         //UIオブジェクト
-        mUIObject = that.SetCurrentStateUIObject(FTBSUtility.getResource(
+        mUIObject = that.SetCurrentStateUIObject((GameObject)FTBSUtility.getResource(
             "AssetBundleData/Scene/Battle/Prefab/UI/BattleResultUI/BattleResultUI_Score.prefab",
             typeof(GameObject))
         );
