@@ -5,7 +5,7 @@ using UnityEngine;
 public class UIAtlas : MonoBehaviour
 {
 	/// <summary>The sprites of the sheet.</summary>
-	List<UISpriteData> mSprites = new List<UISpriteData>();
+	[SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
 
 	/// <summary>
 	/// The entry of a sprite by name. No sheet art exists here, so an atlas is a blank one: a name it
@@ -25,6 +25,7 @@ public class UIAtlas : MonoBehaviour
 }
 
 /// <summary>One sprite of an atlas.</summary>
+[System.Serializable]
 public class UISpriteData
 {
 	public string name;

@@ -5,7 +5,7 @@ public abstract class UIBasicSprite : UIWidget
 {
 	public enum Type { Simple, Filled }
 
-	float mFillAmount = 1f;
+	[SerializeField] float mFillAmount = 1f;
 
 	public Type type;
 

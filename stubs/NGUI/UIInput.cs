@@ -6,8 +6,8 @@ public class UIInput : MonoBehaviour
 {
 	public enum Validation { Integer, Float }
 
-	string mValue = "";
-	UILabel mLabel;
+	[SerializeField] string mValue = "";
+	[SerializeField] UILabel mLabel;
 
 	/// <summary>The label that shows the text; by default the first label below the field.</summary>
 	public UILabel label

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UILabel : UIWidget
 {
-	string mText = "";
+	[SerializeField] string mText = "";
 
 	/// <summary>The text shown; never null.</summary>
 	public string text { get { return mText; } set { mText = value ?? ""; } }

@@ -10,10 +10,10 @@ public class UIPanel : UIRect
 	/// <summary>The project's own depth band of this panel (kept beside depth by UIDepthManager).</summary>
 	public UIDepthManager.PANEL_DEPTH mPanelDepth;
 
-	float mAlpha = 1f;
-	int mDepth;
-	Vector4 mClipRange;
-	Vector2 mClipOffset;
+	[SerializeField] float mAlpha = 1f;
+	[SerializeField] int mDepth;
+	[SerializeField] Vector4 mClipRange;
+	[SerializeField] Vector2 mClipOffset;
 	UIDrawCall mDrawCall;
 
 	public int depth { get { return mDepth; } set { mDepth = value; } }

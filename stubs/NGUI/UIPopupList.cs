@@ -1,5 +1,6 @@
 // Stands in for NGUI: UIPopupList, a drop-down list of strings with the chosen one.
 using System.Collections.Generic;
+using UnityEngine;
 
 public class UIPopupList : UIWidgetContainer
 {
@@ -7,5 +8,7 @@ public class UIPopupList : UIWidgetContainer
 	public List<string> items = new List<string>();
 
 	/// <summary>The chosen item.</summary>
-	public string value { get; set; }
+	public string value { get { return mSelected; } set { mSelected = value; } }
+
+	[SerializeField] string mSelected;
 }

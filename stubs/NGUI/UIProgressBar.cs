@@ -6,8 +6,8 @@ public class UIProgressBar : UIWidgetContainer
 {
 	public delegate void OnDragFinished();
 
-	float mValue = 1f;
-	UIWidget mFG;
+	[SerializeField] float mValue = 1f;
+	[SerializeField] UIWidget mFG;
 
 	/// <summary>Fired when the value changes.</summary>
 	public List<EventDelegate> onChange = new List<EventDelegate>();

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UISpriteAnimation : MonoBehaviour
 {
-	string mPrefix = "";
+	[SerializeField] string mPrefix = "";
 	float mDelta;
 	int mIndex;
 

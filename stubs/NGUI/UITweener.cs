@@ -20,6 +20,7 @@ public abstract class UITweener : MonoBehaviour
 	/// <summary>Fired when the tween reaches its end.</summary>
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
+	[SerializeField] bool mValuesSet;
 	bool mStarted;
 	float mDelayLeft;
 	float mFactor;
@@ -31,8 +32,13 @@ public abstract class UITweener : MonoBehaviour
 		return new AnimationCurve(new Keyframe[] { new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f) });
 	}
 
-	/// <summary>A new tween starts and ends at the target's current value.</summary>
-	protected virtual void Awake() { SetToCurrentValue(); }
+	/// <summary>A newly added tween starts and ends at the target's current value (a copy keeps its own values).</summary>
+	protected virtual void Awake()
+	{
+		if (mValuesSet) return;
+		mValuesSet = true;
+		SetToCurrentValue();
+	}
 
 	protected void Update()
 	{

@@ -5,12 +5,12 @@ public class UIWidget : UIRect
 {
 	public enum Pivot { TopLeft, Top, Left, Center, Right }
 
-	Color mColor = Color.white;
-	int mWidth = 100;
-	int mHeight = 100;
-	int mDepth;
-	Pivot mPivot = Pivot.Center;
-	Material mMat;
+	[SerializeField] Color mColor = Color.white;
+	[SerializeField] int mWidth = 100;
+	[SerializeField] int mHeight = 100;
+	[SerializeField] int mDepth;
+	[SerializeField] Pivot mPivot = Pivot.Center;
+	[SerializeField] Material mMat;
 
 	/// <summary>With this set, a BoxCollider on the object follows the widget's size.</summary>
 	public bool autoResizeBoxCollider;
