@@ -59,7 +59,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 			BattleDefine.CHARA_TYPE_BOUNUS bounus = GetCharaTypeBounus(enemyData.ElementType, mCharaStates[i].ElementType);
 			switch(targetType) {
 			case AI_TARGET_TYPE.NORMAL:
-				if(bounus == BattleDefine.CHARA_TYPE_BOUNUS.NORMAL) {
+				if(bounus == BattleDefine.CHARA_TYPE_BOUNUS.NONE) {
 					targetIndexList.Add(i);
 				}
 				break;
@@ -423,7 +423,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 		}
 		else if (mTurnNum != 0)
 		{
-			mSkipBounusTime = CUtility.toRoundDown(mLacrymaManager.GetRestActionTime() * 0.5f);
+			mSkipBounusTime = CUtility.toRoundDown(mLacrymaManager.GetRestActionTime() * 0.5f, 0);
 		}
 		mLacrymaManager.ResetActionTime(mSkipBounusTime);
 
@@ -461,7 +461,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 		SetTurnLog();
 
 		// Saving happens before the turn counter is incremented.
-		SaveBattleData();
+		SaveBattleData(false);
 
 
 		PlayerTurnStartSkillEffect();

@@ -1,6 +1,6 @@
 using UnityEngine;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Scene singleton that drives the shop screens through a small state machine; the lineup must
@@ -232,7 +232,7 @@ public class ShopScene : CSingletonMonoBehaviour<ShopScene> {
 	{
 		// A full-stamina result shows its own message; any other result is passed to the top menu
 		// as success.
-		if(param.result == (int)Result.STAMINA_FULL)
+		if(param.result == (int)RESULT_CODE.ERROR_PLAYER_STAMINA_IS_MAX)
 		{
 			SystemWindow window = new SystemWindow();
             window.Open(string.Empty,SingletonTemplate<StringManager>.Instance.GetString("SHOP_STAMINA_FULL"),()=>{

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using SydeRel;
-using LordaNia.CGameClientProtocol;
+using static LordaNia.CGameClientProtocol;
 
 /// <summary>
 /// Equip step of the unit menu: the player picks an item for the current unit, or picks the first
@@ -254,7 +254,7 @@ public class UnitStateEquipSelectEquip : IState<UnitScene>
 		ItemIcon iicon = clickObj.GetComponent<ItemIcon>();
 		// The change button appears only when the icon is flagged new. Otherwise the window only
 		// shows the item.
-		var prm_open_flag = iicon.IsNewActive() ? ItemWindow.OPEN_FLAG.EQUIP_CHG_BTN : ItemWindow.OPEN_FLAG.ONLY_DISP;
+		var prm_open_flag = iicon.IsNewActive() ? ItemWindow.OPEN_FLAG.EQUIP_CHG_BTN : ItemWindow.OPEN_FLAG.NONE;
 		SingletonTemplate<ItemWindow>.Instance.Open(mScene.UIFrontRootObject,
 			CSingletonMonoBehaviour<UnitScene>.Instance.mEquipCrrHaveInfo,
 			GetEquipCrrHaveInfo(),
