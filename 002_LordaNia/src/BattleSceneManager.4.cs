@@ -523,7 +523,7 @@ public partial class BattleSceneManager : MonoBehaviour
 	private void _PlayerSPAttack01(int index)
 	{
 		BattleUnitData attacker = mCharaStates[index];
-		BattleSaveData.Sp sp = mCharaStates[index].Sp[0];
+		BattleSpecialData sp = mCharaStates[index].Sp[0];
 		SetSpNameLwf(sp.SpTexId, SP_NAME_POS);
 		int targetNo = mTargetEnemyNo;
 		mEnemy[targetNo].playMotion("wait");
@@ -544,7 +544,7 @@ public partial class BattleSceneManager : MonoBehaviour
 		}
 		
 		float atk;
-		int heal;
+		float heal;
 		SetSpecialValue(attacker, target, sp, out atk, out heal);
 		
 		string uniqId = string.Empty;
@@ -562,22 +562,17 @@ public partial class BattleSceneManager : MonoBehaviour
 		
 		CharaBase.MotionEventDelegate damageStart = () => {
 			float damageTotal;
+			bool drop = false;
 			
 			// SEタイミングはエフェクトのタイミング次第で.
-			if (sp.Target == TARGET_TYPE.MY_ALL) {
+			if (sp.Target == TARGET_TYPE.TEAM_ALL) {
 				// 気をつけろ！ここで`damageValue`を使うな！誰に当てたのかわからなくなるぞ！
-				// 味方全体回復.
-				for (int i = 0; i < mBattleUnitSelect.getSelectCount(); i++) {
-					SkillResultDamage resultDamage = new SkillResultDamage();
-					MySkillDamage(i, mTargetEnemyNo, index, mStageNo, type, mCharaStates[index].ElementType, mCharaStates[index].UnitGroupType, heal, out resultDamage);
-					mCharaStates[i].Heal(heal, false);
-				}
-			} else if (sp.Target == TARGET_TYPE.ME) {
+				// 味方全体回復: the party shares one HP, so it is healed once.
+				mBattlePlayerData.Heal(heal, false);
+			} else if (sp.Target == TARGET_TYPE.SELF) {
 				// 味方単体回復.
 				// 気をつけろ！ここで`damageValue`を使うな！誰に当てたのかわからなくなるぞ！
-				SkillResultDamage resultDamage = new SkillResultDamage();
-				MySkillDamage(index, mTargetEnemyNo, index, mStageNo, type, mCharaStates[index].ElementType, mCharaStates[index].UnitGroupType, heal, out resultDamage);
-				mCharaStates[index].Heal(heal, false);
+				mBattlePlayerData.Heal(heal, false);
 			} else if (sp.Target == TARGET_TYPE.ENEMY_ALL) {
 				// 敵全体攻撃.
 				for (int i = 0; i < allTarget.Count; i++) {
@@ -593,7 +588,7 @@ public partial class BattleSceneManager : MonoBehaviour
 						tmpAtk *= BattleSetting.Instance.DISADVANTAGE_VALUE;
 					}
 					// 属性アドバンテージだけ、スキルよりも先にメモリに格納する.
-					SetSpecialEffLwf(index, charaBounus);
+					SetAdvantageEffLwf(index, charaBounus);
 					// スキルの効果
 					damageTotal = CharaDamageSkillEffect(index, false, target.ElementType, target.UnitGroupType, tmpAtk);
 					damageTotal = EnemyDamageSkillEffect(allTarget[i], false, attacker.ElementType, attacker.UnitGroupType, damageTotal);
@@ -613,8 +608,8 @@ public partial class BattleSceneManager : MonoBehaviour
 						BattleInfoManager.Instance.Score.turn_atk_damage_max = (uint)damageTotal;
 					}
 					BattleInfoManager.Instance.AddDoDamageLog(uniqId, allTarget[i], (uint)damageTotal);
-					mEnemy[allTarget[i]].spDamage((int)tmpAtk, (int)damageTotal, type, charaBounus);
-					EnemyDead(allTarget[i]);
+					mEnemy[allTarget[i]].damage((int)tmpAtk, (int)damageTotal, BattleDefine.ACTION_MOTION_TYPE.SP_1, type, charaBounus);
+					drop |= EnemyDead(allTarget[i]) && !RaidManager.Instance.IsRaidBoss && mEnemyCahraStates[mStageNo][allTarget[i]].Jewel != 0;
 				}
 			} else {
 				// 敵単体攻撃.
@@ -627,7 +622,7 @@ public partial class BattleSceneManager : MonoBehaviour
 					tmpAtk *= BattleSetting.Instance.DISADVANTAGE_VALUE;
 				}
 				// 属性アドバンテージだけ、スキルよりも先にメモリに格納する.
-				SetSpecialEffLwf(index, charaBounus);
+				SetAdvantageEffLwf(index, charaBounus);
 				// スキルの効果
 				damageTotal = CharaDamageSkillEffect(index, false, target.ElementType, target.UnitGroupType, tmpAtk);
 				damageTotal = EnemyDamageSkillEffect(targetNo, false, attacker.ElementType, attacker.UnitGroupType, damageTotal);
@@ -646,9 +641,12 @@ public partial class BattleSceneManager : MonoBehaviour
 					BattleInfoManager.Instance.Score.turn_atk_damage_max = (uint)damageTotal;
 				}
 				BattleInfoManager.Instance.AddDoDamageLog(uniqId, targetNo, (uint)damageTotal);
-				mEnemy[targetNo].spDamage((int)tmpAtk, (int)damageTotal, type, charaBounus);
-				EnemyDead(targetNo);	
+				mEnemy[targetNo].damage((int)tmpAtk, (int)damageTotal, BattleDefine.ACTION_MOTION_TYPE.SP_1, type, charaBounus);
+				drop |= EnemyDead(targetNo) && !RaidManager.Instance.IsRaidBoss && mEnemyCahraStates[mStageNo][targetNo].Jewel != 0;
 			}
+			// As after a normal attack: a defeated enemy's drop ends the motion when it lands,
+			// otherwise it ends here.
+			EnemyDeadCameraEnd(drop);
 		};
 		
 		// キャラのモーションをセット
