@@ -1,0 +1,13 @@
+// Stands in for NGUI: UIDragScrollView, which marks an object as a handle for dragging a scroll view.
+using UnityEngine;
+
+public class UIDragScrollView : MonoBehaviour
+{
+	/// <summary>The scroll view dragged; the nearest one above the object when none is set.</summary>
+	public UIScrollView scrollView;
+
+	void Start()
+	{
+		if (scrollView == null) scrollView = NGUITools.FindInParents<UIScrollView>(gameObject);
+	}
+}
