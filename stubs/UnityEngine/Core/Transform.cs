@@ -1,0 +1,173 @@
+// Stands in for the Unity engine: position, rotation and scale of a GameObject, and its place in the hierarchy.
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.Hosting;
+
+namespace UnityEngine
+{
+	public class Transform : Component, IEnumerable
+	{
+		internal Transform m_parent;
+		internal readonly List<Transform> m_children = new List<Transform>();
+		Vector3 m_localPosition = Vector3.zero;
+		Quaternion m_localRotation = Quaternion.identity;
+		Vector3 m_localScale = Vector3.one;
+
+		internal Transform(GameObject owner) : base(owner) { }
+
+		// ---- hierarchy ----
+
+		public Transform parent
+		{
+			get { return m_parent; }
+			set { SetParent(value, true); }
+		}
+
+		void SetParent(Transform parent, bool worldPositionStays)
+		{
+			if (IsNull(parent)) parent = null;
+			if (parent == m_parent) return;
+			for (Transform t = parent; t != null; t = t.m_parent) {
+				if (t == this) { Debug.LogError("Setting the parent of a transform to itself or its child is not allowed: " + name); return; }
+			}
+			Vector3 worldPos = position;
+			Quaternion worldRot = rotation;
+			Vector3 worldScale = lossyScale;
+			bool keptOnLoad = root.gameObject.m_dontDestroyOnLoad;
+			if (m_parent != null) m_parent.m_children.Remove(this);
+			m_parent = parent;
+			if (parent != null) parent.m_children.Add(this);
+			else if (keptOnLoad) gameObject.m_dontDestroyOnLoad = true;
+			if (worldPositionStays) {
+				position = worldPos;
+				rotation = worldRot;
+				Vector3 ps = parent != null ? parent.lossyScale : Vector3.one;
+				m_localScale = new Vector3(Div(worldScale.x, ps.x), Div(worldScale.y, ps.y), Div(worldScale.z, ps.z));
+			}
+			gameObject.RefreshTree();
+		}
+
+		/// <summary>Puts this transform under the parent as a clone is built: no callbacks, local values kept.</summary>
+		internal void AttachRaw(Transform parent)
+		{
+			m_parent = parent;
+			parent.m_children.Add(this);
+		}
+
+		internal void DetachRaw()
+		{
+			if (m_parent != null) m_parent.m_children.Remove(this);
+			m_parent = null;
+		}
+
+		public Transform root
+		{
+			get
+			{
+				Transform t = this;
+				while (t.m_parent != null) t = t.m_parent;
+				return t;
+			}
+		}
+
+		public int childCount { get { return m_children.Count; } }
+
+		public Transform GetChild(int index)
+		{
+			if (index < 0 || index >= m_children.Count) throw new UnityException("Transform child out of bounds");
+			return m_children[index];
+		}
+
+		public IEnumerator GetEnumerator() { return m_children.ToArray().GetEnumerator(); }
+
+		/// <summary>Finds a child by name or by a "a/b/c" path below this transform.</summary>
+		public Transform Find(string name) { return FindPath(name, true); }
+		public Transform FindChild(string name) { return FindPath(name, true); }
+
+		/// <summary>With <paramref name="make"/>, a placeholder makes a blank child for a missing name.</summary>
+		internal Transform FindPath(string path, bool make)
+		{
+			if (path == null) return null;
+			Transform current = this;
+			foreach (string part in path.Split('/')) {
+				if (part.Length == 0) continue;
+				Transform next = null;
+				foreach (Transform child in current.m_children) {
+					if (!child.m_destroyed && child.name == part) { next = child; break; }
+				}
+				if (next == null) {
+					if (!make || !current.gameObject.m_placeholder) return null;
+					next = EngineCore.MakeBlankChild(current.gameObject, part).transform;
+				}
+				current = next;
+			}
+			return current;
+		}
+
+		// ---- local values ----
+
+		public Vector3 localPosition { get { return m_localPosition; } set { m_localPosition = value; } }
+		public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value; } }
+		public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
+		public Vector3 localEulerAngles { get { return m_localRotation.eulerAngles; } set { m_localRotation = Quaternion.Euler(value); } }
+
+		// ---- world values ----
+
+		public Vector3 position
+		{
+			get { return m_parent == null ? m_localPosition : m_parent.TransformPoint(m_localPosition); }
+			set { m_localPosition = m_parent == null ? value : m_parent.InverseTransformPoint(value); }
+		}
+
+		public Quaternion rotation
+		{
+			get { return m_parent == null ? m_localRotation : m_parent.rotation * m_localRotation; }
+			set { m_localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
+		}
+
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+
+		Vector3 lossyScale { get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); } }
+
+		public Vector3 TransformPoint(Vector3 point)
+		{
+			Vector3 p = m_localRotation * Vector3.Scale(m_localScale, point) + m_localPosition;
+			return m_parent == null ? p : m_parent.TransformPoint(p);
+		}
+
+		public Vector3 InverseTransformPoint(Vector3 point)
+		{
+			Vector3 p = m_parent == null ? point : m_parent.InverseTransformPoint(point);
+			p = Quaternion.Inverse(m_localRotation) * (p - m_localPosition);
+			return new Vector3(Div(p.x, m_localScale.x), Div(p.y, m_localScale.y), Div(p.z, m_localScale.z));
+		}
+
+		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
+
+		// ---- movement ----
+
+		/// <summary>Moves along the object's own axes.</summary>
+		public void Translate(Vector3 translation) { position += rotation * translation; }
+
+		/// <summary>Turns about the object's own axes (Z, then X, then Y).</summary>
+		public void Rotate(Vector3 eulerAngles) { m_localRotation = m_localRotation * Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z); }
+		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
+		/// <summary>Turns by the angle in degrees about the object's own axis.</summary>
+		public void Rotate(Vector3 axis, float angle) { m_localRotation = m_localRotation * Quaternion.AngleAxis(angle, axis); }
+
+		public void RotateAround(Vector3 point, Vector3 axis, float angle)
+		{
+			Quaternion q = Quaternion.AngleAxis(angle, axis);
+			position = point + q * (position - point);
+			rotation = q * rotation;
+		}
+
+		/// <summary>Turns the forward axis toward the point, with the up axis toward worldUp as far as it can.</summary>
+		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
+		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+		{
+			Vector3 dir = worldPosition - position;
+			if (dir != Vector3.zero) rotation = Quaternion.LookRotation(dir, worldUp);
+		}
+	}
+}
