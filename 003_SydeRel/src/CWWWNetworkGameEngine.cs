@@ -186,11 +186,11 @@ namespace SydeRel {
 						}
 					}
 				}
-				// The success hook runs first, so requests that handlers send while dispatching
-				// are not taken for this one.
-				param.protocol.onConnectSuccess(param.rpc);
+				// A batch the protocol refuses is not sent again: the protocol decides in
+				// onRetryWait, and onConnectSuccess is kept for a batch it took.
 				if (param.protocol.dispatch(www.text, param)) {
 					that.setState(WWW_STATE.READY);
+					param.protocol.onConnectSuccess(param.rpc);
 				} else {
 					param.retry = 0;
 					that.setState(WWW_STATE.RETRY_WAIT);
