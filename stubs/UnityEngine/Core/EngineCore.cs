@@ -86,11 +86,11 @@ namespace UnityEngine.Hosting
 
 		// ---- callbacks and messages ----
 
-		static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_callbacks = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> s_callbacks = new Dictionary<(Type, string), MethodInfo>();
 
 		static MethodInfo FindCallback(Type type, string name)
 		{
-			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, name);
+			(Type, string) key = (type, name);
 			MethodInfo found;
 			if (s_callbacks.TryGetValue(key, out found)) return found;
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
@@ -190,7 +190,8 @@ namespace UnityEngine.Hosting
 
 		internal static bool MayMakeComponent(Type type)
 		{
-			if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsGenericTypeDefinition || type == typeof(Transform)) return false;
+			if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsGenericTypeDefinition) return false;
+			if (type == typeof(Transform) || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour)) return false;
 			ICollection<string> optional = Engine.OptionalComponents;
 			return optional == null || !(optional.Contains(type.Name) || optional.Contains(type.FullName));
 		}
@@ -318,7 +319,7 @@ namespace UnityEngine.Hosting
 			int slash = path.IndexOf('/');
 			string first = slash < 0 ? path : path.Substring(0, slash);
 			string rest = slash < 0 ? null : path.Substring(slash + 1);
-			GameObject[] all = s_objects.ToArray();
+			List<GameObject> all = s_objects;
 			foreach (GameObject go in all) {
 				if (!Matches(go, first, rootOnly) || !go.activeInHierarchy) continue;
 				if (rest == null) return go;
@@ -326,7 +327,7 @@ namespace UnityEngine.Hosting
 				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
 			}
 			if (rest != null) {
-				foreach (GameObject go in all) {
+				foreach (GameObject go in all.ToArray()) {
 					if (!Matches(go, first, rootOnly) || !go.activeInHierarchy || !go.m_placeholder) continue;
 					Transform t = go.transform.FindPath(rest, true);
 					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
@@ -337,7 +338,7 @@ namespace UnityEngine.Hosting
 				if (Matches(go, first, rootOnly)) return null;
 			}
 			if (rootOnly) return null;
-			for (int i = all.Length - 1; i >= 0; i--) {
+			for (int i = all.Count - 1; i >= 0; i--) {
 				GameObject holder = all[i];
 				if (holder.m_destroyed || holder.m_objNames == null || !holder.activeInHierarchy || Array.IndexOf(holder.m_objNames, first) < 0) continue;
 				GameObject made = MakeBlankChild(holder, first);

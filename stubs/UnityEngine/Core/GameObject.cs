@@ -151,7 +151,7 @@ namespace UnityEngine
 		internal Component FindOrMakeComponent(Type type)
 		{
 			Component c = FindComponent(type);
-			if (c == null && m_placeholder && EngineCore.MayMakeComponent(type)) c = AddComponent(type);
+			if (c == null && m_placeholder && !m_destroyed && EngineCore.MayMakeComponent(type)) c = AddComponent(type);
 			return c;
 		}
 
