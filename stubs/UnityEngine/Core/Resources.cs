@@ -98,7 +98,7 @@ namespace UnityEngine
 			if (path == null) return null;
 			if (type == null) type = typeof(Object);
 			string rel = path.Replace('\\', '/').TrimStart('/');
-			string key = type.FullName + "|" + rel;
+			string key = type.FullName + "|" + StripExtension(rel);
 			Object cached;
 			if (s_cache.TryGetValue(key, out cached) && cached) return cached;
 
@@ -129,10 +129,16 @@ namespace UnityEngine
 			return asset;
 		}
 
+		static string StripExtension(string rel)
+		{
+			int slash = rel.LastIndexOf('/'), dot = rel.LastIndexOf('.');
+			return dot > slash ? rel.Substring(0, dot) : rel;
+		}
+
 		static GameObject LoadPrefab(string rel, string name)
 		{
 			Object cached;
-			string key = typeof(GameObject).FullName + "|" + rel;
+			string key = typeof(GameObject).FullName + "|" + StripExtension(rel);
 			if (s_cache.TryGetValue(key, out cached) && cached) return (GameObject)cached;
 			GameObject prefab = EngineCore.MakePlaceholder(name, false);
 			s_cache[key] = prefab;

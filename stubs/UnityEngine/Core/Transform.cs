@@ -27,6 +27,10 @@ namespace UnityEngine
 		{
 			if (IsNull(parent)) parent = null;
 			if (parent == m_parent) return;
+			if (parent != null && parent.gameObject.m_inScene != gameObject.m_inScene) {
+				Debug.LogError("Setting the parent of a transform which resides in a prefab is disabled: " + name);
+				return;
+			}
 			for (Transform t = parent; t != null; t = t.m_parent) {
 				if (t == this) { Debug.LogError("Setting the parent of a transform to itself or its child is not allowed: " + name); return; }
 			}
