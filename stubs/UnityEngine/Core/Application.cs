@@ -81,7 +81,8 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static bool isPlaying { get { return true; } }
 		public static SystemLanguage systemLanguage { get { return Engine.SystemLanguage; } }
-		public static string persistentDataPath { get { return Engine.SaveFolder; } }
+		/// <summary>The app's own writable folder, which always exists on a device.</summary>
+		public static string persistentDataPath { get { Directory.CreateDirectory(Engine.SaveFolder); return Engine.SaveFolder; } }
 		public static string temporaryCachePath { get { return Path.Combine(Engine.SaveFolder, "cache"); } }
 		public static string dataPath { get { return Path.Combine(Engine.SaveFolder, "data"); } }
 
