@@ -1,0 +1,35 @@
+// Stands in for the device: the local notification service behind the game's Fello classes. It keeps what is scheduled.
+using System.Collections.Generic;
+
+namespace Android
+{
+	public class LocalNotification
+	{
+		/// <summary>Scheduled notifications by label: text and Unix time.</summary>
+		public static readonly Dictionary<string, KeyValuePair<string, long>> Scheduled = new Dictionary<string, KeyValuePair<string, long>>();
+
+		/// <summary>Labels cancelled, oldest first.</summary>
+		public static readonly List<string> Cancelled = new List<string>();
+
+		internal static void Reset()
+		{
+			Scheduled.Clear();
+			Cancelled.Clear();
+		}
+
+		public static void Initialize()
+		{
+		}
+
+		public static void ScheduleLocalNotification(string text, long unixtime, string label)
+		{
+			Scheduled[label] = new KeyValuePair<string, long>(text, unixtime);
+		}
+
+		public static void CancelLocalNotification(string label)
+		{
+			Scheduled.Remove(label);
+			Cancelled.Add(label);
+		}
+	}
+}
