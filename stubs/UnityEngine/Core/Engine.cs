@@ -83,6 +83,7 @@ namespace UnityEngine.Hosting
 			Resources.Reset();
 			PlayerPrefs.Reset();
 			Screen.Reset();
+			Android.Device.Reset();
 			s_openedUrls.Clear();
 			QuitRequested = false;
 		}

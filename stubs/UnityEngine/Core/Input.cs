@@ -133,6 +133,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return new Vector3(s_position.x, s_position.y, 0f); } }
 		public static bool GetMouseButton(int button) { return button == 0 && s_down; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && s_pressed; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && s_released; }
 
 		public static bool GetKeyDown(KeyCode key) { return Array.IndexOf(s_keys, key) >= 0; }
 		public static string inputString { get { return s_inputString; } }
