@@ -220,5 +220,53 @@ namespace SydeRelTests
 			Assert.NotSame(placed, made);
 			Assert.Same(made, CSoundManager.Instance);
 		}
+
+		[Fact]
+		public void TouchReportsPushDragAndReleaseOncePerFrame()
+		{
+			Engine.Reset();
+			CTouch.init();
+			CTouch.setParam(0.008f, 0.04f, null);
+			int released = 0;
+			CTouch.TouchEventHandler onRelease = () => released++;
+			CTouch.OnTouchReleaseEvent += onRelease;
+			try
+			{
+				Engine.Press(new Vector2(270f, 480f));
+				Engine.Frame();
+				CTouch.process();
+				CTouch.process();
+				Assert.True(CTouch.isTouchPush());
+				Assert.False(CTouch.isDragMode());
+
+				// 30 pixels of a 960-pixel screen: 0.0625 screen units, past both lengths.
+				Engine.Move(new Vector2(300f, 480f));
+				Engine.Frame();
+				CTouch.process();
+				Assert.False(CTouch.isTouchPush());
+				Assert.True(CTouch.isTouchKeep());
+				Assert.True(CTouch.isDrag());
+				Assert.True(CTouch.isDragMode());
+				Assert.Equal(0.0625f, CTouch.getScrPosDelta().x, 4);
+
+				Engine.Release(new Vector2(300f, 480f));
+				Engine.Frame();
+				CTouch.process();
+				CTouch.process();
+				Assert.True(CTouch.isTouchRelease());
+				Assert.False(CTouch.isDrag());
+				Assert.True(CTouch.isDragMode());
+				Assert.Equal(1, released);
+
+				Engine.Frame();
+				CTouch.process();
+				Assert.False(CTouch.isTouchRelease());
+				Assert.Equal(1, released);
+			}
+			finally
+			{
+				CTouch.OnTouchReleaseEvent -= onRelease;
+			}
+		}
 	}
 }
