@@ -13,8 +13,8 @@ namespace DLLProjectTests
 		public void AddsWithWrapAndLogsThroughTheEngine()
 		{
 			Engine.Reset();
-			string logged = null;
-			Action<string, string, LogType> onLog = (message, stack, type) => logged = message;
+			var logged = new System.Collections.Generic.List<string>();
+			Action<string, string, LogType> onLog = (message, stack, type) => { lock (logged) logged.Add(message); };
 			Engine.Log += onLog;
 			try
 			{
@@ -22,7 +22,7 @@ namespace DLLProjectTests
 				Assert.Equal(5, script.add(2, 3));
 				Assert.Equal(int.MinValue, script.add(int.MaxValue, 1));
 				script.log("hello");
-				Assert.Equal("hello", logged);
+				Assert.Contains("hello", logged);
 			}
 			finally
 			{
