@@ -1,8 +1,34 @@
-// The start: does the engine host's part (placeholder entry point until the host is written).
-public static class Program
+// The start: reads the arguments and hands over to GameHost.
+using System;
+using System.IO;
+
+namespace Host
 {
-	public static int Main(string[] args)
+	public static class Program
 	{
-		return 0;
+		/// <summary>dotnet run --project host -- [--server URL] [--data DIR] [--save DIR] [--script FILE]</summary>
+		public static int Main(string[] args)
+		{
+			string server = null, data = null, save = null, script = null;
+			for (int i = 0; i < args.Length; i++) {
+				string value = i + 1 < args.Length ? args[i + 1] : null;
+				switch (args[i]) {
+					case "--server": server = value; i++; break;
+					case "--data": data = value; i++; break;
+					case "--save": save = value; i++; break;
+					case "--script": script = value; i++; break;
+					default:
+						Console.Error.WriteLine("usage: host [--server URL] [--data DIR] [--save DIR] [--script FILE]");
+						return 2;
+				}
+			}
+			using (GameHost host = new GameHost(server, data, save)) {
+				host.Boot();
+				using (TextReader input = script != null ? File.OpenText(script) : Console.In) {
+					host.RunScript(input);
+				}
+			}
+			return 0;
+		}
 	}
 }

@@ -1,0 +1,305 @@
+// The start: does the engine host's part – the server, the folders, the scene table, the first scene, frames and the user's commands.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Hosting;
+
+namespace Host
+{
+	/// <summary>
+	/// Boots the game as the engine would on launch and runs it frame by frame under the commands
+	/// frames, until, click, type, touch, load, scene, screen and quit. The program and the tests use it alike.
+	/// </summary>
+	public class GameHost : IDisposable
+	{
+		/// <summary>The scenes whose root scripts are not just the class named like the scene.</summary>
+		static readonly Dictionary<string, string[]> sSceneScripts = new Dictionary<string, string[]> {
+			{ "AppMainScene", new[] { "AppManager" } },
+			{ "BattleScene", new[] { "BattleSceneManager" } },
+			{ "FriendScene", new[] { "FriendMenuScene" } },
+			{ "StoryScene", new[] { "StoryScene", "StoryEventScript" } },
+			{ "CreatePlayerScene", new[] { "CreatePlayerScene", "CreatePlayerSceneManager" } },
+		};
+
+		/// <summary>Components the code checks for null to decide something: a placeholder never has them.</summary>
+		static readonly string[] sOptionalComponents = { "StoryCheckScene", "UIButtonScaleCustom", "UICenterOnChildCustom", "InvEquipment" };
+
+		const int DefaultUntilFrames = 300;
+
+		static readonly Assembly sGame = Assembly.Load("LordaNia");
+
+		readonly TextWriter mOut;
+		readonly string mSaveFolder;
+		readonly bool mOwnSaveFolder;
+		GameServer.Server mServer;
+
+		/// <summary>The game server stand-in the host started, or null when it was given one.</summary>
+		public GameServer.Server Server { get { return mServer; } }
+		public string ServerUrl { get; private set; }
+
+		/// <summary>Every exception logged so far, with its stack.</summary>
+		public readonly List<string> Exceptions = new List<string>();
+
+		/// <summary>serverUrl null starts the server stand-in; dataFolder null keeps the engine's; saveFolder null takes a fresh folder that Dispose removes.</summary>
+		public GameHost(string serverUrl = null, string dataFolder = null, string saveFolder = null, TextWriter output = null)
+		{
+			mOut = output ?? Console.Out;
+			if (dataFolder != null) {
+				Engine.DataFolder = Path.GetFullPath(dataFolder);
+			}
+			mOwnSaveFolder = saveFolder == null;
+			mSaveFolder = saveFolder ?? Path.Combine(Path.GetTempPath(), "lordania-save-" + Guid.NewGuid().ToString("N"));
+			ServerUrl = serverUrl;
+		}
+
+		/// <summary>Starts the server unless one was given, sets up the engine and launches AppMainScene with AppManager.</summary>
+		public void Boot()
+		{
+			if (ServerUrl == null) {
+				mServer = new GameServer.Server();
+				ServerUrl = mServer.Start(0, Engine.DataFolder);
+			}
+			ServerUrl = ServerUrl.TrimEnd('/');
+			GameType("Config").GetField("mAppUrl").SetValue(null, ServerUrl);
+			Engine.SaveFolder = mSaveFolder;
+			Engine.SceneScripts = ScriptsOf;
+			Engine.OptionalComponents = new HashSet<string>(sOptionalComponents);
+			Engine.Log += OnLog;
+			mOut.WriteLine("server " + ServerUrl);
+			Engine.LoadScene("AppMainScene");
+		}
+
+		public void Dispose()
+		{
+			Engine.Log -= OnLog;
+			Engine.Reset();
+			mServer?.Stop();
+			if (mOwnSaveFolder && Directory.Exists(mSaveFolder)) {
+				Directory.Delete(mSaveFolder, true);
+			}
+		}
+
+		static Type GameType(string name)
+		{
+			return sGame.GetType(name);
+		}
+
+		static Type[] ScriptsOf(string scene)
+		{
+			string[] names;
+			if (!sSceneScripts.TryGetValue(scene, out names)) {
+				names = new[] { scene };
+			}
+			List<Type> types = new List<Type>();
+			foreach (string name in names) {
+				Type t = GameType(name);
+				if (t != null && typeof(MonoBehaviour).IsAssignableFrom(t)) {
+					types.Add(t);
+				}
+			}
+			return types.ToArray();
+		}
+
+		void OnLog(string message, string stack, LogType type)
+		{
+			if (type == LogType.Exception) {
+				Exceptions.Add(message + "\n" + stack);
+				mOut.WriteLine("[Exception] " + message);
+				mOut.WriteLine(stack.TrimEnd());
+			} else {
+				mOut.WriteLine("[" + type + "] " + message);
+			}
+		}
+
+		// ---- commands ----
+
+		/// <summary>Runs the commands of the reader, one a line, until quit, the game's own quit or the end.</summary>
+		public void RunScript(TextReader reader)
+		{
+			string line;
+			while ((line = reader.ReadLine()) != null) {
+				if (!Run(line)) {
+					return;
+				}
+			}
+		}
+
+		/// <summary>Runs one command; false once the run is over (quit, or the game asked to quit).</summary>
+		public bool Run(string line)
+		{
+			string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0 || words[0].StartsWith("#")) {
+				return true;
+			}
+			mOut.WriteLine("> " + line.Trim());
+			switch (words[0]) {
+				case "frames":
+					Frames(words.Length > 1 ? int.Parse(words[1]) : 1);
+					break;
+				case "until":
+					Until(Arg(words, 1), words.Length > 2 ? int.Parse(words[2]) : DefaultUntilFrames);
+					break;
+				case "click":
+					Click(Arg(words, 1));
+					break;
+				case "type":
+					Type(Arg(words, 1), words.Length > 2 ? words[2] : string.Empty);
+					break;
+				case "touch":
+					Engine.Tap(new Vector2(Engine.ScreenWidth / 2f, Engine.ScreenHeight / 2f));
+					Frames(2);
+					break;
+				case "load":
+					Engine.LoadScene(Arg(words, 1));
+					break;
+				case "scene":
+					mOut.WriteLine(Application.loadedLevelName);
+					break;
+				case "screen":
+					mOut.Write(Screen());
+					break;
+				case "quit":
+					return false;
+				default:
+					mOut.WriteLine("unknown command: " + words[0]);
+					break;
+			}
+			if (Engine.QuitRequested) {
+				mOut.WriteLine("the game quit");
+				return false;
+			}
+			return true;
+		}
+
+		static string Arg(string[] words, int i)
+		{
+			if (words.Length <= i) {
+				throw new ArgumentException(words[0] + " needs a name");
+			}
+			return words[i];
+		}
+
+		/// <summary>Runs frames; stops early when the game asks to quit.</summary>
+		public void Frames(int count)
+		{
+			for (int i = 0; i < count && !Engine.QuitRequested; i++) {
+				Engine.Frame();
+			}
+		}
+
+		/// <summary>Runs frames until an active object of the name or path exists, at most the count; true when found.</summary>
+		public bool Until(string name, int maxFrames = DefaultUntilFrames)
+		{
+			for (int i = 0; i <= maxFrames; i++) {
+				if (Find(name) != null) {
+					mOut.WriteLine(name + " after " + i + " frames");
+					return true;
+				}
+				if (i < maxFrames) {
+					Frames(1);
+				}
+				if (Engine.QuitRequested) {
+					break;
+				}
+			}
+			mOut.WriteLine(name + " not there after " + maxFrames + " frames");
+			return false;
+		}
+
+		/// <summary>Presses, releases and clicks the active object of the name or path, as NGUI delivers a tap on it.</summary>
+		public void Click(string name)
+		{
+			GameObject go = Find(name);
+			if (go == null) {
+				mOut.WriteLine("no active " + name);
+				return;
+			}
+			MethodInfo notify = GameType("UICamera").GetMethod("Notify");
+			notify.Invoke(null, new object[] { go, "OnPress", true });
+			notify.Invoke(null, new object[] { go, "OnPress", false });
+			notify.Invoke(null, new object[] { go, "OnClick", null });
+		}
+
+		/// <summary>Sets the text of the input of the name or path and submits it.</summary>
+		public void Type(string name, string text)
+		{
+			GameObject go = Find(name);
+			Component input = go == null ? null : go.GetComponent(GameType("UIInput"));
+			if (input == null) {
+				mOut.WriteLine("no active input " + name);
+				return;
+			}
+			input.GetType().GetProperty("value").SetValue(input, text);
+			input.GetType().GetMethod("Submit").Invoke(input, null);
+		}
+
+		/// <summary>The last active object, in hierarchy order, whose name is the path's last part and whose parents match the rest.</summary>
+		public static GameObject Find(string path)
+		{
+			string[] parts = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
+			GameObject found = null;
+			foreach (GameObject go in Active()) {
+				Transform t = go.transform;
+				int i = parts.Length - 1;
+				while (i >= 0 && t != null && t.name == parts[i]) {
+					t = t.parent;
+					i--;
+				}
+				if (i < 0) {
+					found = go;
+				}
+			}
+			return found;
+		}
+
+		/// <summary>Every active object of the loaded scenes, in hierarchy order.</summary>
+		static IEnumerable<GameObject> Active()
+		{
+			Stack<Transform> todo = new Stack<Transform>();
+			GameObject[] roots = Engine.Roots();
+			for (int i = roots.Length - 1; i >= 0; i--) {
+				todo.Push(roots[i].transform);
+			}
+			while (todo.Count > 0) {
+				Transform t = todo.Pop();
+				if (!t.gameObject.activeSelf) {
+					continue;
+				}
+				yield return t.gameObject;
+				for (int i = t.childCount - 1; i >= 0; i--) {
+					todo.Push(t.GetChild(i));
+				}
+			}
+		}
+
+		/// <summary>The active UI in hierarchy order: each root's name, each visible label's text and each button's name.</summary>
+		public static string Screen()
+		{
+			Type label = GameType("UILabel"), button = GameType("UIButtonOnClick");
+			PropertyInfo text = label.GetProperty("text"), alpha = label.GetProperty("finalAlpha");
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			foreach (GameObject go in Active()) {
+				if (go.transform.parent == null) {
+					sb.Append("[").Append(go.name).Append("]\n");
+				}
+				foreach (Component c in go.GetComponents<Component>()) {
+					Behaviour b = c as Behaviour;
+					if (b == null || !b.enabled) {
+						continue;
+					}
+					if (label.IsInstanceOfType(c)) {
+						string s = (string)text.GetValue(c);
+						if (!string.IsNullOrEmpty(s) && (float)alpha.GetValue(c) > 0f) {
+							sb.Append("  label  ").Append(s.Replace("\n", "\\n")).Append('\n');
+						}
+					} else if (button.IsInstanceOfType(c)) {
+						sb.Append("  button ").Append(go.name).Append('\n');
+					}
+				}
+			}
+			return sb.ToString();
+		}
+	}
+}
