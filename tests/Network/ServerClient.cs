@@ -31,7 +31,8 @@ namespace Tests.Network
 			return Path.Combine(dir.FullName, "002_LordaNia", "Resources");
 		}
 
-		public List<(int code, JsonNode body)> Send(int rpc, string json)
+		/// <summary>The reply body as the client's dispatch reads it.</summary>
+		public string Raw(int rpc, string json)
 		{
 			var form = new FormUrlEncodedContent(new Dictionary<string, string> {
 				["act"] = "1", ["rpc"] = rpc.ToString(), ["seq"] = "1",
@@ -46,7 +47,12 @@ namespace Tests.Network
 				SetCookie = set.First();
 				Cookie = SetCookie.Split(';')[0];
 			}
-			return response.Content.ReadAsStringAsync().Result.Split('#', StringSplitOptions.RemoveEmptyEntries)
+			return response.Content.ReadAsStringAsync().Result;
+		}
+
+		public List<(int code, JsonNode body)> Send(int rpc, string json)
+		{
+			return Raw(rpc, json).Split('#', StringSplitOptions.RemoveEmptyEntries)
 				.Select(f => f.Split(';'))
 				.Select(f => (int.Parse(f[0]), JsonNode.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(f[1])))))
 				.ToList();
