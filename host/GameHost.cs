@@ -23,6 +23,9 @@ namespace Host
 			{ "CreatePlayerScene", new[] { "CreatePlayerScene", "CreatePlayerSceneManager" } },
 		};
 
+		/// <summary>The prefabs that carry a script of their own name which nothing else adds or starts in time.</summary>
+		static readonly string[] sPrefabScripts = { "WebView", "StartupAgreementWebView" };
+
 		/// <summary>Components the code checks for null to decide something: a placeholder never has them.</summary>
 		static readonly string[] sOptionalComponents = { "StoryCheckScene", "UIButtonScaleCustom", "UICenterOnChildCustom", "InvEquipment" };
 
@@ -65,6 +68,7 @@ namespace Host
 			GameType("Config").GetField("mAppUrl").SetValue(null, ServerUrl);
 			Engine.SaveFolder = mSaveFolder;
 			Engine.SceneScripts = ScriptsOf;
+			Engine.PrefabScripts = name => Array.IndexOf(sPrefabScripts, name) >= 0 ? new[] { GameType(name) } : null;
 			Engine.OptionalComponents = new HashSet<string>(sOptionalComponents);
 			Engine.Log += OnLog;
 			mOut.WriteLine("server " + ServerUrl);
@@ -106,10 +110,10 @@ namespace Host
 		{
 			if (type == LogType.Exception) {
 				Exceptions.Add(message + "\n" + stack);
-				mOut.WriteLine("[Exception] " + message);
+			}
+			mOut.WriteLine("[" + type + "] " + message);
+			if (type == LogType.Exception || type == LogType.Error) {
 				mOut.WriteLine(stack.TrimEnd());
-			} else {
-				mOut.WriteLine("[" + type + "] " + message);
 			}
 		}
 
@@ -235,11 +239,10 @@ namespace Host
 			input.GetType().GetMethod("Submit").Invoke(input, null);
 		}
 
-		/// <summary>The last active object, in hierarchy order, whose name is the path's last part and whose parents match the rest.</summary>
+		/// <summary>The first active object, depth first as the game searches, whose name is the path's last part and whose parents match the rest.</summary>
 		public static GameObject Find(string path)
 		{
 			string[] parts = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
-			GameObject found = null;
 			foreach (GameObject go in Active()) {
 				Transform t = go.transform;
 				int i = parts.Length - 1;
@@ -248,10 +251,10 @@ namespace Host
 					i--;
 				}
 				if (i < 0) {
-					found = go;
+					return go;
 				}
 			}
-			return found;
+			return null;
 		}
 
 		/// <summary>Every active object of the loaded scenes, in hierarchy order.</summary>

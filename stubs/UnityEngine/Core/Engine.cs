@@ -21,6 +21,9 @@ namespace UnityEngine.Hosting
 		/// <summary>Root scripts of a scene by name; null means the script class named like the scene.</summary>
 		public static Func<string, Type[]> SceneScripts { get; set; } = EngineCore.DefaultSceneScripts;
 
+		/// <summary>Scripts a placeholder prefab carries, by its file name without extension; null means none.</summary>
+		public static Func<string, Type[]> PrefabScripts { get; set; }
+
 		/// <summary>Type names (short or full) that GetComponent on a placeholder must not create, because the caller checks for null.</summary>
 		public static ICollection<string> OptionalComponents { get; set; } = new HashSet<string>();
 

@@ -28,6 +28,9 @@ namespace UnityEngine
 			foreach (Type t in components) AddComponent(t);
 		}
 
+		/// <summary>The frame in which the object was made.</summary>
+		readonly int m_madeFrame = Time.frameCount;
+
 		internal GameObject(string name, bool inScene)
 		{
 			this.name = name;
@@ -147,11 +150,18 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// <summary>A placeholder answers a request for a missing component by adding it.</summary>
+		/// <summary>A placeholder answers a request for a missing component by adding it, as if it had carried it all along:
+		/// on an object of an earlier frame, the new script has also started, as it would have by now.</summary>
 		internal Component FindOrMakeComponent(Type type)
 		{
 			Component c = FindComponent(type);
-			if (c == null && m_placeholder && !m_destroyed && EngineCore.MayMakeComponent(type)) c = AddComponent(type);
+			if (c == null && m_placeholder && !m_destroyed && EngineCore.MayMakeComponent(type)) {
+				c = AddComponent(type);
+				if (c is MonoBehaviour mb && mb.m_enabledState && !mb.m_started && m_madeFrame < Time.frameCount) {
+					mb.m_started = true;
+					EngineCore.Call(mb, "Start");
+				}
+			}
 			return c;
 		}
 

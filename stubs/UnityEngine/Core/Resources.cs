@@ -141,6 +141,10 @@ namespace UnityEngine
 			string key = typeof(GameObject).FullName + "|" + StripExtension(rel);
 			if (s_cache.TryGetValue(key, out cached) && cached) return (GameObject)cached;
 			GameObject prefab = EngineCore.MakePlaceholder(name, false);
+			Type[] scripts = Engine.PrefabScripts?.Invoke(name);
+			if (scripts != null) {
+				foreach (Type t in scripts) prefab.AddComponent(t);
+			}
 			s_cache[key] = prefab;
 			return prefab;
 		}

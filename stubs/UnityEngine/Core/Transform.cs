@@ -82,7 +82,37 @@ namespace UnityEngine
 			return m_children[index];
 		}
 
-		public IEnumerator GetEnumerator() { return m_children.ToArray().GetEnumerator(); }
+		[System.ThreadStatic] static int t_placeholderWalks;
+
+		/// <summary>The children. A blank object of a placeholder prefab that is walked, not from inside the walk of another
+		/// placeholder, first gets a blank child for each name its prefab's ObjName class lists: the names are flat, so a search
+		/// that starts below the prefab's root finds them too, and the walks nested in it see only real children.</summary>
+		public IEnumerator GetEnumerator()
+		{
+			bool placeholder = gameObject.m_placeholder;
+			if (placeholder && t_placeholderWalks == 0 && gameObject.m_objNames == null) {
+				for (Transform holder = m_parent; holder != null; holder = holder.m_parent) {
+					string[] names = holder.gameObject.m_objNames;
+					if (names == null) continue;
+					foreach (string n in names) {
+						if (n != name && FindPath(n, false) == null) EngineCore.MakeBlankChild(gameObject, n);
+					}
+					break;
+				}
+			}
+			return Walk(m_children.ToArray(), placeholder);
+		}
+
+		static IEnumerator Walk(Transform[] children, bool placeholder)
+		{
+			if (placeholder) t_placeholderWalks++;
+			try {
+				foreach (Transform child in children) yield return child;
+			}
+			finally {
+				if (placeholder) t_placeholderWalks--;
+			}
+		}
 
 		/// <summary>Finds a child by name or by a "a/b/c" path below this transform.</summary>
 		public Transform Find(string name) { return FindPath(name, true); }
