@@ -212,10 +212,21 @@ namespace Host
 			return false;
 		}
 
-		/// <summary>Presses, releases and clicks the active object of the name or path, as NGUI delivers a tap on it.</summary>
-		public void Click(string name)
+		/// <summary>Waits, as a user would, until the active object of the name or path is there and its button takes input
+		/// (at most the count of frames), then presses, releases and clicks it, as NGUI delivers a tap on it.</summary>
+		public void Click(string name, int maxFrames = DefaultUntilFrames)
 		{
+			Type button = GameType("UIButtonOnClick");
+			MethodInfo isActive = button.GetMethod("IsActive");
 			GameObject go = Find(name);
+			for (int i = 0; i < maxFrames && !Engine.QuitRequested; i++) {
+				Component b = go == null ? null : go.GetComponent(button);
+				if (b != null ? (bool)isActive.Invoke(b, null) && (bool)button.GetProperty("IsOnClickActive").GetValue(b) : go != null) {
+					break;
+				}
+				Frames(1);
+				go = Find(name);
+			}
 			if (go == null) {
 				mOut.WriteLine("no active " + name);
 				return;

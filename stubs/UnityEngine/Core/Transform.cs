@@ -84,34 +84,78 @@ namespace UnityEngine
 
 		[System.ThreadStatic] static int t_placeholderWalks;
 
-		/// <summary>The children. A blank object of a placeholder prefab that is walked, not from inside the walk of another
-		/// placeholder, first gets a blank child for each name its prefab's ObjName class lists: the names are flat, so a search
-		/// that starts below the prefab's root finds them too, and the walks nested in it see only real children.</summary>
+		/// <summary>The children. A walk over a placeholder that is not nested in the walk of another placeholder goes on,
+		/// after the real children, with each name of its prefab's ObjName class that is nowhere below it yet, one at a time
+		/// as long as the walk goes on: a search below the prefab's root for a name of the flat list so finds it. The name's
+		/// blank object is moved down from the prefab's root while nothing was done with it there; else a blank child is made.</summary>
 		public IEnumerator GetEnumerator()
 		{
 			bool placeholder = gameObject.m_placeholder;
-			if (placeholder && t_placeholderWalks == 0 && gameObject.m_objNames == null) {
-				for (Transform holder = m_parent; holder != null; holder = holder.m_parent) {
-					string[] names = holder.gameObject.m_objNames;
-					if (names == null) continue;
-					foreach (string n in names) {
-						if (n != name && FindPath(n, false) == null) EngineCore.MakeBlankChild(gameObject, n);
-					}
-					break;
-				}
+			Transform holder = null;
+			if (placeholder && t_placeholderWalks == 0) {
+				for (holder = this; holder != null && holder.gameObject.m_objNames == null; holder = holder.m_parent) { }
 			}
-			return Walk(m_children.ToArray(), placeholder);
+			return Walk(m_children.ToArray(), placeholder, holder);
 		}
 
-		static IEnumerator Walk(Transform[] children, bool placeholder)
+		IEnumerator Walk(Transform[] children, bool placeholder, Transform holder)
 		{
 			if (placeholder) t_placeholderWalks++;
 			try {
 				foreach (Transform child in children) yield return child;
+				if (holder == null) yield break;
+				foreach (string n in holder.gameObject.m_objNames) {
+					if (m_destroyed) yield break;
+					if (IsSelfOrParentBelow(n, holder) || FindDeepRaw(n) != null) continue;
+					Transform made = holder.FindPath(n, false);
+					if (made != null && made != this && made.IsBlank() && !IsChildOf(made)) {
+						made.DetachRaw();
+						made.AttachRaw(this);
+						made.gameObject.RefreshTree();
+					}
+					else {
+						made = EngineCore.MakeBlankChild(gameObject, n).transform;
+					}
+					yield return made;
+				}
 			}
 			finally {
 				if (placeholder) t_placeholderWalks--;
 			}
+		}
+
+		bool IsSelfOrParentBelow(string n, Transform holder)
+		{
+			for (Transform t = this; t != null && t != holder; t = t.m_parent) {
+				if (t.name == n) return true;
+			}
+			return false;
+		}
+
+		bool IsChildOf(Transform other)
+		{
+			for (Transform t = m_parent; t != null; t = t.m_parent) {
+				if (t == other) return true;
+			}
+			return false;
+		}
+
+		/// <summary>A blank placeholder nothing was done with: active, no component but its Transform, no children.</summary>
+		bool IsBlank()
+		{
+			GameObject go = gameObject;
+			return go.m_placeholder && go.m_activeSelf && go.m_components.Count == 1 && m_children.Count == 0;
+		}
+
+		Transform FindDeepRaw(string n)
+		{
+			foreach (Transform child in m_children) {
+				if (child.m_destroyed) continue;
+				if (child.name == n) return child;
+				Transform found = child.FindDeepRaw(n);
+				if (found != null) return found;
+			}
+			return null;
 		}
 
 		/// <summary>Finds a child by name or by a "a/b/c" path below this transform.</summary>
