@@ -37,6 +37,9 @@ namespace Host
 		readonly string mSaveFolder;
 		readonly bool mOwnSaveFolder;
 		GameServer.Server mServer;
+		/// <summary>The engine's settings before this host, given back by Dispose.</summary>
+		readonly (string, string, Func<string, Type[]>, Func<string, Type[]>, ICollection<string>) mSettings =
+			(Engine.DataFolder, Engine.SaveFolder, Engine.SceneScripts, Engine.PrefabScripts, Engine.OptionalComponents);
 
 		/// <summary>The game server stand-in the host started, or null when it was given one.</summary>
 		public GameServer.Server Server { get { return mServer; } }
@@ -65,6 +68,10 @@ namespace Host
 				ServerUrl = mServer.Start(0, Engine.DataFolder);
 			}
 			ServerUrl = ServerUrl.TrimEnd('/');
+			if (sLaunched) {
+				ResetStatics();
+			}
+			sLaunched = true;
 			GameType("Config").GetField("mAppUrl").SetValue(null, ServerUrl);
 			Engine.SaveFolder = mSaveFolder;
 			Engine.SceneScripts = ScriptsOf;
@@ -75,10 +82,41 @@ namespace Host
 			Engine.LoadScene("AppMainScene");
 		}
 
+		static bool sLaunched;
+
+		/// <summary>A launch after another in the same process starts the program's code afresh, as a new process would:
+		/// every static field of the game, SydeRel and NGUI (the singletons' instances among them) goes back to its first
+		/// value. Reflection runs a type initializer only once, so its code is called directly.</summary>
+		static unsafe void ResetStatics()
+		{
+			HashSet<Type> types = new HashSet<Type>();
+			Assembly[] code = { sGame, typeof(SydeRel.CSydeRel).Assembly };
+			foreach (Assembly a in code) {
+				foreach (Type t in a.GetTypes()) {
+					for (Type b = t; b != null && Array.IndexOf(code, b.Assembly) >= 0; b = b.BaseType) {
+						if (!b.ContainsGenericParameters) {
+							types.Add(b);
+						}
+					}
+				}
+			}
+			foreach (Type t in types) {
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+					if (!f.IsLiteral && !f.IsInitOnly) {
+						f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+					}
+				}
+				if (t.TypeInitializer != null) {
+					((delegate*<void>)t.TypeInitializer.MethodHandle.GetFunctionPointer())();
+				}
+			}
+		}
+
 		public void Dispose()
 		{
 			Engine.Log -= OnLog;
 			Engine.Reset();
+			(Engine.DataFolder, Engine.SaveFolder, Engine.SceneScripts, Engine.PrefabScripts, Engine.OptionalComponents) = mSettings;
 			mServer?.Stop();
 			if (mOwnSaveFolder && Directory.Exists(mSaveFolder)) {
 				Directory.Delete(mSaveFolder, true);
