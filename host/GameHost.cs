@@ -31,7 +31,7 @@ namespace Host
 
 		const int DefaultUntilFrames = 300;
 
-		static readonly Assembly sGame = Assembly.Load("LordaNia");
+		static readonly Assembly sGame = typeof(AppManager).Assembly;
 
 		readonly TextWriter mOut;
 		readonly string mSaveFolder;
@@ -72,7 +72,7 @@ namespace Host
 				ResetStatics();
 			}
 			sLaunched = true;
-			GameType("Config").GetField("mAppUrl").SetValue(null, ServerUrl);
+			Config.mAppUrl = ServerUrl;
 			Engine.SaveFolder = mSaveFolder;
 			Engine.SceneScripts = ScriptsOf;
 			Engine.PrefabScripts = name => Array.IndexOf(sPrefabScripts, name) >= 0 ? new[] { GameType(name) } : null;
@@ -254,12 +254,10 @@ namespace Host
 		/// (at most the count of frames), then presses, releases and clicks it, as NGUI delivers a tap on it.</summary>
 		public void Click(string name, int maxFrames = DefaultUntilFrames)
 		{
-			Type button = GameType("UIButtonOnClick");
-			MethodInfo isActive = button.GetMethod("IsActive");
 			GameObject go = Find(name);
 			for (int i = 0; i < maxFrames && !Engine.QuitRequested; i++) {
-				Component b = go == null ? null : go.GetComponent(button);
-				if (b != null ? (bool)isActive.Invoke(b, null) && (bool)button.GetProperty("IsOnClickActive").GetValue(b) : go != null) {
+				UIButtonOnClick b = go == null ? null : Own<UIButtonOnClick>(go);
+				if (b != null ? b.IsActive() && b.IsOnClickActive : go != null) {
 					break;
 				}
 				Frames(1);
@@ -269,23 +267,29 @@ namespace Host
 				mOut.WriteLine("no active " + name);
 				return;
 			}
-			MethodInfo notify = GameType("UICamera").GetMethod("Notify");
-			notify.Invoke(null, new object[] { go, "OnPress", true });
-			notify.Invoke(null, new object[] { go, "OnPress", false });
-			notify.Invoke(null, new object[] { go, "OnClick", null });
+			UICamera.Notify(go, "OnPress", true);
+			UICamera.Notify(go, "OnPress", false);
+			UICamera.Notify(go, "OnClick", null);
 		}
 
 		/// <summary>Sets the text of the input of the name or path and submits it.</summary>
 		public void Type(string name, string text)
 		{
 			GameObject go = Find(name);
-			Component input = go == null ? null : go.GetComponent(GameType("UIInput"));
+			UIInput input = go == null ? null : Own<UIInput>(go);
 			if (input == null) {
 				mOut.WriteLine("no active input " + name);
 				return;
 			}
-			input.GetType().GetProperty("value").SetValue(input, text);
-			input.GetType().GetMethod("Submit").Invoke(input, null);
+			input.value = text;
+			input.Submit();
+		}
+
+		/// <summary>The component the object has, never one a placeholder would make on request.</summary>
+		static T Own<T>(GameObject go) where T : Component
+		{
+			T[] found = go.GetComponents<T>();
+			return found.Length > 0 ? found[0] : null;
 		}
 
 		/// <summary>The first active object, depth first as the game searches, whose name is the path's last part and whose parents match the rest.</summary>
@@ -329,8 +333,6 @@ namespace Host
 		/// <summary>The active UI in hierarchy order: each root's name, each visible label's text and each button's name.</summary>
 		public static string Screen()
 		{
-			Type label = GameType("UILabel"), button = GameType("UIButtonOnClick");
-			PropertyInfo text = label.GetProperty("text"), alpha = label.GetProperty("finalAlpha");
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			foreach (GameObject go in Active()) {
 				if (go.transform.parent == null) {
@@ -341,12 +343,11 @@ namespace Host
 					if (b == null || !b.enabled) {
 						continue;
 					}
-					if (label.IsInstanceOfType(c)) {
-						string s = (string)text.GetValue(c);
-						if (!string.IsNullOrEmpty(s) && (float)alpha.GetValue(c) > 0f) {
-							sb.Append("  label  ").Append(s.Replace("\n", "\\n")).Append('\n');
+					if (c is UILabel label) {
+						if (label.text.Length > 0 && label.finalAlpha > 0f) {
+							sb.Append("  label  ").Append(label.text.Replace("\n", "\\n")).Append('\n');
 						}
-					} else if (button.IsInstanceOfType(c)) {
+					} else if (c is UIButtonOnClick) {
 						sb.Append("  button ").Append(go.name).Append('\n');
 					}
 				}
