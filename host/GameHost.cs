@@ -68,10 +68,7 @@ namespace Host
 				ServerUrl = mServer.Start(0, Engine.DataFolder);
 			}
 			ServerUrl = ServerUrl.TrimEnd('/');
-			if (sLaunched) {
-				ResetStatics();
-			}
-			sLaunched = true;
+			ResetStatics();
 			Config.mAppUrl = ServerUrl;
 			Engine.SaveFolder = mSaveFolder;
 			Engine.SceneScripts = ScriptsOf;
@@ -82,19 +79,18 @@ namespace Host
 			Engine.LoadScene("AppMainScene");
 		}
 
-		static bool sLaunched;
-
-		/// <summary>A launch after another in the same process starts the program's code afresh, as a new process would:
-		/// every static field of the game, SydeRel and NGUI (the singletons' instances among them) goes back to its first
-		/// value. Reflection runs a type initializer only once, so its code is called directly.</summary>
+		/// <summary>A launch (and an exit) leaves the program's code as a new process finds it, however often the game ran in
+		/// this one: every static field of the game, NGUI, SydeRel and the SDK and device stand-ins (the singletons' instances
+		/// among them) goes back to its first value; the engine has Engine.Reset. Reflection runs a type initializer only once,
+		/// so its code is called directly.</summary>
 		static unsafe void ResetStatics()
 		{
 			HashSet<Type> types = new HashSet<Type>();
-			Assembly[] code = { sGame, typeof(SydeRel.CSydeRel).Assembly };
+			Assembly[] code = { sGame, typeof(SydeRel.CSydeRel).Assembly, typeof(Engine).Assembly };
 			foreach (Assembly a in code) {
 				foreach (Type t in a.GetTypes()) {
 					for (Type b = t; b != null && Array.IndexOf(code, b.Assembly) >= 0; b = b.BaseType) {
-						if (!b.ContainsGenericParameters) {
+						if (!b.ContainsGenericParameters && !(b.Namespace ?? "").StartsWith("UnityEngine")) {
 							types.Add(b);
 						}
 					}
@@ -116,6 +112,7 @@ namespace Host
 		{
 			Engine.Log -= OnLog;
 			Engine.Reset();
+			ResetStatics();
 			(Engine.DataFolder, Engine.SaveFolder, Engine.SceneScripts, Engine.PrefabScripts, Engine.OptionalComponents) = mSettings;
 			mServer?.Stop();
 			if (mOwnSaveFolder && Directory.Exists(mSaveFolder)) {
