@@ -252,9 +252,11 @@ namespace Host
 		public void Click(string name, int maxFrames = DefaultUntilFrames)
 		{
 			GameObject go = Find(name);
-			for (int i = 0; i < maxFrames && !Engine.QuitRequested; i++) {
+			bool ready = false;
+			for (int i = 0; i <= maxFrames && !Engine.QuitRequested; i++) {
 				UIButtonOnClick b = go == null ? null : Own<UIButtonOnClick>(go);
-				if (b != null ? b.IsActive() && b.IsOnClickActive : go != null) {
+				ready = b != null ? b.IsActive() && b.IsOnClickActive : go != null;
+				if (ready || i == maxFrames) {
 					break;
 				}
 				Frames(1);
@@ -263,6 +265,9 @@ namespace Host
 			if (go == null) {
 				mOut.WriteLine("no active " + name);
 				return;
+			}
+			if (!ready) {
+				mOut.WriteLine(name + " does not take input");
 			}
 			UICamera.Notify(go, "OnPress", true);
 			UICamera.Notify(go, "OnPress", false);
