@@ -23,17 +23,23 @@ namespace Host
 			{ "CreatePlayerScene", new[] { "CreatePlayerScene", "CreatePlayerSceneManager" } },
 		};
 
+		/// <summary>The prefabs that carry a script of their own name which nothing else adds or starts in time.</summary>
+		static readonly string[] sPrefabScripts = { "WebView", "StartupAgreementWebView" };
+
 		/// <summary>Components the code checks for null to decide something: a placeholder never has them.</summary>
 		static readonly string[] sOptionalComponents = { "StoryCheckScene", "UIButtonScaleCustom", "UICenterOnChildCustom", "InvEquipment" };
 
 		const int DefaultUntilFrames = 300;
 
-		static readonly Assembly sGame = Assembly.Load("LordaNia");
+		static readonly Assembly sGame = typeof(AppManager).Assembly;
 
 		readonly TextWriter mOut;
 		readonly string mSaveFolder;
 		readonly bool mOwnSaveFolder;
 		GameServer.Server mServer;
+		/// <summary>The engine's settings before this host, given back by Dispose.</summary>
+		readonly (string, string, Func<string, Type[]>, Func<string, Type[]>, ICollection<string>) mSettings =
+			(Engine.DataFolder, Engine.SaveFolder, Engine.SceneScripts, Engine.PrefabScripts, Engine.OptionalComponents);
 
 		/// <summary>The game server stand-in the host started, or null when it was given one.</summary>
 		public GameServer.Server Server { get { return mServer; } }
@@ -62,19 +68,52 @@ namespace Host
 				ServerUrl = mServer.Start(0, Engine.DataFolder);
 			}
 			ServerUrl = ServerUrl.TrimEnd('/');
-			GameType("Config").GetField("mAppUrl").SetValue(null, ServerUrl);
+			ResetStatics();
+			Config.mAppUrl = ServerUrl;
 			Engine.SaveFolder = mSaveFolder;
 			Engine.SceneScripts = ScriptsOf;
+			Engine.PrefabScripts = name => Array.IndexOf(sPrefabScripts, name) >= 0 ? new[] { GameType(name) } : null;
 			Engine.OptionalComponents = new HashSet<string>(sOptionalComponents);
 			Engine.Log += OnLog;
 			mOut.WriteLine("server " + ServerUrl);
 			Engine.LoadScene("AppMainScene");
 		}
 
+		/// <summary>A launch (and an exit) leaves the program's code as a new process finds it, however often the game ran in
+		/// this one: every static field of the game, NGUI, SydeRel and the SDK and device stand-ins (the singletons' instances
+		/// among them) goes back to its first value; the engine has Engine.Reset. Reflection runs a type initializer only once,
+		/// so its code is called directly.</summary>
+		static unsafe void ResetStatics()
+		{
+			HashSet<Type> types = new HashSet<Type>();
+			Assembly[] code = { sGame, typeof(SydeRel.CSydeRel).Assembly, typeof(Engine).Assembly };
+			foreach (Assembly a in code) {
+				foreach (Type t in a.GetTypes()) {
+					for (Type b = t; b != null && Array.IndexOf(code, b.Assembly) >= 0; b = b.BaseType) {
+						if (!b.ContainsGenericParameters && !(b.Namespace ?? "").StartsWith("UnityEngine")) {
+							types.Add(b);
+						}
+					}
+				}
+			}
+			foreach (Type t in types) {
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+					if (!f.IsLiteral && !f.IsInitOnly) {
+						f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+					}
+				}
+				if (t.TypeInitializer != null) {
+					((delegate*<void>)t.TypeInitializer.MethodHandle.GetFunctionPointer())();
+				}
+			}
+		}
+
 		public void Dispose()
 		{
 			Engine.Log -= OnLog;
 			Engine.Reset();
+			ResetStatics();
+			(Engine.DataFolder, Engine.SaveFolder, Engine.SceneScripts, Engine.PrefabScripts, Engine.OptionalComponents) = mSettings;
 			mServer?.Stop();
 			if (mOwnSaveFolder && Directory.Exists(mSaveFolder)) {
 				Directory.Delete(mSaveFolder, true);
@@ -106,10 +145,10 @@ namespace Host
 		{
 			if (type == LogType.Exception) {
 				Exceptions.Add(message + "\n" + stack);
-				mOut.WriteLine("[Exception] " + message);
+			}
+			mOut.WriteLine("[" + type + "] " + message);
+			if (type == LogType.Exception || type == LogType.Error) {
 				mOut.WriteLine(stack.TrimEnd());
-			} else {
-				mOut.WriteLine("[" + type + "] " + message);
 			}
 		}
 
@@ -208,38 +247,57 @@ namespace Host
 			return false;
 		}
 
-		/// <summary>Presses, releases and clicks the active object of the name or path, as NGUI delivers a tap on it.</summary>
-		public void Click(string name)
+		/// <summary>Waits, as a user would, until the active object of the name or path is there and its button takes input
+		/// (at most the count of frames), then presses, releases and clicks it, as NGUI delivers a tap on it.</summary>
+		public void Click(string name, int maxFrames = DefaultUntilFrames)
 		{
 			GameObject go = Find(name);
+			bool ready = false;
+			for (int i = 0; i <= maxFrames && !Engine.QuitRequested; i++) {
+				UIButtonOnClick b = go == null ? null : Own<UIButtonOnClick>(go);
+				ready = b != null ? b.IsActive() && b.IsOnClickActive : go != null;
+				if (ready || i == maxFrames) {
+					break;
+				}
+				Frames(1);
+				go = Find(name);
+			}
 			if (go == null) {
 				mOut.WriteLine("no active " + name);
 				return;
 			}
-			MethodInfo notify = GameType("UICamera").GetMethod("Notify");
-			notify.Invoke(null, new object[] { go, "OnPress", true });
-			notify.Invoke(null, new object[] { go, "OnPress", false });
-			notify.Invoke(null, new object[] { go, "OnClick", null });
+			if (!ready) {
+				mOut.WriteLine(name + " does not take input");
+			}
+			UICamera.Notify(go, "OnPress", true);
+			UICamera.Notify(go, "OnPress", false);
+			UICamera.Notify(go, "OnClick", null);
 		}
 
 		/// <summary>Sets the text of the input of the name or path and submits it.</summary>
 		public void Type(string name, string text)
 		{
 			GameObject go = Find(name);
-			Component input = go == null ? null : go.GetComponent(GameType("UIInput"));
+			UIInput input = go == null ? null : Own<UIInput>(go);
 			if (input == null) {
 				mOut.WriteLine("no active input " + name);
 				return;
 			}
-			input.GetType().GetProperty("value").SetValue(input, text);
-			input.GetType().GetMethod("Submit").Invoke(input, null);
+			input.value = text;
+			input.Submit();
 		}
 
-		/// <summary>The last active object, in hierarchy order, whose name is the path's last part and whose parents match the rest.</summary>
+		/// <summary>The component the object has, never one a placeholder would make on request.</summary>
+		static T Own<T>(GameObject go) where T : Component
+		{
+			T[] found = go.GetComponents<T>();
+			return found.Length > 0 ? found[0] : null;
+		}
+
+		/// <summary>The first active object, depth first as the game searches, whose name is the path's last part and whose parents match the rest.</summary>
 		public static GameObject Find(string path)
 		{
 			string[] parts = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
-			GameObject found = null;
 			foreach (GameObject go in Active()) {
 				Transform t = go.transform;
 				int i = parts.Length - 1;
@@ -248,10 +306,10 @@ namespace Host
 					i--;
 				}
 				if (i < 0) {
-					found = go;
+					return go;
 				}
 			}
-			return found;
+			return null;
 		}
 
 		/// <summary>Every active object of the loaded scenes, in hierarchy order.</summary>
@@ -277,8 +335,6 @@ namespace Host
 		/// <summary>The active UI in hierarchy order: each root's name, each visible label's text and each button's name.</summary>
 		public static string Screen()
 		{
-			Type label = GameType("UILabel"), button = GameType("UIButtonOnClick");
-			PropertyInfo text = label.GetProperty("text"), alpha = label.GetProperty("finalAlpha");
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			foreach (GameObject go in Active()) {
 				if (go.transform.parent == null) {
@@ -289,12 +345,11 @@ namespace Host
 					if (b == null || !b.enabled) {
 						continue;
 					}
-					if (label.IsInstanceOfType(c)) {
-						string s = (string)text.GetValue(c);
-						if (!string.IsNullOrEmpty(s) && (float)alpha.GetValue(c) > 0f) {
-							sb.Append("  label  ").Append(s.Replace("\n", "\\n")).Append('\n');
+					if (c is UILabel label) {
+						if (label.text.Length > 0 && label.finalAlpha > 0f) {
+							sb.Append("  label  ").Append(label.text.Replace("\n", "\\n")).Append('\n');
 						}
-					} else if (button.IsInstanceOfType(c)) {
+					} else if (c is UIButtonOnClick) {
 						sb.Append("  button ").Append(go.name).Append('\n');
 					}
 				}
