@@ -1,12 +1,12 @@
 using System;
 using System.IO;
-using System.Xml.Serialization;
+using System.Runtime.Serialization;
 using UnityEngine;
 
 namespace SydeRel
 {
 	/// <summary>
-	/// Saves an object's public fields as XML (the form the tutorial layouts are read back in),
+	/// Saves an object as data-contract XML (its fields, nested types named by their declaring type),
 	/// optionally encrypted with RijndaelCryptor, to folder/name, creating the folder.
 	/// </summary>
 	public class CSaveData
@@ -23,7 +23,7 @@ namespace SydeRel
 				byte[] bytes;
 				using (var ms = new MemoryStream())
 				{
-					new XmlSerializer(data.GetType()).Serialize(ms, data);
+					new DataContractSerializer(data.GetType()).WriteObject(ms, data);
 					bytes = ms.ToArray();
 				}
 				if (encrypt)
@@ -57,7 +57,7 @@ namespace SydeRel
 				}
 				using (var ms = new MemoryStream(bytes))
 				{
-					return new XmlSerializer(type).Deserialize(ms);
+					return new DataContractSerializer(type).ReadObject(ms);
 				}
 			}
 			catch (Exception e)

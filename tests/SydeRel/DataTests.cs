@@ -144,34 +144,23 @@ namespace SydeRelTests
 			}
 		}
 
-		public class Options
-		{
-			public float mBgmValue;
-			public List<int> mIds = new List<int>();
-		}
-
 		[Fact]
-		public void SaveDataRoundTripsEncryptedOrAsPlainXml()
+		public void SaveDataRoundTripsTheGamesSaveObjectsEncrypted()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "syderel_" + Guid.NewGuid(), "Data");
 			try
 			{
-				CSaveData.save(new Options { mBgmValue = 0.25f, mIds = { 4, 5 } }, dir, "opt.dat", true);
-				var back = (Options)CSaveData.load(typeof(Options), dir, "opt.dat", true);
-				Assert.Equal(0.25f, back.mBgmValue);
-				Assert.Equal(new[] { 4, 5 }, back.mIds);
-				Assert.DoesNotContain("mBgmValue", File.ReadAllText(Path.Combine(dir, "opt.dat")));
-				Assert.Null(CSaveData.load(typeof(Options), dir, "opt.dat", false));
-
-				CSaveData.save(new Options { mBgmValue = 1f }, dir, "plain.xml", false);
-				var reader = new System.Xml.Serialization.XmlSerializer(typeof(Options));
-				using (var s = File.OpenRead(Path.Combine(dir, "plain.xml")))
-				{
-					Assert.Equal(1f, ((Options)reader.Deserialize(s)).mBgmValue);
-				}
+				// EtcSaveData holds two nested enums both named SortType.
+				var data = new EtcSaveData { mAgreementCheck = 1, mUnitSortType = UnitScene.SortType.RARE };
+				CSaveData.save(data, dir, "opt.dat", true);
+				var back = (EtcSaveData)CSaveData.load(typeof(EtcSaveData), dir, "opt.dat", true);
+				Assert.Equal(1u, back.mAgreementCheck);
+				Assert.Equal(UnitScene.SortType.RARE, back.mUnitSortType);
+				Assert.DoesNotContain("mAgreementCheck", File.ReadAllText(Path.Combine(dir, "opt.dat")));
+				Assert.Null(CSaveData.load(typeof(EtcSaveData), dir, "opt.dat", false));
 
 				CSaveData.delete(dir, "opt.dat");
-				Assert.Null(CSaveData.load(typeof(Options), dir, "opt.dat", true));
+				Assert.Null(CSaveData.load(typeof(EtcSaveData), dir, "opt.dat", true));
 			}
 			finally
 			{
