@@ -95,9 +95,10 @@ public class FTBSClientProtocol : LordaNia.CGameClientProtocol
 			}
 		}
 
-		// A rejected code is recorded against the rpc. onRetryWait reads it through CheckErrorRPC
-		// and shows an error window instead of offering a retry.
-		SingletonTemplate<ErrorManager>.Instance.SetErrorRPC(rpc);
+		// A rejected code is recorded against the request the reply answers (its code is one
+		// below the reply's). onRetryWait reads it through CheckErrorRPC and shows an error window
+		// instead of offering a retry.
+		SingletonTemplate<ErrorManager>.Instance.SetErrorRPC(rpc - 1);
 		return false;
 	}
 

@@ -9,18 +9,6 @@ namespace Tests.Network
 	public class GameServerRuleTests
 	{
 		[Fact]
-		public void UnknownSessionGetsOnlyErrorNotify()
-		{
-			using (var client = new ServerClient()) {
-				client.Cookie = "SID=no-such-session";
-				var reply = client.Send(1000, "{}");
-
-				Assert.Equal(new[] { 1 }, reply.Select(f => f.code));
-				Assert.Equal(7, (int)reply[0].body["result"]);
-			}
-		}
-
-		[Fact]
 		public void NgWordNameIsRefusedWith73AndLeavesThePlayerUnnamed()
 		{
 			using (var client = new ServerClient()) {

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using Host;
 using SydeRel;
 using UnityEngine.Hosting;
 using Xunit;
@@ -86,6 +88,49 @@ namespace Tests.Network
 				Assert.Equal(unit.unit_uniqid, PlayerData.Instance.team_info[0].unit_uniqid[0]);
 				Assert.Equal(3u, ItemDataManager.Instance.item_info.Values.Single(i => i != null && i.item_id == 100001).amount);
 				Assert.Equal(1, QuestManager.Instance.quest_info[10010001].status);
+			}
+		}
+
+		/// <summary>Runs frames until the screen shows the text (at most 300); true when it does.</summary>
+		static bool Shows(GameHost host, string text)
+		{
+			for (int i = 0; i < 300 && !GameHost.Screen().Contains(text); i++) {
+				host.Frames(1);
+			}
+			return GameHost.Screen().Contains(text);
+		}
+
+		/// <summary>recvPrepare's allow-list: user_create's 44 reaches TitleScene's handler; its 36, off the list, is refused
+		/// before the handler and the engine's onRetryWait opens the error window, which blanks the session; after its OK
+		/// loads the title anew, a request gets ERROR_NOTIFY 7, which passes to the session-timeout window.</summary>
+		[Fact]
+		public void AResultOnTheAllowListReachesItsHandlerOneOffItOpensTheErrorWindow()
+		{
+			using (GameHost host = new GameHost(output: new StringWriter())) {
+				host.Boot();
+				using (var other = new ServerClient(host.ServerUrl)) {
+					other.NewAccount("uuid-taken");
+				}
+				Assert.True(host.Until("TOUCH_SCREEN"));
+				FTBSClientProtocol protocol = NetworkManager.Instance.Protocol;
+				protocol.send_session_create();
+				host.Frames(3);
+				protocol.send_user_create(new LordaNia.CGameClientProtocol.Authentication { uuid = "uuid-new", device_type = 2, invite_code = "NOPE0000" });
+				Assert.True(Shows(host, "That invite code is not valid."));
+				host.Click("window/ptn1/button1");
+
+				protocol.send_user_create(new LordaNia.CGameClientProtocol.Authentication { uuid = "uuid-taken", device_type = 2 });
+				Assert.True(Shows(host, "The server could not handle the request."));
+				Assert.DoesNotContain("Start a new game", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				for (int i = 0; i < 300 && GameHost.Find("TOUCH_SCREEN") != null; i++) {
+					host.Frames(1);
+				}
+				Assert.True(host.Until("TOUCH_SCREEN"));
+
+				NetworkManager.Instance.Protocol.send_load();
+				Assert.True(Shows(host, "Your session has expired."));
+				Assert.Empty(host.Exceptions);
 			}
 		}
 	}

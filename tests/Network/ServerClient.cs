@@ -12,14 +12,19 @@ namespace Tests.Network
 	sealed class ServerClient : IDisposable
 	{
 		readonly HttpClient mHttp = new HttpClient();
-		public readonly GameServer.Server Server = new GameServer.Server();
+		public readonly GameServer.Server Server;
 		public readonly string Url;
 		public string Cookie;
 		public string SetCookie;
 
-		public ServerClient()
+		/// <summary>url null starts a server stand-in of its own.</summary>
+		public ServerClient(string url = null)
 		{
-			Url = Server.Start(0, DataFolder());
+			if (url == null) {
+				Server = new GameServer.Server();
+				url = Server.Start(0, DataFolder());
+			}
+			Url = url;
 		}
 
 		public static string DataFolder()
@@ -73,7 +78,7 @@ namespace Tests.Network
 
 		public void Dispose()
 		{
-			Server.Stop();
+			Server?.Stop();
 			mHttp.Dispose();
 		}
 	}
