@@ -236,21 +236,7 @@ namespace SydeRel {
 				// Waiting callers are answered and the URL released only when the first callback
 				// returns true.
 				if (param.act(data)) {
-					if (mAccessList.Contains(param.url)) {
-						for (int i = 0; i < mAccessParamList.Count; i++) {
-							if (mAccessParamList[i].url.Equals(param.url)) {
-								mAccessParamList[i].act(data);
-							}
-						}
-						mAccessParamList.RemoveAll(p => p.url == param.url);
-						mAccessList.Remove(param.url);
-						if (mAccessList.Count == 0) {
-							mAccessList.Clear();
-						}
-						if (mAccessParamList.Count == 0) {
-							mAccessParamList.Clear();
-						}
-					}
+					releaseAccess(param.url, data);
 
 				} else {
 					// A false callback leaves the URL and waiting callers registered, so the same
@@ -259,6 +245,26 @@ namespace SydeRel {
 				}
 			}
 			return result;
+		}
+		/*
+		 * Answers the callers waiting on the URL with the access, and releases the URL.
+		 */
+		private void releaseAccess(string url, CFileAccess data) {
+			if (mAccessList.Contains(url)) {
+				for (int i = 0; i < mAccessParamList.Count; i++) {
+					if (mAccessParamList[i].url.Equals(url)) {
+						mAccessParamList[i].act(data);
+					}
+				}
+				mAccessParamList.RemoveAll(p => p.url == url);
+				mAccessList.Remove(url);
+				if (mAccessList.Count == 0) {
+					mAccessList.Clear();
+				}
+				if (mAccessParamList.Count == 0) {
+					mAccessParamList.Clear();
+				}
+			}
 		}
 		/*
 		 * Events.
@@ -559,10 +565,7 @@ namespace SydeRel {
 						// The callback may receive an access whose download failed, so it must
 						// check the result itself.
 						that.current.act(that.mFa);
-						string url = that.current.url;
-						that.mAccessParamList.FindAll(p => p.url == url).ForEach(p => p.act(that.mFa));
-						that.mAccessParamList.RemoveAll(p => p.url == url);
-						that.mAccessList.Remove(url);
+						that.releaseAccess(that.current.url, that.mFa);
 						that.setState(WWW_STATE.READY);
 						return;
 					}
