@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace GameServer
 {
-	public class Account
+	public partial class Account
 	{
 		public string Uuid;
 		public ulong NativeUserId;
@@ -32,7 +32,7 @@ namespace GameServer
 		};
 	}
 
-	public class Player
+	public partial class Player
 	{
 		/// <summary>MONEY_TYPE 1 FREE, 2 EVENT, 3 BILLING; POINT_TYPE 1 FRIEND.</summary>
 		public const int MONEY_FREE = 1, MONEY_EVENT = 2, MONEY_BILLING = 3, POINT_FRIEND = 1;
@@ -74,7 +74,7 @@ namespace GameServer
 		};
 	}
 
-	public class Unit
+	public partial class Unit
 	{
 		public ulong Uniqid;
 		public uint UnitId;
@@ -100,7 +100,7 @@ namespace GameServer
 		};
 	}
 
-	public class Item
+	public partial class Item
 	{
 		public ulong Uniqid;
 		public uint ItemId;
@@ -117,7 +117,7 @@ namespace GameServer
 		};
 	}
 
-	public class Team
+	public partial class Team
 	{
 		public uint Idx;
 		/// <summary>Four slots; 0 is an empty slot.</summary>
@@ -126,7 +126,7 @@ namespace GameServer
 		public object Info => new { team_idx = Idx, unit_uniqid = Units.Select(u => u.ToString()).ToArray() };
 	}
 
-	public class Quest
+	public partial class Quest
 	{
 		/// <summary>QUEST_STATUS 0 NONE, 1 OCCUR, 2 RECEIVE, 3 CLEAR, 4 STANDBY.</summary>
 		public const int OCCUR = 1;
@@ -140,7 +140,7 @@ namespace GameServer
 		public object Info => new { quest_id = QuestId, status = Status, score = Score, clear_rank = ClearRank, is_cleared = IsCleared };
 	}
 
-	public class Mission
+	public partial class Mission
 	{
 		public uint MissionId;
 		public int Status = 1;
@@ -151,7 +151,7 @@ namespace GameServer
 	}
 
 	/// <summary>A game event the server runs: its id from cl_game_event, its time window in UNIX seconds.</summary>
-	public class GameEvent
+	public partial class GameEvent
 	{
 		public uint EventId;
 		public uint BeginTime;
