@@ -185,7 +185,16 @@ namespace UnityEngine.Hosting
 			c.m_gameObject = owner;
 			owner.m_components.Add(c);
 			if (c is MonoBehaviour mb && owner.m_inScene) s_behaviours.Add(mb);
+			if (owner.m_placeholder) FillPrefabFields(c);
 			return c;
+		}
+
+		/// <summary>A script on a placeholder refers to its missing prefabs (a public GameObject field named ...Prefab) as blank placeholder prefabs named after the field.</summary>
+		static void FillPrefabFields(Component c)
+		{
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
+				if (f.FieldType == typeof(GameObject) && f.Name.EndsWith("Prefab", StringComparison.Ordinal) && f.GetValue(c) == null) f.SetValue(c, MakePlaceholder(f.Name, false));
+			}
 		}
 
 		internal static bool MayMakeComponent(Type type)
