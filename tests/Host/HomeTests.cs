@@ -15,6 +15,24 @@ namespace HostTests
 				Assert.Equal("QuestScene", Application.loadedLevelName);
 				Assert.Equal(QuestScene.QUEST_STATE.HUB_SELECT, QuestScene.Instance.GetQuestState());
 				Assert.Equal("Tester", PlayerData.Instance.PlayerInfoData.name);
+				Assert.Equal(3, UnitDataManager.Instance.GetHaveNum());
+				Assert.Contains("\"", Play.Player(host).Device);
+				Assert.True(TimeManager.ServerTime > 1700000000u);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void ASavedBattleOffersToResumeAndDecliningEndsItOnTheServer()
+		{
+			using (GameHost host = Play.Returning()) {
+				Play.Player(host).IsBattle = true;
+				host.Click("title_bg_sprite");
+				Assert.True(host.Until("window/ptn2/button2"));
+				Assert.Contains("A battle was left unfinished.", GameHost.Screen());
+				host.Click("window/ptn2/button2");
+				Assert.True(host.Until("QuestScene", 1500));
+				Assert.False(Play.Player(host).IsBattle);
 				Assert.Empty(host.Exceptions);
 			}
 		}
