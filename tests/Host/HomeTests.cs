@@ -1,3 +1,4 @@
+using GameServer;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -33,6 +34,33 @@ namespace HostTests
 				host.Click("window/ptn2/button2");
 				Assert.True(host.Until("QuestScene", 1500));
 				Assert.False(Play.Player(host).IsBattle);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J12: the daily, login and comeback bonuses of the events the server runs, the comeback screen, the pick-a-box screen and the calendar, then home; each reward lands in the present box.</summary>
+		[Fact]
+		public void TheDayFirstLoginGivesTheBonusesOfTheRunningEvents()
+		{
+			using (GameHost host = Play.Returning()) {
+				foreach (uint id in new uint[] { 1001, 2001, 6001 }) {
+					host.Server.Game.Events.Add(new GameEvent { EventId = id, BeginTime = Game.Now - 3600, EndTime = Game.Now + 86400 });
+				}
+				Play.Player(host).LastSeen = Game.Now - 30 * 86400;
+				host.Click("title_bg_sprite");
+				Assert.True(host.Until("ComebackBonusUI(Clone)/OkBtn", 1500));
+				Assert.Contains("Welcome back! Day 1 of your comeback bonus.", GameHost.Screen());
+				host.Click("ComebackBonusUI(Clone)/OkBtn");
+				Assert.True(host.Until("LoginBonusBoxUI(Clone)/Box3/BoxSprite"));
+				Assert.Contains("1 days in a row", GameHost.Screen());
+				host.Click("LoginBonusBoxUI(Clone)/Box3/BoxSprite");
+				host.Click("LoginBonusBoxUI(Clone)/OkBtn");
+				Assert.True(host.Until("LoginBonusUI(Clone)/OkBtn"));
+				Assert.Contains("Here is today's login bonus!", GameHost.Screen());
+				Assert.Contains("Day 7", GameHost.Screen());
+				host.Click("LoginBonusUI(Clone)/OkBtn");
+				Assert.True(host.Until("QuestScene"));
+				Assert.Equal(new[] { "Daily bonus", "Login bonus", "Comeback bonus", "Login bonus box" }, Play.Player(host).Presents.ConvertAll(p => p.Subject));
 				Assert.Empty(host.Exceptions);
 			}
 		}
