@@ -1,0 +1,179 @@
+// Stands in for the game's server: the end of a received quest (continue, retire, clear and its rewards).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace GameServer
+{
+	public partial class Game
+	{
+		/// <summary>QUEST_STATUS 3 CLEAR; the tutorial flags set by clearing the first three quests of cl_quest, and its end.</summary>
+		public const int QUEST_CLEAR = 3;
+		public static readonly uint[] TutorialQuestFlags = { 4000, 4001, 4005 };
+		public const uint FLAG_TUTORIAL_CLEAR = 4010;
+
+		/// <summary>The quest under way, if it is the one the request names.</summary>
+		private QuestPlay PlayOf(Call c)
+		{
+			QuestPlay play = c.Account.Play;
+			return play != null && play.QuestId == (uint)c.Num("quest_id") ? play : null;
+		}
+
+		/// <summary>Revives the team for the stones of cl_battle_continue_cost row 1.</summary>
+		[Rpc(4050)]
+		private void quest_continue(Call c)
+		{
+			Player p = c.Account.Player;
+			uint cost = Master.U(Master.Row("cl_battle_continue_cost", 1), 1);
+			if (PlayOf(c) == null) {
+				c.Result(ERROR_GENERIC);
+				return;
+			}
+			if (p.Money[Player.MONEY_BILLING] < cost) {
+				c.Result(ERROR_SHORTAGE_MONEY);
+				return;
+			}
+			p.Money[Player.MONEY_BILLING] -= cost;
+			c.Account.Play.Continues++;
+			c.Push(5106, new { money_type = Player.MONEY_BILLING, amount = p.Money[Player.MONEY_BILLING] });
+			c.Result(0);
+		}
+
+		[Rpc(4030)]
+		private void quest_retire(Call c)
+		{
+			if (PlayOf(c) == null) {
+				c.Result(ERROR_GENERIC);
+				return;
+			}
+			c.Account.Play = null;
+			c.Account.IsBattle = false;
+			c.Result(0);
+		}
+
+		/// <summary>Grants the cleared quest: the enemies' exp (cl_enemy) to each team unit, their money, the quest's player exp,
+		/// the drops of the plan, the clear and its rank (cl_quest rank scores), and the next quest of its cl_quest_section.</summary>
+		[Rpc(4040)]
+		private void quest_clear(Call c)
+		{
+			Account a = c.Account;
+			QuestPlay play = PlayOf(c);
+			if (play == null) {
+				c.Result(ERROR_GENERIC);
+				return;
+			}
+			string[] quest = Master.Row("cl_quest", play.QuestId);
+			List<string[]> enemies = play.Battles.SelectMany(b => b.Enemies).Select(e => Master.Row("cl_enemy", e.EnemyId)).Where(r => r != null).ToList();
+			uint unitExp = (uint)enemies.Sum(e => Master.U(e, 16));
+			uint money = (uint)enemies.Sum(e => Master.U(e, 15));
+			uint playerExp = Master.U(quest, 12);
+			Player p = a.Player;
+
+			foreach (Unit u in a.Teams[play.TeamIdx].Units.Select(id => a.Units.FirstOrDefault(x => x.Uniqid == id)).Where(u => u != null)) {
+				string[] master = Master.Row("cl_unit", u.UnitId);
+				u.Exp += unitExp;
+				uint level = Math.Min(Math.Max(1, Master.U(master, 8)), (uint)Master.Rows("cl_unit_exp")
+					.Where(r => r[0] == Master.U(master, 14).ToString() && double.Parse(r[2]) <= u.Exp).Select(r => Master.U(r, 1)).DefaultIfEmpty(1u).Max());
+				c.Push(2102, new { unit_uniqid = u.Uniqid.ToString(), exp = u.Exp });
+				if (level != u.Level) {
+					u.Level = level;
+					c.Push(2101, new { unit_uniqid = u.Uniqid.ToString(), level });
+				}
+			}
+
+			p.Exp += playerExp;
+			c.Push(5101, new { exp = p.Exp });
+			// Row L of cl_player_exp holds the exp at which level L ends; its last row has none.
+			uint playerLevel = p.Level;
+			for (uint next; (next = Master.U(Master.Row("cl_player_exp", playerLevel), 1)) > 0 && p.Exp >= next && Master.Row("cl_player_exp", playerLevel + 1) != null; ) {
+				playerLevel++;
+			}
+			if (playerLevel != p.Level) {
+				p.Level = playerLevel;
+				c.Push(5100, new { level = playerLevel });
+			}
+			p.Money[Player.MONEY_FREE] += money;
+			c.Push(5106, new { money_type = Player.MONEY_FREE, amount = p.Money[Player.MONEY_FREE] });
+
+			var drops = play.Battles.SelectMany(b => b.Enemies).SelectMany(e => e.Drops).ToList();
+			var newUnits = new List<Unit>();
+			var newBook = new List<uint>();
+			foreach (var d in drops.Where(d => d.Type == DROP_UNIT)) {
+				for (uint i = 0; i < Math.Max(1, d.Amount); i++) {
+					newUnits.Add(new Unit { Uniqid = NewId(), UnitId = d.Id });
+				}
+				if (a.UnitBook.Add(d.Id)) {
+					newBook.Add(d.Id);
+				}
+			}
+			if (newUnits.Count > 0) {
+				a.Units.AddRange(newUnits);
+				c.Push(2000, new { unit_info = newUnits.Select(u => u.Info).ToArray() });
+			}
+			if (newBook.Count > 0) {
+				c.Push(2500, new { unit_id = newBook.ToArray() });
+			}
+			foreach (var d in drops.Where(d => d.Type == DROP_ITEM)) {
+				Item have = a.Items.FirstOrDefault(i => i.ItemId == d.Id);
+				if (have != null && Master.Row("cl_item", d.Id)?[4] == "MAX") {
+					have.Amount += d.Amount;
+					c.Push(7010, new { item_uniqid = have.Uniqid.ToString(), amount = have.Amount });
+				} else {
+					var item = new Item { Uniqid = NewId(), ItemId = d.Id, Amount = d.Amount };
+					a.Items.Add(item);
+					c.Push(7000, new { item_info = new[] { item.Info } });
+				}
+			}
+
+			uint score = (uint)c.Num("score");
+			uint rank = (uint)new[] { 15, 16, 17 }.Count(col => Master.U(quest, col) <= score);
+			Quest q = a.Quests.First(x => x.QuestId == play.QuestId);
+			q.Status = QUEST_CLEAR;
+			q.IsCleared = 1;
+			q.Score = Math.Max(q.Score, score);
+			q.ClearRank = Math.Max(q.ClearRank, rank);
+			c.Push(4102, new { quest_info = q.Info });
+			foreach (uint next in NextQuests(play.QuestId).Where(id => !a.Quests.Any(x => x.QuestId == id))) {
+				var occur = new Quest { QuestId = next };
+				a.Quests.Add(occur);
+				c.Push(4010, new { quest_info = occur.Info });
+			}
+			c.Push(4103, new { star_amount = (uint)a.Quests.Sum(x => x.ClearRank) });
+
+			int tutorial = Array.FindIndex(Master.Rows("cl_quest").Take(TutorialQuestFlags.Length).ToArray(), r => Master.U(r, 0) == play.QuestId);
+			if (tutorial >= 0 && !p.Flags.Contains(FLAG_TUTORIAL_CLEAR) && p.Flags.Add(TutorialQuestFlags[tutorial])) {
+				c.Push(5111, new { flag_id = TutorialQuestFlags[tutorial], value = (byte)1 });
+			}
+
+			c.Push(4200, new {
+				result_info = new {
+					exp = unitExp,
+					money,
+					reward_info = new object[0],
+					drop_info = drops.Select(d => new { drop_type = d.Type, drop_id = d.Id, drop_amount = d.Amount }).ToArray(),
+					star_reward_info = new object[0],
+					mission_reward_info = new object[0],
+					player_exp = playerExp,
+				}
+			});
+			a.Play = null;
+			a.IsBattle = false;
+			c.Result(0);
+		}
+
+		/// <summary>The quest after this one in its cl_quest_section, or the first of the next section when it is the last.</summary>
+		private IEnumerable<uint> NextQuests(uint questId)
+		{
+			string[][] sections = Master.Rows("cl_quest_section");
+			for (int s = 0; s < sections.Length; s++) {
+				string[] ids = Ids(sections[s][2]);
+				int at = Array.IndexOf(ids, questId.ToString());
+				if (at >= 0) {
+					string next = at + 1 < ids.Length ? ids[at + 1] : s + 1 < sections.Length ? Ids(sections[s + 1][2]).FirstOrDefault() : null;
+					return next == null ? new uint[0] : new[] { uint.Parse(next) };
+				}
+			}
+			return new uint[0];
+		}
+	}
+}
