@@ -41,14 +41,17 @@ namespace HostTests
 			return host;
 		}
 
-		/// <summary>Returning, then the title's tap, the login and load, the loading and the login bonus, up to the home screen's map (QuestScene's hub select).</summary>
+		/// <summary>Returning, then the title's tap, the login and load, the loading and the login bonus, the home's entry chain and the day's news closed, up to the map's hubs (QuestScene's hub select).</summary>
 		public static GameHost Home(TextWriter output = null)
 		{
 			GameHost host = Returning(output);
 			host.Click("title_bg_sprite");
 			host.Until("QuestScene", 1500);
-			host.Frames(1);
-			for (int i = 0; i < 600 && QuestScene.Instance != null && QuestScene.Instance.GetQuestState() != QuestScene.QUEST_STATE.HUB_SELECT; i++) {
+			for (int i = 0; i < 600 && QuestScene.Instance?.GetQuestState() != QuestScene.QUEST_STATE.HUB_SELECT; i++) {
+				host.Frames(1);
+			}
+			host.Click("webview_close_btn");
+			for (int i = 0; i < 300 && GameHost.Find("Hub_101")?.GetComponents<QuestHubObject>().Length != 1; i++) {
 				host.Frames(1);
 			}
 			return host;

@@ -1,4 +1,5 @@
 // Stands in for the Unity engine: position, rotation and scale of a GameObject, and its place in the hierarchy.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.Hosting;
@@ -174,12 +175,25 @@ namespace UnityEngine
 					if (!child.m_destroyed && child.name == part) { next = child; break; }
 				}
 				if (next == null) {
-					if (!make || !current.gameObject.m_placeholder) return null;
+					if (!make || !current.gameObject.m_placeholder || current.PastListedSeries(part)) return null;
 					next = EngineCore.MakeBlankChild(current.gameObject, part).transform;
 				}
 				current = next;
 			}
 			return current;
+		}
+
+		/// <summary>A numbered name (Hub_114) of a series that its prefab's ObjName class lists but not with this number: the prefab has no such object.</summary>
+		bool PastListedSeries(string name)
+		{
+			Transform holder = this;
+			while (holder != null && holder.gameObject.m_objNames == null) holder = holder.m_parent;
+			string stem = name.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+			if (holder == null || stem.Length == name.Length || Array.IndexOf(holder.gameObject.m_objNames, name) >= 0) return false;
+			foreach (string n in holder.gameObject.m_objNames) {
+				if (n.Length > stem.Length && n.StartsWith(stem, StringComparison.Ordinal) && n.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9') == stem) return true;
+			}
+			return false;
 		}
 
 		// ---- local values ----
