@@ -44,7 +44,12 @@ namespace HostTests
 		/// <summary>Returning, then the title's tap, the login and load, the loading and the login bonus, the home's entry chain and the day's news closed, up to the map's hubs (QuestScene's hub select).</summary>
 		public static GameHost Home(TextWriter output = null)
 		{
-			GameHost host = Returning(output);
+			return ToHome(Returning(output));
+		}
+
+		/// <summary>From the title of Returning (its server state changed as a test needs): the steps of Home, on the same host.</summary>
+		public static GameHost ToHome(GameHost host)
+		{
 			host.Click("title_bg_sprite");
 			host.Until("QuestScene", 1500);
 			for (int i = 0; i < 600 && QuestScene.Instance?.GetQuestState() != QuestScene.QUEST_STATE.HUB_SELECT; i++) {
