@@ -83,5 +83,34 @@ namespace HostTests
 				Assert.Equal("PresentScene", Application.loadedLevelName);
 			}
 		}
+
+		/// <summary>J14: the header shows the player's name, level, EXP to the next level, stamina with its recovery countdown and money; the leader
+		/// icon's long press opens the unit detail; a footer button loads its scene.</summary>
+		[Fact]
+		public void TheHeaderShowsThePlayerAndItsButtonsLeadOn()
+		{
+			using (GameHost host = Play.Returning()) {
+				Player p = Play.Player(host).Player;
+				(p.Money[Player.MONEY_FREE], p.Money[Player.MONEY_BILLING], p.Exp, p.Stamina, p.StaminaUpdateTime) = (1234, 56, 30, 12, Game.Now);
+				Play.ToHome(host);
+				string header = GameHost.Screen();
+				foreach (string shown in new[] { "Tester", "label  1\n", "label  50\n", "12/20", "1234", "56" }) {
+					Assert.Contains(shown, header);
+				}
+				string countdown = GameHost.Find("Label_kaihukumade_number").GetComponent<UILabel>().text;
+				Assert.Matches("^0[45]:[0-5][0-9]$", countdown);
+				host.Frames(90);
+				Assert.True(string.CompareOrdinal(GameHost.Find("Label_kaihukumade_number").GetComponent<UILabel>().text, countdown) < 0);
+				Assert.Empty(host.Exceptions);
+				host.Click("Button_Shop");
+				host.Frames(60);
+				Assert.Equal("ShopScene", Application.loadedLevelName);
+				GameObject icon = GameHost.Find("PlayerTopUI(Clone)/PlayerTopUI_bg_chara");
+				UICamera.Notify(icon, "OnPress", true);
+				host.Frames(20);
+				UICamera.Notify(icon, "OnPress", false);
+				Assert.True(host.Until("UnitDetail(Clone)"));
+			}
+		}
 	}
 }
