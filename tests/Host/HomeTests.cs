@@ -112,5 +112,26 @@ namespace HostTests
 				Assert.True(host.Until("UnitDetail(Clone)"));
 			}
 		}
+
+		/// <summary>J18: the server's banners load their images through WWW and a click follows the banner's link; the information button opens the news list.</summary>
+		[Fact]
+		public void ABannerLeadsToItsSceneAndInformationOpensTheNews()
+		{
+			using (GameHost host = Play.Returning()) {
+				string image = host.ServerUrl + "/FtbsData/Android/AssetBundle/Banner/banner_gacha.png";
+				host.Server.Game.Banners.Add(new Banner { ImageUrl = image, LinkValue = "GACHA" });
+				Play.ToHome(host);
+				Assert.NotNull(QuestEventBannerManager.Instance.GetLoadedTexture(image));
+				host.Click("Button_information");
+				host.Frames(30);
+				Android.WebViewPlugin news = Android.WebViewPlugin.Open.FindLast(w => w.Visible);
+				Assert.StartsWith(host.ServerUrl + "/Information/list.html?userId=", news.Url);
+				host.Click("webview_close_btn");
+				host.Frames(30);
+				host.Click("QuestBannerRoot/ScrollView/0");
+				host.Frames(60);
+				Assert.Equal("GachaScene", Application.loadedLevelName);
+			}
+		}
 	}
 }
