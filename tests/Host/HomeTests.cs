@@ -133,5 +133,39 @@ namespace HostTests
 				Assert.Equal("GachaScene", Application.loadedLevelName);
 			}
 		}
+
+		/// <summary>J50: outside battle the game pings the server every 60 s while its clock runs on from the server's time; when the server
+		/// has ended the session, the ping's ERROR_NOTIFY shows the session timeout and OK goes back to the title.</summary>
+		[Fact]
+		public void TheMinutePingMeetsASessionTimeoutAndGoesBackToTheTitle()
+		{
+			using (GameHost host = Play.Home()) {
+				uint start = TimeManager.NowTime;
+				host.Server.Game.ExpireSessions();
+				Assert.True(host.Until("window/ptn1/button1", 1900));
+				Assert.InRange(TimeManager.NowTime - start, 30u, 60u);
+				Assert.Contains("Your session has expired.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				Assert.True(host.Until("TOUCH_SCREEN", 600));
+				Assert.Equal("TitleScene", Application.loadedLevelName);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J50: a request the server cannot answer brings the retry dialog; declining goes back to the title.</summary>
+		[Fact]
+		public void AnUnreachableServerOffersARetryAndNoGoesBackToTheTitle()
+		{
+			using (GameHost host = Play.Home()) {
+				host.Server.Stop();
+				host.Click("Button_Home");
+				Assert.True(host.Until("window/ptn2/button2", 900));
+				Assert.Contains("Could not reach the server.", GameHost.Screen());
+				host.Click("window/ptn2/button2");
+				Assert.True(host.Until("TOUCH_SCREEN", 600));
+				Assert.Equal("TitleScene", Application.loadedLevelName);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }

@@ -52,6 +52,14 @@ namespace GameServer
 		/// <summary>The campaign rates of quest rewards (player EXP, free money); 1 is none.</summary>
 		public double QuestExpRate = 1, QuestMoneyRate = 1;
 
+		/// <summary>Ends every session, as the server's session timeout does: a client's next request is answered ERROR_NOTIFY.</summary>
+		public void ExpireSessions()
+		{
+			lock (mLock) {
+				mSessions.Clear();
+			}
+		}
+
 		[Rpc(10200)]
 		private void present_get_amount(Call c)
 		{
