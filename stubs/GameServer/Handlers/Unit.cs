@@ -146,7 +146,7 @@ namespace GameServer
 			unit.Level = UnitLevel(row, unit.Exp);
 			c.Push(UnitCode.UNIT_EXP_UPDATE_R, new { unit_uniqid = unit.Uniqid.ToString(), exp = unit.Exp });
 			c.Push(UnitCode.UNIT_LEVEL_UPDATE_R, new { unit_uniqid = unit.Uniqid.ToString(), level = unit.Level });
-			string spId = row[UnitCode.SP_ID].Trim('[', ']').Split('|', ';', ':').FirstOrDefault() ?? string.Empty;
+			string spId = row[UnitCode.SP_ID].Trim('[', ']').Split('-').FirstOrDefault() ?? string.Empty;
 			uint spMax = Master.U(Master.Rows("cl_special").FirstOrDefault(s => s[0] == spId), 7);
 			if (sameCount > 0 && unit.SpecialLevel < spMax) {
 				unit.SpecialLevel = Math.Min(spMax, unit.SpecialLevel + sameCount);
