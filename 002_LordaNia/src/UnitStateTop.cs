@@ -59,7 +59,7 @@ public class UnitStateTop : IState<UnitScene> {
 			//--- 編成セット
 			{
 				GameObject scrlObj = FTBSUtility.FindObject (this.mUITopObject, "ScrollView");
-				this.mCoc = FTBSUtility.FindObject(scrlObj, "Grid").GetComponent<UICenterOnChildCustom> ();
+				this.mCoc = FTBSUtility.FindObject(scrlObj, "Grid").SafeGetComponent<UICenterOnChildCustom> ();
 				ScrollView scrl_view = scrlObj.GetComponent<ScrollView>();
 				// Five team pages.
 				scrl_view.SetScrollView(5);
