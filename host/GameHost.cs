@@ -20,11 +20,11 @@ namespace Host
 			{ "BattleScene", new[] { "BattleSceneManager" } },
 			{ "FriendScene", new[] { "FriendMenuScene" } },
 			{ "StoryScene", new[] { "StoryScene", "StoryEventScript" } },
-			{ "CreatePlayerScene", new[] { "CreatePlayerScene", "CreatePlayerSceneManager" } },
+			{ "CreatePlayerScene", new[] { "CreatePlayerSceneManager" } },
 		};
 
-		/// <summary>The prefabs that carry a script of their own name which nothing else adds or starts in time.</summary>
-		static readonly string[] sPrefabScripts = { "WebView", "StartupAgreementWebView" };
+		/// <summary>The prefabs that carry a script which nothing else adds or starts in time, and that script.</summary>
+		static readonly Dictionary<string, string> sPrefabScripts = new Dictionary<string, string> { { "WebView", "WebView" }, { "StartupAgreementWebView", "StartupAgreementWebView" }, { "CreatePlayerUI", "CreatePlayerScene" } };
 
 		/// <summary>Components the code checks for null to decide something: a placeholder never has them.</summary>
 		static readonly string[] sOptionalComponents = { "StoryCheckScene", "UIButtonScaleCustom", "UICenterOnChildCustom", "InvEquipment" };
@@ -72,7 +72,7 @@ namespace Host
 			Config.mAppUrl = ServerUrl;
 			Engine.SaveFolder = mSaveFolder;
 			Engine.SceneScripts = ScriptsOf;
-			Engine.PrefabScripts = name => Array.IndexOf(sPrefabScripts, name) >= 0 ? new[] { GameType(name) } : null;
+			Engine.PrefabScripts = name => sPrefabScripts.TryGetValue(name, out string script) ? new[] { GameType(script) } : null;
 			Engine.OptionalComponents = new HashSet<string>(sOptionalComponents);
 			Engine.Log += OnLog;
 			mOut.WriteLine("server " + ServerUrl);
