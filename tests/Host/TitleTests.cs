@@ -44,6 +44,15 @@ namespace HostTests
 			Assert.True(host.Until("create_player_panel/ok_button_sprite"));
 		}
 
+		/// <summary>Runs frames until the screen shows the text (at most 300); true when it does.</summary>
+		static bool UntilText(GameHost host, string text)
+		{
+			for (int i = 0; i < 300 && !GameHost.Screen().Contains(text); i++) {
+				host.Frames(1);
+			}
+			return GameHost.Screen().Contains(text);
+		}
+
 		/// <summary>The keyboard writes the invite code into the field's label, which the game reads.</summary>
 		static void TypeInviteCode(string code)
 		{
@@ -102,13 +111,11 @@ namespace HostTests
 
 				host.Click("FileRepairBtn");
 				host.Click("agreement_btn");
-				Assert.True(host.Until("window/ptn2/button1"));
-				Assert.Contains("Delete the downloaded data and download it again?", GameHost.Screen());
+				Assert.True(UntilText(host, "Delete the downloaded data and download it again?"));
 				host.Click("window/ptn2/button1");
 				Assert.False(Caching.IsVersionCached(bundle, 1));
 				Assert.True(host.Until("loading_gauge_progressbar"));
-				Assert.True(host.Until("window/ptn2/button1"));
-				Assert.Contains("New Game", GameHost.Screen());
+				Assert.True(UntilText(host, "New Game"));
 				Assert.True(Caching.IsVersionCached(bundle, 1));
 				Assert.Equal(1u, GameSaveData.GetEtcSaveData().mAgreementCheck);
 				Assert.Empty(host.Exceptions);
@@ -127,9 +134,10 @@ namespace HostTests
 						oldDevice.Send(201, "{\"auth\":{\"uuid\":\"old-device\",\"device_type\":2,\"invite_code\":null}}");
 					}
 					GameServer.Account account = host.Server.Game.FindAccount("old-device");
+					Assert.Null(GameHost.Find("DataBtn"));
 					ToNewGameQuestion(host);
 					host.Click("window/ptn2/button2");
-					Assert.True(host.Until("window/ptn2/button1"));
+					Assert.True(UntilText(host, "Sign in on the next page to carry over your data."));
 					host.Click("window/ptn2/button1");
 					host.Frames(15);
 					uuid = GameSaveData.GetUUIDSaveData().mUUID;
@@ -170,8 +178,7 @@ namespace HostTests
 				Assert.True(host.Until("invite_button_sprite"));
 				TypeInviteCode("NOSUCHCODE");
 				host.Click("invite_button_sprite");
-				Assert.True(host.Until("window/ptn1/button1"));
-				Assert.Contains("That invite code is not valid.", GameHost.Screen());
+				Assert.True(UntilText(host, "That invite code is not valid."));
 				string uuid = GameSaveData.GetUUIDSaveData().mUUID;
 				Assert.Null(host.Server.Game.FindAccount(uuid));
 				host.Click("window/ptn1/button1");
@@ -194,8 +201,7 @@ namespace HostTests
 				Assert.NotNull(host.Server.Game.FindAccount(GameSaveData.GetUUIDSaveData().mUUID));
 				host.Type("playername_input", "Hero");
 				host.Click("create_player_panel/ok_button_sprite");
-				Assert.True(host.Until("window/ptn2/button1"));
-				Assert.Contains("Play as Hero?", GameHost.Screen());
+				Assert.True(UntilText(host, "Play as Hero?"));
 				host.Click("window/ptn2/button1");
 				Assert.True(host.Until("StoryScene"));
 				Assert.Equal("Hero", TutorialManager.Instance.player_name);
@@ -211,15 +217,13 @@ namespace HostTests
 				ToNameEntry(host);
 				host.Type("playername_input", "　 ");
 				host.Click("create_player_panel/ok_button_sprite");
-				Assert.True(host.Until("window/ptn1/button1"));
-				Assert.Contains("Please enter a name.", GameHost.Screen());
+				Assert.True(UntilText(host, "Please enter a name."));
 				host.Click("window/ptn1/button1");
 
 				host.Type("playername_input", "TheAdmin");
 				host.Click("create_player_panel/ok_button_sprite");
 				host.Click("window/ptn2/button1");
-				Assert.True(host.Until("window/ptn1/button1"));
-				Assert.Contains("That name contains a word that cannot be used.", GameHost.Screen());
+				Assert.True(UntilText(host, "That name contains a word that cannot be used."));
 				host.Click("window/ptn1/button1");
 				host.Frames(15);
 				Assert.Equal("CreatePlayerScene", Application.loadedLevelName);
