@@ -194,17 +194,17 @@ namespace HostTests
 		}
 
 		[Fact]
-		public void ANewAccountNamesThePlayerAndGoesToTheTutorialStory()
+		public void ANewAccountNamesThePlayerInTenLettersAndGoesToTheTutorialStory()
 		{
 			using (GameHost host = Boot()) {
 				ToNameEntry(host);
 				Assert.NotNull(host.Server.Game.FindAccount(GameSaveData.GetUUIDSaveData().mUUID));
-				host.Type("playername_input", "Hero");
+				host.Type("playername_input", "HeroOfLordania");
 				host.Click("create_player_panel/ok_button_sprite");
-				Assert.True(UntilText(host, "Play as Hero?"));
+				Assert.True(UntilText(host, "Play as HeroOfLord?"));
 				host.Click("window/ptn2/button1");
 				Assert.True(host.Until("StoryScene"));
-				Assert.Equal("Hero", TutorialManager.Instance.player_name);
+				Assert.Equal("HeroOfLord", TutorialManager.Instance.player_name);
 				Assert.True(TutorialManager.Instance.IsTutorial);
 				Assert.Empty(host.Exceptions);
 			}
