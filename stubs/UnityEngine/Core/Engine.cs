@@ -45,6 +45,9 @@ namespace UnityEngine.Hosting
 		/// <summary>The URLs given to Application.OpenURL, in order.</summary>
 		public static IReadOnlyList<string> OpenedUrls { get { return new ReadOnlyCollection<string>(s_openedUrls); } }
 
+		/// <summary>The controls the last frame's GUI pass (OnGUI) showed, in the order drawn.</summary>
+		public static IReadOnlyList<GuiControl> GuiShown { get { return GuiPass.s_shown.ToArray(); } }
+
 		/// <summary>Set once Application.Quit was called.</summary>
 		public static bool QuitRequested { get; internal set; }
 
@@ -88,6 +91,7 @@ namespace UnityEngine.Hosting
 			Screen.Reset();
 			Android.Device.Reset();
 			s_openedUrls.Clear();
+			GuiPass.s_shown.Clear();
 			QuitRequested = false;
 		}
 

@@ -39,6 +39,7 @@ namespace UnityEngine.Hosting
 				RunCallback("Update");
 				RunCoroutines(Coroutine.Phase.Update);
 				RunCallback("LateUpdate");
+				RunGui();
 				RunCoroutines(Coroutine.Phase.EndOfFrame);
 				ProcessDestroys();
 				ProcessLoads();
@@ -67,6 +68,17 @@ namespace UnityEngine.Hosting
 		{
 			foreach (MonoBehaviour mb in s_behaviours.ToArray()) {
 				if (!mb.m_destroyed && mb.m_enabledState && mb.m_started) Call(mb, name);
+			}
+		}
+
+		/// <summary>The GUI pass: OnGUI of every running script, each laying out from the screen's corner.</summary>
+		static void RunGui()
+		{
+			GuiPass.Begin();
+			foreach (MonoBehaviour mb in s_behaviours.ToArray()) {
+				if (mb.m_destroyed || !mb.m_enabledState || !mb.m_started || FindCallback(mb.GetType(), "OnGUI") == null) continue;
+				GuiPass.BeginScript();
+				Call(mb, "OnGUI");
 			}
 		}
 

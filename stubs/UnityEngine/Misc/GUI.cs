@@ -1,4 +1,7 @@
-// Stands in for the Unity engine: the immediate-mode GUI of the debug screens. Nothing is drawn and nothing is pressed; controls hand back the values they are given.
+// Stands in for the Unity engine: the immediate-mode GUI of the debug screens. Nothing is drawn: each pass records the controls it shows (Engine.GuiShown), and a tap released on a control presses it.
+using System.Collections.Generic;
+using UnityEngine.Hosting;
+
 namespace UnityEngine
 {
 	public class GUIStyle
@@ -28,6 +31,7 @@ namespace UnityEngine
 	{
 		public GUIStyle button { get; set; } = new GUIStyle();
 		public GUIStyle toggle { get; set; } = new GUIStyle();
+		public GUIStyle label { get; set; } = new GUIStyle();
 	}
 
 	public static class GUI
@@ -36,35 +40,194 @@ namespace UnityEngine
 
 		public static GUISkin skin { get; set; } = new GUISkin();
 
-		public static bool Button(Rect position, string text) { return false; }
-		public static bool Button(Rect position, string text, GUIStyle style) { return false; }
-		public static void Label(Rect position, string text) {}
-		public static void Label(Rect position, string text, GUIStyle style) {}
-		public static void Box(Rect position, string text) {}
+		public static bool Button(Rect position, string text) { return GuiPass.Show("button", text, position) && GuiPass.Click(position); }
+		public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
+		public static void Label(Rect position, string text) { GuiPass.Show("label", text, position); }
+		public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
+		public static void Box(Rect position, string text) { GuiPass.Show("box", text, position); }
 		public static void DrawTexture(Rect position, Texture image) {}
-		public static bool Toggle(Rect position, bool value, string text) { return value; }
-		public static string TextField(Rect position, string text) { return text; }
-		public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) { return selected; }
-		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) { return scrollPosition; }
-		public static void EndScrollView() {}
+		public static bool Toggle(Rect position, bool value, string text) { return GuiPass.Show("toggle", text, position) && GuiPass.Click(position) ? !value : value; }
+		public static string TextField(Rect position, string text) { GuiPass.Show("field", text, position); return text; }
 
-		/// <summary>The window's contents are not drawn, so its function is not called.</summary>
-		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text) { return clientRect; }
+		/// <summary>The cells run xCount to a row across the rectangle; a tap on one selects it.</summary>
+		public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount)
+		{
+			int rows = (texts.Length + xCount - 1) / xCount;
+			float w = position.width / xCount, h = position.height / rows;
+			for (int i = 0; i < texts.Length; i++) {
+				Rect cell = new Rect(position.x + i % xCount * w, position.y + i / xCount * h, w, h);
+				if (GuiPass.Show("button", texts[i], cell) && GuiPass.Click(cell)) selected = i;
+			}
+			return selected;
+		}
+
+		/// <summary>The view's contents are placed from the rectangle's corner less the scroll and shown only inside it.</summary>
+		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
+		{
+			GuiPass.Push(position.x - scrollPosition.x, position.y - scrollPosition.y, position);
+			return scrollPosition;
+		}
+		public static void EndScrollView() { GuiPass.Pop(); }
+
+		/// <summary>The window's title is shown and its function lays out its contents inside it.</summary>
+		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
+		{
+			GuiPass.Show("window", text, clientRect);
+			GuiPass.Push(clientRect.x, clientRect.y, clientRect);
+			try { func(id); }
+			finally { GuiPass.Pop(); }
+			return clientRect;
+		}
 	}
 
+	/// <summary>Each control takes the next place of its group: down a vertical group, across a horizontal one, as large as its text.</summary>
 	public static class GUILayout
 	{
-		public static void Label(string text) {}
-		public static bool Button(string text) { return false; }
-		public static bool Toggle(bool value, string text) { return value; }
-		public static string TextField(string text) { return text; }
-		public static float HorizontalSlider(float value, float leftValue, float rightValue) { return value; }
-		public static void BeginHorizontal() {}
-		public static void EndHorizontal() {}
-		public static void BeginVertical() {}
-		public static void BeginVertical(string style) {}
-		public static void EndVertical() {}
-		public static Vector2 BeginScrollView(Vector2 scrollPosition) { return scrollPosition; }
-		public static void EndScrollView() {}
+		static Rect Next(string text, GUIStyle style)
+		{
+			Vector2 size = (style ?? GUI.skin.label).CalcSize(new GUIContent(text));
+			return GuiPass.Place(size.x + 8f, size.y + 6f);
+		}
+
+		public static void Label(string text) { GuiPass.Show("label", text, Next(text, GUI.skin.label)); }
+		public static bool Button(string text) { Rect r = Next(text, GUI.skin.button); return GuiPass.Show("button", text, r) && GuiPass.Click(r); }
+		public static bool Toggle(bool value, string text) { Rect r = Next(text, GUI.skin.toggle); return GuiPass.Show("toggle", text, r) && GuiPass.Click(r) ? !value : value; }
+		public static string TextField(string text) { GuiPass.Show("field", text, Next(text, GUI.skin.label)); return text; }
+		public static float HorizontalSlider(float value, float leftValue, float rightValue) { GuiPass.Place(100f, 12f); return value; }
+		public static void BeginHorizontal() { GuiPass.BeginGroup(true, Vector2.zero); }
+		public static void EndHorizontal() { GuiPass.EndGroup(); }
+		public static void BeginVertical() { GuiPass.BeginGroup(false, Vector2.zero); }
+		public static void BeginVertical(string style) { GuiPass.BeginGroup(false, Vector2.zero); }
+		public static void EndVertical() { GuiPass.EndGroup(); }
+		public static Vector2 BeginScrollView(Vector2 scrollPosition) { GuiPass.BeginGroup(false, scrollPosition); return scrollPosition; }
+		public static void EndScrollView() { GuiPass.EndGroup(); }
+	}
+}
+
+namespace UnityEngine.Hosting
+{
+	/// <summary>A control one GUI pass showed: its kind (button, toggle, label, box, field, window), its text and where it is on the screen, from the top left.</summary>
+	public struct GuiControl
+	{
+		public string Kind;
+		public string Text;
+		public Rect Screen;
+	}
+
+	/// <summary>The state of the GUI pass the engine runs after LateUpdate: the shown controls, the places of windows and
+	/// scroll views, the layout groups, and the tap released this frame (a control that takes it uses it up).</summary>
+	internal static class GuiPass
+	{
+		sealed class Group
+		{
+			public bool horizontal;
+			public float x, y, width, height;
+		}
+
+		struct Area
+		{
+			public float dx, dy;
+			public Rect clip;
+		}
+
+		internal static readonly List<GuiControl> s_shown = new List<GuiControl>();
+		static readonly Stack<Area> s_areas = new Stack<Area>();
+		static readonly Stack<Group> s_groups = new Stack<Group>();
+		static bool s_tapped;
+		static Vector2 s_tap;
+
+		internal static void Begin()
+		{
+			s_shown.Clear();
+			s_areas.Clear();
+			s_tapped = Input.GetMouseButtonUp(0);
+			s_tap = new Vector2(Input.mousePosition.x, UnityEngine.Screen.height - Input.mousePosition.y);
+		}
+
+		/// <summary>Each script's OnGUI lays out from the screen's corner.</summary>
+		internal static void BeginScript()
+		{
+			s_areas.Clear();
+			s_groups.Clear();
+			s_groups.Push(new Group());
+		}
+
+		static Area Current
+		{
+			get { return s_areas.Count > 0 ? s_areas.Peek() : new Area { clip = new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height) }; }
+		}
+
+		static Rect OnScreen(Rect r)
+		{
+			Area a = Current;
+			return new Rect(r.x + a.dx, r.y + a.dy, r.width, r.height);
+		}
+
+		static bool Overlaps(Rect a, Rect b)
+		{
+			return a.xMin < b.xMax && b.xMin < a.xMax && a.yMin < b.yMax && b.yMin < a.yMax;
+		}
+
+		/// <summary>Records the control when any of it is inside its window or view; true when it is.</summary>
+		internal static bool Show(string kind, string text, Rect r)
+		{
+			Rect screen = OnScreen(r);
+			if (!Overlaps(screen, Current.clip)) return false;
+			s_shown.Add(new GuiControl { Kind = kind, Text = text ?? string.Empty, Screen = screen });
+			return true;
+		}
+
+		/// <summary>True for the first shown control under this frame's released tap.</summary>
+		internal static bool Click(Rect r)
+		{
+			if (!s_tapped || !OnScreen(r).Contains(s_tap) || !Current.clip.Contains(s_tap)) return false;
+			s_tapped = false;
+			return true;
+		}
+
+		internal static void Push(float dx, float dy, Rect clip)
+		{
+			Area outer = Current;
+			Rect c = new Rect(clip.x + outer.dx, clip.y + outer.dy, clip.width, clip.height);
+			s_areas.Push(new Area { dx = outer.dx + dx, dy = outer.dy + dy, clip = c });
+			s_groups.Push(new Group());
+		}
+
+		internal static void Pop()
+		{
+			if (s_areas.Count > 0) s_areas.Pop();
+			if (s_groups.Count > 1) s_groups.Pop();
+		}
+
+		/// <summary>The next place of the size in the current layout group.</summary>
+		internal static Rect Place(float width, float height)
+		{
+			Group g = s_groups.Peek();
+			Rect r = g.horizontal ? new Rect(g.x + g.width, g.y, width, height) : new Rect(g.x, g.y + g.height, width, height);
+			if (g.horizontal) {
+				g.width += width;
+				g.height = Mathf.Max(g.height, height);
+			}
+			else {
+				g.height += height;
+				g.width = Mathf.Max(g.width, width);
+			}
+			return r;
+		}
+
+		internal static void BeginGroup(bool horizontal, Vector2 scroll)
+		{
+			Group outer = s_groups.Peek();
+			Rect at = outer.horizontal ? new Rect(outer.x + outer.width, outer.y, 0, 0) : new Rect(outer.x, outer.y + outer.height, 0, 0);
+			s_groups.Push(new Group { horizontal = horizontal, x = at.x - scroll.x, y = at.y - scroll.y });
+		}
+
+		/// <summary>A group ends by taking its size's place in the group around it.</summary>
+		internal static void EndGroup()
+		{
+			if (s_groups.Count < 2) return;
+			Group g = s_groups.Pop();
+			Place(g.width, g.height);
+		}
 	}
 }
