@@ -216,6 +216,7 @@ public class AppManager : SydeRel.CSingletonMonoBehaviour<AppManager> {
         // its own is not duplicated.
         if (GameObject.Find("CRIWARE") == null) {
             GameObject obj = FTBSUtility.createGameObjectCopy("LocalData/Prefab/CRISound/CRIWARE.prefab");
+            obj.name = "CRIWARE";
             DontDestroyOnLoad(obj);
         }
 

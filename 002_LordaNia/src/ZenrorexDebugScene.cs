@@ -114,7 +114,7 @@ public class ZenrorexDebugScene : MonoBehaviour
 	void OnClick(GameObject clickObj)
 	{
 		LordaNia.CGameClientProtocol.Authentication authent = new LordaNia.CGameClientProtocol.Authentication();
-		NetworkManager.Instance.Init( "http://203.0.113.13:13000" );
+		NetworkManager.Instance.Init( Config.mAppUrl );
 	}
 
 	void ClickStop(GameObject clickObj)

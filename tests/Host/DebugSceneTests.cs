@@ -11,11 +11,15 @@ namespace HostTests
 	[Collection("Engine")]
 	public class DebugSceneTests
 	{
+		/// <summary>Boots, goes through the title's download (the masters and the sound sheets load) up to the new-game question, then loads the scene.</summary>
 		static GameHost Load(string scene)
 		{
 			GameHost host = new GameHost(output: new StringWriter());
 			host.Boot();
 			Assert.True(host.Until("TOUCH_SCREEN"));
+			host.Click("title_bg_sprite");
+			host.Click("agreement_btn");
+			Assert.True(host.Until("window/ptn2/button1"));
 			host.Run("load " + scene);
 			host.Frames(2);
 			return host;
@@ -32,6 +36,35 @@ namespace HostTests
 		static bool Shows(string text)
 		{
 			return Engine.GuiShown.Any(g => g.Text == text);
+		}
+
+		static UILabel Label(string path)
+		{
+			return GameHost.Find(path).GetComponent<UILabel>();
+		}
+
+		[Fact]
+		public void ZenrorexDebugScenePlaysTheNamedSoundsAndShowsTheSavedUuid()
+		{
+			using (GameHost host = Load("ZenrorexDebugScene")) {
+				Label("bgm").text = "bgm01_Title";
+				Label("jingle").text = "jingle_levelup";
+				Label("se").text = "se01";
+				GameHost.Find("sebutton").GetComponent<UIButtonOnClick>().onClickSEName = null; // its own click sound would follow
+				host.Click("bgmbutton");
+				host.Click("jinglebutton");
+				host.Click("sebutton");
+				CriAtomSource bgm = GameHost.Find("Bgm0").GetComponent<CriAtomSource>();
+				Assert.Equal(("bgm01_Title", CriAtomSource.Status.Playing), (bgm.cueName, bgm.status));
+				Assert.Equal("jingle_levelup", GameHost.Find("Jingle0").GetComponent<CriAtomSource>().cueName);
+				Assert.Equal(("se01", CriAtomSource.Status.Playing), (GameHost.Find("Se0").GetComponent<CriAtomSource>().cueName, GameHost.Find("Se0").GetComponent<CriAtomSource>().status));
+				host.Click("stopbutton");
+				Assert.Equal(CriAtomSource.Status.Stop, bgm.status);
+				GameSaveData.GetUUIDSaveData().mUUID = "saved-uuid";
+				host.Run("touch");
+				Assert.Equal("saved-uuid", Label("Panel2/Label").text);
+				Assert.Empty(host.Exceptions);
+			}
 		}
 
 		[Fact]
