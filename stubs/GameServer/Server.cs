@@ -154,6 +154,11 @@ namespace GameServer
 			string rest = null;
 			if (path.StartsWith("/FtbsData/") && path.IndexOf(bundles) > 0) {
 				rest = path.Substring(path.IndexOf(bundles) + bundles.Length);
+				// The same files are asked for under <language>/<platform>/ too (the asset bundle check scene).
+				string[] parts = rest.Split('/', 3);
+				if (parts.Length == 3 && parts[1] == path.Split('/')[2]) {
+					rest = parts[2];
+				}
 			} else if (path.StartsWith("/SoundData/")) {
 				rest = path.Substring(1);
 			}

@@ -68,6 +68,20 @@ namespace HostTests
 		}
 
 		[Fact]
+		public void AssetBundleLoadSceneDownloadsTheListAndEveryBundleThenGoesToTheLogo()
+		{
+			using (GameHost host = Load("AssetBundleLoadScene")) {
+				Assert.True(host.Until("LogoScene", 200));
+				var bundles = SydeRel.CAssetBundleManager.mAssetBundleData;
+				Assert.Equal(4, bundles.Count);
+				Assert.All(bundles, b => Assert.StartsWith(host.ServerUrl + "/FtbsData/Android/AssetBundle/Jp/Android/AssetBundleData/", b.mUrl));
+				Assert.All(bundles, b => Assert.NotNull(b.mAssetBundle));
+				Assert.Equal("LogoScene", Application.loadedLevelName);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
 		public void PushDemoSetsAndCancelsTheLocalNotification()
 		{
 			using (GameHost host = Load("PushDemo")) {
