@@ -39,6 +39,7 @@ namespace UnityEngine.Hosting
 				RunCallback("Update");
 				RunCoroutines(Coroutine.Phase.Update);
 				RunCallback("LateUpdate");
+				RunGui();
 				RunCoroutines(Coroutine.Phase.EndOfFrame);
 				ProcessDestroys();
 				ProcessLoads();
@@ -67,6 +68,17 @@ namespace UnityEngine.Hosting
 		{
 			foreach (MonoBehaviour mb in s_behaviours.ToArray()) {
 				if (!mb.m_destroyed && mb.m_enabledState && mb.m_started) Call(mb, name);
+			}
+		}
+
+		/// <summary>The GUI pass: OnGUI of every running script, each laying out from the screen's corner.</summary>
+		static void RunGui()
+		{
+			GuiPass.Begin();
+			foreach (MonoBehaviour mb in s_behaviours.ToArray()) {
+				if (mb.m_destroyed || !mb.m_enabledState || !mb.m_started || FindCallback(mb.GetType(), "OnGUI") == null) continue;
+				GuiPass.BeginScript();
+				Call(mb, "OnGUI");
 			}
 		}
 
@@ -185,7 +197,16 @@ namespace UnityEngine.Hosting
 			c.m_gameObject = owner;
 			owner.m_components.Add(c);
 			if (c is MonoBehaviour mb && owner.m_inScene) s_behaviours.Add(mb);
+			if (owner.m_placeholder) FillPrefabFields(c);
 			return c;
+		}
+
+		/// <summary>A script on a placeholder refers to its missing prefabs (a public GameObject field named ...Prefab) as blank placeholder prefabs named after the field.</summary>
+		static void FillPrefabFields(Component c)
+		{
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
+				if (f.FieldType == typeof(GameObject) && f.Name.EndsWith("Prefab", StringComparison.Ordinal) && f.GetValue(c) == null) f.SetValue(c, MakePlaceholder(f.Name, false));
+			}
 		}
 
 		internal static bool MayMakeComponent(Type type)
