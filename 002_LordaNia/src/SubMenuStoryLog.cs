@@ -48,6 +48,7 @@ public class SubMenuStoryLog : MonoBehaviour
 		mBackBtn = FTBSUtility.FindObject (this.gameObject, "BackBtn").GetComponent<UIButtonOnClick>();
 		
 		mScrlView = FTBSUtility.FindObject (this.gameObject, "ScrollView").GetComponent<ScrollView>();
+		mScrlView.SetPrefab ((GameObject)FTBSUtility.getResource (PrefabPathName.SubMenuStoryLogUI_ScrlItem, typeof(GameObject)));
 		
 		// Body.
 		mMenuSlideObj = FTBSUtility.FindObject (this.gameObject, "Scroll").AddComponent<SlideFadeObject>();

@@ -1,0 +1,26 @@
+// Stands in for the game's server: the functions of the sub menu (point details, name change, serial codes, invites).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace GameServer
+{
+	public partial class Player
+	{
+		/// <summary>The stones of Money[MONEY_BILLING] that were bought (a deposit adds to it); the rest were given.</summary>
+		public uint PaidStones;
+	}
+
+	public partial class Game
+	{
+		/// <summary>The stones split into bought and given; the bought ones are spent last.</summary>
+		[Rpc(12015)]
+		private void billing_get_point_details(Call c)
+		{
+			Player p = c.Account.Player;
+			uint coins = p.Money[Player.MONEY_BILLING], paid = Math.Min(p.PaidStones, coins);
+			c.Push(12017, new { point_details_info = new { has_coins = coins, has_paid_coins = paid, has_free_coins = coins - paid } });
+			c.Result(0);
+		}
+	}
+}
