@@ -36,6 +36,9 @@ public class SubMenuSerialCode : MonoBehaviour
 		FTBSUtility.SetUIPageTitle (this.gameObject, SingletonTemplate<StringManager>.Instance.GetString("SUBMENU_SERIALCODE"));	
 		
 		mBackBtn = FTBSUtility.FindObject (this.gameObject, "BackBtn").GetComponent<UIButtonOnClick>();
+		// The code is typed into the field over the serialcode label and sent with the entry button.
+		FTBSUtility.FindObject (this.gameObject, "inputbg").AddComponent<UIInput>().label = FTBSUtility.FindObject (this.gameObject, "Window").transform.Find("serialcode").GetComponent<UILabelCustom>();
+		FTBSUtility.FindObject (this.gameObject, "EntryButton").AddComponent<UIButtonOnClick>().onClickEvent = (GameObject obj) => OnClickSendButton();
 		
 		// Starts hidden; OpenMenu activates it. Awake has already run by then, so mBackBtn is set
 		// before OnEnable subscribes.

@@ -22,5 +22,37 @@ namespace GameServer
 			c.Push(12017, new { point_details_info = new { has_coins = coins, has_paid_coins = paid, has_free_coins = coins - paid } });
 			c.Result(0);
 		}
+
+		/// <summary>Renames the player unless the name has an NG word (73) or is empty.</summary>
+		[Rpc(5003)]
+		private void player_name_update(Call c)
+		{
+			string name = c.Str("name");
+			if (IsNgName(name)) {
+				c.Result(ERROR_NGWORD_USE);
+				return;
+			}
+			if (string.IsNullOrWhiteSpace(name)) {
+				c.Result(ERROR_GENERIC);
+				return;
+			}
+			c.Account.Player.Name = name;
+			c.Result(0);
+		}
+
+		[Rpc(22004)]
+		private void invite_get_invite_code(Call c)
+		{
+			c.Push(22006, new { invite_code = c.Account.InviteCode });
+			c.Result(0);
+		}
+
+		/// <summary>The players who started with this player's invite code.</summary>
+		[Rpc(22001)]
+		private void invite_get_invite_count(Call c)
+		{
+			c.Push(22003, new { invite_count = (uint)Accounts.Count(a => a.InvitedBy == c.Account) });
+			c.Result(0);
+		}
 	}
 }
