@@ -127,23 +127,26 @@ namespace GameServer
 		}
 
 		/// <summary>Ranking rows by descending points; ties share no rank. Friends are the player alone here.</summary>
-		private object[] EventRanking(Account self, int type, Func<Account, double?> points, int size = 20)
+		private List<(Account a, double point, uint rank)> EventRanking(Account self, int type, Func<Account, double?> points, int size = 20)
 		{
 			var ranked = Accounts.Select(a => (a, p: points(a))).Where(x => x.p.HasValue).OrderByDescending(x => x.p.Value).ThenBy(x => x.a.Player.Uniqid)
-				.Select((x, i) => (x.a, x.p.Value, rank: i + 1)).ToList();
+				.Select((x, i) => (x.a, point: x.p.Value, rank: (uint)i + 1)).ToList();
 			if (type == RANKING_FRIEND_TOP || type == RANKING_FRIEND_NEAR || type == RANKING_SELF) {
 				ranked = ranked.Where(x => x.a == self).ToList();
 			}
 			int mine = ranked.FindIndex(x => x.a == self);
 			int from = type == RANKING_ALL_NEAR && mine >= 0 ? Math.Max(0, mine - size / 2) : 0;
-			return ranked.Skip(from).Take(size).Select(x => (object)new { rank = x.rank, point = x.Item2, player_summary_info = EventSummary(x.a) }).ToArray();
+			return ranked.Skip(from).Take(size).ToList();
 		}
 
 		[Rpc(17000)]
 		private void event_ranking_get_list(Call c)
 		{
 			uint eventId = (uint)c.Num("event_id");
-			c.Push(17002, new { ranking_info = EventRanking(c.Account, (int)c.Num("ranking_type"), a => a.EventPoints.TryGetValue(eventId, out double p) ? p : (double?)null) });
+			c.Push(17002, new {
+				ranking_info = EventRanking(c.Account, (int)c.Num("ranking_type"), a => a.EventPoints.TryGetValue(eventId, out double p) ? p : (double?)null)
+					.Select(x => new { x.rank, x.point, player_summary_info = EventSummary(x.a) }).ToArray(),
+			});
 			c.Result(0);
 		}
 
@@ -176,7 +179,7 @@ namespace GameServer
 		{
 			uint eventId = (uint)c.Num("event_id");
 			double point = c.Param["achievement_point"]?.GetValue<double>() ?? 0;
-			string[] row = Master.Rows("cl_achievement_reward").FirstOrDefault(r => Master.U(r, 0) == EventRewardId(eventId) && Master.U(r, 1) == point);
+			string[] row = Master.Rows("cl_achievement_reward").FirstOrDefault(r => Master.U(r, 0) == eventId && Master.U(r, 1) == point);
 			c.Account.EventPoints.TryGetValue(eventId, out double have);
 			SortedSet<double> received = EventAchievements(c.Account, eventId);
 			if (row == null || have < point) {
@@ -189,12 +192,6 @@ namespace GameServer
 			}
 			EventGrantItemSet(c, Master.U(row, 2));
 			c.Result(0);
-		}
-
-		/// <summary>The id of an event's rows in cl_ranking_reward / cl_achievement_reward.</summary>
-		private uint EventRewardId(uint eventId)
-		{
-			return eventId;
 		}
 
 		[Rpc(23000)]
