@@ -119,9 +119,18 @@ namespace GameServer
 			return true;
 		}
 
+		/// <summary>The running events; the quests of cl_quest that belong to one (its last column) occur for the player.</summary>
 		[Rpc(14500)]
 		private void game_event_get_list(Call c)
 		{
+			foreach (string[] row in Master.Rows("cl_quest").Where(r => RunningEvent(Master.U(r, r.Length - 1)) != null && Master.U(r, r.Length - 1) != 0)) {
+				uint questId = Master.U(row, 0);
+				if (!c.Account.Quests.Any(q => q.QuestId == questId)) {
+					var quest = new Quest { QuestId = questId };
+					c.Account.Quests.Add(quest);
+					c.Push(4010, new { quest_info = quest.Info });
+				}
+			}
 			c.Push(14502, new { game_event_info = Events.Select(e => e.Info).ToArray() });
 			c.Result(0);
 		}
