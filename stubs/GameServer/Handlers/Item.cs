@@ -7,25 +7,7 @@ namespace GameServer
 	public partial class Game
 	{
 		/// <summary>RESULT_CODE values of the item functions.</summary>
-		public const int ERROR_PLAYER_STAMINA_IS_MAX = 28, ERROR_PLAYER_RAID_POINT_IS_MAX = 29;
-
-		/// <summary>Stamina comes back one point per 300 s up to the level's maximum (cl_player_exp column 3); raid points one per 3600 s up to 6.</summary>
-		public const uint RAID_POINT_MAX = 6;
-
-		public uint MaxStaminaOf(Player p)
-		{
-			return Master.U(Master.Row("cl_player_exp", p.Level), 3);
-		}
-
-		public uint StaminaOf(Player p)
-		{
-			return Math.Min(MaxStaminaOf(p), p.Stamina + (Now - Math.Min(Now, p.StaminaUpdateTime)) / 300);
-		}
-
-		public static uint RaidPointOf(Player p)
-		{
-			return Math.Min(RAID_POINT_MAX, p.RaidPoint + (Now - Math.Min(Now, p.RaidPointUpdateTime)) / 3600);
-		}
+		public const int ERROR_PLAYER_STAMINA_IS_MAX = 28;
 
 		/// <summary>Sets the stamina as of now and pushes it with its new time.</summary>
 		private static void SetStamina(Call c, uint stamina)
@@ -108,7 +90,7 @@ namespace GameServer
 			c.Result(0);
 		}
 
-		/// <summary>Uses one of a usable item: its cl_item effect (column 9, value column 10) on stamina or raid points; already full answers 28 or 29 and keeps the item.</summary>
+		/// <summary>Uses one of a usable item: its cl_item effect (column 9, value column 10) on stamina; already full answers 28 and keeps the item.</summary>
 		[Rpc(7100)]
 		private void item_use(Call c)
 		{
@@ -123,24 +105,12 @@ namespace GameServer
 			switch (row[9]) {
 				case "STAMINA_RECOVERY":
 				case "STAMINA_RECOVERY_MAX":
-					uint max = MaxStaminaOf(p), stamina = StaminaOf(p);
+					uint max = MaxStamina(p), stamina = NowStamina(p);
 					if (stamina >= max) {
 						c.Result(ERROR_PLAYER_STAMINA_IS_MAX);
 						return;
 					}
 					SetStamina(c, row[9] == "STAMINA_RECOVERY" ? Math.Min(max, stamina + value) : max);
-					break;
-				case "RAID_POINT_RECOVERY":
-				case "RAID_POINT_RECOVERY_MAX":
-					uint point = RaidPointOf(p);
-					if (point >= RAID_POINT_MAX) {
-						c.Result(ERROR_PLAYER_RAID_POINT_IS_MAX);
-						return;
-					}
-					p.RaidPoint = row[9] == "RAID_POINT_RECOVERY" ? Math.Min(RAID_POINT_MAX, point + value) : RAID_POINT_MAX;
-					p.RaidPointUpdateTime = Now;
-					c.Push(5113, new { raid_point = p.RaidPoint });
-					c.Push(5114, new { update_time = p.RaidPointUpdateTime });
 					break;
 				default:
 					c.Result(ERROR_GENERIC);

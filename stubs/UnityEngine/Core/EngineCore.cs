@@ -376,7 +376,12 @@ namespace UnityEngine.Hosting
 			go.m_placeholder = true;
 			go.m_objNames = ObjNames(name);
 			if (go.m_objNames != null) {
-				foreach (string child in go.m_objNames) MakeBlankChild(go, child);
+				foreach (string child in go.m_objNames) {
+					// A numbered name (Icon_1) sits under the root of its kind (IconRoot) when the prefab lists one.
+					int cut = child.LastIndexOf('_');
+					Transform kindRoot = cut > 0 && int.TryParse(child.Substring(cut + 1), out _) ? go.transform.FindPath(child.Substring(0, cut) + "Root", false) : null;
+					MakeBlankChild(kindRoot != null ? kindRoot.gameObject : go, child);
+				}
 			}
 			return go;
 		}
