@@ -139,6 +139,9 @@ namespace GameServer
 				form.TryGetValue("param", out string param);
 				call.Param = string.IsNullOrEmpty(param) ? new JsonObject() : JsonNode.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(param)));
 				call.Session = FindSession(cookie);
+				if (Maintenance) {
+					return new Reply { Text = Frame(ERROR_NOTIFY, new { result = ERROR_MAINTENANCE }) };
+				}
 				try {
 					if (call.Rpc != SESSION_CREATE && call.Session == null) {
 						throw new NoSession();

@@ -52,6 +52,10 @@ namespace GameServer
 		/// <summary>The campaign rates of quest rewards (player EXP, free money); 1 is none.</summary>
 		public double QuestExpRate = 1, QuestMoneyRate = 1;
 
+		/// <summary>RESULT_CODE.ERROR_MAINTENANCE: while Maintenance is set, every request is answered ERROR_NOTIFY with it.</summary>
+		public const int ERROR_MAINTENANCE = 2;
+		public bool Maintenance;
+
 		/// <summary>Ends every session, as the server's session timeout does: a client's next request is answered ERROR_NOTIFY.</summary>
 		public void ExpireSessions()
 		{
