@@ -244,6 +244,8 @@ public class LacrymaObject : MonoBehaviour
 
 		this.mCollider = this.GetComponent<CircleCollider2D>();
 		this.mTouchColl = this.transform.FindChild("TouchColl").gameObject.GetComponent<SphereCollider>();
+		// The touch collider is on the layer LacrymaManager.GetTchLacryma casts against, as the prefab sets it.
+		this.mTouchColl.gameObject.layer = 12;
 		this.mRigidbody = this.GetComponent<Rigidbody2D>();
 		this.mRigidbody.gravityScale = 0.5f;
 		this.mLacrymaSp = this.GetComponent<UISprite>();

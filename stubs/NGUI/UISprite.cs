@@ -10,6 +10,13 @@ public class UISprite : UIBasicSprite
 
 	public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
 
+	/// <summary>A sprite draws with its atlas's material; with no sheet art here, a blank one of its own.</summary>
+	public override Material material
+	{
+		get { return base.material ?? (base.material = new Material(Shader.Find("Unlit/Transparent Colored"))); }
+		set { base.material = value; }
+	}
+
 	/// <summary>The atlas entry of the current sprite; null without an atlas or a name.</summary>
 	public UISpriteData GetAtlasSprite()
 	{
