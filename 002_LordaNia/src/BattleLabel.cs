@@ -44,7 +44,8 @@ public class BattleLabel : MonoBehaviour
         mSpriteNumber = mBattleLabelObj.GetComponent<UISpriteNumber>();
         // The base name is kept as a format string, so SetLabel can build a new sprite name from
         // it on every call.
-        mBaseSpriteName = mSpriteNumber.SpriteBaseName;
+        // The prefab sets the base name; a label prefab without its art has none, and names no sprite.
+        mBaseSpriteName = mSpriteNumber.SpriteBaseName ?? string.Empty;
     }
 
     void OnEnable()

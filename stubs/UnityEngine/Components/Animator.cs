@@ -1,10 +1,23 @@
-// Stands in for the Unity engine: Animator and its controllers. A state plays for one second of game time; there are no clips.
+// Stands in for the Unity engine: Animator and its controllers. A state plays for one second of game time; there are no clips, only
+// the clips' events, read from a text file beside the controller (one "state time function" a line, time in seconds).
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public class RuntimeAnimatorController : Object
 	{
+		/// <summary>The animation events of its states: the state, the time into it and the function they call.</summary>
+		internal readonly List<(string State, float Time, string Function)> Events = new List<(string, float, string)>();
+
+		internal void ReadEvents(string text)
+		{
+			foreach (string line in text.Split('\n')) {
+				string[] w = line.Trim().Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
+				if (w.Length == 3 && float.TryParse(w[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float t)) {
+					Events.Add((w[0], t, w[2]));
+				}
+			}
+		}
 	}
 
 	public class AnimatorOverrideController : RuntimeAnimatorController
@@ -101,8 +114,18 @@ namespace UnityEngine
 				mNormalizedTime = 0f;
 				mLastTime = Time.time;
 			}
+			float from = mNormalizedTime * StateLength;
 			mNormalizedTime += (Time.time - mLastTime) * mSpeed / StateLength;
 			mLastTime = Time.time;
+			float to = mNormalizedTime * StateLength;
+			if (runtimeAnimatorController != null && to > from) {
+				foreach (var e in runtimeAnimatorController.Events.ToArray()) {
+					// An event fires once as the state's time passes it, on the animator's object, as a clip's event does.
+					if (e.State == mState && e.Time > from && e.Time <= to) {
+						gameObject.SendMessage(e.Function, SendMessageOptions.DontRequireReceiver);
+					}
+				}
+			}
 		}
 	}
 }

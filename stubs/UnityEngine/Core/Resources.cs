@@ -124,6 +124,9 @@ namespace UnityEngine
 			else {
 				asset = MakeBlank(type, name);
 				if (asset == null) return null;
+				if (asset is RuntimeAnimatorController controller && file != null && IsText(file)) {
+					controller.ReadEvents(File.ReadAllText(file));
+				}
 			}
 			s_cache[key] = asset;
 			return asset;
