@@ -12,7 +12,7 @@ namespace HostTests
 	public class DebugSceneTests
 	{
 		/// <summary>Boots, goes through the title's download (the masters and the sound sheets load) up to the new-game question, then loads the scene.</summary>
-		static GameHost Load(string scene)
+		static GameHost Load(string scene, System.Action<GameObject> setup = null)
 		{
 			GameHost host = new GameHost(output: new StringWriter());
 			host.Boot();
@@ -21,6 +21,7 @@ namespace HostTests
 			host.Click("agreement_btn");
 			Assert.True(host.Until("window/ptn2/button1"));
 			host.Run("load " + scene);
+			setup?.Invoke(GameHost.Find(scene)); // what the scene file sets on its scripts
 			host.Frames(2);
 			return host;
 		}
@@ -77,6 +78,33 @@ namespace HostTests
 				Assert.All(bundles, b => Assert.StartsWith(host.ServerUrl + "/FtbsData/Android/AssetBundle/Jp/Android/AssetBundleData/", b.mUrl));
 				Assert.All(bundles, b => Assert.NotNull(b.mAssetBundle));
 				Assert.Equal("LogoScene", Application.loadedLevelName);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void UITestViewerPagesThroughItsTexturesByTapping()
+		{
+			using (GameHost host = Load("UITestViewer", root => root.GetComponent<UITestViewer>().texNames = new[] { "a", "b", "c" })) {
+				Assert.Equal(("a", "1/3"), (Label("Label_TexName").text, Label("Label_Page").text));
+				host.Run("touch");
+				Assert.Equal(("c", "3/3"), (Label("Label_TexName").text, Label("Label_Page").text));
+				host.Run("touch");
+				Assert.Equal(("b", "2/3"), (Label("Label_TexName").text, Label("Label_Page").text));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void LWFTestListsTheAnimationsOfItsListAndPlaysTheOneTicked()
+		{
+			using (GameHost host = Load("LWFTest", root => root.GetComponent<LWFTest>().skin = new GUISkin())) {
+				host.Frames(2);
+				LwfObjectWrap lwf = GameObject.Find("LwfRoot").transform.FindChild("DramevioLogo").GetComponent<LwfObjectWrap>();
+				Assert.False(lwf.gameObject.activeSelf);
+				TapGui(host, "DramevioLogo");
+				Assert.True(lwf.gameObject.activeSelf);
+				Assert.True(lwf.isPlaying());
 				Assert.Empty(host.Exceptions);
 			}
 		}
