@@ -12,9 +12,9 @@ namespace HostTests
 	public class DebugSceneTests
 	{
 		/// <summary>Boots, goes through the title's download (the masters and the sound sheets load) up to the new-game question, then loads the scene.</summary>
-		static GameHost Load(string scene, System.Action<GameObject> setup = null)
+		static GameHost Load(string scene, System.Action<GameObject> setup = null, StringWriter output = null)
 		{
-			GameHost host = new GameHost(output: new StringWriter());
+			GameHost host = new GameHost(output: output ?? new StringWriter());
 			host.Boot();
 			Assert.True(host.Until("TOUCH_SCREEN"));
 			host.Click("title_bg_sprite");
@@ -30,7 +30,8 @@ namespace HostTests
 		static void TapGui(GameHost host, string text)
 		{
 			GuiControl c = Engine.GuiShown.First(g => g.Text == text && g.Kind != "label");
-			Engine.Tap(new Vector2(c.Screen.x + c.Screen.width / 2f, Screen.height - (c.Screen.y + c.Screen.height / 2f)));
+			float x = (Mathf.Max(c.Screen.xMin, 0f) + Mathf.Min(c.Screen.xMax, Screen.width)) / 2f; // on its part inside the screen
+			Engine.Tap(new Vector2(x, Screen.height - (c.Screen.y + c.Screen.height / 2f)));
 			host.Frames(2);
 		}
 
@@ -105,6 +106,71 @@ namespace HostTests
 				TapGui(host, "DramevioLogo");
 				Assert.True(lwf.gameObject.activeSelf);
 				Assert.True(lwf.isPlaying());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The small OnGUI demos, one after another: PlayerPrefs and the native cache, the billing bridge (the store's
+		/// stand-in answers unpaid), NGUI's byte count, iTween's link.</summary>
+		[Fact]
+		public void TheGuiDemosSaveLoadBillCountAndLink()
+		{
+			StringWriter log = new StringWriter();
+			using (GameHost host = Load("ApplicationCacheDemo", output: log)) {
+				TapGui(host, "Player Prefs Save");
+				TapGui(host, "Player Prefs Load");
+				TapGui(host, "User Defaults Save");
+				TapGui(host, "User Defaults Load");
+				host.Frames(2);
+				Assert.True(Shows("player prefs save"));
+				Assert.True(Shows("user defaults save"), string.Join("|", Engine.GuiShown.Select(g => g.Text)));
+
+				host.Run("load BridgeBillingDemo");
+				host.Frames(2);
+				TapGui(host, "Get Detail");
+				TapGui(host, "Billing test billing_1");
+				host.Frames(5);
+				Assert.Contains("[Log] success", log.ToString());
+
+				host.Run("load UIInputTest");
+				host.Frames(2);
+				TapGui(host, "TestDa");
+				Assert.True(Shows("15")); // five wide characters count two each
+
+				host.Run("load SampleInfo");
+				host.Frames(2);
+				TapGui(host, "http://itween.pixelplacement.com");
+				Assert.Equal("http://itween.pixelplacement.com", Engine.OpenedUrls.Last());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The demos without a GUI: EffectTest's arrow keys, the iTween samples, the frame-rate label and overlay, the web view demo.</summary>
+		[Fact]
+		public void TheOtherDemosPlayEffectsTweenAndShowTheFrameRate()
+		{
+			using (GameHost host = Load("EffectTest")) {
+				Engine.PressKey(KeyCode.LeftArrow);
+				Engine.PressKey(KeyCode.DownArrow);
+				host.Frames(3);
+				Transform effects = EffectManager.Instance.transform;
+				Assert.NotNull(effects.FindChild("1"));
+				Assert.NotNull(effects.FindChild("4"));
+
+				GameObject cube = new GameObject("cube");
+				cube.AddComponent<MoveSample>();
+				cube.AddComponent<RotateSample>();
+				FPSLabelObject fps = cube.AddComponent<FPSLabelObject>();
+				fps.SetFpsLabel(Vector3.zero);
+				FramerateCheckScript check = cube.AddComponent<FramerateCheckScript>();
+				check.guiDisible = true;
+				cube.AddComponent<WebViewDemo>();
+				host.Frames(15);
+				Assert.NotEqual(0f, cube.transform.position.x);
+				Assert.NotEqual(Quaternion.identity, cube.transform.rotation);
+				Assert.Equal(30f, float.Parse(cube.transform.FindChild("FPSLabel").GetComponent<UILabelCustom>().text), 3);
+				Assert.True(Shows("Framerate:" + Application.targetFrameRate));
+				TapGui(host, "表示");
 				Assert.Empty(host.Exceptions);
 			}
 		}
