@@ -198,6 +198,22 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>The AI check: an enemy id typed in, its AI entries loaded from cl_enemy_ai, Check picks the entry a battle would.</summary>
+		[Fact]
+		public void BattleAiTestSceneLoadsAnEnemysAiAndChecksWhichEntryTriggers()
+		{
+			using (GameHost host = Load("BattleAiTestScene")) {
+				TapGui(host, "50000");
+				Engine.TypeText("\b\b\b\b\b1");
+				host.Frames(1);
+				TapGui(host, "Load Enemy AI");
+				TapGui(host, "Check");
+				Assert.True(Shows("Ai Id : 1"));
+				Assert.True(Shows("Trigger : HP_DOWN_RATE : Value : 100"));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
 		[Fact]
 		public void PushDemoSetsAndCancelsTheLocalNotification()
 		{

@@ -91,7 +91,7 @@ namespace UnityEngine.Hosting
 			Screen.Reset();
 			Android.Device.Reset();
 			s_openedUrls.Clear();
-			GuiPass.s_shown.Clear();
+			GuiPass.Reset();
 			QuitRequested = false;
 		}
 

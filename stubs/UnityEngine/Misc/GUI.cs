@@ -47,7 +47,7 @@ namespace UnityEngine
 		public static void Box(Rect position, string text) { GuiPass.Show("box", text, position); }
 		public static void DrawTexture(Rect position, Texture image) {}
 		public static bool Toggle(Rect position, bool value, string text) { return GuiPass.Show("toggle", text, position) && GuiPass.Click(position) ? !value : value; }
-		public static string TextField(Rect position, string text) { GuiPass.Show("field", text, position); return text; }
+		public static string TextField(Rect position, string text) { return GuiPass.Field(text, position); }
 
 		/// <summary>The cells run xCount to a row across the rectangle; a tap on one selects it.</summary>
 		public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount)
@@ -92,7 +92,7 @@ namespace UnityEngine
 		public static void Label(string text) { GuiPass.Show("label", text, Next(text, GUI.skin.label)); }
 		public static bool Button(string text) { Rect r = Next(text, GUI.skin.button); return GuiPass.Show("button", text, r) && GuiPass.Click(r); }
 		public static bool Toggle(bool value, string text) { Rect r = Next(text, GUI.skin.toggle); return GuiPass.Show("toggle", text, r) && GuiPass.Click(r) ? !value : value; }
-		public static string TextField(string text) { GuiPass.Show("field", text, Next(text, GUI.skin.label)); return text; }
+		public static string TextField(string text) { return GuiPass.Field(text, Next(text, GUI.skin.label)); }
 		public static float HorizontalSlider(float value, float leftValue, float rightValue) { GuiPass.Place(100f, 12f); return value; }
 		public static void BeginHorizontal() { GuiPass.BeginGroup(true, Vector2.zero); }
 		public static void EndHorizontal() { GuiPass.EndGroup(); }
@@ -135,6 +135,14 @@ namespace UnityEngine.Hosting
 		static readonly Stack<Group> s_groups = new Stack<Group>();
 		static bool s_tapped;
 		static Vector2 s_tap;
+		/// <summary>The corner of the text field that has the keyboard.</summary>
+		static Vector2? s_focus;
+
+		internal static void Reset()
+		{
+			s_shown.Clear();
+			s_focus = null;
+		}
 
 		internal static void Begin()
 		{
@@ -183,6 +191,19 @@ namespace UnityEngine.Hosting
 			if (!s_tapped || !OnScreen(r).Contains(s_tap) || !Current.clip.Contains(s_tap)) return false;
 			s_tapped = false;
 			return true;
+		}
+
+		/// <summary>A text field takes the keys typed (Input.inputString, '\b' erasing) once a tap has put the focus on it.</summary>
+		internal static string Field(string text, Rect r)
+		{
+			text = text ?? string.Empty;
+			Rect at = OnScreen(r);
+			if (Show("field", text, r) && Click(r)) s_focus = new Vector2(at.x, at.y);
+			if (s_focus != new Vector2(at.x, at.y)) return text;
+			foreach (char c in Input.inputString) {
+				text = c != '\b' ? text + c : text.Length > 0 ? text.Substring(0, text.Length - 1) : text;
+			}
+			return text;
 		}
 
 		internal static void Push(float dx, float dy, Rect clip)
