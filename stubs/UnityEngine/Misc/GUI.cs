@@ -29,16 +29,22 @@ namespace UnityEngine
 
 	public class GUISkin : Object
 	{
-		public GUIStyle button { get; set; } = new GUIStyle();
-		public GUIStyle toggle { get; set; } = new GUIStyle();
-		public GUIStyle label { get; set; } = new GUIStyle();
+		GUIStyle m_button, m_toggle, m_label;
+
+		/// <summary>A skin loaded as a blank placeholder still has its styles.</summary>
+		public GUIStyle button { get { return m_button ?? (m_button = new GUIStyle()); } set { m_button = value; } }
+		public GUIStyle toggle { get { return m_toggle ?? (m_toggle = new GUIStyle()); } set { m_toggle = value; } }
+		public GUIStyle label { get { return m_label ?? (m_label = new GUIStyle()); } set { m_label = value; } }
 	}
 
 	public static class GUI
 	{
 		public delegate void WindowFunction(int id);
 
-		public static GUISkin skin { get; set; } = new GUISkin();
+		static GUISkin s_skin;
+
+		/// <summary>The default skin until a script sets one; setting null gives the default back.</summary>
+		public static GUISkin skin { get { return s_skin ?? (s_skin = new GUISkin()); } set { s_skin = value; } }
 
 		public static bool Button(Rect position, string text) { return GuiPass.Show("button", text, position) && GuiPass.Click(position); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
@@ -85,7 +91,7 @@ namespace UnityEngine
 	{
 		static Rect Next(string text, GUIStyle style)
 		{
-			Vector2 size = (style ?? GUI.skin.label).CalcSize(new GUIContent(text));
+			Vector2 size = style.CalcSize(new GUIContent(text));
 			return GuiPass.Place(size.x + 8f, size.y + 6f);
 		}
 
