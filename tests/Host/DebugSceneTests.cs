@@ -215,6 +215,21 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>The map scroll test: its camera and map under MoveRoot start the scroll, zoom and map helpers (a drag's scroll
+		/// needs an orthographic map camera, which the blank scene's camera is not).</summary>
+		[Fact]
+		public void QuaviroTestSceneStartsItsMapCamera()
+		{
+			using (GameHost host = Load("QuaviroTestScene")) {
+				Camera camera = TestCamera.getMapCamera();
+				Assert.Same(GameHost.Find("QuaviroTestScene/MoveRoot/Camera").GetComponent<Camera>(), camera);
+				Assert.NotNull(TestCamera.getMap());
+				Assert.NotNull(TestCamera.getScroll());
+				Assert.NotNull(TestCamera.getZoom());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
 		[Fact]
 		public void PushDemoSetsAndCancelsTheLocalNotification()
 		{
