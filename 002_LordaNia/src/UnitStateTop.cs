@@ -61,6 +61,7 @@ public class UnitStateTop : IState<UnitScene> {
 				GameObject scrlObj = FTBSUtility.FindObject (this.mUITopObject, "ScrollView");
 				this.mCoc = FTBSUtility.FindObject(scrlObj, "Grid").SafeGetComponent<UICenterOnChildCustom> ();
 				ScrollView scrl_view = scrlObj.GetComponent<ScrollView>();
+				scrl_view.SetPrefab(FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/UnitUI/UnitUI_Top_ScrlItem.prefab", typeof(GameObject)) as GameObject);
 				// Five team pages.
 				scrl_view.SetScrollView(5);
 				// Swiping makes the centred page the main team, and the team update is requested
