@@ -1,0 +1,142 @@
+using System;
+using System.Linq;
+using GameServer;
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace HostTests
+{
+	/// <summary>The unit menu (J25-J31): from home's footer into UnitScene, each sub screen to its server function and result.</summary>
+	[Collection("Engine")]
+	public class UnitTests
+	{
+		/// <summary>The returning player, changed by prepare on the server before the login, on the unit menu's top.</summary>
+		static GameHost Units(Action<Account, Game> prepare)
+		{
+			GameHost host = Play.Returning();
+			prepare(Play.Player(host), host.Server.Game);
+			host.Click("title_bg_sprite");
+			host.Until("QuestScene", 1500);
+			host.Click("Button_Unit");
+			host.Until("Strength");
+			host.Frames(30);
+			return host;
+		}
+
+		/// <summary>The leader alone in team 0 (within the level's cost) and two more units, 100100002 and 100100003, outside any team.</summary>
+		static void SpareUnits(Account a, Game g)
+		{
+			a.Teams[0].Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
+			a.Player.Money[Player.MONEY_FREE] = 1000;
+		}
+
+		static Unit Spare(GameHost host, uint unitId)
+		{
+			Account a = Play.Player(host);
+			return a.Units.First(u => u.UnitId == unitId && !a.Teams.Any(t => t.Units.Contains(u.Uniqid)));
+		}
+
+		/// <summary>Clicks the list icon that shows the unit.</summary>
+		static void ClickIcon(GameHost host, ulong uniqid)
+		{
+			UnitIcon icon = UnityEngine.Object.FindObjectsOfType<UnitIcon>().First(i => i.gameObject.activeInHierarchy && i.name.StartsWith("Icon_") && i.HaveInfo?.inf?.unit_uniqid == uniqid);
+			host.Click(icon.transform.parent.name + "/" + icon.name);
+		}
+
+		[Fact]
+		public void TeamEditSendsTheChangedTeamWhenLeaving()
+		{
+			using (GameHost host = Units(SpareUnits)) {
+				Account a = Play.Player(host);
+				Unit mira = Spare(host, 100100002);
+				host.Click("0/CharaIcon_1");
+				host.Frames(30);
+				ClickIcon(host, mira.Uniqid);
+				host.Until("Strength");
+				host.Frames(30);
+				Assert.Contains("Moon Leader", GameHost.Screen());
+				Assert.NotEqual(mira.Uniqid, a.Teams[0].Units[0]);
+				Assert.Empty(host.Exceptions);
+				host.Click("BackBtn");
+				host.Until("QuestScene");
+				Assert.Equal(mira.Uniqid, a.Teams[0].Units[0]);
+			}
+		}
+
+		[Fact]
+		public void ATeamOverTheCostLimitIsRefusedWithTheGamesMessage()
+		{
+			using (GameHost host = Units((a, g) => { })) {
+				Account a = Play.Player(host);
+				ulong[] before = a.Teams[0].Units.ToArray();
+				Assert.Contains("24/10", GameHost.Screen());
+				host.Click("BackBtn");
+				host.Until("window/ptn1/button1");
+				Assert.Contains("This team's cost is over your limit.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				host.Until("Strength");
+				Assert.Equal("UnitScene", Application.loadedLevelName);
+				Assert.Equal(before, a.Teams[0].Units);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>Strength, the base, the material screen, one material, back to the confirmation (cost shown) and OK.</summary>
+		static void ChooseStrengthen(GameHost host, Unit unit, Unit material)
+		{
+			host.Click("Strength");
+			host.Frames(30);
+			ClickIcon(host, unit.Uniqid);
+			host.Frames(30);
+			host.Click("BtnSelect");
+			host.Frames(30);
+			ClickIcon(host, material.Uniqid);
+			host.Frames(10);
+			host.Click("BtnOK");
+			host.Frames(30);
+		}
+
+		[Fact]
+		public void StrengthenSpendsTheMaterialAndMoneyAndRaisesTheBase()
+		{
+			using (GameHost host = Units(SpareUnits)) {
+				Account a = Play.Player(host);
+				Unit aren = a.Units[0], mira = Spare(host, 100100002);
+				ChooseStrengthen(host, aren, mira);
+				Assert.Equal(100, UnitScene.Instance.StrengthMoney);
+				host.Click("BtnOK");
+				host.Until("BtnYes");
+				Assert.Contains("Rare units are among the materials.", GameHost.Screen());
+				host.Click("BtnYes");
+				host.Frames(200);
+				host.Run("touch");
+				host.Frames(100);
+				Assert.Contains("Strengthened", GameHost.Screen());
+				Assert.DoesNotContain(mira, a.Units);
+				Assert.False(UnitDataManager.Instance.unit_info.ContainsKey(mira.Uniqid));
+				Assert.Equal(900u, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(900u, PlayerData.Instance.GetMoney(MONEY_TYPE.FREE));
+				Assert.Equal(100 * (1 + 0.5 * ((int)UnitScene.Instance.StrengthSuccessType - 1)), aren.Exp);
+				Assert.Equal(2u, aren.Level);
+				Assert.Equal(2u, UnitDataManager.Instance.unit_info[aren.Uniqid].level);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void StrengthenWithTooLittleMoneyCannotTakeAMaterial()
+		{
+			using (GameHost host = Units((a, g) => { SpareUnits(a, g); a.Player.Money[Player.MONEY_FREE] = 50; })) {
+				Account a = Play.Player(host);
+				Unit aren = a.Units[0], mira = Spare(host, 100100002);
+				ChooseStrengthen(host, aren, mira);
+				Assert.Equal(0, UnitScene.Instance.StrengthMoney);
+				Assert.False(GameHost.Find("BtnOK").GetComponent<BoxCollider>().enabled);
+				Assert.Contains(mira, a.Units);
+				Assert.Equal(0d, aren.Exp);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+	}
+}
