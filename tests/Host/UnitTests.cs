@@ -138,5 +138,32 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		[Fact]
+		public void SellRemovesTheUnitsAndPaysButKeepsALockedOne()
+		{
+			using (GameHost host = Units((a, g) => { SpareUnits(a, g); a.Units.First(u => u.UnitId == 100100003).IsLocked = 1; })) {
+				Account a = Play.Player(host);
+				Unit mira = Spare(host, 100100002), gale = Spare(host, 100100003);
+				host.Click("Sell");
+				host.Frames(30);
+				UnitIcon locked = UnityEngine.Object.FindObjectsOfType<UnitIcon>().First(i => i.gameObject.activeInHierarchy && i.HaveInfo?.inf?.unit_uniqid == gale.Uniqid);
+				Assert.False(locked.GetComponent<UIButtonOnClick>().IsOnClickActive);
+				ClickIcon(host, mira.Uniqid);
+				host.Click("BtnOK");
+				host.Until("BtnYes");
+				host.Click("BtnYes");
+				host.Frames(30);
+				Assert.Contains("Rare units are among them.", GameHost.Screen());
+				host.Click("BtnYes");
+				host.Frames(60);
+				Assert.DoesNotContain(mira, a.Units);
+				Assert.Contains(gale, a.Units);
+				Assert.Equal(1300u, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(1300u, PlayerData.Instance.GetMoney(MONEY_TYPE.FREE));
+				Assert.False(UnitDataManager.Instance.unit_info.ContainsKey(mira.Uniqid));
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
