@@ -267,8 +267,8 @@ public class PlayerData : SingletonTemplate<PlayerData>
 
         // Counts whole cycles for every point still missing after the next one arrives, then adds
         // the partial cycle. For example, max 30, now 28 and 100 seconds into the cycle gives 200
-        // + 600 = 800; this includes one more cycle than the missing points alone need.
-        uint e = (mMaxStamina - now) * 300;
+        // + 300 = 500.
+        uint e = (mMaxStamina - now - 1) * 300;
 
         return 300 - recoveryTime + e;
     }
