@@ -17,11 +17,16 @@ namespace HostTests
 	[Collection("Engine")]
 	public class SubMenuTests
 	{
-		/// <summary>The returning player at home, then the menu button, up to the sub menu's top.</summary>
+		/// <summary>The returning player, as the server holds them after prepare, at home, then the menu button, up to the sub menu's top.</summary>
 		static GameHost Menu(System.Action<GameServer.Account> prepare = null)
 		{
-			GameHost host = Play.Home();
+			GameHost host = Play.Returning();
 			prepare?.Invoke(Play.Player(host));
+			host.Click("title_bg_sprite");
+			Assert.True(host.Until("QuestScene", 1500));
+			for (int i = 0; i < 600 && QuestScene.Instance.GetQuestState() != QuestScene.QUEST_STATE.HUB_SELECT; i++) {
+				host.Frames(1);
+			}
 			host.Click("Button_menu");
 			Assert.True(host.Until("ItemOPTION"));
 			return host;
@@ -154,6 +159,24 @@ namespace HostTests
 				Assert.True(host.Until("window/ptn1/button1"));
 				Assert.Contains("Your invitation has been posted.", GameHost.Screen());
 				Assert.Equal(new[] { "Play with me! My invite code is " + code }, FacebookSDKHelper.Posted);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void TheStoryLogListsClearedQuestsStoriesAndReplaysOne()
+		{
+			using (GameHost host = Menu(a => a.Quests.Add(new GameServer.Quest { QuestId = 10020002, Status = 3, IsCleared = 1 }))) {
+				host.Click("ItemSTORYLOG");
+				Assert.True(host.Until("ScrollView/0/Btn"));
+				Assert.Equal("Old Memories01", Text("ScrollView/0/Label"));
+				host.Click("ScrollView/0/Btn");
+				Assert.True(host.Until("StoryScene"));
+				host.Frames(90);
+				Assert.Contains("The village was quiet the night we left.", GameHost.Screen());
+				host.Run("touch");
+				Assert.True(host.Until("SubMenuScene"));
+				Assert.True(host.Until("ScrollView/0/Btn"));
 				Assert.Empty(host.Exceptions);
 			}
 		}
