@@ -25,6 +25,7 @@ public class MPFTeamSelect : MonoBehaviour
     	
     	GameObject scrl_view_obj = FTBSUtility.FindObject(this.gameObject, "ScrollView");
     	ScrollView scrl_view 	 = scrl_view_obj.GetComponent<ScrollView>();
+    	scrl_view.SetPrefab((GameObject)FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/UnitUI/UnitUI_Top_ScrlItem.prefab", typeof(GameObject)));
     	scrl_view.SetScrollView(5);
     	scrl_view.JumpIndex((int)SingletonTemplate<PlayerData>.Instance.MainTeamId);
     	// Centring a team in the scroll view makes it the main team, and that team is the one used

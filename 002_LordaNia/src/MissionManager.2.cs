@@ -86,7 +86,7 @@ public static class MPFResultUI_UnitDataItemObjName
 	public const string RareStar = "RareStar";
 }
 
-public static class MPFUI_RankingObjName
+public static class MPFUI_RankingListObjName
 {
 	public const string MainRoot = "MainRoot";
 	public const string MyRank = "MyRank";
