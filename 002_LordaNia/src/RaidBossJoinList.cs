@@ -79,6 +79,7 @@ public class RaidBossJoinList : MonoBehaviour {
 	}
 
 	public void SetScrollObj(pb.RaidJoinInfo[] dataList) {
+		mScrlView.SetPrefab((GameObject)FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/RaidUI/RaidUI_BossInfo_JoinScrlItem.prefab", typeof(GameObject)));
 		mScrlView.SetScrollView(dataList.Length);
 
 		// The scroll view keeps a fixed pool of item objects and reuses them while scrolling; only

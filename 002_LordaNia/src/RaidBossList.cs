@@ -169,6 +169,7 @@ public class RaidBossList : MonoBehaviour {
 	}
 
 	public void SetScrollObj(pb.RaidBossInfo[] dataList) {
+		mScrlView.SetPrefab((GameObject)FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/RaidUI/RaidUI_BossList_ScrlItem.prefab", typeof(GameObject)));
 		mScrlView.SetScrollView(dataList.Length);
 
 		for (int i = 0; i < mScrlView.GetPoolSize(); i++) {

@@ -36,6 +36,7 @@ public class RaidTeamSelect : MonoBehaviour
 		{
 			GameObject obj = FTBSUtility.FindObject(gameObject, "ScrollView");
 			ScrollView scrl_view = obj.GetComponent<ScrollView>();
+			scrl_view.SetPrefab((GameObject)FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/UnitUI/UnitUI_Top_ScrlItem.prefab", typeof(GameObject)));
 			scrl_view.SetScrollView(5);
 			{
 				// Scrolls to the stored main team before the center callback is attached, so the

@@ -68,5 +68,53 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>J41: the boss list, the boss's info and joiners, the team select with no raid points (refilled for stones), then the battle's start; points spent elsewhere meanwhile (result 15) show the game's message.</summary>
+		[Fact]
+		public void RaidBossListInfoRaidPointsAndBattleStart()
+		{
+			using (GameHost host = Play.Returning()) {
+				Game game = host.Server.Game;
+				Account a = Play.Player(host);
+				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
+				RaidBoss boss = game.AppearRaidBoss(a, raid.EventId, 2);
+				a.Teams[0].Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
+				a.Player.RaidPoint = 0;
+				a.Player.RaidPointUpdateTime = Game.Now;
+				a.Player.Money[Player.MONEY_BILLING] = 3;
+				Home(host);
+				host.Click("RaidEvent_0");
+				Assert.True(host.Until("RaidBossSprite"));
+				Assert.Contains("Ogre", GameHost.Screen());
+				Assert.Contains("900/900", GameHost.Screen());
+				host.Click("0");
+				Assert.True(host.Until("JoinFriendBtn"));
+				Assert.Equal(boss.Uniqid, RaidScene.Instance.current_raid_boss_info.raid_boss_uniqid);
+				Assert.Contains("0/6", GameHost.Screen());
+				host.Click("JoinFriendBtn");
+				host.Click("BackBtn");
+				Assert.True(host.Until("JoinFriendBtn"));
+				host.Click("PageTitle/BattleBtn");
+				Assert.True(host.Until("CharaIcon_1"));
+				host.Click("BattleBtn");
+				host.Click("window/ptn2/button1");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("Your raid points are full again.", GameHost.Screen());
+				Assert.Equal(6u, Game.RaidPointNow(a.Player));
+				Assert.Equal(2u, a.Player.Money[Player.MONEY_BILLING]);
+				host.Click("window/ptn1/button1");
+				a.Player.RaidPoint = 0;
+				host.Click("BattleBtn");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("You have no raid points left.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				a.Player.RaidPoint = 6;
+				host.Click("BattleBtn");
+				Assert.True(host.Until("LoadingScene"));
+				Assert.Equal(5u, a.Player.RaidPoint);
+				Assert.True(RaidManager.Instance.IsRaidBoss);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
