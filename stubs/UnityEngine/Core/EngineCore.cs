@@ -39,6 +39,7 @@ namespace UnityEngine.Hosting
 				RunCallback("Update");
 				RunCoroutines(Coroutine.Phase.Update);
 				RunCallback("LateUpdate");
+				RunGui();
 				RunCoroutines(Coroutine.Phase.EndOfFrame);
 				ProcessDestroys();
 				ProcessLoads();
@@ -67,6 +68,17 @@ namespace UnityEngine.Hosting
 		{
 			foreach (MonoBehaviour mb in s_behaviours.ToArray()) {
 				if (!mb.m_destroyed && mb.m_enabledState && mb.m_started) Call(mb, name);
+			}
+		}
+
+		/// <summary>The GUI pass: OnGUI of every running script, each laying out from the screen's corner.</summary>
+		static void RunGui()
+		{
+			GuiPass.Begin();
+			foreach (MonoBehaviour mb in s_behaviours.ToArray()) {
+				if (mb.m_destroyed || !mb.m_enabledState || !mb.m_started || FindCallback(mb.GetType(), "OnGUI") == null) continue;
+				GuiPass.BeginScript();
+				Call(mb, "OnGUI");
 			}
 		}
 
@@ -376,7 +388,12 @@ namespace UnityEngine.Hosting
 			go.m_placeholder = true;
 			go.m_objNames = ObjNames(name);
 			if (go.m_objNames != null) {
-				foreach (string child in go.m_objNames) MakeBlankChild(go, child);
+				foreach (string child in go.m_objNames) {
+					// A numbered name (Icon_1) sits under the root of its kind (IconRoot) when the prefab lists one.
+					int cut = child.LastIndexOf('_');
+					Transform kindRoot = cut > 0 && int.TryParse(child.Substring(cut + 1), out _) ? go.transform.FindPath(child.Substring(0, cut) + "Root", false) : null;
+					MakeBlankChild(kindRoot != null ? kindRoot.gameObject : go, child);
+				}
 			}
 			return go;
 		}
