@@ -53,7 +53,7 @@ public class ItemIcon : UIIconBase
     /// </summary>
     public void Setup(uint item_id = 0)
     {
-        this.HaveInfo = SydeRel.SingletonTemplate<ItemDataManager>.Instance.GetHaveInfo(item_id);
+        this.HaveInfo = SydeRel.SingletonTemplate<ItemDataManager>.Instance.GetHaveInfo(item_id, true);
         // Clears any protocol data left on the HaveInfo that GetHaveInfo returned, so new and
         // equipped state only appear when the protocol overload sets it again.
         this.HaveInfo.inf = null;

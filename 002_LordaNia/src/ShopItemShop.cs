@@ -46,6 +46,7 @@ public class ShopItemShop : MonoBehaviour {
 		mBackBtn = FTBSUtility.FindObject(gameObject, "BackBtn").GetComponent<UIButtonOnClick>();
 
 		mFadeBg = FTBSUtility.FindObject(gameObject, "fadebg").GetComponent<UISprite>();
+		FTBSUtility.FindObject(gameObject, "ScrollView").GetComponent<ScrollView>().SetPrefab((GameObject)FTBSUtility.getResource(PrefabPathName.ShopUI_ScrlItemShop, typeof(GameObject)));
 	}
 
 	void CreateScrollList(){

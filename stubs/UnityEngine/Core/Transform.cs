@@ -104,11 +104,14 @@ namespace UnityEngine
 			try {
 				foreach (Transform child in children) yield return child;
 				if (holder == null) yield break;
-				foreach (string n in holder.gameObject.m_objNames) {
+				// The list is the prefab's names in hierarchy order: a name listed before this object's own is not one of its children.
+				int self = System.Array.IndexOf(holder.gameObject.m_objNames, name);
+				for (int i = 0; i < holder.gameObject.m_objNames.Length; i++) {
+					string n = holder.gameObject.m_objNames[i];
 					if (m_destroyed) yield break;
 					if (IsSelfOrParentBelow(n, holder) || FindDeepRaw(n) != null) continue;
 					Transform made = holder.FindPath(n, false);
-					if (made != null && made != this && made.IsBlank() && !IsChildOf(made)) {
+					if (made != null && made != this && made.IsBlank() && !IsChildOf(made) && i > self) {
 						made.DetachRaw();
 						made.AttachRaw(this);
 						made.gameObject.RefreshTree();
