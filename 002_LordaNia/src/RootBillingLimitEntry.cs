@@ -29,10 +29,12 @@ public class RootBillingLimitEntry : MonoBehaviour {
 
         GameObject RootBillingLimitScrollViewObjYear = FTBSUtility.FindObject(this.gameObject, "RootBillingLimitScrollViewYear");
         this.mYearScrollView = FTBSUtility.FindObject(RootBillingLimitScrollViewObjYear, "ScrollView").GetComponent<ScrollView>();
+        this.mYearScrollView.SetPrefab((GameObject)FTBSUtility.getResource(PrefabPathName.BillingLimitUI_ScrlItem, typeof(GameObject)));
         this.CreateYearItem();
 
         GameObject RootBillingLimitScrollViewObjMonth = FTBSUtility.FindObject(this.gameObject, "RootBillingLimitScrollViewMonth");
         this.mMonthScrollView = FTBSUtility.FindObject(RootBillingLimitScrollViewObjMonth, "ScrollView").GetComponent<ScrollView>();
+        this.mMonthScrollView.SetPrefab((GameObject)FTBSUtility.getResource(PrefabPathName.BillingLimitUI_ScrlItem, typeof(GameObject)));
         this.CreateMonthItem();
 
         this.mEntryButton = FTBSUtility.FindObject(this.gameObject, "EntryButton").GetComponent<UIButtonOnClick>();

@@ -66,6 +66,7 @@ public class ShopBillingPoint : MonoBehaviour {
 		mBilling1Btn = FTBSUtility.FindObject(gameObject, "btn2").GetComponent<UIButtonOnClick>();
 
 		mFadeBg = FTBSUtility.FindObject(gameObject, "fadebg").GetComponent<UISprite>();
+		FTBSUtility.FindObject(gameObject, "ScrollView").GetComponent<ScrollView>().SetPrefab((GameObject)FTBSUtility.getResource(PrefabPathName.ShopUI_ScrlItem, typeof(GameObject)));
 
         // The web view is created once here under UIRoot and reused by ClickBilling0Btn. It is not
         // parented to this screen, so hiding the shop does not hide it.

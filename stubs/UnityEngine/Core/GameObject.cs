@@ -151,13 +151,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>A placeholder answers a request for a missing component by adding it, as if it had carried it all along:
-		/// on an object of an earlier frame, the new script has also started, as it would have by now.</summary>
+		/// on an object of an earlier frame, the new script has also started, as it would have by now. Between frames (the host's
+		/// input, which the next frame delivers) every object counts as of an earlier frame.</summary>
 		internal Component FindOrMakeComponent(Type type)
 		{
 			Component c = FindComponent(type);
 			if (c == null && m_placeholder && !m_destroyed && EngineCore.MayMakeComponent(type)) {
 				c = AddComponent(type);
-				if (c is MonoBehaviour mb && mb.m_enabledState && !mb.m_started && m_madeFrame < Time.frameCount) {
+				if (c is MonoBehaviour mb && mb.m_enabledState && !mb.m_started && (m_madeFrame < Time.frameCount || !EngineCore.s_inFrame)) {
 					mb.m_started = true;
 					EngineCore.Call(mb, "Start");
 				}
