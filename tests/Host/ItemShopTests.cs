@@ -106,5 +106,153 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		static GameHost Shop(uint stones, uint stamina = 20)
+		{
+			GameHost host = Home(a => {
+				a.Player.Money[Player.MONEY_BILLING] = stones;
+				a.Player.Stamina = stamina;
+				a.Player.StaminaUpdateTime = Game.Now;
+			});
+			host.Click("Button_Shop");
+			host.Until("Item0");
+			return host;
+		}
+
+		/// <summary>J34: the lineup, a stamina refill and a unit box expansion, each for a stone.</summary>
+		[Fact]
+		public void TheShopRefillsStaminaAndExpandsTheUnitBoxForStones()
+		{
+			using (GameHost host = Shop(10, 5)) {
+				Account a = Play.Player(host);
+				Assert.Contains("Stamina Refill", GameHost.Screen());
+				host.Click("Item0");
+				Assert.True(host.Until("window/ptn2/button1"));
+				Assert.Contains("Refill your stamina for 1 Magic Stones?", GameHost.Screen());
+				host.Click("window/ptn2/button1");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("Your stamina has been refilled.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				Assert.Equal(20u, PlayerData.Instance.NowStamina);
+				uint maxUnit = a.Player.MaxUnit;
+				host.Click("Item1");
+				host.Click("window/ptn2/button1");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("The unit box has been expanded.", GameHost.Screen());
+				Assert.Equal(maxUnit + 5, a.Player.MaxUnit);
+				Assert.Equal(maxUnit + 5, PlayerData.Instance.MaxUnit);
+				Assert.Equal(8u, a.Player.Money[Player.MONEY_BILLING]);
+				Assert.Equal(8u, PlayerData.Instance.MoneyType3);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void FullStaminaAndTooFewStonesShowTheGamesMessages()
+		{
+			using (GameHost host = Shop(0)) {
+				host.Click("Item0");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("Your stamina is already full.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				host.Click("Item1");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("You do not have enough Magic Stones.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				host.Click("Item4");
+				host.Click("EntryButton");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("You do not have enough Magic Stones.", GameHost.Screen());
+				Assert.Empty(Play.Player(host).Items);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J36: the item shop's lineup, a potion bought for two stones, its limit counting down.</summary>
+		[Fact]
+		public void TheItemShopSellsAPotionForStones()
+		{
+			using (GameHost host = Shop(10)) {
+				host.Click("Item4");
+				Assert.True(host.Until("EntryButton"));
+				Assert.Contains("3 left", GameHost.Screen());
+				host.Click("EntryButton");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("You bought Stamina Potion.", GameHost.Screen());
+				host.Frames(10);
+				Assert.Contains("2 left", GameHost.Screen());
+				Account a = Play.Player(host);
+				Assert.Equal(8u, a.Player.Money[Player.MONEY_BILLING]);
+				Assert.Equal(1u, Potion(a).Amount);
+				Assert.True(ItemDataManager.Instance.item_info.ContainsKey(Potion(a).Uniqid));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J35 up to the store: the birth year and month, then the products; picks the first.</summary>
+		static void AgeGateAndBuy(GameHost host)
+		{
+			host.Click("Item3");
+			host.Click("RootBillingLimitScrollViewYear/ScrollView/70");
+			host.Click("RootBillingLimitScrollViewMonth/ScrollView/0");
+			host.Click("EntryButton");
+			host.Click("EntryConButton");
+			host.Until("ShopUI_BillingPoint(Clone)/ScrollView/0/EntryButton");
+			host.Click("ShopUI_BillingPoint(Clone)/ScrollView/0/EntryButton");
+		}
+
+		/// <summary>J35 on the billing stand-in, which answers unpaid: the age gate is kept, the purchase fails with the game's message.</summary>
+		[Fact]
+		public void AnUnpaidPurchaseEndsInTheGamesFailureMessage()
+		{
+			using (GameHost host = Shop(0)) {
+				AgeGateAndBuy(host);
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("The purchase was not made.", GameHost.Screen());
+				Account a = Play.Player(host);
+				Assert.Equal((DateTime.Now.Year - 29) + "-01", a.BirthYearMonth);
+				Assert.Equal(a.BirthYearMonth, PlayerData.Instance.BirthYearMonth);
+				Assert.Equal(0u, a.Player.Money[Player.MONEY_BILLING]);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J35 with the test paying on the billing stand-in (MarkPaid) and the server taking the payment: the deposit credits the stones.</summary>
+		[Fact]
+		public void APaidPurchaseIsDepositedAsStones()
+		{
+			using (GameHost host = Shop(0)) {
+				Android.BillingHelper.MarkPaid("stone_pack_001");
+				Play.Player(host).BillingPaid = true;
+				AgeGateAndBuy(host);
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("The purchase is complete.", GameHost.Screen());
+				Account a = Play.Player(host);
+				Assert.Equal(1u, a.Player.Money[Player.MONEY_BILLING]);
+				Assert.Equal(1u, PlayerData.Instance.MoneyType3);
+				Assert.Equal(120u, a.ChargeMoney);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J35: a player under 16 who spent 4900 yen this month may not pay 120 more (result 54): the buy-error dialog shows the month's spending.</summary>
+		[Fact]
+		public void TheMonthlyLimitShowsTheBuyErrorWithThisMonthsSpending()
+		{
+			using (GameHost host = Home(a => {
+				a.BirthYearMonth = DateTime.UtcNow.AddYears(-12).ToString("yyyy-MM");
+				a.ChargeMoney = 4900;
+				a.ChargeMonth = DateTime.UtcNow.ToString("yyyy-MM");
+			})) {
+				host.Click("Button_Shop");
+				host.Click("Item3");
+				host.Click("ShopUI_BillingPoint(Clone)/ScrollView/0/EntryButton");
+				Assert.True(host.Until("BillingMoneyLabel"));
+				host.Frames(10);
+				Assert.Contains("Spent this month (yen):4900", GameHost.Screen());
+				Assert.Empty(Play.Player(host).BillingTrans);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
