@@ -124,12 +124,21 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>True when n, or a numbered name of its kind (CharaObj_1 for CharaObj_0), is this or a parent below the holder:
+		/// numbered objects of one kind are siblings, never nested in each other.</summary>
 		bool IsSelfOrParentBelow(string n, Transform holder)
 		{
+			string kind = Kind(n);
 			for (Transform t = this; t != null && t != holder; t = t.m_parent) {
-				if (t.name == n) return true;
+				if (t.name == n || (kind != null && Kind(t.name) == kind)) return true;
 			}
 			return false;
+		}
+
+		static string Kind(string n)
+		{
+			int cut = n.LastIndexOf('_');
+			return cut > 0 && int.TryParse(n.Substring(cut + 1), out _) ? n.Substring(0, cut) : null;
 		}
 
 		bool IsChildOf(Transform other)
