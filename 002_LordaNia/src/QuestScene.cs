@@ -1196,6 +1196,7 @@ public class QuestScene : MonoBehaviour
 
 		_tmp = FTBSUtility.FindObject(QuestSelectUI, "ScrollView");
 		ScrollView scrl_view = _tmp.GetComponent<ScrollView>();
+		scrl_view.SetPrefab(FTBSUtility.getResource(PrefabPathName.QuestUI_QuestSelect_ScrlItem, typeof(GameObject)) as GameObject);
 
 		int next_index = -1;
 		mQuestIds.Clear ();
@@ -1814,6 +1815,7 @@ public class QuestScene : MonoBehaviour
 
 		_tmp = FTBSUtility.FindObject(HelperSelectUI, "ScrollView");
 		ScrollView list_view = _tmp.gameObject.GetComponent<ScrollView>();
+		list_view.SetPrefab(FTBSUtility.getResource(PrefabPathName.QuestUI_HelperSelect_ScrlItem, typeof(GameObject)) as GameObject);
 		// オフラインの場合はダミーの数だけ表示する
 		list_view.SetScrollView(rental_player_info != null ? rental_player_info.Count : QuestSectionManager.Instance.GetQuestIds(1).Length);
 
@@ -2001,6 +2003,7 @@ public class QuestScene : MonoBehaviour
 		{
 			_tmp = FTBSUtility.FindObject(TeamSelectUI, "ScrollView");
 			ScrollView scrl_view = _tmp.gameObject.GetComponent<ScrollView>();
+			scrl_view.SetPrefab(FTBSUtility.getResource(PrefabPathName.QuestUI_TeamSelect_ScrlItem, typeof(GameObject)) as GameObject);
 
 			// Five teams are fixed. Centering on a page makes it the main team.
 			int team_count = 5;
