@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using GameServer;
+using Host;
+using UnityEngine;
+using UnityEngine.Hosting;
+using Xunit;
+
+namespace HostTests
+{
+	/// <summary>Quest select and departure (J15), the battle on the gem board (J19), its menu (J20), the continue after a defeat (J21),
+	/// the resume at login (J22), the result (J23) and the story scenes (J24), from the home screen of a returning player.</summary>
+	[Collection("Engine")]
+	public class QuestTests
+	{
+		/// <summary>Play.Returning with a second player "Helper" (leader 100100002) to lend, the account set up as the test needs, then home.</summary>
+		static GameHost Home(Action<Account> setup = null)
+		{
+			GameHost host = Play.Returning();
+			Game game = host.Server.Game;
+			string cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+			Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, cookie);
+			Call(game, 5000, new { name = "Helper", initial_unit_id = 2 }, cookie);
+			setup?.Invoke(Play.Player(host));
+			return Play.ToHome(host);
+		}
+
+		static Game.Reply Call(Game game, int rpc, object param, string cookie)
+		{
+			var form = new Dictionary<string, string> { { "rpc", rpc.ToString() }, { "param", Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonSerializer.Serialize(param))) } };
+			return game.Handle(form, cookie);
+		}
+
+		/// <summary>The hub and its first section, as the user taps them, up to the quest list.</summary>
+		static void PickQuest(GameHost host)
+		{
+			host.Click("Hub_101/Hub");
+			host.Frames(60);
+			host.Click("QuestUI_SectionBtn_1");
+			host.Frames(60);
+		}
+
+		/// <summary>PickQuest, the first helper and the team's start, up to the battle's first player turn.</summary>
+		static void Depart(GameHost host)
+		{
+			PickQuest(host);
+			host.Click("0/Btn");
+			host.Frames(60);
+			host.Click("0");
+			host.Frames(60);
+			host.Click("QuestUI_TeamSelect(Clone)/Btn");
+			Assert.True(host.Until("BattleScene", 600));
+			for (int i = 0; i < 900 && BattleSceneManager.Instance.GetState() != BattleSceneManager.BATTLE_STATE.CHARA_PART; i++) {
+				host.Frames(1);
+			}
+		}
+
+		/// <summary>
+		/// Plays the gem board as a user would until the condition holds: in each player turn a finger presses the longest chain of
+		/// gems of a team unit's element (by the board's own linking rule) and slides over it. The UI camera is set up as the battle
+		/// scene has it (orthographic, a unit a pixel), which its missing scene data cannot say.
+		/// </summary>
+		static void Fight(GameHost host, Func<bool> done, int maxFrames = 12000, bool attack = true)
+		{
+			LacrymaManager board = UnityEngine.Object.FindObjectOfType<LacrymaManager>();
+			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
+			cam.orthographic = true;
+			cam.orthographicSize = Screen.height / 2f;
+			for (int f = 0; f < maxFrames && !done(); f++) {
+				BattleSceneManager bsm = BattleSceneManager.Instance;
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART && f % 10 == 0) {
+					List<LacrymaObject> chain = new List<LacrymaObject>();
+					foreach (LacrymaObject first in board.LacrymaList.Where(g => Usable(g) && bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == g.GetLacrymaType().ToString()) == attack)) {
+						List<LacrymaObject> c = new List<LacrymaObject> { first };
+						for (LacrymaObject next = first; next != null; ) {
+							next = board.LacrymaList.FirstOrDefault(g => Usable(g) && !c.Contains(g) && board.IsLinkPossLacryma(g, c[c.Count - 1]));
+							if (next != null) {
+								c.Add(next);
+							}
+						}
+						if (c.Count > chain.Count) {
+							chain = c;
+						}
+					}
+					if (chain.Count > 0) {
+						Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
+						host.Frames(1);
+						foreach (LacrymaObject g in chain) {
+							Engine.Move(cam.WorldToScreenPoint(g.transform.position));
+							host.Frames(1);
+						}
+						Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
+					}
+				}
+				host.Frames(1);
+			}
+		}
+
+		static bool Usable(LacrymaObject g)
+		{
+			return !g.IsBreak && !g.IsDel && g.IsTouchActive;
+		}
+
+		static bool State(BattleSceneManager.BATTLE_STATE state)
+		{
+			return BattleSceneManager.Instance != null && BattleSceneManager.Instance.GetState() == state;
+		}
+
+		/// <summary>J15: the hub, the section, the quest list, the helper list from the server and the team; quest_receive spends the
+		/// quest's stamina and answers the battle plan, and the battle starts with the team and the helper.</summary>
+		[Fact]
+		public void AQuestWithAHelperSpendsStaminaAndStartsItsBattle()
+		{
+			using (GameHost host = Home(a => a.Quests[0].QuestId = 10010002)) {
+				Account a = Play.Player(host);
+				PickQuest(host);
+				Assert.Contains("Forest Path", GameHost.Screen());
+				host.Click("0/Btn");
+				host.Frames(60);
+				Assert.Contains("Helper", GameHost.Screen());
+				host.Click("0");
+				host.Frames(60);
+				host.Click("QuestUI_TeamSelect(Clone)/Btn");
+				Assert.True(host.Until("BattleScene", 600));
+				Assert.Equal(15u, a.Player.Stamina);
+				Assert.Equal(15u, PlayerData.Instance.NowStamina);
+				Assert.Equal(new uint[] { 100100021, 100100022 }, a.Play.Battles.Select(b => b.BattleId));
+				Assert.Equal(host.Server.Game.FindAccount("helper").Player.Uniqid, a.Play.HelperUniqid);
+				Assert.Equal(100100002u, QuestManager.Instance.HelperInfo.player_summary_info.leader_unit_id);
+				Assert.Equal(10010002u, QuestManager.Instance.RcvQuestID);
+				Assert.True(a.IsBattle);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J15: with too little stamina the quest offers the game's choices (shop, items, no) and sends nothing.</summary>
+		[Fact]
+		public void TooLittleStaminaOffersTheShopOrItems()
+		{
+			using (GameHost host = Home(a => { a.Quests[0].QuestId = 10010002; a.Player.Stamina = 2; a.Player.StaminaUpdateTime = Game.Now; })) {
+				PickQuest(host);
+				host.Click("0/Btn");
+				Assert.True(host.Until("window/ptn3/button1"));
+				string screen = GameHost.Screen();
+				Assert.Contains("Not enough stamina.", screen);
+				Assert.Contains("Shop", screen);
+				Assert.Contains("Items", screen);
+				host.Click("window/ptn3/button3");
+				host.Frames(30);
+				Assert.Equal(QuestScene.QUEST_STATE.QUEST_SELECT, QuestScene.Instance.GetQuestState());
+				Assert.Null(Play.Player(host).Play);
+				host.Click("0/Btn");
+				host.Click("window/ptn3/button2");
+				Assert.True(host.Until("ItemScene", 300));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+	}
+}
