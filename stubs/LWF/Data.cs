@@ -78,7 +78,8 @@ namespace LWF
 						Place(first, "Start_" + part, pending);
 					}
 				}
-				mSectionEnds[last] = suffix != null && suffix.Contains("loop") ? first : 0;
+				// A loop section plays again from its start; a section followed by a loop section runs on into it; others stop.
+				mSectionEnds[last] = suffix != null && suffix.Contains("loop") ? first : i + 1 < labelNames.Count && labelNames[i + 1].Contains("loop") ? last + 1 : 0;
 				if (suffix != null) {
 					foreach (string part in Parts(suffix)) {
 						Place(last, "End_" + part, pending);

@@ -18,9 +18,9 @@ namespace HostTests
 	public class QuestTests
 	{
 		/// <summary>Play.Returning with a second player "Helper" (leader 100100002) to lend, the account set up as the test needs, then home.</summary>
-		static GameHost Home(Action<Account> setup = null)
+		static GameHost Home(Action<Account> setup = null, TextWriter output = null)
 		{
-			GameHost host = Play.Returning();
+			GameHost host = Play.Returning(output);
 			Game game = host.Server.Game;
 			string cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
 			Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, cookie);
@@ -96,8 +96,26 @@ namespace HostTests
 						Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
 					}
 				}
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN && f % 60 == 59) {
+					host.Run("touch");
+				}
 				host.Frames(1);
 			}
+		}
+
+		/// <summary>A user's step through the result: the newest shown button that takes input (OK, Enter), else a touch.</summary>
+		static void Advance(GameHost host, params string[] names)
+		{
+			UIButtonOnClick[] shown = UnityEngine.Object.FindObjectsOfType<UIButtonOnClick>().Where(b => b.gameObject.activeInHierarchy && b.IsActive() && b.IsOnClickActive).ToArray();
+			UIButtonOnClick button = names.Select(n => shown.LastOrDefault(b => b.name == n)).FirstOrDefault(b => b != null);
+			if (button == null) {
+				host.Run("touch");
+				return;
+			}
+			UICamera.Notify(button.gameObject, "OnPress", true);
+			UICamera.Notify(button.gameObject, "OnPress", false);
+			UICamera.Notify(button.gameObject, "OnClick", null);
+			host.Frames(2);
 		}
 
 		static bool Usable(LacrymaObject g)
@@ -156,6 +174,128 @@ namespace HostTests
 				host.Click("0/Btn");
 				host.Click("window/ptn3/button2");
 				Assert.True(host.Until("ItemScene", 300));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J19: the first quest's battle played on the gem board to its clear; quest_clear grants the enemies' exp and money,
+		/// the quest's player exp, the clear and the next quest from the server's state and master data.</summary>
+		[Fact]
+		public void TheBattleIsWonOnTheGemBoardAndTheServerGrantsTheClear()
+		{
+			using (GameHost host = Home()) {
+				Account a = Play.Player(host);
+				Depart(host);
+				Fight(host, () => Application.loadedLevelName == "BattleResultScene");
+				File.WriteAllText("/tmp/quest/t3.txt", GameHost.Screen() + Application.loadedLevelName + " " + BattleSceneManager.Instance?.GetState() + " play " + (a.Play != null) + " gems " + UnityEngine.Object.FindObjectOfType<LacrymaManager>()?.LacrymaList.Count + string.Join("\n", host.Exceptions));
+				Assert.Equal("BattleResultScene", Application.loadedLevelName);
+				Assert.Null(a.Play);
+				Assert.Equal(Game.QUEST_CLEAR, a.Quests.First(q => q.QuestId == 10010001).Status);
+				Assert.Contains(a.Quests, q => q.QuestId == 10010002);
+				Assert.Equal(100u, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(60.0, a.Units[0].Exp);
+				Assert.Equal(10.0, a.Player.Exp);
+				Assert.Equal(1, QuestManager.Instance.quest_info[10010001].is_cleared);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J23: after the clear, the score with its stars and star reward, the drops, the units' exp, then the friend request
+		/// to the helper (friend_request) and back home; the buttons and touches advance it.</summary>
+		[Fact]
+		public void TheResultShowsScoreAndRewardsAndSendsTheHelperAFriendRequest()
+		{
+			using (GameHost host = Home()) {
+				Account a = Play.Player(host);
+				Depart(host);
+				Fight(host, () => Application.loadedLevelName == "BattleResultScene");
+				bool scoreShown = false, expShown = false;
+				for (int f = 0; f < 3000 && Application.loadedLevelName == "BattleResultScene"; f++) {
+					host.Frames(1);
+					string screen = GameHost.Screen();
+					scoreShown |= screen.Contains("Victory bonus");
+					expShown |= screen.Contains("Aren");
+					if (f % 90 == 45) {
+						Advance(host, "RequestBtn", "OkBtn", "EnterButton");
+					}
+				}
+				Assert.True(scoreShown);
+				Assert.True(expShown);
+				Assert.Equal(new[] { host.Server.Game.FindAccount("helper").Player.Uniqid }, a.FriendRequestsSent);
+				Assert.True(host.Until("QuestScene", 600));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J20: the battle menu's retire asks first, then quest_retire ends the quest on the server and leads home.</summary>
+		[Fact]
+		public void TheBattleMenuRetiresBackHome()
+		{
+			using (GameHost host = Home()) {
+				Account a = Play.Player(host);
+				Depart(host);
+				host.Click("Menu");
+				host.Frames(30);
+				host.Click("Btn3");
+				Assert.True(host.Until("window/ptn2/button1"));
+				Assert.Contains("Retire from this quest?", GameHost.Screen());
+				host.Click("window/ptn2/button1");
+				Assert.True(host.Until("QuestScene", 600));
+				Assert.Null(a.Play);
+				Assert.False(a.IsBattle);
+				Assert.False(PlayerData.Instance.IsBattleFlg);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J21: the guardian of the third quest defeats the team; a touch brings the revive offer, and quest_continue spends
+		/// its stones and revives the team. With too few stones the offer leads to the stone shop instead.</summary>
+		[Theory]
+		[InlineData(10u)]
+		[InlineData(2u)]
+		public void ADefeatOffersToContinueForStones(uint stones)
+		{
+			using (GameHost host = Home(a => { a.Quests[0].QuestId = 10010003; a.Player.Money[Player.MONEY_BILLING] = stones; })) {
+				Account a = Play.Player(host);
+				Depart(host);
+				Fight(host, () => GameHost.Find("window/ptn2/button1") != null, 20000, attack: false);
+				for (int i = 0; i < 600 && GameHost.Find("window/ptn2/button1") == null; i += 30) {
+					host.Run("touch");
+					host.Frames(28);
+				}
+				Assert.Contains("Revive it for 5 Magic Stones? (You have " + stones + ")", GameHost.Screen());
+				host.Click("window/ptn2/button1");
+				if (stones >= 5) {
+					for (int i = 0; i < 600 && !State(BattleSceneManager.BATTLE_STATE.CHARA_PART); i++) {
+						host.Frames(1);
+					}
+					Assert.Equal(5u, a.Player.Money[Player.MONEY_BILLING]);
+					Assert.Equal(1u, a.Play.Continues);
+					Assert.True(BattleSceneManager.Instance.CharaStates.Where(u => u != null).All(u => u.Hp > 0));
+				} else {
+					host.Frames(60);
+					Assert.Equal(stones, a.Player.Money[Player.MONEY_BILLING]);
+					Assert.Equal(0u, a.Play.Continues);
+					Assert.NotNull(GameHost.Find("BillingPointShopUI(Clone)"));
+				}
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J22: a battle left unfinished is offered at login; declining sends battle_end and goes home.</summary>
+		[Fact]
+		public void ABattleLeftUnfinishedIsOfferedAtLoginAndCanBeEnded()
+		{
+			using (GameHost host = Play.Returning()) {
+				Account a = Play.Player(host);
+				a.IsBattle = true;
+				host.Click("title_bg_sprite");
+				Assert.True(host.Until("window/ptn2/button2", 900));
+				Assert.Contains("A battle was left unfinished.", GameHost.Screen());
+				host.Click("window/ptn2/button2");
+				Assert.True(host.Until("QuestScene", 900));
+				Assert.False(a.IsBattle);
+				Assert.False(PlayerData.Instance.IsBattleFlg);
 				Assert.Empty(host.Exceptions);
 			}
 		}
