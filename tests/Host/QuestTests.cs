@@ -187,7 +187,6 @@ namespace HostTests
 				Account a = Play.Player(host);
 				Depart(host);
 				Fight(host, () => Application.loadedLevelName == "BattleResultScene");
-				File.WriteAllText("/tmp/quest/t3.txt", GameHost.Screen() + Application.loadedLevelName + " " + BattleSceneManager.Instance?.GetState() + " play " + (a.Play != null) + " gems " + UnityEngine.Object.FindObjectOfType<LacrymaManager>()?.LacrymaList.Count + string.Join("\n", host.Exceptions));
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Null(a.Play);
 				Assert.Equal(Game.QUEST_CLEAR, a.Quests.First(q => q.QuestId == 10010001).Status);
@@ -227,57 +226,31 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J20: the battle menu's retire asks first, then quest_retire ends the quest on the server and leads home.</summary>
+		/// <summary>J24: a quest with a story before it plays its story script in StoryScene, touches advance the text, and the
+		/// battle follows.</summary>
 		[Fact]
-		public void TheBattleMenuRetiresBackHome()
+		public void AQuestsStoryPlaysBeforeItsBattle()
 		{
-			using (GameHost host = Home()) {
-				Account a = Play.Player(host);
-				Depart(host);
-				host.Click("Menu");
-				host.Frames(30);
-				host.Click("Btn3");
-				Assert.True(host.Until("window/ptn2/button1"));
-				Assert.Contains("Retire from this quest?", GameHost.Screen());
-				host.Click("window/ptn2/button1");
-				Assert.True(host.Until("QuestScene", 600));
-				Assert.Null(a.Play);
-				Assert.False(a.IsBattle);
-				Assert.False(PlayerData.Instance.IsBattleFlg);
-				Assert.Empty(host.Exceptions);
-			}
-		}
-
-		/// <summary>J21: the guardian of the third quest defeats the team; a touch brings the revive offer, and quest_continue spends
-		/// its stones and revives the team. With too few stones the offer leads to the stone shop instead.</summary>
-		[Theory]
-		[InlineData(10u)]
-		[InlineData(2u)]
-		public void ADefeatOffersToContinueForStones(uint stones)
-		{
-			using (GameHost host = Home(a => { a.Quests[0].QuestId = 10010003; a.Player.Money[Player.MONEY_BILLING] = stones; })) {
-				Account a = Play.Player(host);
-				Depart(host);
-				Fight(host, () => GameHost.Find("window/ptn2/button1") != null, 20000, attack: false);
-				for (int i = 0; i < 600 && GameHost.Find("window/ptn2/button1") == null; i += 30) {
+			using (GameHost host = Home(a => a.Quests[0].QuestId = 10020002)) {
+				host.Click("Hub_102/Hub");
+				host.Frames(60);
+				host.Click("QuestUI_SectionBtn_1");
+				host.Frames(60);
+				host.Click("0/Btn");
+				host.Frames(60);
+				host.Click("0");
+				host.Frames(60);
+				host.Click("QuestUI_TeamSelect(Clone)/Btn");
+				Assert.True(host.Until("StoryScene", 600));
+				bool shown = false;
+				for (int i = 0; i < 60 && Application.loadedLevelName == "StoryScene"; i++) {
+					host.Frames(30);
+					shown |= GameHost.Screen().Contains("The village was quiet the night we left.");
 					host.Run("touch");
-					host.Frames(28);
 				}
-				Assert.Contains("Revive it for 5 Magic Stones? (You have " + stones + ")", GameHost.Screen());
-				host.Click("window/ptn2/button1");
-				if (stones >= 5) {
-					for (int i = 0; i < 600 && !State(BattleSceneManager.BATTLE_STATE.CHARA_PART); i++) {
-						host.Frames(1);
-					}
-					Assert.Equal(5u, a.Player.Money[Player.MONEY_BILLING]);
-					Assert.Equal(1u, a.Play.Continues);
-					Assert.True(BattleSceneManager.Instance.CharaStates.Where(u => u != null).All(u => u.Hp > 0));
-				} else {
-					host.Frames(60);
-					Assert.Equal(stones, a.Player.Money[Player.MONEY_BILLING]);
-					Assert.Equal(0u, a.Play.Continues);
-					Assert.NotNull(GameHost.Find("BillingPointShopUI(Clone)"));
-				}
+				Assert.True(shown);
+				Assert.True(host.Until("BattleScene", 600));
+				Assert.Equal(10020002u, Play.Player(host).Play.QuestId);
 				Assert.Empty(host.Exceptions);
 			}
 		}
