@@ -272,5 +272,27 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>J20: the battle menu's retire asks first, then quest_retire ends the quest on the server and leads home.</summary>
+		[Fact]
+		public void TheBattleMenuRetiresBackHome()
+		{
+			using (GameHost host = Home()) {
+				Account a = Play.Player(host);
+				Depart(host);
+				host.Click("BattleTopUI(Clone)/Menu");
+				Assert.True(host.Until("BattleMenuUI(Clone)/Btn3"));
+				host.Frames(30);
+				host.Click("BattleMenuUI(Clone)/Btn3");
+				Assert.True(host.Until("window/ptn2/button1"));
+				Assert.Contains("Retire from this quest?", GameHost.Screen());
+				host.Click("window/ptn2/button1");
+				Assert.True(host.Until("QuestScene", 600));
+				Assert.Null(a.Play);
+				Assert.False(a.IsBattle);
+				Assert.False(PlayerData.Instance.IsBattleFlg);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
