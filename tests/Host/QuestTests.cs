@@ -294,5 +294,43 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>J21: the guardian of the third quest defeats the team; a touch brings the revive offer, and quest_continue spends
+		/// its stones and revives the team (the billing currency, 3). With too few stones the offer opens the stone shop instead.</summary>
+		[Theory]
+		[InlineData(10u)]
+		[InlineData(2u)]
+		public void ADefeatOffersToContinueForStones(uint stones)
+		{
+			var sw = new StringWriter();
+			using (GameHost host = Home(a => { a.Quests[0].QuestId = 10010003; a.Player.Money[Player.MONEY_BILLING] = stones; }, sw)) {
+				Account a = Play.Player(host);
+				Depart(host);
+				Fight(host, () => GameHost.Find("window/ptn2/button1") != null, 20000, attack: false);
+				for (int i = 0; i < 600 && GameHost.Find("window/ptn2/button1") == null; i += 30) {
+					host.Run("touch");
+					host.Frames(28);
+				}
+				Assert.Contains("Revive it for 5 Magic Stones? (You have " + stones + ")", GameHost.Screen());
+				// The finger lifts off the board and taps the dialog's Yes (a press ends the board's drag).
+				host.Run("touch");
+				host.Click("window/ptn2/button1");
+				if (stones >= 5) {
+					for (int i = 0; i < 600 && !State(BattleSceneManager.BATTLE_STATE.CHARA_PART); i++) {
+						host.Frames(1);
+					}
+					Assert.Equal(5u, a.Player.Money[Player.MONEY_BILLING]);
+					Assert.Equal(1u, a.Play.Continues);
+					Assert.True(BattleSceneManager.Instance.CharaStates.Where(u => u != null).All(u => u.Hp > 0));
+				} else {
+					host.Frames(60);
+					Assert.Equal(stones, a.Player.Money[Player.MONEY_BILLING]);
+					Assert.Equal(0u, a.Play.Continues);
+					// The stone shop opens at its age entry, as for any first purchase.
+					Assert.NotNull(GameHost.Find("EntryButton"));
+				}
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
