@@ -358,6 +358,7 @@ public class QuestCollectionTop : MonoBehaviour
 	public void SetScrollObj()
 	{
 		mScrlView.SetActive(true);
+		mScrlView.SetPrefab((GameObject)FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/QuestUI/QuestUI_CollectionTop_ScrlItem.prefab", typeof(GameObject)));
 		mScrlView.SetScrollView(mExchangeItemInfo.Length);
 
 		for(int i=0; i<mScrlView.GetPoolSize(); ++i)

@@ -947,6 +947,7 @@ public class QuestScene : MonoBehaviour
 
 		_tmp = FTBSUtility.FindObject(EventSelectUI, "ScrollView");
 		ScrollView list_view = _tmp.GetComponent<ScrollView>();
+		list_view.SetPrefab((GameObject)FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/QuestUI/QuestUI_EventSelect_ScrlItem.prefab", typeof(GameObject)));
 		list_view.SetScrollView(EventIds.Count);
 
 		// Only pooled items that have a data row get a binding. ChangeAct runs again for each data
