@@ -1,4 +1,5 @@
 // Stands in for the Unity engine: position, rotation and scale of a GameObject, and its place in the hierarchy.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.Hosting;
@@ -104,11 +105,14 @@ namespace UnityEngine
 			try {
 				foreach (Transform child in children) yield return child;
 				if (holder == null) yield break;
-				foreach (string n in holder.gameObject.m_objNames) {
+				// The list is the prefab's names in hierarchy order: a name listed before this object's own is not one of its children.
+				int self = System.Array.IndexOf(holder.gameObject.m_objNames, name);
+				for (int i = 0; i < holder.gameObject.m_objNames.Length; i++) {
+					string n = holder.gameObject.m_objNames[i];
 					if (m_destroyed) yield break;
 					if (IsSelfOrParentBelow(n, holder) || FindDeepRaw(n) != null) continue;
 					Transform made = holder.FindPath(n, false);
-					if (made != null && made != this && made.IsBlank() && !IsChildOf(made)) {
+					if (made != null && made != this && made.IsBlank() && !IsChildOf(made) && i > self) {
 						made.DetachRaw();
 						made.AttachRaw(this);
 						made.gameObject.RefreshTree();
@@ -124,12 +128,21 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>True when n, or a numbered name of its kind (CharaObj_1 for CharaObj_0), is this or a parent below the holder:
+		/// numbered objects of one kind are siblings, never nested in each other.</summary>
 		bool IsSelfOrParentBelow(string n, Transform holder)
 		{
+			string kind = Kind(n);
 			for (Transform t = this; t != null && t != holder; t = t.m_parent) {
-				if (t.name == n) return true;
+				if (t.name == n || (kind != null && Kind(t.name) == kind)) return true;
 			}
 			return false;
+		}
+
+		static string Kind(string n)
+		{
+			int cut = n.LastIndexOf('_');
+			return cut > 0 && int.TryParse(n.Substring(cut + 1), out _) ? n.Substring(0, cut) : null;
 		}
 
 		bool IsChildOf(Transform other)
@@ -174,12 +187,25 @@ namespace UnityEngine
 					if (!child.m_destroyed && child.name == part) { next = child; break; }
 				}
 				if (next == null) {
-					if (!make || !current.gameObject.m_placeholder) return null;
+					if (!make || !current.gameObject.m_placeholder || current.PastListedSeries(part)) return null;
 					next = EngineCore.MakeBlankChild(current.gameObject, part).transform;
 				}
 				current = next;
 			}
 			return current;
+		}
+
+		/// <summary>A numbered name (Hub_114) of a series that its prefab's ObjName class lists but not with this number: the prefab has no such object.</summary>
+		bool PastListedSeries(string name)
+		{
+			Transform holder = this;
+			while (holder != null && holder.gameObject.m_objNames == null) holder = holder.m_parent;
+			string stem = name.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+			if (holder == null || stem.Length == name.Length || Array.IndexOf(holder.gameObject.m_objNames, name) >= 0) return false;
+			foreach (string n in holder.gameObject.m_objNames) {
+				if (n.Length > stem.Length && n.StartsWith(stem, StringComparison.Ordinal) && n.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9') == stem) return true;
+			}
+			return false;
 		}
 
 		// ---- local values ----
