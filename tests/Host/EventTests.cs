@@ -10,15 +10,6 @@ namespace HostTests
 	[Collection("Engine")]
 	public class EventTests
 	{
-		static void Home(GameHost host)
-		{
-			host.Click("title_bg_sprite");
-			host.Until("QuestScene", 1500);
-			for (int i = 0; i < 600 && (QuestScene.Instance == null || QuestScene.Instance.GetQuestState() != QuestScene.QUEST_STATE.HUB_SELECT); i++) {
-				host.Frames(1);
-			}
-		}
-
 		/// <summary>J42: the week's top, its ranking and rewards, the team select with no magic points (refilled for stones), then the battle's start; a week that ends meanwhile shows the game's message.</summary>
 		[Fact]
 		public void MpfWeekRankingRewardsMagicPointsAndBattleStart()
@@ -31,8 +22,10 @@ namespace HostTests
 				week.HighScores[a] = 1200;
 				a.MagicPoint = 0;
 				a.Player.Money[Player.MONEY_BILLING] = 3;
-				a.Teams[0].Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
-				Home(host);
+				foreach (Team t in a.Teams) {
+					t.Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
+				}
+				Play.ToHome(host);
 				host.Click("Button_MPF");
 				Assert.True(host.Until("RankingBtn"));
 				Assert.Contains("1200", GameHost.Screen());
@@ -46,7 +39,7 @@ namespace HostTests
 				Assert.True(host.Until("RankRangeLabel"));
 				Assert.Equal(new uint[] { 1, 11 }, MPFManager.Instance.mpf_reward_info.Select(r => r.rank_min));
 				host.Click("BackBtn");
-				host.Click("PageTitle/BattleBtn");
+				host.Click("MPFUI_Top(Clone)/BattleBtn");
 				Assert.True(host.Until("CharaIcon_1"));
 				host.Click("BattleBtn");
 				host.Click("window/ptn2/button1");
@@ -78,11 +71,13 @@ namespace HostTests
 				Account a = Play.Player(host);
 				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
 				RaidBoss boss = game.AppearRaidBoss(a, raid.EventId, 2);
-				a.Teams[0].Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
+				foreach (Team t in a.Teams) {
+					t.Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
+				}
 				a.Player.RaidPoint = 0;
 				a.Player.RaidPointUpdateTime = Game.Now;
 				a.Player.Money[Player.MONEY_BILLING] = 3;
-				Home(host);
+				Play.ToHome(host);
 				host.Click("RaidEvent_0");
 				Assert.True(host.Until("RaidBossSprite"));
 				Assert.Contains("Ogre", GameHost.Screen());
@@ -94,7 +89,7 @@ namespace HostTests
 				host.Click("JoinFriendBtn");
 				host.Click("BackBtn");
 				Assert.True(host.Until("JoinFriendBtn"));
-				host.Click("PageTitle/BattleBtn");
+				host.Click("RaidUI_BossInfo(Clone)/BattleBtn");
 				Assert.True(host.Until("CharaIcon_1"));
 				host.Click("BattleBtn");
 				host.Click("window/ptn2/button1");
@@ -113,6 +108,43 @@ namespace HostTests
 				Assert.True(host.Until("LoadingScene"));
 				Assert.Equal(5u, a.Player.RaidPoint);
 				Assert.True(RaidManager.Instance.IsRaidBoss);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J17: the event square lists the collection event, its top shows the stamps held, and the exchange shop trades ten stamps for a potion; stamps spent elsewhere meanwhile (result 75) show the game's message.</summary>
+		[Fact]
+		public void CollectionEventExchangesStampsForAPrize()
+		{
+			using (GameHost host = Play.Returning()) {
+				Game game = host.Server.Game;
+				Account a = Play.Player(host);
+				game.ScheduleEvent("COLLECTION");
+				Item stamps = new Item { Uniqid = game.NewId(), ItemId = 400001, Amount = 12 };
+				a.Items.Add(stamps);
+				Play.ToHome(host);
+				host.Click("Hub_109/Hub");
+				Assert.True(host.Until("QuestUI_EventSelect(Clone)/ScrollView/Grid/0") || host.Until("0"));
+				Assert.Equal(QuestScene.QUEST_STATE.EVENT_SELECT, QuestScene.Instance.GetQuestState());
+				host.Click("0");
+				Assert.True(host.Until("MenuItemTop/ShopBtn"));
+				Assert.Contains("Stamps: 12", GameHost.Screen());
+				host.Click("MenuItemTop/ShopBtn");
+				Assert.True(host.Until("ExchangeBtn"));
+				Assert.Contains("Needs 10", GameHost.Screen());
+				stamps.Amount = 3;
+				host.Click("ExchangeBtn");
+				host.Click("window/ptn2/button1");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("You do not have enough stamps.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				stamps.Amount = 12;
+				host.Click("ExchangeBtn");
+				host.Click("window/ptn2/button1");
+				host.Frames(30);
+				Assert.Equal(2u, stamps.Amount);
+				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100001).Amount);
+				Assert.Contains("Stamps: 2", GameHost.Screen());
 				Assert.Empty(host.Exceptions);
 			}
 		}
