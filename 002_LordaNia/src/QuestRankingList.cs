@@ -112,6 +112,7 @@ public class QuestRankingList : IState<QuestScene>
 		
 		btn = FTBSUtility.FindObject(mUITopObject, "ScrollView");
 		var scroll = btn.GetComponent<ScrollView>();
+		scroll.SetPrefab((GameObject)FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/QuestUI/QuestUI_RankingList_ScrlItem.prefab", typeof(GameObject)));
 		// Sized at zero until StateMain knows the item count, so no stale rows show while the list
 		// loads.
 		scroll.SetScrollView(0);	//とりあえず0を入れておく

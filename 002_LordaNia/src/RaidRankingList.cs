@@ -115,6 +115,7 @@ public class RaidRankingList : SydeRel.IState<RaidScene>
 
 		new_btn = FTBSUtility.FindObject( mUITopObject, "ScrollView" );
 		ScrollView scroll_view = new_btn.GetComponent<ScrollView>();
+		scroll_view.SetPrefab( (GameObject)FTBSUtility.getResource( "AssetBundleData/Scene/Home/Prefab/UI/QuestUI/QuestUI_RankingList_ScrlItem.prefab", typeof(GameObject) ) );
 		scroll_view.SetScrollView( 0 );
 
 		// フレーム

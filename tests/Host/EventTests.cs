@@ -148,5 +148,34 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>J16: the collection event's ranking lists the player's points, its rewards list the rank prizes, and a reached milestone's reward is claimed.</summary>
+		[Fact]
+		public void EventRankingAndAchievementReward()
+		{
+			using (GameHost host = Play.Returning()) {
+				Account a = Play.Player(host);
+				host.Server.Game.ScheduleEvent("COLLECTION");
+				a.EventPoints[5001] = 600;
+				Play.ToHome(host);
+				host.Click("Hub_109/Hub");
+				host.Click("0");
+				host.Click("MenuItemTop/RankingBtn");
+				Assert.True(host.Until("CharaIconSmall"));
+				Assert.Equal(QuestScene.QUEST_STATE.RANKING_LIST, QuestScene.Instance.GetQuestState());
+				Assert.Contains("600", GameHost.Screen());
+				host.Click("BackBtn");
+				host.Click("MenuItemTop/RewardBtn");
+				Assert.True(host.Until("NormBtn"));
+				Assert.Contains("Magic Stones x5", GameHost.Screen());
+				host.Click("NormBtn");
+				host.Click("RecvBtn");
+				host.Click("OkBtn");
+				host.Frames(30);
+				Assert.Equal(1000u, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(new double[] { 100 }, a.EventAchievementsReceived[5001]);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
