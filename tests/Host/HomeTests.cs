@@ -84,7 +84,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J14: the header shows the player's name, level, EXP to the next level, stamina with its recovery countdown and money; the leader
+		/// <summary>J14: the header shows the help ticker, the player's name, level, EXP to the next level, stamina with its recovery countdown and money; the leader
 		/// icon's long press opens the unit detail; a footer button loads its scene.</summary>
 		[Fact]
 		public void TheHeaderShowsThePlayerAndItsButtonsLeadOn()
@@ -94,7 +94,7 @@ namespace HostTests
 				(p.Money[Player.MONEY_FREE], p.Money[Player.MONEY_BILLING], p.Exp, p.Stamina, p.StaminaUpdateTime) = (1234, 56, 30, 12, Game.Now);
 				Play.ToHome(host);
 				string header = GameHost.Screen();
-				foreach (string shown in new[] { "Tester", "label  1\n", "label  50\n", "12/20", "1234", "56" }) {
+				foreach (string shown in new[] { "Tap a place on the map to choose a quest.", "Tester", "label  1\n", "label  50\n", "12/20", "1234", "56" }) {
 					Assert.Contains(shown, header);
 				}
 				string countdown = GameHost.Find("Label_kaihukumade_number").GetComponent<UILabel>().text;
