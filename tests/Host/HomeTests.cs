@@ -65,19 +65,24 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J13: the entry chain's badges come from the server's state, the map shows its hubs as the quests open them, and a home button loads its scene.</summary>
+		/// <summary>J13: the entry chain's badges come from the server's state, the raid and MPF buttons show for their running events, the map shows its hubs as the quests open them, and a home button loads its scene.</summary>
 		[Fact]
 		public void HomeShowsTheHubsAndBadgesAndItsButtonsLoadTheirScenes()
 		{
 			using (GameHost host = Play.Returning()) {
 				host.Server.Game.GivePresents(Play.Player(host), 300002, "Gift");
 				host.Server.Game.GivePresents(Play.Player(host), 300003, "Gift");
+				host.Server.Game.ScheduleEvent("RAID_BOSS");
+				host.Server.Game.ScheduleEvent("MPF");
 				Play.ToHome(host);
+				Assert.NotNull(GameHost.Find("RaidEvent_0"));
+				Assert.NotNull(GameHost.Find("Button_MPF"));
 				Assert.Equal("2", GameHost.Find("Button_present/NotifyNumber/Label").GetComponent<UILabel>().text);
 				Assert.Equal("4", GameHost.Find("Button_mission/NotifyNumber/Label").GetComponent<UILabel>().text);
 				Assert.Equal(QuestHubObject.STATE.UNLOCK, GameHost.Find("Hub_101").GetComponent<QuestHubObject>().GetState());
 				Assert.Equal(QuestHubObject.STATE.LOCK, GameHost.Find("Hub_103").GetComponent<QuestHubObject>().GetState());
 				Assert.Contains("Verdant Village", GameHost.Screen());
+				Assert.Empty(host.Exceptions);
 				host.Click("Button_present");
 				host.Frames(60);
 				Assert.Equal("PresentScene", Application.loadedLevelName);
