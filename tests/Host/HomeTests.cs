@@ -38,7 +38,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J12: the daily, login and comeback bonuses of the events the server runs, the comeback screen, the pick-a-box screen and the calendar, then home; each reward lands in the present box.</summary>
+		/// <summary>J12: the daily, login and comeback bonuses of the events the server runs, the comeback screen, the pick-a-box screen and the calendar, then home; each reward lands in the present box, once a day.</summary>
 		[Fact]
 		public void TheDayFirstLoginGivesTheBonusesOfTheRunningEvents()
 		{
@@ -61,6 +61,10 @@ namespace HostTests
 				host.Click("LoginBonusUI(Clone)/OkBtn");
 				Assert.True(host.Until("QuestScene"));
 				Assert.Equal(new[] { "Daily bonus", "Login bonus", "Comeback bonus", "Login bonus box" }, Play.Player(host).Presents.ConvertAll(p => p.Subject));
+				host.Click("Button_Home");
+				Assert.True(host.Until("LoginBonusScene"));
+				Assert.True(host.Until("QuestScene"));
+				Assert.Equal(4, Play.Player(host).Presents.Count);
 				Assert.Empty(host.Exceptions);
 			}
 		}
