@@ -230,6 +230,20 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>The model viewer: its list files load into its menus; the map menu places the chosen map.</summary>
+		[Fact]
+		public void TheModelViewerListsItsFilesAndPlacesTheChosenMap()
+		{
+			using (GameHost host = Load("MV_Model_DS")) {
+				Assert.True(Shows("c001"));
+				TapGui(host, "Map");
+				TapGui(host, "map01");
+				host.Frames(2);
+				Assert.Equal(1, GameObject.Find("MapRoot").transform.childCount);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
 		[Fact]
 		public void PushDemoSetsAndCancelsTheLocalNotification()
 		{
