@@ -10,7 +10,7 @@ namespace Host
 {
 	/// <summary>
 	/// Boots the game as the engine would on launch and runs it frame by frame under the commands
-	/// frames, until, click, type, touch, load, scene, screen and quit. The program and the tests use it alike.
+	/// frames, until, click, type, gui, touch, load, scene, screen and quit. The program and the tests use it alike.
 	/// </summary>
 	public class GameHost : IDisposable
 	{
@@ -186,6 +186,9 @@ namespace Host
 				case "type":
 					Type(Arg(words, 1), words.Length > 2 ? words[2] : string.Empty);
 					break;
+				case "gui":
+					Gui(line.Trim().Substring(3).Trim());
+					break;
 				case "touch":
 					Engine.Tap(new Vector2(Engine.ScreenWidth / 2f, Engine.ScreenHeight / 2f));
 					Frames(2);
@@ -274,6 +277,21 @@ namespace Host
 			UICamera.Notify(go, "OnClick", null);
 		}
 
+		/// <summary>Taps the middle of the part on the screen of the control (not a label) the last GUI pass showed with the text, then runs two frames; false when none shows.</summary>
+		public bool Gui(string text)
+		{
+			foreach (GuiControl c in Engine.GuiShown) {
+				if (c.Text == text && c.Kind != "label") {
+					float x = (Mathf.Max(c.Screen.xMin, 0f) + Mathf.Min(c.Screen.xMax, UnityEngine.Screen.width)) / 2f;
+					Engine.Tap(new Vector2(x, UnityEngine.Screen.height - (c.Screen.y + c.Screen.height / 2f)));
+					Frames(2);
+					return true;
+				}
+			}
+			mOut.WriteLine("no GUI control " + text);
+			return false;
+		}
+
 		/// <summary>Sets the text of the input of the name or path and submits it.</summary>
 		public void Type(string name, string text)
 		{
@@ -332,7 +350,7 @@ namespace Host
 			}
 		}
 
-		/// <summary>The active UI in hierarchy order: each root's name, each visible label's text and each button's name.</summary>
+		/// <summary>The active UI in hierarchy order: each root's name, each visible label's text and each button's name; then each control the last GUI pass showed.</summary>
 		public static string Screen()
 		{
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -353,6 +371,9 @@ namespace Host
 						sb.Append("  button ").Append(go.name).Append('\n');
 					}
 				}
+			}
+			foreach (GuiControl c in Engine.GuiShown) {
+				sb.Append("  gui    ").Append(c.Kind).Append(' ').Append(c.Text.Replace("\n", "\\n")).Append('\n');
 			}
 			return sb.ToString();
 		}

@@ -26,14 +26,10 @@ namespace HostTests
 			return host;
 		}
 
-		/// <summary>Taps the control an OnGUI pass showed with the text, as a finger on the screen would.</summary>
+		/// <summary>The host's gui command: taps the control an OnGUI pass showed with the text.</summary>
 		static void TapGui(GameHost host, string text)
 		{
-			Assert.True(Engine.GuiShown.Any(g => g.Text == text && g.Kind != "label"), string.Join("\n", host.Exceptions));
-			GuiControl c = Engine.GuiShown.First(g => g.Text == text && g.Kind != "label");
-			float x = (Mathf.Max(c.Screen.xMin, 0f) + Mathf.Min(c.Screen.xMax, Screen.width)) / 2f; // on its part inside the screen
-			Engine.Tap(new Vector2(x, Screen.height - (c.Screen.y + c.Screen.height / 2f)));
-			host.Frames(2);
+			Assert.True(host.Gui(text), string.Join("\n", host.Exceptions));
 		}
 
 		static bool Shows(string text)
