@@ -607,8 +607,8 @@ public class UnitDetail : SingletonTemplate<UnitDetail>
 				// 進化ボタン
 				GameObject evoBtn = FTBSUtility.FindObject(that.mUIBtnGroup, "Evolve");
 				UISprite evoBtnBg = evoBtn.GetComponent<UISprite>();
-				UISprite evoBtnIcon = FTBSUtility.FindObject(evoBtn, "Evolve").GetComponent<UISprite>();
-				UILabelCustom evoBtnTxt = FTBSUtility.FindObject(evoBtn, "Label").GetComponent<UILabelCustom>();
+				UISprite evoBtnIcon = evoBtn.transform.FindChild("Evolve").GetComponent<UISprite>();
+				UILabelCustom evoBtnTxt = evoBtn.transform.FindChild("Label").GetComponent<UILabelCustom>();
 				
 				lockBtnClick = FTBSUtility.FindObject(that.mUIBtnGroup, "Evolve").GetComponent<UIButtonOnClick>();
 				bool enabledEvoBtn = true;
