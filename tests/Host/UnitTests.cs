@@ -165,5 +165,62 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>List, then the detail of the unit's icon.</summary>
+		static void OpenDetail(GameHost host, Unit unit)
+		{
+			host.Click("List");
+			host.Frames(30);
+			ClickIcon(host, unit.Uniqid);
+			host.Frames(60);
+		}
+
+		[Fact]
+		public void TheListSortsByTheChosenKeyAndOpensAUnitsDetail()
+		{
+			using (GameHost host = Units(SpareUnits)) {
+				host.Click("List");
+				host.Frames(30);
+				host.Click("Sort");
+				host.Frames(30);
+				Assert.Contains("button Sort_4", GameHost.Screen());
+				host.Click("Sort_4");
+				host.Click("CloseBtn");
+				host.Frames(30);
+				Assert.Equal(UnitScene.SortType.HP, GameSaveData.GetEtcSaveData().mUnitSortType);
+				int[] hps = UnitScene.Instance.GetUnitHaveInfo().Select(h => h.dat.HpValue).ToArray();
+				Assert.True(hps.SequenceEqual(hps.OrderBy(h => h)) || hps.SequenceEqual(hps.OrderByDescending(h => h)));
+				Assert.NotEqual(hps.OrderBy(h => h), Play.Player(host).Units.Select(u => UnitDataManager.CreateUnitData(u.UnitId).HpValue));
+				UnitDataManager.HaveInfo first = UnitScene.Instance.GetUnitHaveInfo()[0];
+				host.Click("0/Icon_1");
+				host.Frames(60);
+				Assert.Contains("label  " + first.dat.Name, GameHost.Screen());
+				Assert.Contains("MAXLv10", GameHost.Screen());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void TheDetailShowsTheUnitTogglesItsLockAndClearsItsNewMark()
+		{
+			using (GameHost host = Units(SpareUnits)) {
+				Unit mira = Spare(host, 100100002);
+				Assert.Equal(1, mira.IsNew);
+				OpenDetail(host, mira);
+				string screen = GameHost.Screen();
+				Assert.Contains("label  Mira", screen);
+				Assert.Contains("label  550", screen);
+				Assert.Contains("label  ★★★", screen);
+				host.Click("LockBtn");
+				host.Frames(5);
+				host.Click("UnitUI_Detail(Clone)/PageTitle/BackBtn");
+				host.Frames(100);
+				Assert.Contains("Unit List", GameHost.Screen());
+				Assert.Equal(1, mira.IsLocked);
+				Assert.Equal(0, mira.IsNew);
+				Assert.Equal(1, UnitDataManager.Instance.unit_info[mira.Uniqid].is_locked);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
