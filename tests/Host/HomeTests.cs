@@ -1,3 +1,4 @@
+using GameServer;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -33,6 +34,136 @@ namespace HostTests
 				host.Click("window/ptn2/button2");
 				Assert.True(host.Until("QuestScene", 1500));
 				Assert.False(Play.Player(host).IsBattle);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J12: the daily, login and comeback bonuses of the events the server runs, the comeback screen, the pick-a-box screen and the calendar, then home; each reward lands in the present box.</summary>
+		[Fact]
+		public void TheDayFirstLoginGivesTheBonusesOfTheRunningEvents()
+		{
+			using (GameHost host = Play.Returning()) {
+				foreach (uint id in new uint[] { 1001, 2001, 6001 }) {
+					host.Server.Game.Events.Add(new GameEvent { EventId = id, BeginTime = Game.Now - 3600, EndTime = Game.Now + 86400 });
+				}
+				Play.Player(host).LastSeen = Game.Now - 30 * 86400;
+				host.Click("title_bg_sprite");
+				Assert.True(host.Until("ComebackBonusUI(Clone)/OkBtn", 1500));
+				Assert.Contains("Welcome back! Day 1 of your comeback bonus.", GameHost.Screen());
+				host.Click("ComebackBonusUI(Clone)/OkBtn");
+				Assert.True(host.Until("LoginBonusBoxUI(Clone)/Box3/BoxSprite"));
+				Assert.Contains("1 days in a row", GameHost.Screen());
+				host.Click("LoginBonusBoxUI(Clone)/Box3/BoxSprite");
+				host.Click("LoginBonusBoxUI(Clone)/OkBtn");
+				Assert.True(host.Until("LoginBonusUI(Clone)/OkBtn"));
+				Assert.Contains("Here is today's login bonus!", GameHost.Screen());
+				Assert.Contains("Day 7", GameHost.Screen());
+				host.Click("LoginBonusUI(Clone)/OkBtn");
+				Assert.True(host.Until("QuestScene"));
+				Assert.Equal(new[] { "Daily bonus", "Login bonus", "Comeback bonus", "Login bonus box" }, Play.Player(host).Presents.ConvertAll(p => p.Subject));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J13: the entry chain's badges come from the server's state, the map shows its hubs as the quests open them, and a home button loads its scene.</summary>
+		[Fact]
+		public void HomeShowsTheHubsAndBadgesAndItsButtonsLoadTheirScenes()
+		{
+			using (GameHost host = Play.Returning()) {
+				host.Server.Game.GivePresents(Play.Player(host), 300002, "Gift");
+				host.Server.Game.GivePresents(Play.Player(host), 300003, "Gift");
+				Play.ToHome(host);
+				Assert.Equal("2", GameHost.Find("Button_present/NotifyNumber/Label").GetComponent<UILabel>().text);
+				Assert.Equal("4", GameHost.Find("Button_mission/NotifyNumber/Label").GetComponent<UILabel>().text);
+				Assert.Equal(QuestHubObject.STATE.UNLOCK, GameHost.Find("Hub_101").GetComponent<QuestHubObject>().GetState());
+				Assert.Equal(QuestHubObject.STATE.LOCK, GameHost.Find("Hub_103").GetComponent<QuestHubObject>().GetState());
+				Assert.Contains("Verdant Village", GameHost.Screen());
+				host.Click("Button_present");
+				host.Frames(60);
+				Assert.Equal("PresentScene", Application.loadedLevelName);
+			}
+		}
+
+		/// <summary>J14: the header shows the player's name, level, EXP to the next level, stamina with its recovery countdown and money; the leader
+		/// icon's long press opens the unit detail; a footer button loads its scene.</summary>
+		[Fact]
+		public void TheHeaderShowsThePlayerAndItsButtonsLeadOn()
+		{
+			using (GameHost host = Play.Returning()) {
+				Player p = Play.Player(host).Player;
+				(p.Money[Player.MONEY_FREE], p.Money[Player.MONEY_BILLING], p.Exp, p.Stamina, p.StaminaUpdateTime) = (1234, 56, 30, 12, Game.Now);
+				Play.ToHome(host);
+				string header = GameHost.Screen();
+				foreach (string shown in new[] { "Tester", "label  1\n", "label  50\n", "12/20", "1234", "56" }) {
+					Assert.Contains(shown, header);
+				}
+				string countdown = GameHost.Find("Label_kaihukumade_number").GetComponent<UILabel>().text;
+				Assert.Matches("^0[45]:[0-5][0-9]$", countdown);
+				host.Frames(90);
+				Assert.True(string.CompareOrdinal(GameHost.Find("Label_kaihukumade_number").GetComponent<UILabel>().text, countdown) < 0);
+				Assert.Empty(host.Exceptions);
+				host.Click("Button_Shop");
+				host.Frames(60);
+				Assert.Equal("ShopScene", Application.loadedLevelName);
+				GameObject icon = GameHost.Find("PlayerTopUI(Clone)/PlayerTopUI_bg_chara");
+				UICamera.Notify(icon, "OnPress", true);
+				host.Frames(20);
+				UICamera.Notify(icon, "OnPress", false);
+				Assert.True(host.Until("UnitDetail(Clone)"));
+			}
+		}
+
+		/// <summary>J18: the server's banners load their images through WWW and a click follows the banner's link; the information button opens the news list.</summary>
+		[Fact]
+		public void ABannerLeadsToItsSceneAndInformationOpensTheNews()
+		{
+			using (GameHost host = Play.Returning()) {
+				string image = host.ServerUrl + "/FtbsData/Android/AssetBundle/Banner/banner_gacha.png";
+				host.Server.Game.Banners.Add(new Banner { ImageUrl = image, LinkValue = "GACHA" });
+				Play.ToHome(host);
+				Assert.NotNull(QuestEventBannerManager.Instance.GetLoadedTexture(image));
+				host.Click("Button_information");
+				host.Frames(30);
+				Android.WebViewPlugin news = Android.WebViewPlugin.Open.FindLast(w => w.Visible);
+				Assert.StartsWith(host.ServerUrl + "/Information/list.html?userId=", news.Url);
+				host.Click("webview_close_btn");
+				host.Frames(30);
+				host.Click("QuestBannerRoot/ScrollView/0");
+				host.Frames(60);
+				Assert.Equal("GachaScene", Application.loadedLevelName);
+			}
+		}
+
+		/// <summary>J50: outside battle the game pings the server every 60 s while its clock runs on from the server's time; when the server
+		/// has ended the session, the ping's ERROR_NOTIFY shows the session timeout and OK goes back to the title.</summary>
+		[Fact]
+		public void TheMinutePingMeetsASessionTimeoutAndGoesBackToTheTitle()
+		{
+			using (GameHost host = Play.Home()) {
+				uint start = TimeManager.NowTime;
+				host.Server.Game.ExpireSessions();
+				Assert.True(host.Until("window/ptn1/button1", 1900));
+				Assert.InRange(TimeManager.NowTime - start, 30u, 60u);
+				Assert.Contains("Your session has expired.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				Assert.True(host.Until("TOUCH_SCREEN", 600));
+				Assert.Equal("TitleScene", Application.loadedLevelName);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J50: a request the server cannot answer brings the retry dialog; declining goes back to the title.</summary>
+		[Fact]
+		public void AnUnreachableServerOffersARetryAndNoGoesBackToTheTitle()
+		{
+			using (GameHost host = Play.Home()) {
+				host.Server.Stop();
+				host.Click("Button_Home");
+				Assert.True(host.Until("window/ptn2/button2", 900));
+				Assert.Contains("Could not reach the server.", GameHost.Screen());
+				host.Click("window/ptn2/button2");
+				Assert.True(host.Until("TOUCH_SCREEN", 600));
+				Assert.Equal("TitleScene", Application.loadedLevelName);
 				Assert.Empty(host.Exceptions);
 			}
 		}
