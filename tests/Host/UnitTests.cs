@@ -192,7 +192,7 @@ namespace HostTests
 				Assert.True(hps.SequenceEqual(hps.OrderBy(h => h)) || hps.SequenceEqual(hps.OrderByDescending(h => h)));
 				Assert.NotEqual(hps.OrderBy(h => h), Play.Player(host).Units.Select(u => UnitDataManager.CreateUnitData(u.UnitId).HpValue));
 				UnitDataManager.HaveInfo first = UnitScene.Instance.GetUnitHaveInfo()[0];
-				host.Click("0/Icon_1");
+				ClickIcon(host, first.inf.unit_uniqid);
 				host.Frames(60);
 				Assert.Contains("label  " + first.dat.Name, GameHost.Screen());
 				Assert.Contains("MAXLv10", GameHost.Screen());
