@@ -363,6 +363,7 @@ public class GachaUITop : MonoBehaviour {
         ScrollView srcView = FTBSUtility.FindObject(gameObject, "ScrollView").GetComponent<ScrollView>();
         // The scroll size is the number of relate groups, which equals the number of entries in
         // afterGachaList.
+        srcView.SetPrefab(FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/GachaUI/GachaUI_Top_ScrlItem.prefab", typeof(GameObject)) as GameObject);
         srcView.SetScrollView(relatelist.Count);
         // Re-applies the current index so a rebuilt list keeps the same banner in view.
         srcView.JumpIndex(srcView.CurrentIdx);
