@@ -163,6 +163,46 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>Types the code into the serial code page's field and sends it; waits for the game's answer.</summary>
+		static void SendSerialCode(GameHost host, string code)
+		{
+			Assert.True(host.Until("inputbg"));
+			host.Type("inputbg", code);
+			host.Click("EntryButton");
+			Assert.True(host.Until("window/ptn1/button1"));
+		}
+
+		[Fact]
+		public void ASerialCodeSendsItsRewardToThePresentBox()
+		{
+			using (GameHost host = Menu()) {
+				host.Server.Game.SerialCodes["SPRING2026"] = 300003;
+				host.Click("ItemSERIALCODE");
+				SendSerialCode(host, "SPRING2026");
+				Assert.Contains("Your reward has been sent to the present box.", GameHost.Screen());
+				GameServer.Present present = Play.Player(host).Presents.Single();
+				Assert.Equal((2, 200001ul, 2u), (present.Kind, present.Id, present.Amount));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void AnUnknownOrUsedSerialCodeShowsTheGamesMessage()
+		{
+			using (GameHost host = Menu(a => a.SerialCodesUsed.Add("SPRING2026"))) {
+				host.Server.Game.SerialCodes["SPRING2026"] = 300003;
+				host.Click("ItemSERIALCODE");
+				SendSerialCode(host, "NOSUCHCODE");
+				Assert.Contains("This serial code is not valid.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				host.Frames(10);
+				SendSerialCode(host, "SPRING2026");
+				Assert.Contains("This serial code has already been used.", GameHost.Screen());
+				Assert.Empty(Play.Player(host).Presents);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
 		[Fact]
 		public void TheStoryLogListsClearedQuestsStoriesAndReplaysOne()
 		{

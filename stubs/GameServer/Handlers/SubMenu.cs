@@ -5,6 +5,12 @@ using System.Linq;
 
 namespace GameServer
 {
+	public partial class Account
+	{
+		/// <summary>The serial codes this player has used.</summary>
+		public HashSet<string> SerialCodesUsed = new HashSet<string>();
+	}
+
 	public partial class Player
 	{
 		/// <summary>The stones of Money[MONEY_BILLING] that were bought (a deposit adds to it); the rest were given.</summary>
@@ -13,6 +19,11 @@ namespace GameServer
 
 	public partial class Game
 	{
+		public const int ERROR_SERIAL_CODE_ALREADY_USED = 69, ERROR_SERIAL_CODE_WRONG = 70;
+
+		/// <summary>The serial codes this server accepts, each with the cl_item_set it gives; none unless one is issued.</summary>
+		public readonly Dictionary<string, uint> SerialCodes = new Dictionary<string, uint>();
+
 		/// <summary>The stones split into bought and given; the bought ones are spent last.</summary>
 		[Rpc(12015)]
 		private void billing_get_point_details(Call c)
@@ -52,6 +63,24 @@ namespace GameServer
 		private void invite_get_invite_count(Call c)
 		{
 			c.Push(22003, new { invite_count = (uint)Accounts.Count(a => a.InvitedBy == c.Account) });
+			c.Result(0);
+		}
+
+		/// <summary>A known code not yet used by this player puts its item set into the present box.</summary>
+		[Rpc(20000)]
+		private void serial_code_get_reward(Call c)
+		{
+			string code = c.Str("serial_code") ?? string.Empty;
+			if (!SerialCodes.TryGetValue(code, out uint itemSetId)) {
+				c.Result(ERROR_SERIAL_CODE_WRONG);
+				return;
+			}
+			if (!c.Account.SerialCodesUsed.Add(code)) {
+				c.Result(ERROR_SERIAL_CODE_ALREADY_USED);
+				return;
+			}
+			GivePresents(c.Account, itemSetId, "Serial code");
+			c.Push(20002, new { item_set_id = itemSetId });
 			c.Result(0);
 		}
 	}
