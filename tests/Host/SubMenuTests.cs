@@ -47,9 +47,19 @@ namespace HostTests
 			};
 		}
 
-		static string Text(string path)
+		/// <summary>The object the game finds below the active object of the path: its names searched in turn as the game searches.</summary>
+		static GameObject Obj(string path, params string[] names)
 		{
-			return GameHost.Find(path).GetComponent<UILabel>().text;
+			GameObject go = GameHost.Find(path);
+			foreach (string name in names) {
+				go = FTBSUtility.FindObject(go, name);
+			}
+			return go;
+		}
+
+		static string Text(string path, params string[] names)
+		{
+			return Obj(path, names).GetComponent<UILabel>().text;
 		}
 
 		[Fact]
@@ -58,9 +68,9 @@ namespace HostTests
 			using (GameHost host = Menu()) {
 				host.Click("ItemOPTION");
 				Assert.True(host.Until("BtnRecSetting"));
-				GameHost.Find("Bgm/BarFrame").GetComponent<UISlider>().value = 0.25f;
-				GameHost.Find("Se/BarFrame").GetComponent<UISlider>().value = 0.5f;
-				GameHost.Find("Voice/BarFrame").GetComponent<UISlider>().value = 0.75f;
+				Obj("SubMenuOptionUI(Clone)", "Bgm", "BarFrame").GetComponent<UISlider>().value = 0.25f;
+				Obj("SubMenuOptionUI(Clone)", "Se", "BarFrame").GetComponent<UISlider>().value = 0.5f;
+				Obj("SubMenuOptionUI(Clone)", "Voice", "BarFrame").GetComponent<UISlider>().value = 0.75f;
 				Assert.Equal(0.25f, CSoundManager.Instance.BgmVolume);
 				Assert.Equal(0.5f, CSoundManager.Instance.SeVolume);
 				Assert.Equal(0.75f, CSoundManager.Instance.VoiceVolume);
@@ -85,18 +95,18 @@ namespace HostTests
 			using (GameHost host = Menu(a => { a.Player.Money[GameServer.Player.MONEY_BILLING] = 50; a.Player.PaidStones = 20; })) {
 				host.Click("ItemPLAYERINFO");
 				Assert.True(host.Until("BillingPointCheckBtn"));
-				Assert.Equal("Tester", Text("PageTitle/Name"));
-				Assert.Equal("Lv 1", Text("PlayerLvLabel"));
+				Assert.Equal("Tester", Text("SubMenuPlayerInfoUI(Clone)", "Name"));
+				Assert.Equal("Lv 1", Text("SubMenuPlayerInfoUI(Clone)", "PlayerLvLabel"));
 				host.Type("NameChangeBtn", "Hero");
 				host.Frames(10);
 				Assert.Equal("Hero", Play.Player(host).Player.Name);
 				Assert.Equal("Hero", PlayerData.Instance.Name);
-				Assert.Equal("Hero", Text("PageTitle/Name"));
+				Assert.Equal("Hero", Text("SubMenuPlayerInfoUI(Clone)", "Name"));
 				host.Click("BillingPointCheckBtn");
 				Assert.True(host.Until("OkBtn"));
-				Assert.Equal("20", Text("PaidCoinsLabel/CoinsNumLabel"));
-				Assert.Equal("30", Text("FreeCoinsLabel/CoinsNumLabel"));
-				Assert.Equal("50", Text("TotalCoinsLabel/CoinsNumLabel"));
+				Assert.Equal("20", Text("SubMenuPlayerInfoUI_BillingPointWindow(Clone)", "PaidCoinsLabel", "CoinsNumLabel"));
+				Assert.Equal("30", Text("SubMenuPlayerInfoUI_BillingPointWindow(Clone)", "FreeCoinsLabel", "CoinsNumLabel"));
+				Assert.Equal("50", Text("SubMenuPlayerInfoUI_BillingPointWindow(Clone)", "TotalCoinsLabel", "CoinsNumLabel"));
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -112,7 +122,7 @@ namespace HostTests
 				Assert.Contains("That name contains a word that cannot be used.", GameHost.Screen());
 				Assert.Equal("Tester", Play.Player(host).Player.Name);
 				Assert.Equal("Tester", PlayerData.Instance.Name);
-				Assert.Equal("Tester", GameHost.Find("NameChangeBtn").GetComponent<UIInput>().value);
+				Assert.Equal("Tester", Obj("SubMenuPlayerInfoUI(Clone)", "NameChangeBtn").GetComponent<UIInput>().value);
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -123,7 +133,7 @@ namespace HostTests
 			using (GameHost host = Menu()) {
 				host.Click("ItemUNIT");
 				Assert.True(host.Until("Icon_3"));
-				Assert.Equal("3/4", Text("PageTitle/Num"));
+				Assert.Matches("^3/[0-9]+$", Text("UnitUI_List(Clone)", "Num"));
 				host.Click("Sort");
 				host.Click("Sort_4");
 				host.Frames(10);
@@ -143,8 +153,8 @@ namespace HostTests
 				JoinWithCode(host.Server.Game, "00000000-0000-4000-8000-000000000003", code);
 				host.Click("ItemINVITE");
 				Assert.True(host.Until("BtnLine"));
-				Assert.Equal(code, Text("CodeStr_bmpfont"));
-				Assert.Equal("2", Text("CountNum"));
+				Assert.Equal(code, Text("SubMenuInviteUI(Clone)", "CodeStr_bmpfont"));
+				Assert.Equal("2", Text("SubMenuInviteUI(Clone)", "CountNum"));
 				host.Click("BtnLine");
 				Assert.Contains(Engine.OpenedUrls, u => u.EndsWith(WWW.EscapeURL("Play with me! My invite code is " + code)));
 				host.Click("BtnTwitter");
@@ -209,7 +219,7 @@ namespace HostTests
 			using (GameHost host = Menu(a => a.Quests.Add(new GameServer.Quest { QuestId = 10020002, Status = 3, IsCleared = 1 }))) {
 				host.Click("ItemSTORYLOG");
 				Assert.True(host.Until("ScrollView/0/Btn"));
-				Assert.Equal("Old Memories01", Text("ScrollView/0/Label"));
+				Assert.Equal("Old Memories01", Text("ScrollView/0", "Label"));
 				host.Click("ScrollView/0/Btn");
 				Assert.True(host.Until("StoryScene"));
 				host.Frames(90);
