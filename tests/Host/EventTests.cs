@@ -177,5 +177,43 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>J41: a fallen boss the player fought: the raid ranking lists the player's damage, the rank rewards show, and the boss's reward (its raid item) is received once.</summary>
+		[Fact]
+		public void RaidRankingAndAFallenBossReward()
+		{
+			using (GameHost host = Play.Returning()) {
+				Game game = host.Server.Game;
+				Account a = Play.Player(host);
+				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
+				RaidBoss boss = game.AppearRaidBoss(a, raid.EventId, 2);
+				foreach (Team t in a.Teams) {
+					t.Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
+				}
+				boss.Hp = 0;
+				boss.Joins[a] = (900, 2);
+				a.EventPoints[raid.EventId] = 900;
+				Play.ToHome(host);
+				host.Click("RaidEvent_0");
+				host.Click("RaidUI_BossList(Clone)/RankingBtn");
+				Assert.True(host.Until("CharaIconSmall"));
+				Assert.Equal(RaidScene.STATE.RANKING_LIST, RaidScene.Instance.GetState());
+				Assert.Contains("900", GameHost.Screen());
+				host.Click("BackBtn");
+				host.Click("RaidUI_BossList(Clone)/RewardBtn");
+				Assert.True(host.Until("NormBtn"));
+				Assert.Contains("Magic Stones x5", GameHost.Screen());
+				host.Click("BackBtn");
+				host.Click("RaidUI_BossList(Clone)/DefeatBtn");
+				host.Click("0");
+				Assert.True(host.Until("RaidUI_BossInfo(Clone)/RewardBtn"));
+				host.Click("RaidUI_BossInfo(Clone)/RewardBtn");
+				Assert.True(host.Until("OkBtn"));
+				Assert.Contains("Raid Tonic x1", GameHost.Screen());
+				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100007).Amount);
+				Assert.Contains(a, boss.Rewarded);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
