@@ -98,6 +98,7 @@ namespace GameServer
 				c.Push(UnitCode.UNIT_BOOK_INSERT_R, new { unit_id = book.ToArray() });
 			}
 			c.Push(GachaCode.GACHA_RESULT_R, new { unit_info = units.Select(u => u.Info).ToArray() });
+			TutorialStep(c, 4006);
 			c.Result(0);
 		}
 	}

@@ -95,6 +95,7 @@ namespace GameServer
 				a.Teams[t.idx].Units = t.units;
 			}
 			a.Player.MainTeamIdx = (uint)c.Num("main_team_idx");
+			TutorialStep(c, 4003);
 			c.Result(0);
 		}
 
@@ -155,6 +156,7 @@ namespace GameServer
 			a.Player.Money[Player.MONEY_FREE] -= money;
 			PushMoney(c, a.Player, Player.MONEY_FREE);
 			c.Push(UnitCode.UNIT_COMBINE_STRENGTH_SUCCESS_TYPE_R, new { success_type = success });
+			TutorialStep(c, 4002);
 			c.Result(0);
 		}
 
@@ -255,6 +257,7 @@ namespace GameServer
 					c.Push(UnitCode.UNIT_EQUIP_SLOT_UPDATE_R, new { unit_uniqid = unit.Uniqid.ToString(), equip = new[] { new { slot_idx = 0, item_uniqid = item.Uniqid.ToString(), item_id = item.ItemId } } });
 				}
 			}
+			TutorialStep(c, 4004);
 			c.Result(0);
 		}
 
