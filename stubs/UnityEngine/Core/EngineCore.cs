@@ -201,12 +201,21 @@ namespace UnityEngine.Hosting
 			return c;
 		}
 
-		/// <summary>A script on a placeholder refers to its missing prefabs (a public GameObject field named ...Prefab) as blank placeholder prefabs named after the field.</summary>
+		/// <summary>A script on a placeholder refers to its missing prefabs (a public GameObject field named ...Prefab) as blank placeholder prefabs named after the field;
+		/// a list's item prefab (itemPrefab) inside prefab X is X_ScrlItem where the game names that prefab's objects.</summary>
 		static void FillPrefabFields(Component c)
 		{
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
-				if (f.FieldType == typeof(GameObject) && f.Name.EndsWith("Prefab", StringComparison.Ordinal) && f.GetValue(c) == null) f.SetValue(c, MakePlaceholder(f.Name, false));
+				if (f.FieldType == typeof(GameObject) && f.Name.EndsWith("Prefab", StringComparison.Ordinal) && f.GetValue(c) == null) f.SetValue(c, MakePlaceholder(f.Name == "itemPrefab" ? ItemPrefabName(c.gameObject) : f.Name, false));
 			}
+		}
+
+		static string ItemPrefabName(GameObject go)
+		{
+			Transform t = go.transform;
+			while (t != null && t.gameObject.m_objNames == null) t = t.parent;
+			string prefab = t == null ? null : t.name.Replace("(Clone)", string.Empty) + "_ScrlItem";
+			return prefab != null && ObjNames(prefab) != null ? prefab : "itemPrefab";
 		}
 
 		internal static bool MayMakeComponent(Type type)
