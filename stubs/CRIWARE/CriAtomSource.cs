@@ -20,7 +20,7 @@ public class CriAtomSource : MonoBehaviour
 	private bool mPaused;
 
 	/// <summary>
-	/// Playing from Play until Stop; Error when the cue sheet was never added.
+	/// Playing from Play until Stop; Error when the cue sheet was never added or no cue is named.
 	/// </summary>
 	public Status status
 	{
@@ -29,7 +29,7 @@ public class CriAtomSource : MonoBehaviour
 
 	public void Play()
 	{
-		mStatus = CriAtom.HasCueSheet(cueSheet) ? Status.Playing : Status.Error;
+		mStatus = CriAtom.HasCueSheet(cueSheet) && !string.IsNullOrEmpty(cueName) ? Status.Playing : Status.Error;
 		mPaused = false;
 	}
 
