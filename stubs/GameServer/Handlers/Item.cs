@@ -90,7 +90,7 @@ namespace GameServer
 			c.Result(0);
 		}
 
-		/// <summary>Uses one of a usable item: its cl_item effect (column 9, value column 10) on stamina; already full answers 28 and keeps the item.</summary>
+		/// <summary>Uses one of a usable item: its cl_item effect (column 9, value column 10) on stamina or raid points; already full answers 28 or 29 and keeps the item.</summary>
 		[Rpc(7100)]
 		private void item_use(Call c)
 		{
@@ -111,6 +111,15 @@ namespace GameServer
 						return;
 					}
 					SetStamina(c, row[9] == "STAMINA_RECOVERY" ? Math.Min(max, stamina + value) : max);
+					break;
+				case "RAID_POINT_RECOVERY":
+				case "RAID_POINT_RECOVERY_MAX":
+					uint point = RaidPointNow(p);
+					if (point >= RAID_POINT_MAX) {
+						c.Result(ERROR_PLAYER_RAID_POINT_IS_MAX);
+						return;
+					}
+					SetRaidPoint(c, row[9] == "RAID_POINT_RECOVERY" ? Math.Min(RAID_POINT_MAX, point + value) : RAID_POINT_MAX);
 					break;
 				default:
 					c.Result(ERROR_GENERIC);
