@@ -254,5 +254,29 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>J35's restore at login: a purchase the store paid but the server never took (its trans id saved, its receipt cached) is deposited before the game starts.</summary>
+		[Fact]
+		public void ALeftOverPurchaseIsDepositedAtLogin()
+		{
+			using (GameHost host = Play.Returning()) {
+				Account a = Play.Player(host);
+				a.BirthYearMonth = "1990-01";
+				a.BillingTrans[7] = "stone_pack_006";
+				a.BillingPaid = true;
+				GameSaveData.GetBillingData().billing_trans_id = "7";
+				GameSaveData.SaveBillingData();
+				string key = (string)typeof(BillingLibrary.BillingAndroid).GetField("RECEIPT_KEY", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+				Talvorix.Application.Cache.ApplicationCache.Save(key, "{\"purchaseInfo\":\"{\\\"productId\\\":\\\"stone_pack_006\\\"}\",\"signature\":\"\"}");
+				host.Click("title_bg_sprite");
+				Assert.True(host.Until("window/ptn1/button1", 600));
+				Assert.Contains("An unfinished purchase has been completed.", GameHost.Screen());
+				Assert.Equal(6u, a.Player.Money[Player.MONEY_BILLING]);
+				Assert.Equal(string.Empty, GameSaveData.GetBillingData().billing_trans_id);
+				host.Click("window/ptn1/button1");
+				Assert.True(host.Until("QuestScene", 1500));
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
