@@ -86,6 +86,7 @@ public class PresentUIBase : MonoBehaviour
         mRecvPresentList = new List<ulong>();
 
         srcView = FTBSUtility.FindObject(gameObject, "ScrollView").GetComponent<ScrollView>();
+        srcView.SetPrefab((GameObject)FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/PresentUI/PresentUI_ScrlItem.prefab", typeof(GameObject)));
         srcView.SetActive(false);
     }
 

@@ -30,7 +30,7 @@ namespace GameServer
 		public object Info => new {
 			present_uniqid = Uniqid.ToString(), present_kind = Kind, present_id = Id.ToString(), present_amount = Amount,
 			message_subject = Subject, message_body = Body, sender_name = Sender, send_time = SendTime, is_read = IsRead,
-			present_unit = new object[0],
+			present_unit = Kind == 1 ? new object[] { new { unit_id = (uint)Id, level = 1, special_level = 1 } } : new object[0],
 		};
 	}
 

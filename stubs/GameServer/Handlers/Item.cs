@@ -38,21 +38,6 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>Adds an amount of a cl_item id: onto the stack of a MAX-stack item the player holds, else as a new item; pushes the change.</summary>
-		private void GiveItem(Call c, uint itemId, uint amount)
-		{
-			string[] row = Master.Row("cl_item", itemId);
-			Item item = row != null && row[4] == "MAX" ? c.Account.Items.FirstOrDefault(i => i.ItemId == itemId) : null;
-			if (item != null) {
-				item.Amount += amount;
-				c.Push(7010, new { item_uniqid = item.Uniqid.ToString(), amount = item.Amount });
-				return;
-			}
-			item = new Item { Uniqid = NewId(), ItemId = itemId, Amount = amount };
-			c.Account.Items.Add(item);
-			c.Push(7000, new { item_info = new[] { item.Info } });
-		}
-
 		private Item FindItem(Call c, string uniqid)
 		{
 			return c.Account.Items.FirstOrDefault(i => i.Uniqid.ToString() == uniqid);

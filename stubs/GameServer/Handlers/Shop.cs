@@ -143,7 +143,7 @@ namespace GameServer
 				return;
 			}
 			a.ItemShopBought[id] = bought + amount;
-			GiveItem(c, Master.U(set, 2), Master.U(set, 3) * amount);
+			EventGrant(c, "ITEM", Master.U(set, 2), Master.U(set, 3) * amount);
 			c.Result(0);
 		}
 
