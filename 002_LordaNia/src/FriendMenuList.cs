@@ -30,6 +30,7 @@ public class FriendMenuList : MonoBehaviour
 		);
 		this.mBackBtn = this.gameObject.FindObject("BackBtn").GetComponent<UIButtonOnClick>();
 		this.mScrlView = this.gameObject.FindObject("ScrollView").GetComponent<ScrollView>();
+		this.mScrlView.SetPrefab((GameObject)FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/FriendUI/FriendUI_ScrlItem.prefab", typeof(GameObject)));
 		this.mMenuSlideObj = this.gameObject.FindObject("Scroll").AddComponent<SlideFadeObject>();
 		this.mFriendNumLabel = this.gameObject.FindObject("FriendNum").GetComponent<UILabelCustom>();
 

@@ -91,6 +91,7 @@ public class FriendMenuSerch : MonoBehaviour
 		mScrollObj = FTBSUtility.FindObject(gameObject, "Scroll");
 		mScrollSlideObj = mScrollObj.AddComponent<SlideFadeObject>();
 		mScrlView = FTBSUtility.FindObject(gameObject, "ScrollView").GetComponent<ScrollView>();
+		mScrlView.SetPrefab((GameObject)FTBSUtility.getResource("AssetBundleData/Scene/Home/Prefab/UI/FriendUI/FriendUI_ScrlItem.prefab", typeof(GameObject)));
 
 		mMenuSlideObj = FTBSUtility.FindObject(gameObject, "MenuItem").AddComponent<SlideFadeObject>();
 		mRecommendBtn = FTBSUtility.FindObject(mMenuSlideObj.gameObject, "RecommendBtn").GetComponent<UIButtonOnClick>();

@@ -11,6 +11,23 @@ namespace HostTests
 	[Collection("Engine")]
 	public class SocialTests
 	{
+		/// <summary>Another player on the server, made through its own functions: a session, an account and a named player with a starter unit.</summary>
+		internal static Account Other(GameHost host, string name)
+		{
+			Game game = host.Server.Game;
+			string uuid = Guid.NewGuid().ToString(), cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+			Call(game, 201, new { auth = new { uuid, device_type = 2, invite_code = (string)null } }, cookie);
+			Call(game, 5000, new { name, initial_unit_id = 2 }, cookie);
+			return game.FindAccount(uuid);
+		}
+
+		static Game.Reply Call(Game game, int rpc, object param, string cookie)
+		{
+			return game.Handle(new System.Collections.Generic.Dictionary<string, string> {
+				{ "rpc", rpc.ToString() }, { "param", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(System.Text.Json.JsonSerializer.Serialize(param))) },
+			}, cookie);
+		}
+
 		/// <summary>The home screen with presents in the box (an item set first), then the present box.</summary>
 		static GameHost Presents(Action<Account> prepare, params Present[] presents)
 		{
@@ -83,6 +100,108 @@ namespace HostTests
 				Assert.Equal(new ulong[] { 8002, 8003 }, a.Presents.Select(p => p.Uniqid));
 				Assert.Equal(9999u, a.Items.Single().Amount);
 				Assert.DoesNotContain("Potions for you", GameHost.Screen());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The home screen with other players: Aria a friend, Bram asking to be one, Cleo a stranger; then the friend menu.</summary>
+		static GameHost Friends(out Account me, out Account aria, out Account bram, out Account cleo)
+		{
+			GameHost host = ItemShopTests.Home(a => { });
+			me = Play.Player(host);
+			aria = Other(host, "Aria");
+			bram = Other(host, "Bram");
+			cleo = Other(host, "Cleo");
+			me.Friends[aria] = Game.FRIEND_FRIEND;
+			aria.Friends[me] = Game.FRIEND_FRIEND;
+			me.Friends[bram] = Game.FRIEND_RECEIVE;
+			bram.Friends[me] = Game.FRIEND_REQUEST;
+			host.Click("Button_Community");
+			host.Until("ItemFriendList");
+			return host;
+		}
+
+		/// <summary>J38: the friend list; a favorite can't be removed until unmarked, then the friend is removed.</summary>
+		[Fact]
+		public void FriendsAreMarkedFavoriteAndRemoved()
+		{
+			using (GameHost host = Friends(out Account me, out Account aria, out Account bram, out Account cleo)) {
+				host.Click("ItemFriendList");
+				Assert.True(host.Until("FavoriteBtn"));
+				Assert.Contains("Aria", GameHost.Screen());
+				host.Click("FavoriteBtn");
+				host.Frames(10);
+				Assert.Contains(aria, me.FavoriteFriends);
+				host.Click("DeleteBtn");
+				host.Frames(10);
+				Assert.Null(GameHost.Find("window/ptn2/button1"));
+				host.Click("FavoriteBtn");
+				host.Frames(10);
+				Assert.Empty(me.FavoriteFriends);
+				host.Click("DeleteBtn");
+				Assert.True(host.Until("window/ptn2/button1"));
+				Assert.Contains("Remove this player from your friends?", GameHost.Screen());
+				host.Click("window/ptn2/button1");
+				host.Frames(30);
+				Assert.False(me.Friends.ContainsKey(aria));
+				Assert.False(aria.Friends.ContainsKey(me));
+				Assert.DoesNotContain("Aria", GameHost.Screen());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J38: a request received is accepted; one that came later is rejected.</summary>
+		[Fact]
+		public void RequestsReceivedAreAcceptedOrRejected()
+		{
+			using (GameHost host = Friends(out Account me, out Account aria, out Account bram, out Account cleo)) {
+				me.Friends[cleo] = Game.FRIEND_RECEIVE;
+				cleo.Friends[me] = Game.FRIEND_REQUEST;
+				host.Click("ItemFrendRequest");
+				Assert.True(host.Until("FriendRequest/RequestBtn"));
+				Assert.Contains("Bram", GameHost.Screen());
+				host.Click("FriendRequest/RequestBtn");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("You are now friends.", GameHost.Screen());
+				Assert.Equal(Game.FRIEND_FRIEND, me.Friends[bram]);
+				Assert.Equal(Game.FRIEND_FRIEND, bram.Friends[me]);
+				host.Click("window/ptn1/button1");
+				host.Click("FriendRequest/RequestRejectBtn");
+				host.Frames(30);
+				Assert.False(me.Friends.ContainsKey(cleo));
+				Assert.False(cleo.Friends.ContainsKey(me));
+				Assert.DoesNotContain("Cleo", GameHost.Screen());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J38: the recommended players, a request sent to one; a name nobody has shows the game's message; a search by ID finds the player.</summary>
+		[Fact]
+		public void SearchesFindPlayersAndARequestIsSent()
+		{
+			using (GameHost host = Friends(out Account me, out Account aria, out Account bram, out Account cleo)) {
+				host.Click("ItemFriendSerch");
+				host.Click("RecommendBtn");
+				Assert.True(host.Until("FriendSerch/RequestBtn"));
+				Assert.Contains("Cleo", GameHost.Screen());
+				Assert.DoesNotContain("Aria", GameHost.Screen());
+				host.Click("FriendSerch/RequestBtn");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("Your friend request has been sent.", GameHost.Screen());
+				Assert.Equal(Game.FRIEND_REQUEST, me.Friends[cleo]);
+				Assert.Equal(Game.FRIEND_RECEIVE, cleo.Friends[me]);
+				host.Click("window/ptn1/button1");
+				host.Click("NameBtn");
+				host.Type("Input", "Zed");
+				host.Click("SerchBtn");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("No player with that name was found.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				host.Click("IdBtn");
+				host.Type("Input", aria.Player.PlayerId);
+				host.Click("SerchBtn");
+				host.Frames(30);
+				Assert.Contains("Aria", GameHost.Screen());
 				Assert.Empty(host.Exceptions);
 			}
 		}
