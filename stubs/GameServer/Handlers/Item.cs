@@ -38,21 +38,6 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>Adds an amount of a cl_item id: onto the stack of a MAX-stack item the player holds, else as a new item; pushes the change.</summary>
-		private void GiveItem(Call c, uint itemId, uint amount)
-		{
-			string[] row = Master.Row("cl_item", itemId);
-			Item item = row != null && row[4] == "MAX" ? c.Account.Items.FirstOrDefault(i => i.ItemId == itemId) : null;
-			if (item != null) {
-				item.Amount += amount;
-				c.Push(7010, new { item_uniqid = item.Uniqid.ToString(), amount = item.Amount });
-				return;
-			}
-			item = new Item { Uniqid = NewId(), ItemId = itemId, Amount = amount };
-			c.Account.Items.Add(item);
-			c.Push(7000, new { item_info = new[] { item.Info } });
-		}
-
 		private Item FindItem(Call c, string uniqid)
 		{
 			return c.Account.Items.FirstOrDefault(i => i.Uniqid.ToString() == uniqid);
@@ -90,7 +75,7 @@ namespace GameServer
 			c.Result(0);
 		}
 
-		/// <summary>Uses one of a usable item: its cl_item effect (column 9, value column 10) on stamina; already full answers 28 and keeps the item.</summary>
+		/// <summary>Uses one of a usable item: its cl_item effect (column 9, value column 10) on stamina or raid points; already full answers 28 or 29 and keeps the item.</summary>
 		[Rpc(7100)]
 		private void item_use(Call c)
 		{
@@ -111,6 +96,15 @@ namespace GameServer
 						return;
 					}
 					SetStamina(c, row[9] == "STAMINA_RECOVERY" ? Math.Min(max, stamina + value) : max);
+					break;
+				case "RAID_POINT_RECOVERY":
+				case "RAID_POINT_RECOVERY_MAX":
+					uint point = RaidPointNow(p);
+					if (point >= RAID_POINT_MAX) {
+						c.Result(ERROR_PLAYER_RAID_POINT_IS_MAX);
+						return;
+					}
+					SetRaidPoint(c, row[9] == "RAID_POINT_RECOVERY" ? Math.Min(RAID_POINT_MAX, point + value) : RAID_POINT_MAX);
 					break;
 				default:
 					c.Result(ERROR_GENERIC);
