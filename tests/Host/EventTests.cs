@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.Linq;
 using GameServer;
 using Host;
 using UnityEngine;
+using UnityEngine.Hosting;
 using Xunit;
 
 namespace HostTests
@@ -10,9 +12,9 @@ namespace HostTests
 	[Collection("Engine")]
 	public class EventTests
 	{
-		/// <summary>J42: the week's top, its ranking and rewards, the team select with no magic points (refilled for stones), then the battle's start; a week that ends meanwhile shows the game's message.</summary>
+		/// <summary>J42: the week's top, its ranking and rewards, the team select with no magic points (refilled for stones), then the battle, its result (score, high score) and home; a week that ends meanwhile shows the game's message.</summary>
 		[Fact]
-		public void MpfWeekRankingRewardsMagicPointsAndBattleStart()
+		public void MpfWeekRankingRewardsMagicPointsBattleAndResult()
 		{
 			using (GameHost host = Play.Returning()) {
 				Game game = host.Server.Game;
@@ -58,13 +60,21 @@ namespace HostTests
 				Assert.True(host.Until("LoadingScene"));
 				Assert.Equal(4u, a.MagicPoint);
 				Assert.True(MPFManager.Instance.IsMPF);
+				Fight(host);
+				Assert.Equal("MPFResultScene", Application.loadedLevelName);
+				Assert.True(host.Until("OkBtn"));
+				Assert.False(a.IsBattle);
+				Assert.Equal(1200u, week.HighScores[a]);
+				host.Frames(120);
+				host.Click("OkBtn");
+				Assert.True(host.Until("QuestScene", 900));
 				Assert.Empty(host.Exceptions);
 			}
 		}
 
-		/// <summary>J41: the boss list, the boss's info and joiners, the team select with no raid points (refilled for stones), then the battle's start; points spent elsewhere meanwhile (result 15) show the game's message.</summary>
+		/// <summary>J41: the boss list, the boss's info and joiners, the team select with no raid points (refilled for stones), then the battle, whose damage fells the boss on the server; points spent elsewhere meanwhile (result 15) show the game's message.</summary>
 		[Fact]
-		public void RaidBossListInfoRaidPointsAndBattleStart()
+		public void RaidBossListInfoRaidPointsAndBattle()
 		{
 			using (GameHost host = Play.Returning()) {
 				Game game = host.Server.Game;
@@ -108,6 +118,11 @@ namespace HostTests
 				Assert.True(host.Until("LoadingScene"));
 				Assert.Equal(5u, a.Player.RaidPoint);
 				Assert.True(RaidManager.Instance.IsRaidBoss);
+				Fight(host);
+				Assert.Equal(0u, boss.Hp);
+				Assert.Equal((900u, 1u), boss.Joins[a]);
+				Assert.Equal(900, a.EventPoints[raid.EventId]);
+				Assert.True(host.Until("QuestScene", 900));
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -214,6 +229,52 @@ namespace HostTests
 				Assert.Contains(a, boss.Rewarded);
 				Assert.Empty(host.Exceptions);
 			}
+		}
+
+		/// <summary>Plays the battle as a user would until its scene is left: in each player turn a finger slides over the longest chain
+		/// of linkable gems (the team's element first); the win or loss screen is tapped. The UI camera is set up as the battle scene has it.</summary>
+		static void Fight(GameHost host)
+		{
+			host.Until("BattleScene", 600);
+			for (int i = 0; i < 900 && BattleSceneManager.Instance.GetState() != BattleSceneManager.BATTLE_STATE.CHARA_PART; i++) {
+				host.Frames(1);
+			}
+			LacrymaManager board = Object.FindObjectOfType<LacrymaManager>();
+			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
+			cam.orthographic = true;
+			cam.orthographicSize = Screen.height / 2f;
+			for (int f = 0; f < 40000 && Application.loadedLevelName == "BattleScene"; f++) {
+				BattleSceneManager bsm = BattleSceneManager.Instance;
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART && f % 10 == 0) {
+					List<LacrymaObject> chain = new List<LacrymaObject>();
+					foreach (LacrymaObject first in board.LacrymaList.Where(Usable).OrderBy(g => bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == g.GetLacrymaType().ToString()) ? 0 : 1)) {
+						List<LacrymaObject> c = new List<LacrymaObject> { first };
+						for (LacrymaObject next = first; next != null; ) {
+							next = board.LacrymaList.FirstOrDefault(g => Usable(g) && !c.Contains(g) && board.IsLinkPossLacryma(g, c[c.Count - 1]));
+							if (next != null) {
+								c.Add(next);
+							}
+						}
+						if (chain.Count == 0 || c.Count > 2 && c.Count > chain.Count) {
+							chain = c;
+						}
+					}
+					Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
+					foreach (LacrymaObject g in chain) {
+						host.Frames(1);
+						Engine.Move(cam.WorldToScreenPoint(g.transform.position));
+					}
+					Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
+				} else if (bsm != null && f % 30 == 0 && (bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN || bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_LOSE)) {
+					host.Run("touch");
+				}
+				host.Frames(1);
+			}
+		}
+
+		static bool Usable(LacrymaObject g)
+		{
+			return !g.IsBreak && !g.IsDel && g.IsTouchActive;
 		}
 	}
 }
