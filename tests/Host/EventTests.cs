@@ -64,7 +64,9 @@ namespace HostTests
 				Assert.Equal("MPFResultScene", Application.loadedLevelName);
 				Assert.True(host.Until("OkBtn"));
 				Assert.False(a.IsBattle);
-				Assert.Equal(1200u, week.HighScores[a]);
+				Assert.True(week.HighScores[a] > 1200);
+				Assert.Equal(1, BattleInfoManager.Instance.MpfBattleResultInfo.is_update_high_score);
+				Assert.Contains(week.HighScores[a].ToString(), GameHost.Screen());
 				host.Frames(120);
 				host.Click("OkBtn");
 				Assert.True(host.Until("QuestScene", 900));
@@ -245,7 +247,7 @@ namespace HostTests
 			cam.orthographicSize = Screen.height / 2f;
 			for (int f = 0; f < 40000 && Application.loadedLevelName == "BattleScene"; f++) {
 				BattleSceneManager bsm = BattleSceneManager.Instance;
-				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART && f % 10 == 0) {
+				if (bsm != null && (bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART || bsm.GetState() == BattleSceneManager.BATTLE_STATE.LACRYMA_PART) && f % 10 == 0 && board.LacrymaList.Any(Usable)) {
 					List<LacrymaObject> chain = new List<LacrymaObject>();
 					foreach (LacrymaObject first in board.LacrymaList.Where(Usable).OrderBy(g => bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == g.GetLacrymaType().ToString()) ? 0 : 1)) {
 						List<LacrymaObject> c = new List<LacrymaObject> { first };
