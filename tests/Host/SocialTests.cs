@@ -205,5 +205,33 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>J39: the mission board with progress and rewards; the quest mission reached is cleared and its reward given.</summary>
+		[Fact]
+		public void TheMissionBoardShowsProgressAndClaimsAReachedMission()
+		{
+			using (GameHost host = ItemShopTests.Home(a => {
+				a.Quests[0].IsCleared = 1;
+				a.Quests.Add(new Quest { QuestId = 10010002, Status = 3, IsCleared = 1 });
+				a.Quests.Add(new Quest { QuestId = 10010003, Status = 3, IsCleared = 1 });
+			})) {
+				host.Click("Button_mission");
+				Assert.True(host.Until("Mission0/MissionLabel"));
+				host.Frames(10);
+				string screen = GameHost.Screen();
+				Assert.Contains("Clear 3 quests", screen);
+				Assert.Contains("3/3 quests", screen);
+				Assert.Contains("Stamina Potion x1", screen);
+				Assert.Contains("0/30 enemies", screen);
+				Account a = Play.Player(host);
+				Assert.Equal(3, a.Missions.Count);
+				Assert.Equal(Game.MISSION_CLEAR, a.Missions.Single(m => m.MissionId == 1).Status);
+				Assert.Equal(1, a.Missions.Count(m => m.Status == Game.MISSION_CLEAR));
+				Assert.Equal(Game.MISSION_CLEAR, MissionManager.Instance.mission_info[1].status);
+				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100001).Amount);
+				Assert.NotNull(GameHost.Find("Mission0/ClearBase"));
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }

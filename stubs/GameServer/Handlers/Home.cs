@@ -1,4 +1,4 @@
-// Stands in for the game's server: the home screen's entry chain (present amount, friend requests, banners, missions, quest rates, commissions).
+// Stands in for the game's server: the home screen's entry chain (present amount, friend requests, banners, quest rates, commissions; missions in Mission.cs).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -70,21 +70,6 @@ namespace GameServer
 		private void event_banner_get_list(Call c)
 		{
 			c.Push(14010, new { event_banner_info = Banners.Select(b => new { image_url = b.ImageUrl, link_value = b.LinkValue }).ToArray() });
-			c.Result(0);
-		}
-
-		/// <summary>Every mission of cl_mission the player does not hold yet occurs.</summary>
-		[Rpc(13100)]
-		private void mission_check(Call c)
-		{
-			foreach (string[] row in Master.Rows("cl_mission")) {
-				uint id = Master.U(row, 0);
-				if (!c.Account.Missions.Any(m => m.MissionId == id)) {
-					var mission = new Mission { MissionId = id, OccurDate = System.DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") };
-					c.Account.Missions.Add(mission);
-					c.Push(13000, new { mission_info = mission.Info });
-				}
-			}
 			c.Result(0);
 		}
 
