@@ -22,6 +22,7 @@ public class AchievementReceivedInFull : MonoBehaviour
     public void InitScrollItem()
     {
         ScrollView scrollView = FTBSUtility.FindObject(this.gameObject, "ScrollView").GetComponent<ScrollView>();
+        scrollView.SetPrefab((GameObject)FTBSUtility.getResource(PrefabPathName.AchievementUI_ScrlItem_ReceivedInFull, typeof(GameObject)));
         // The list is sized by the claimed count read now, so this must run again whenever an
         // entry moves into the claimed list.
         scrollView.SetScrollView(AchievementRecvData.Instance.mCommissionInfoComplete.Count);

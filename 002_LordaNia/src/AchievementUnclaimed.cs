@@ -36,6 +36,7 @@ public class AchievementUnclaimed : MonoBehaviour
     public void InitScrollItem()
     {
         ScrollView scrollView = FTBSUtility.FindObject(this.gameObject, "ScrollView").GetComponent<ScrollView>();
+        scrollView.SetPrefab((GameObject)FTBSUtility.getResource(PrefabPathName.AchievementUI_ScrlItem_Unclaimed, typeof(GameObject)));
         scrollView.SetScrollView(AchievementRecvData.Instance.mCommissionInfoIncomplete.Count);
 
         //ScrollItemの分だけ行う

@@ -158,6 +158,11 @@ namespace UnityEngine
 			Component c = FindComponent(type);
 			if (c == null && m_placeholder && !m_destroyed && EngineCore.MayMakeComponent(type)) {
 				c = AddComponent(type);
+				// On an inactive object it has awoken too: the prefab was made active, with its scripts, before code hid the object.
+				if (c is MonoBehaviour sleeper && !sleeper.m_awoken && m_inScene) {
+					sleeper.m_awoken = true;
+					EngineCore.Call(sleeper, "Awake");
+				}
 				if (c is MonoBehaviour mb && mb.m_enabledState && !mb.m_started && (m_madeFrame < Time.frameCount || !EngineCore.s_inFrame)) {
 					mb.m_started = true;
 					EngineCore.Call(mb, "Start");
