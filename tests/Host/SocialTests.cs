@@ -233,5 +233,27 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>J40: the unclaimed achievements with their progress; the one reached is claimed (its item set's coins) and moves to the received list.</summary>
+		[Fact]
+		public void AReachedAchievementIsClaimedAndMovesToTheReceivedList()
+		{
+			using (GameHost host = ItemShopTests.Home(a => a.Quests.Add(new Quest { QuestId = 10010003, Status = 3, IsCleared = 1 }))) {
+				host.Click("Button_achievement");
+				Assert.True(host.Until("RecieveBtn"));
+				string screen = GameHost.Screen();
+				Assert.Contains("Clear the first chapter", screen);
+				Assert.Contains("3/10", screen);
+				host.Click("RecieveBtn");
+				host.Frames(30);
+				Account a = Play.Player(host);
+				Assert.Contains(1u, a.CommissionsReceived);
+				Assert.Equal(1000u, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(1000u, PlayerData.Instance.MoneyType1);
+				Assert.Single(AchievementRecvData.Instance.mCommissionInfoComplete);
+				Assert.Equal(2, AchievementRecvData.Instance.mCommissionInfoIncomplete.Count);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stands in for the game's server: mission progress and claiming (a reached mission is cleared and its cl_mission_reward given).
+// Stands in for the game's server: missions (the board, progress, claiming) and the achievements' reward claim.
 using System.Linq;
 
 namespace GameServer
@@ -50,6 +50,21 @@ namespace GameServer
 					}
 				}
 			}
+		}
+
+		/// <summary>Claims an achievement (cl_commission) whose count is reached, once: its item set is given. The client moves it to the received list itself.</summary>
+		[Rpc(24010)]
+		private void commission_reward_receive(Call c)
+		{
+			uint id = (uint)c.Num("commission_id");
+			object info = CommissionList(c.Account).FirstOrDefault(o => ((dynamic)o).commission_id == id);
+			string[] row = Master.Row("cl_commission", id);
+			if (info == null || ((dynamic)info).status != 1 || !c.Account.CommissionsReceived.Add(id)) {
+				c.Result(ERROR_GENERIC);
+				return;
+			}
+			EventGrantItemSet(c, Master.U(row, 5));
+			c.Result(0);
 		}
 	}
 }
