@@ -12,25 +12,24 @@ namespace HostTests
 	public class DebugSceneTests
 	{
 		/// <summary>Boots, goes through the title's download (the masters and the sound sheets load) up to the new-game question, then loads the scene.</summary>
-		static GameHost Load(string scene)
+		static GameHost Load(string scene, System.Action<GameObject> setup = null, StringWriter output = null)
 		{
-			GameHost host = new GameHost(output: new StringWriter());
+			GameHost host = new GameHost(output: output ?? new StringWriter());
 			host.Boot();
 			Assert.True(host.Until("TOUCH_SCREEN"));
 			host.Click("title_bg_sprite");
 			host.Click("agreement_btn");
 			Assert.True(host.Until("window/ptn2/button1"));
 			host.Run("load " + scene);
+			setup?.Invoke(GameHost.Find(scene)); // what the scene file sets on its scripts
 			host.Frames(2);
 			return host;
 		}
 
-		/// <summary>Taps the control an OnGUI pass showed with the text, as a finger on the screen would.</summary>
+		/// <summary>The host's gui command: taps the control an OnGUI pass showed with the text.</summary>
 		static void TapGui(GameHost host, string text)
 		{
-			GuiControl c = Engine.GuiShown.First(g => g.Text == text && g.Kind != "label");
-			Engine.Tap(new Vector2(c.Screen.x + c.Screen.width / 2f, Screen.height - (c.Screen.y + c.Screen.height / 2f)));
-			host.Frames(2);
+			Assert.True(host.Gui(text), string.Join("\n", host.Exceptions));
 		}
 
 		static bool Shows(string text)
@@ -77,6 +76,166 @@ namespace HostTests
 				Assert.All(bundles, b => Assert.StartsWith(host.ServerUrl + "/FtbsData/Android/AssetBundle/Jp/Android/AssetBundleData/", b.mUrl));
 				Assert.All(bundles, b => Assert.NotNull(b.mAssetBundle));
 				Assert.Equal("LogoScene", Application.loadedLevelName);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void UITestViewerPagesThroughItsTexturesByTapping()
+		{
+			using (GameHost host = Load("UITestViewer", root => root.GetComponent<UITestViewer>().texNames = new[] { "a", "b", "c" })) {
+				Assert.Equal(("a", "1/3"), (Label("Label_TexName").text, Label("Label_Page").text));
+				host.Run("touch");
+				Assert.Equal(("c", "3/3"), (Label("Label_TexName").text, Label("Label_Page").text));
+				host.Run("touch");
+				Assert.Equal(("b", "2/3"), (Label("Label_TexName").text, Label("Label_Page").text));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void LWFTestListsTheAnimationsOfItsListAndPlaysTheOneTicked()
+		{
+			using (GameHost host = Load("LWFTest", root => root.GetComponent<LWFTest>().skin = new GUISkin())) {
+				host.Frames(2);
+				LwfObjectWrap lwf = GameObject.Find("LwfRoot").transform.FindChild("DramevioLogo").GetComponent<LwfObjectWrap>();
+				Assert.False(lwf.gameObject.activeSelf);
+				TapGui(host, "DramevioLogo");
+				Assert.True(lwf.gameObject.activeSelf);
+				Assert.True(lwf.isPlaying());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The small OnGUI demos, one after another: PlayerPrefs and the native cache, the billing bridge (the store's
+		/// stand-in answers unpaid), NGUI's byte count, iTween's link.</summary>
+		[Fact]
+		public void TheGuiDemosSaveLoadBillCountAndLink()
+		{
+			StringWriter log = new StringWriter();
+			using (GameHost host = Load("ApplicationCacheDemo", output: log)) {
+				TapGui(host, "Player Prefs Save");
+				TapGui(host, "Player Prefs Load");
+				TapGui(host, "User Defaults Save");
+				TapGui(host, "User Defaults Load");
+				host.Frames(2);
+				Assert.True(Shows("player prefs save"));
+				Assert.True(Shows("user defaults save"), string.Join("|", Engine.GuiShown.Select(g => g.Text)));
+
+				host.Run("load BridgeBillingDemo");
+				host.Frames(2);
+				TapGui(host, "Get Detail");
+				TapGui(host, "Billing test billing_1");
+				host.Frames(5);
+				Assert.Contains("[Log] success", log.ToString());
+
+				host.Run("load UIInputTest");
+				host.Frames(2);
+				TapGui(host, "TestDa");
+				Assert.True(Shows("15")); // five wide characters count two each
+
+				host.Run("load SampleInfo");
+				host.Frames(2);
+				TapGui(host, "http://itween.pixelplacement.com");
+				Assert.Equal("http://itween.pixelplacement.com", Engine.OpenedUrls.Last());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The demos without a GUI: EffectTest's arrow keys, the iTween samples, the frame-rate label and overlay, the web view demo.</summary>
+		[Fact]
+		public void TheOtherDemosPlayEffectsTweenAndShowTheFrameRate()
+		{
+			using (GameHost host = Load("EffectTest")) {
+				Engine.PressKey(KeyCode.LeftArrow);
+				Engine.PressKey(KeyCode.DownArrow);
+				host.Frames(3);
+				Transform effects = EffectManager.Instance.transform;
+				Assert.NotNull(effects.FindChild("1"));
+				Assert.NotNull(effects.FindChild("4"));
+
+				GameObject cube = new GameObject("cube");
+				cube.AddComponent<MoveSample>();
+				cube.AddComponent<RotateSample>();
+				FPSLabelObject fps = cube.AddComponent<FPSLabelObject>();
+				fps.SetFpsLabel(Vector3.zero);
+				FramerateCheckScript check = cube.AddComponent<FramerateCheckScript>();
+				check.guiDisible = true;
+				cube.AddComponent<WebViewDemo>();
+				host.Frames(15);
+				Assert.NotEqual(0f, cube.transform.position.x);
+				Assert.NotEqual(Quaternion.identity, cube.transform.rotation);
+				Assert.Equal(30f, float.Parse(cube.transform.FindChild("FPSLabel").GetComponent<UILabelCustom>().text), 3);
+				Assert.True(Shows("Framerate:" + Application.targetFrameRate));
+				TapGui(host, "表示");
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The debug console, opened through AppManager.InitDebugConsole: its window, an enemy inspector whose + turns the
+		/// enemy faster, the inspector's close and the console's.</summary>
+		[Fact]
+		public void TheDebugConsoleShowsItsWindowAndAnEnemyInspector()
+		{
+			using (GameHost host = Load("DebugSceneDestroyCheck")) {
+				AppManager.Instance.SendMessage("InitDebugConsole");
+				DebugAsset.Enemy enemy = new GameObject("Slime").AddComponent<DebugAsset.Enemy>();
+				GameObject inspector = DebugAsset.DebugConsole.Instance.Add("DebugAsset.EnemyWindow", "Slime window");
+				inspector.GetComponent<DebugAsset.EnemyWindow>().RefObject = enemy.gameObject;
+				host.Frames(2);
+				Assert.Equal(new[] { "FTBSDebugWindow", "Slime" }, Engine.GuiShown.Where(g => g.Kind == "window").Select(g => g.Text));
+				Assert.True(Shows("Velocity"));
+				TapGui(host, "+");
+				Assert.Equal(3, enemy.RotateVelocity);
+				TapGui(host, "×");
+				host.Frames(1);
+				Assert.Empty(Engine.GuiShown.Where(g => g.Kind == "window"));
+				Assert.NotNull(enemy.gameObject);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The AI check: an enemy id typed in, its AI entries loaded from cl_enemy_ai, Check picks the entry a battle would.</summary>
+		[Fact]
+		public void BattleAiTestSceneLoadsAnEnemysAiAndChecksWhichEntryTriggers()
+		{
+			using (GameHost host = Load("BattleAiTestScene")) {
+				TapGui(host, "50000");
+				Engine.TypeText("\b\b\b\b\b1");
+				host.Frames(1);
+				TapGui(host, "Load Enemy AI");
+				TapGui(host, "Check");
+				Assert.True(Shows("Ai Id : 1"));
+				Assert.True(Shows("Trigger : HP_DOWN_RATE : Value : 100"));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The map scroll test: its camera and map under MoveRoot start the scroll, zoom and map helpers (a drag's scroll
+		/// needs an orthographic map camera, which the blank scene's camera is not).</summary>
+		[Fact]
+		public void QuaviroTestSceneStartsItsMapCamera()
+		{
+			using (GameHost host = Load("QuaviroTestScene")) {
+				Camera camera = TestCamera.getMapCamera();
+				Assert.Same(GameHost.Find("QuaviroTestScene/MoveRoot/Camera").GetComponent<Camera>(), camera);
+				Assert.NotNull(TestCamera.getMap());
+				Assert.NotNull(TestCamera.getScroll());
+				Assert.NotNull(TestCamera.getZoom());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The model viewer: its list files load into its menus; the map menu places the chosen map.</summary>
+		[Fact]
+		public void TheModelViewerListsItsFilesAndPlacesTheChosenMap()
+		{
+			using (GameHost host = Load("MV_Model_DS")) {
+				Assert.True(Shows("c001"));
+				TapGui(host, "Map");
+				TapGui(host, "map01");
+				host.Frames(2);
+				Assert.Equal(1, GameObject.Find("MapRoot").transform.childCount);
 				Assert.Empty(host.Exceptions);
 			}
 		}
