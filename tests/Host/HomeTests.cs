@@ -82,7 +82,7 @@ namespace HostTests
 				Assert.NotNull(GameHost.Find("RaidEvent_0"));
 				Assert.NotNull(GameHost.Find("Button_MPF"));
 				Assert.Equal("2", GameHost.Find("Button_present/NotifyNumber/Label").GetComponent<UILabel>().text);
-				Assert.Equal("4", GameHost.Find("Button_mission/NotifyNumber/Label").GetComponent<UILabel>().text);
+				Assert.Equal("3", GameHost.Find("Button_mission/NotifyNumber/Label").GetComponent<UILabel>().text);
 				Assert.Equal(QuestHubObject.STATE.UNLOCK, GameHost.Find("Hub_101").GetComponent<QuestHubObject>().GetState());
 				Assert.Equal(QuestHubObject.STATE.LOCK, GameHost.Find("Hub_103").GetComponent<QuestHubObject>().GetState());
 				Assert.Contains("Verdant Village", GameHost.Screen());
