@@ -4,6 +4,8 @@
 public static class EvolveUI_ListObjName
 {
 	public const string MainRoot = "MainRoot";	// MainRoot
+	public const string Sort = "Sort";	// Sort
+	public const string Label = "Label";	// Label
 	public const string ScrollPanelBase = "ScrollPanelBase";	// ScrollPanelBase
 	public const string ScrollBar = "ScrollBar";	// ScrollBar
 	public const string Slider = "Slider";	// Slider

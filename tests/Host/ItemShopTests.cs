@@ -78,7 +78,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J32: the magic book and evolve lists, then selling the sword for its price.</summary>
+		/// <summary>J32: the magic book list, the evolve materials and the event materials' list, then selling the sword for its price.</summary>
 		[Fact]
 		public void TheListsShowTheItemsAndSellingPaysTheirPrice()
 		{
@@ -90,6 +90,8 @@ namespace HostTests
 				host.Click("ItemButton3");
 				host.Frames(20);
 				Assert.Contains("Spirit Crystal", GameHost.Screen());
+				host.Click("btn2");
+				Assert.True(host.Until("btn1"));
 				host.Click("BackBtn");
 				host.Click("ItemButton4");
 				host.Click("Icon_1");
