@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.Linq;
 using GameServer;
 using Host;
 using UnityEngine;
+using UnityEngine.Hosting;
 using Xunit;
 
 namespace HostTests
@@ -10,9 +12,9 @@ namespace HostTests
 	[Collection("Engine")]
 	public class EventTests
 	{
-		/// <summary>J42: the week's top, its ranking and rewards, the team select with no magic points (refilled for stones), then the battle's start; a week that ends meanwhile shows the game's message.</summary>
+		/// <summary>J42: the week's top, its ranking and rewards, the team select with no magic points (refilled for stones), then the battle, its result (score, high score) and home; a week that ends meanwhile shows the game's message.</summary>
 		[Fact]
-		public void MpfWeekRankingRewardsMagicPointsAndBattleStart()
+		public void MpfWeekRankingRewardsMagicPointsBattleAndResult()
 		{
 			using (GameHost host = Play.Returning()) {
 				Game game = host.Server.Game;
@@ -58,13 +60,21 @@ namespace HostTests
 				Assert.True(host.Until("LoadingScene"));
 				Assert.Equal(4u, a.MagicPoint);
 				Assert.True(MPFManager.Instance.IsMPF);
+				Fight(host);
+				Assert.Equal("MPFResultScene", Application.loadedLevelName);
+				Assert.True(host.Until("OkBtn"));
+				Assert.False(a.IsBattle);
+				Assert.Equal(1200u, week.HighScores[a]);
+				host.Frames(120);
+				host.Click("OkBtn");
+				Assert.True(host.Until("QuestScene", 900));
 				Assert.Empty(host.Exceptions);
 			}
 		}
 
-		/// <summary>J41: the boss list, the boss's info and joiners, the team select with no raid points (refilled for stones), then the battle's start; points spent elsewhere meanwhile (result 15) show the game's message.</summary>
+		/// <summary>J41: the boss list, the boss's info and joiners, the team select with no raid points (refilled for stones), then the battle, whose damage fells the boss on the server; points spent elsewhere meanwhile (result 15) show the game's message.</summary>
 		[Fact]
-		public void RaidBossListInfoRaidPointsAndBattleStart()
+		public void RaidBossListInfoRaidPointsAndBattle()
 		{
 			using (GameHost host = Play.Returning()) {
 				Game game = host.Server.Game;
@@ -108,6 +118,11 @@ namespace HostTests
 				Assert.True(host.Until("LoadingScene"));
 				Assert.Equal(5u, a.Player.RaidPoint);
 				Assert.True(RaidManager.Instance.IsRaidBoss);
+				Fight(host);
+				Assert.Equal(0u, boss.Hp);
+				Assert.Equal((900u, 1u), boss.Joins[a]);
+				Assert.Equal(900, a.EventPoints[raid.EventId]);
+				Assert.True(host.Until("QuestScene", 900));
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -147,6 +162,119 @@ namespace HostTests
 				Assert.Contains("Stamps: 2", GameHost.Screen());
 				Assert.Empty(host.Exceptions);
 			}
+		}
+
+		/// <summary>J16: the collection event's ranking lists the player's points, its rewards list the rank prizes, and a reached milestone's reward is claimed.</summary>
+		[Fact]
+		public void EventRankingAndAchievementReward()
+		{
+			using (GameHost host = Play.Returning()) {
+				Account a = Play.Player(host);
+				host.Server.Game.ScheduleEvent("COLLECTION");
+				a.EventPoints[5001] = 600;
+				Play.ToHome(host);
+				host.Click("Hub_109/Hub");
+				host.Click("0");
+				host.Click("MenuItemTop/RankingBtn");
+				Assert.True(host.Until("CharaIconSmall"));
+				Assert.Equal(QuestScene.QUEST_STATE.RANKING_LIST, QuestScene.Instance.GetQuestState());
+				Assert.Contains("600", GameHost.Screen());
+				host.Click("BackBtn");
+				host.Click("MenuItemTop/RewardBtn");
+				Assert.True(host.Until("NormBtn"));
+				Assert.Contains("Magic Stones x5", GameHost.Screen());
+				host.Click("NormBtn");
+				host.Click("RecvBtn");
+				host.Click("OkBtn");
+				host.Frames(30);
+				Assert.Equal(1000u, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(new double[] { 100 }, a.EventAchievementsReceived[5001]);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J41: a fallen boss the player fought: the raid ranking lists the player's damage, the rank rewards show, and the boss's reward (its raid item) is received once.</summary>
+		[Fact]
+		public void RaidRankingAndAFallenBossReward()
+		{
+			using (GameHost host = Play.Returning()) {
+				Game game = host.Server.Game;
+				Account a = Play.Player(host);
+				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
+				RaidBoss boss = game.AppearRaidBoss(a, raid.EventId, 2);
+				foreach (Team t in a.Teams) {
+					t.Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
+				}
+				boss.Hp = 0;
+				boss.Joins[a] = (900, 2);
+				a.EventPoints[raid.EventId] = 900;
+				Play.ToHome(host);
+				host.Click("RaidEvent_0");
+				host.Click("RaidUI_BossList(Clone)/RankingBtn");
+				Assert.True(host.Until("CharaIconSmall"));
+				Assert.Equal(RaidScene.STATE.RANKING_LIST, RaidScene.Instance.GetState());
+				Assert.Contains("900", GameHost.Screen());
+				host.Click("BackBtn");
+				host.Click("RaidUI_BossList(Clone)/RewardBtn");
+				Assert.True(host.Until("NormBtn"));
+				Assert.Contains("Magic Stones x5", GameHost.Screen());
+				host.Click("BackBtn");
+				host.Click("RaidUI_BossList(Clone)/DefeatBtn");
+				host.Click("0");
+				Assert.True(host.Until("RaidUI_BossInfo(Clone)/RewardBtn"));
+				host.Click("RaidUI_BossInfo(Clone)/RewardBtn");
+				Assert.True(host.Until("OkBtn"));
+				Assert.Contains("Raid Tonic x1", GameHost.Screen());
+				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100007).Amount);
+				Assert.Contains(a, boss.Rewarded);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>Plays the battle as a user would until its scene is left: in each player turn a finger slides over the longest chain
+		/// of linkable gems (the team's element first); the win or loss screen is tapped. The UI camera is set up as the battle scene has it.</summary>
+		static void Fight(GameHost host)
+		{
+			host.Until("BattleScene", 600);
+			for (int i = 0; i < 900 && BattleSceneManager.Instance.GetState() != BattleSceneManager.BATTLE_STATE.CHARA_PART; i++) {
+				host.Frames(1);
+			}
+			LacrymaManager board = Object.FindObjectOfType<LacrymaManager>();
+			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
+			cam.orthographic = true;
+			cam.orthographicSize = Screen.height / 2f;
+			for (int f = 0; f < 40000 && Application.loadedLevelName == "BattleScene"; f++) {
+				BattleSceneManager bsm = BattleSceneManager.Instance;
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART && f % 10 == 0) {
+					List<LacrymaObject> chain = new List<LacrymaObject>();
+					foreach (LacrymaObject first in board.LacrymaList.Where(Usable).OrderBy(g => bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == g.GetLacrymaType().ToString()) ? 0 : 1)) {
+						List<LacrymaObject> c = new List<LacrymaObject> { first };
+						for (LacrymaObject next = first; next != null; ) {
+							next = board.LacrymaList.FirstOrDefault(g => Usable(g) && !c.Contains(g) && board.IsLinkPossLacryma(g, c[c.Count - 1]));
+							if (next != null) {
+								c.Add(next);
+							}
+						}
+						if (chain.Count == 0 || c.Count > 2 && c.Count > chain.Count) {
+							chain = c;
+						}
+					}
+					Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
+					foreach (LacrymaObject g in chain) {
+						host.Frames(1);
+						Engine.Move(cam.WorldToScreenPoint(g.transform.position));
+					}
+					Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
+				} else if (bsm != null && f % 30 == 0 && (bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN || bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_LOSE)) {
+					host.Run("touch");
+				}
+				host.Frames(1);
+			}
+		}
+
+		static bool Usable(LacrymaObject g)
+		{
+			return !g.IsBreak && !g.IsDel && g.IsTouchActive;
 		}
 	}
 }
