@@ -20,7 +20,7 @@ public class CriAtomSource : MonoBehaviour
 	private bool mPaused;
 
 	/// <summary>
-	/// Playing from Play until Stop; Error when the cue sheet was never added or no cue is named.
+	/// Playing from Play until Stop; Error when the cue sheet was never added or the cue has no name (no sheet holds one).
 	/// </summary>
 	public Status status
 	{
