@@ -23,6 +23,16 @@ namespace HostTests
 			return GameHost.Screen().Contains(text);
 		}
 
+		/// <summary>Taps until the screen shows the text (a guide's message waits for a tap once it is written out).</summary>
+		static bool TapUntilText(GameHost host, string text)
+		{
+			for (int i = 0; i < 30 && !GameHost.Screen().Contains(text); i++) {
+				host.Run("touch");
+				host.Frames(10);
+			}
+			return GameHost.Screen().Contains(text);
+		}
+
 		/// <summary>Taps until the scene is loaded (the story waits for a tap after each line).</summary>
 		static bool TapUntilScene(GameHost host, string scene)
 		{
@@ -63,7 +73,7 @@ namespace HostTests
 		}
 
 		[Fact]
-		public void ANewPlayerChoosesAStarterAndIsGuidedToTheFirstQuest()
+		public void ANewPlayerChoosesAStarterAndIsGuidedIntoTheFirstBattle()
 		{
 			using (GameHost host = new GameHost(output: new StringWriter())) {
 				host.Boot();
@@ -77,9 +87,39 @@ namespace HostTests
 				Assert.Equal("Hero", a.Player.Name);
 				Assert.Equal(100100004u, Game.LeaderOf(a).UnitId);
 				Assert.True(UntilText(host, "Welcome to Lordania!"));
-				Assert.True(TutorialManager.Instance.IsTutorial);
 				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT1, TutorialManager.Instance.GetState());
-				Assert.Equal("1", TutorialEventManager.Instance.current_script_id);
+				Assert.True(TapUntilText(host, "Tap the village to travel there."));
+				// A button outside the step stays locked.
+				host.Click("Button_menu");
+				host.Frames(30);
+				Assert.Equal("QuestScene", Application.loadedLevelName);
+				Assert.Equal(TutorialManager.TUTORIAL_FLAG.HOME, TutorialManager.Instance.tutorial_flag);
+
+				host.Click("Hub_101/Hub");
+				Assert.True(UntilText(host, "Choose the area to explore."));
+				host.Click("QuestUI_SectionBtn_1");
+				Assert.True(UntilText(host, "Pick the quest \"The Journey Begins\"."));
+				host.Click("Btn");
+				// The tutorial's helper is the server's guide.
+				Assert.True(UntilText(host, "A guide offers to fight beside you."));
+				Assert.Contains("label  Guide", GameHost.Screen());
+				host.Click("0");
+				Assert.True(UntilText(host, "Your team is ready. Set out!"));
+				host.Click("Btn");
+				Assert.True(host.Until("BattleScene", 1500));
+				Assert.True(UntilText(host, "The crystals below are your power."));
+				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_BATTLE_1_1, TutorialManager.Instance.GetState());
+				Assert.Equal("2", TutorialEventManager.Instance.current_script_id);
+				// The board is the fixed layout of tutorial_lacryma_1_1.xml, and no crystal takes a touch while the guide speaks.
+				Assert.Equal(TutorialManager.Instance.TutorialBattleLacrymaDataLoad().Select(d => d.mType),
+					LacrymaManager.Instance.LacrymaList.Select(l => l.GetLacrymaType()));
+				Assert.False(LacrymaManager.Instance.IsTutorialTouchLacryma);
+				for (int i = 0; i < 10 && !LacrymaManager.Instance.IsTutorialTouchLacryma; i++) {
+					host.Run("touch");
+					host.Frames(10);
+				}
+				Assert.True(LacrymaManager.Instance.IsTutorialTouchLacryma);
+				Assert.NotNull(a.Play);
 				Assert.Empty(host.Exceptions);
 			}
 		}
