@@ -124,37 +124,92 @@ namespace HostTests
 			}
 		}
 
-		[Fact]
-		public void ARestartAfterTheFirstQuestResumesAtTheSecond()
+		/// <summary>A new player "Hero" made through the game on a host of the given server and save folder, who then closes the game;
+		/// gives the server's account.</summary>
+		static Account NewPlayer(string url, Server server, string save)
+		{
+			using (GameHost host = new GameHost(serverUrl: url, saveFolder: save, output: new StringWriter())) {
+				host.Boot();
+				ToStarterChoice(host);
+				ChooseDorn(host);
+				Assert.True(UntilText(host, "Welcome to Lordania!"));
+				Assert.Empty(host.Exceptions);
+			}
+			return server.Game.Accounts.Single(x => x.Player.Name == "Hero");
+		}
+
+		/// <summary>Starts the game again on the same server and save folder and logs in from the title.</summary>
+		static GameHost Restart(string url, string save)
+		{
+			GameHost host = new GameHost(serverUrl: url, saveFolder: save, output: new StringWriter());
+			host.Boot();
+			Assert.True(host.Until("TOUCH_SCREEN"));
+			host.Click("title_bg_sprite");
+			Assert.True(host.Until("QuestScene", 1500));
+			return host;
+		}
+
+		/// <summary>Runs the body with a server of its own and a save folder kept across restarts.</summary>
+		static void WithServer(Action<string, Server, string> body)
 		{
 			Server server = new Server();
 			string url = server.Start(0, Engine.DataFolder);
 			string save = Path.Combine(Path.GetTempPath(), "lordania-tutorial-" + Guid.NewGuid().ToString("N"));
 			try {
-				using (GameHost host = new GameHost(serverUrl: url, saveFolder: save, output: new StringWriter())) {
-					host.Boot();
-					ToStarterChoice(host);
-					ChooseDorn(host);
-					Assert.True(UntilText(host, "Welcome to Lordania!"));
-					Assert.Empty(host.Exceptions);
-				}
-				// The first quest is cleared (quest_clear sets its step flag), then the game is closed and started again.
-				Account a = server.Game.Accounts.Single(x => x.Player.Name == "Hero");
+				body(url, server, save);
+			} finally {
+				server.Stop();
+				Directory.Delete(save, true);
+			}
+		}
+
+		[Fact]
+		public void ARestartAfterTheFirstQuestResumesAtTheSecond()
+		{
+			WithServer((url, server, save) => {
+				Account a = NewPlayer(url, server, save);
+				// The first quest is cleared (quest_clear sets its step flag), then the game is started again.
 				a.Player.Flags.Add(4000);
-				using (GameHost host = new GameHost(serverUrl: url, saveFolder: save, output: new StringWriter())) {
-					host.Boot();
-					Assert.True(host.Until("TOUCH_SCREEN"));
-					host.Click("title_bg_sprite");
-					Assert.True(host.Until("QuestScene", 1500));
+				using (GameHost host = Restart(url, save)) {
 					Assert.True(UntilText(host, "Well fought! The road leads on into the forest."));
 					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT2, TutorialManager.Instance.GetState());
 					Assert.Equal("5", TutorialEventManager.Instance.current_script_id);
 					Assert.Empty(host.Exceptions);
 				}
-			} finally {
-				server.Stop();
-				Directory.Delete(save, true);
-			}
+			});
+		}
+
+		[Fact]
+		public void TheLastStepDrawsTheTutorialGachaAndEndsAtHome()
+		{
+			WithServer((url, server, save) => {
+				Account a = NewPlayer(url, server, save);
+				// Every step up to the third quest is done, and the quests gave the stones of one premium draw.
+				foreach (uint flag in new uint[] { 4000, 4001, 4002, 4003, 4004, 4005 }) {
+					a.Player.Flags.Add(flag);
+				}
+				a.Player.Money[Player.MONEY_BILLING] = 5;
+				using (GameHost host = Restart(url, save)) {
+					Assert.True(UntilText(host, "the summoning gate is open to you"));
+					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_GACHA, TutorialManager.Instance.GetState());
+					host.Click("Button_Gatya");
+					Assert.True(UntilText(host, "Choose the gacha."));
+					// Only the single premium draw is offered.
+					host.Click("TwoButton1");
+					host.Frames(30);
+					host.Click("BtnYes");
+					// The draw's direction opens its door on a tap.
+					Assert.True(TapUntilText(host, "A new ally has joined you!"));
+					Assert.Equal(2, a.Units.Count);
+					Assert.Contains(4006u, a.Player.Flags);
+					Assert.Contains(4010u, a.Player.Flags);
+					Assert.True(TapUntilScene(host, "QuestScene"));
+					Assert.False(TutorialManager.Instance.IsTutorial);
+					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_END, TutorialManager.Instance.GetState());
+					Assert.True(UIButtonOnClick.IsTutorialAllActive);
+					Assert.Empty(host.Exceptions);
+				}
+			});
 		}
 	}
 }
