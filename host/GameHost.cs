@@ -20,6 +20,7 @@ namespace Host
 			{ "BattleScene", new[] { "BattleSceneManager" } },
 			{ "FriendScene", new[] { "FriendMenuScene" } },
 			{ "StoryScene", new[] { "StoryScene", "StoryEventScript" } },
+			{ "StoryCheckScene", new[] { "StoryScene", "StoryEventScript", "StoryCheckScene" } },
 			{ "CreatePlayerScene", new[] { "CreatePlayerSceneManager" } },
 		};
 
@@ -277,14 +278,14 @@ namespace Host
 			UICamera.Notify(go, "OnClick", null);
 		}
 
-		/// <summary>Taps the middle of the part on the screen of the control (not a label) the last GUI pass showed with the text, then runs two frames; false when none shows.</summary>
+		/// <summary>Taps the middle of the part on the screen of the control (not a label) the last GUI pass showed with the text, then runs three frames; false when none shows.</summary>
 		public bool Gui(string text)
 		{
 			foreach (GuiControl c in Engine.GuiShown) {
 				if (c.Text == text && c.Kind != "label") {
 					float x = (Mathf.Max(c.Screen.xMin, 0f) + Mathf.Min(c.Screen.xMax, UnityEngine.Screen.width)) / 2f;
 					Engine.Tap(new Vector2(x, UnityEngine.Screen.height - (c.Screen.y + c.Screen.height / 2f)));
-					Frames(2);
+					Frames(3); // the press, the release and a pass that shows what the tap changed
 					return true;
 				}
 			}
@@ -292,11 +293,16 @@ namespace Host
 			return false;
 		}
 
-		/// <summary>Sets the text of the input of the name or path and submits it.</summary>
+		/// <summary>Sets the text of the input of the name or path and submits it; or retypes the GUI field showing the name.</summary>
 		public void Type(string name, string text)
 		{
 			GameObject go = Find(name);
 			UIInput input = go == null ? null : Own<UIInput>(go);
+			if (input == null && Gui(name)) { // a GUI field showing that text: erase it and type the new one
+				Engine.TypeText(new string('\b', name.Length) + text);
+				Frames(1);
+				return;
+			}
 			if (input == null) {
 				mOut.WriteLine("no active input " + name);
 				return;

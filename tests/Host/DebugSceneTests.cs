@@ -200,13 +200,47 @@ namespace HostTests
 		public void BattleAiTestSceneLoadsAnEnemysAiAndChecksWhichEntryTriggers()
 		{
 			using (GameHost host = Load("BattleAiTestScene")) {
-				TapGui(host, "50000");
-				Engine.TypeText("\b\b\b\b\b1");
-				host.Frames(1);
+				host.Run("type 50000 1");
 				TapGui(host, "Load Enemy AI");
 				TapGui(host, "Check");
 				Assert.True(Shows("Ai Id : 1"));
 				Assert.True(Shows("Trigger : HP_DOWN_RATE : Value : 100"));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The skill check: a unit loaded by its id, its leader skill triggered by Leader and Check raises its HP by the
+		/// skill's effect; unticked, the next Check takes the effect off again.</summary>
+		[Fact]
+		public void BattleUnitSkillTestSceneChecksWhichSkillsTriggerAndAppliesTheirEffects()
+		{
+			using (GameHost host = Load("BattleUnitSkillTestScene")) {
+				host.Run("type 50000 100100004");
+				host.Run("gui Load Unit");
+				Assert.True(Shows("Name : Dorn"));
+				host.Run("gui Leader");
+				host.Run("gui Check");
+				Assert.True(Shows("Skill Effect Type : HP_RATE"));
+				Assert.True(Shows("Hp : 770"));
+				host.Run("gui Leader");
+				host.Run("gui Check");
+				Assert.False(Shows("Hp : 770"));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The story check: the story scene with the check script plays the story of the id set on it and, with log on,
+		/// lists each command it ran; at the end it stays in the scene.</summary>
+		[Fact]
+		public void StoryCheckScenePlaysTheChosenStoryAndLogsItsCommands()
+		{
+			using (GameHost host = Load("StoryCheckScene", root => (root.GetComponent<StoryCheckScene>().storyID, root.GetComponent<StoryCheckScene>().log) = (1002000201, true))) {
+				host.Frames(90);
+				Assert.Contains("The village was quiet the night we left.", GameHost.Screen());
+				host.Run("touch");
+				host.Frames(60);
+				Assert.Equal("StoryCheckScene", Application.loadedLevelName);
+				Assert.True(Shows("StoryFadeOut,Black,0.5\nStoryText,Aren,The village was quiet the night we left.\nStoryInputWait\nStoryFadeIn,Black,0.5\nEnd\n"));
 				Assert.Empty(host.Exceptions);
 			}
 		}
