@@ -260,15 +260,24 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>The model viewer: its list files load into its menus; the map menu places the chosen map.</summary>
+		/// <summary>The model viewer: its list files load into its menus; the chosen model comes with its motion menu, whose
+		/// button plays that motion on the model and, with CameraMove ticked, moves the model camera along the motion's camera
+		/// path; the effect menu plays the chosen effect and the map menu places the chosen map.</summary>
 		[Fact]
-		public void TheModelViewerListsItsFilesAndPlacesTheChosenMap()
+		public void TheModelViewerShowsTheChosenModelMotionCameraEffectAndMap()
 		{
-			using (GameHost host = Load("MV_Model_DS")) {
-				Assert.True(Shows("c001"));
-				TapGui(host, "Map");
-				TapGui(host, "map01");
-				host.Frames(2);
+			using (GameHost host = Load("MV_Model_DS", root => new GameObject("ModelControl").AddComponent<ModelViewer.ModelControl>().loadPathList = new string[0])) {
+				host.Run("gui c001");
+				Animator model = GameObject.Find("c001(Clone)").GetComponent<Animator>();
+				host.Run("gui CameraMove");
+				host.Run("gui 1");
+				Assert.True(model.GetCurrentAnimatorStateInfo(0).IsName("1"));
+				Assert.False(GameObject.Find("ModelCamera").GetComponent<ModelViewer.CameraControl>().enabled);
+				host.Run("gui Effect");
+				host.Run("gui 2"); // its load takes a frame or two, and a blank effect has no part to play, so it ends in its first frame
+				Assert.Contains(Enumerable.Range(0, 3), _ => { host.Frames(1); return EffectManager.Instance.transform.FindChild("2") != null; });
+				host.Run("gui Map");
+				host.Run("gui map01");
 				Assert.Equal(1, GameObject.Find("MapRoot").transform.childCount);
 				Assert.Empty(host.Exceptions);
 			}
