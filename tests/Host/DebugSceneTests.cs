@@ -262,7 +262,7 @@ namespace HostTests
 
 		/// <summary>The model viewer: its list files load into its menus; the chosen model comes with its motion menu, whose
 		/// button plays that motion on the model and, with CameraMove ticked, moves the model camera along the motion's camera
-		/// path; the effect menu plays the chosen effect and the map menu places the chosen map.</summary>
+		/// path; the effect menu plays the chosen effect. The map viewer places the chosen map; the bundle viewer loads its model.</summary>
 		[Fact]
 		public void TheModelViewerShowsTheChosenModelMotionCameraEffectAndMap()
 		{
@@ -276,9 +276,16 @@ namespace HostTests
 				host.Run("gui Effect");
 				host.Run("gui 2"); // its load takes a frame or two, and a blank effect has no part to play, so it ends in its first frame
 				Assert.Contains(Enumerable.Range(0, 3), _ => { host.Frames(1); return EffectManager.Instance.transform.FindChild("2") != null; });
+				Assert.Empty(host.Exceptions);
+
+				host.Run("load MV_Model_PL2");
+				host.Frames(2);
 				host.Run("gui Map");
 				host.Run("gui map01");
-				Assert.Equal(1, GameObject.Find("MapRoot").transform.childCount);
+				Assert.Equal("map01(Clone)", GameObject.Find("MapRoot").transform.GetChild(0).name);
+
+				host.Run("load MV_Model_DS2"); // the bundle list, then the model it names
+				Assert.True(host.Until("natsu00(Clone)", 30));
 				Assert.Empty(host.Exceptions);
 			}
 		}
