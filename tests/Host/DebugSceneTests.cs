@@ -85,10 +85,17 @@ namespace HostTests
 		{
 			using (GameHost host = Load("UITestViewer", root => root.GetComponent<UITestViewer>().texNames = new[] { "a", "b", "c" })) {
 				Assert.Equal(("a", "1/3"), (Label("Label_TexName").text, Label("Label_Page").text));
-				host.Run("touch");
-				Assert.Equal(("c", "3/3"), (Label("Label_TexName").text, Label("Label_Page").text));
-				host.Run("touch");
+				Engine.Tap(new Vector2(400, 700)); // above the middle: the right half pages forward, the left back
+				host.Frames(2);
 				Assert.Equal(("b", "2/3"), (Label("Label_TexName").text, Label("Label_Page").text));
+				Engine.Tap(new Vector2(100, 700));
+				host.Frames(2);
+				Engine.Tap(new Vector2(100, 700));
+				host.Frames(2);
+				Assert.Equal(("c", "3/3"), (Label("Label_TexName").text, Label("Label_Page").text));
+				Engine.Tap(new Vector2(100, 200)); // below it, the name goes
+				host.Frames(2);
+				Assert.Null(GameHost.Find("Label_TexName"));
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -245,10 +252,9 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>The map scroll test: its camera and map under MoveRoot start the scroll, zoom and map helpers (a drag's scroll
-		/// needs an orthographic map camera, which the blank scene's camera is not).</summary>
+		/// <summary>The map scroll test: its camera and map under MoveRoot start the scroll, zoom and map helpers; a drag scrolls the map.</summary>
 		[Fact]
-		public void QuaviroTestSceneStartsItsMapCamera()
+		public void QuaviroTestSceneScrollsItsMapByADrag()
 		{
 			using (GameHost host = Load("QuaviroTestScene")) {
 				Camera camera = TestCamera.getMapCamera();
@@ -256,6 +262,15 @@ namespace HostTests
 				Assert.NotNull(TestCamera.getMap());
 				Assert.NotNull(TestCamera.getScroll());
 				Assert.NotNull(TestCamera.getZoom());
+				Vector3 before = camera.transform.position;
+				Engine.Press(new Vector2(270, 480));
+				for (int x = 250; x >= 150; x -= 20) {
+					host.Frames(1);
+					Engine.Move(new Vector2(x, 480));
+				}
+				Engine.Release(new Vector2(150, 480));
+				host.Frames(30);
+				Assert.True(camera.transform.position.x > before.x); // the finger went left, the map follows it
 				Assert.Empty(host.Exceptions);
 			}
 		}

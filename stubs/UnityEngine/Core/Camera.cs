@@ -10,8 +10,10 @@ namespace UnityEngine
 		float m_aspect = -1f;
 
 		public float fieldOfView { get; set; } = 60f;
-		public float orthographicSize { get; set; } = 5f;
-		public bool orthographic { get; set; }
+		/// <summary>A camera of a scene or prefab that has no file here is the game's usual one, a 2D camera (NGUI's, the maps'):
+		/// orthographic, one unit half the screen high.</summary>
+		public float orthographicSize { get; set; } = 1f;
+		public bool orthographic { get; set; } = true;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
