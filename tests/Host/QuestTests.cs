@@ -1,0 +1,303 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using GameServer;
+using Host;
+using UnityEngine;
+using UnityEngine.Hosting;
+using Xunit;
+
+namespace HostTests
+{
+	/// <summary>Quest select and departure (J15), the battle on the gem board (J19), its menu (J20), the continue after a defeat (J21),
+	/// the resume at login (J22), the result (J23) and the story scenes (J24), from the home screen of a returning player.</summary>
+	[Collection("Engine")]
+	public class QuestTests
+	{
+		/// <summary>Play.Returning with a second player "Helper" (leader 100100002) to lend, the account set up as the test needs, then home.</summary>
+		static GameHost Home(Action<Account> setup = null, TextWriter output = null)
+		{
+			GameHost host = Play.Returning(output);
+			Game game = host.Server.Game;
+			string cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+			Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, cookie);
+			Call(game, 5000, new { name = "Helper", initial_unit_id = 2 }, cookie);
+			setup?.Invoke(Play.Player(host));
+			return Play.ToHome(host);
+		}
+
+		static Game.Reply Call(Game game, int rpc, object param, string cookie)
+		{
+			var form = new Dictionary<string, string> { { "rpc", rpc.ToString() }, { "param", Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonSerializer.Serialize(param))) } };
+			return game.Handle(form, cookie);
+		}
+
+		/// <summary>The hub and its first section, as the user taps them, up to the quest list.</summary>
+		static void PickQuest(GameHost host)
+		{
+			host.Click("Hub_101/Hub");
+			host.Frames(60);
+			host.Click("QuestUI_SectionBtn_1");
+			host.Frames(60);
+		}
+
+		/// <summary>PickQuest, the first helper and the team's start, up to the battle's first player turn.</summary>
+		static void Depart(GameHost host)
+		{
+			PickQuest(host);
+			host.Click("0/Btn");
+			host.Frames(60);
+			host.Click("0");
+			host.Frames(60);
+			host.Click("QuestUI_TeamSelect(Clone)/Btn");
+			Assert.True(host.Until("BattleScene", 600));
+			for (int i = 0; i < 900 && BattleSceneManager.Instance.GetState() != BattleSceneManager.BATTLE_STATE.CHARA_PART; i++) {
+				host.Frames(1);
+			}
+		}
+
+		/// <summary>
+		/// Plays the gem board as a user would until the condition holds: in each player turn a finger presses the longest chain of
+		/// gems of a team unit's element (by the board's own linking rule) and slides over it. The UI camera is set up as the battle
+		/// scene has it (orthographic, a unit a pixel), which its missing scene data cannot say.
+		/// </summary>
+		static void Fight(GameHost host, Func<bool> done, int maxFrames = 12000, bool attack = true)
+		{
+			LacrymaManager board = UnityEngine.Object.FindObjectOfType<LacrymaManager>();
+			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
+			cam.orthographic = true;
+			cam.orthographicSize = Screen.height / 2f;
+			for (int f = 0; f < maxFrames && !done(); f++) {
+				BattleSceneManager bsm = BattleSceneManager.Instance;
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART && f % 10 == 0) {
+					List<LacrymaObject> chain = new List<LacrymaObject>();
+					foreach (LacrymaObject first in board.LacrymaList.Where(g => Usable(g) && bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == g.GetLacrymaType().ToString()) == attack)) {
+						List<LacrymaObject> c = new List<LacrymaObject> { first };
+						for (LacrymaObject next = first; next != null; ) {
+							next = board.LacrymaList.FirstOrDefault(g => Usable(g) && !c.Contains(g) && board.IsLinkPossLacryma(g, c[c.Count - 1]));
+							if (next != null) {
+								c.Add(next);
+							}
+						}
+						if (c.Count > chain.Count) {
+							chain = c;
+						}
+					}
+					if (chain.Count > 0) {
+						Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
+						host.Frames(1);
+						foreach (LacrymaObject g in chain) {
+							Engine.Move(cam.WorldToScreenPoint(g.transform.position));
+							host.Frames(1);
+						}
+						Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
+					}
+				}
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN && f % 60 == 59) {
+					host.Run("touch");
+				}
+				host.Frames(1);
+			}
+		}
+
+		/// <summary>A user's step through the result: the newest shown button that takes input (OK, Enter), else a touch.</summary>
+		static void Advance(GameHost host, params string[] names)
+		{
+			UIButtonOnClick[] shown = UnityEngine.Object.FindObjectsOfType<UIButtonOnClick>().Where(b => b.gameObject.activeInHierarchy && b.IsActive() && b.IsOnClickActive).ToArray();
+			UIButtonOnClick button = names.Select(n => shown.LastOrDefault(b => b.name == n)).FirstOrDefault(b => b != null);
+			if (button == null) {
+				host.Run("touch");
+				return;
+			}
+			UICamera.Notify(button.gameObject, "OnPress", true);
+			UICamera.Notify(button.gameObject, "OnPress", false);
+			UICamera.Notify(button.gameObject, "OnClick", null);
+			host.Frames(2);
+		}
+
+		static bool Usable(LacrymaObject g)
+		{
+			return !g.IsBreak && !g.IsDel && g.IsTouchActive;
+		}
+
+		static bool State(BattleSceneManager.BATTLE_STATE state)
+		{
+			return BattleSceneManager.Instance != null && BattleSceneManager.Instance.GetState() == state;
+		}
+
+		/// <summary>J15: the hub, the section, the quest list, the helper list from the server and the team; quest_receive spends the
+		/// quest's stamina and answers the battle plan, and the battle starts with the team and the helper.</summary>
+		[Fact]
+		public void AQuestWithAHelperSpendsStaminaAndStartsItsBattle()
+		{
+			using (GameHost host = Home(a => a.Quests[0].QuestId = 10010002)) {
+				Account a = Play.Player(host);
+				PickQuest(host);
+				Assert.Contains("Forest Path", GameHost.Screen());
+				host.Click("0/Btn");
+				host.Frames(60);
+				Assert.Contains("Helper", GameHost.Screen());
+				host.Click("0");
+				host.Frames(60);
+				host.Click("QuestUI_TeamSelect(Clone)/Btn");
+				Assert.True(host.Until("BattleScene", 600));
+				Assert.Equal(15u, a.Player.Stamina);
+				Assert.Equal(15u, PlayerData.Instance.NowStamina);
+				Assert.Equal(new uint[] { 100100021, 100100022 }, a.Play.Battles.Select(b => b.BattleId));
+				Assert.Equal(host.Server.Game.FindAccount("helper").Player.Uniqid, a.Play.HelperUniqid);
+				Assert.Equal(100100002u, QuestManager.Instance.HelperInfo.player_summary_info.leader_unit_id);
+				Assert.Equal(10010002u, QuestManager.Instance.RcvQuestID);
+				Assert.True(a.IsBattle);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J15: with too little stamina the quest offers the game's choices (shop, items, no) and sends nothing.</summary>
+		[Fact]
+		public void TooLittleStaminaOffersTheShopOrItems()
+		{
+			using (GameHost host = Home(a => { a.Quests[0].QuestId = 10010002; a.Player.Stamina = 2; a.Player.StaminaUpdateTime = Game.Now; })) {
+				PickQuest(host);
+				host.Click("0/Btn");
+				Assert.True(host.Until("window/ptn3/button1"));
+				string screen = GameHost.Screen();
+				Assert.Contains("Not enough stamina.", screen);
+				Assert.Contains("Shop", screen);
+				Assert.Contains("Items", screen);
+				host.Click("window/ptn3/button3");
+				host.Frames(30);
+				Assert.Equal(QuestScene.QUEST_STATE.QUEST_SELECT, QuestScene.Instance.GetQuestState());
+				Assert.Null(Play.Player(host).Play);
+				host.Click("0/Btn");
+				host.Click("window/ptn3/button2");
+				Assert.True(host.Until("ItemScene", 300));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J19: the first quest's battle played on the gem board to its clear; quest_clear grants the enemies' exp and money,
+		/// the quest's player exp, the clear and the next quest from the server's state and master data.</summary>
+		[Fact]
+		public void TheBattleIsWonOnTheGemBoardAndTheServerGrantsTheClear()
+		{
+			using (GameHost host = Home()) {
+				Account a = Play.Player(host);
+				Depart(host);
+				Fight(host, () => Application.loadedLevelName == "BattleResultScene");
+				File.WriteAllText("/tmp/quest/t3.txt", GameHost.Screen() + Application.loadedLevelName + " " + BattleSceneManager.Instance?.GetState() + " play " + (a.Play != null) + " gems " + UnityEngine.Object.FindObjectOfType<LacrymaManager>()?.LacrymaList.Count + string.Join("\n", host.Exceptions));
+				Assert.Equal("BattleResultScene", Application.loadedLevelName);
+				Assert.Null(a.Play);
+				Assert.Equal(Game.QUEST_CLEAR, a.Quests.First(q => q.QuestId == 10010001).Status);
+				Assert.Contains(a.Quests, q => q.QuestId == 10010002);
+				Assert.Equal(100u, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(60.0, a.Units[0].Exp);
+				Assert.Equal(10.0, a.Player.Exp);
+				Assert.Equal(1, QuestManager.Instance.quest_info[10010001].is_cleared);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J23: after the clear, the score with its stars and star reward, the drops, the units' exp, then the friend request
+		/// to the helper (friend_request) and back home; the buttons and touches advance it.</summary>
+		[Fact]
+		public void TheResultShowsScoreAndRewardsAndSendsTheHelperAFriendRequest()
+		{
+			using (GameHost host = Home()) {
+				Account a = Play.Player(host);
+				Depart(host);
+				Fight(host, () => Application.loadedLevelName == "BattleResultScene");
+				bool scoreShown = false, expShown = false;
+				for (int f = 0; f < 3000 && Application.loadedLevelName == "BattleResultScene"; f++) {
+					host.Frames(1);
+					string screen = GameHost.Screen();
+					scoreShown |= screen.Contains("Victory bonus");
+					expShown |= screen.Contains("Aren");
+					if (f % 90 == 45) {
+						Advance(host, "RequestBtn", "OkBtn", "EnterButton");
+					}
+				}
+				Assert.True(scoreShown);
+				Assert.True(expShown);
+				Assert.Equal(new[] { host.Server.Game.FindAccount("helper").Player.Uniqid }, a.FriendRequestsSent);
+				Assert.True(host.Until("QuestScene", 600));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J20: the battle menu's retire asks first, then quest_retire ends the quest on the server and leads home.</summary>
+		[Fact]
+		public void TheBattleMenuRetiresBackHome()
+		{
+			using (GameHost host = Home()) {
+				Account a = Play.Player(host);
+				Depart(host);
+				host.Click("Menu");
+				host.Frames(30);
+				host.Click("Btn3");
+				Assert.True(host.Until("window/ptn2/button1"));
+				Assert.Contains("Retire from this quest?", GameHost.Screen());
+				host.Click("window/ptn2/button1");
+				Assert.True(host.Until("QuestScene", 600));
+				Assert.Null(a.Play);
+				Assert.False(a.IsBattle);
+				Assert.False(PlayerData.Instance.IsBattleFlg);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J21: the guardian of the third quest defeats the team; a touch brings the revive offer, and quest_continue spends
+		/// its stones and revives the team. With too few stones the offer leads to the stone shop instead.</summary>
+		[Theory]
+		[InlineData(10u)]
+		[InlineData(2u)]
+		public void ADefeatOffersToContinueForStones(uint stones)
+		{
+			using (GameHost host = Home(a => { a.Quests[0].QuestId = 10010003; a.Player.Money[Player.MONEY_BILLING] = stones; })) {
+				Account a = Play.Player(host);
+				Depart(host);
+				Fight(host, () => GameHost.Find("window/ptn2/button1") != null, 20000, attack: false);
+				for (int i = 0; i < 600 && GameHost.Find("window/ptn2/button1") == null; i += 30) {
+					host.Run("touch");
+					host.Frames(28);
+				}
+				Assert.Contains("Revive it for 5 Magic Stones? (You have " + stones + ")", GameHost.Screen());
+				host.Click("window/ptn2/button1");
+				if (stones >= 5) {
+					for (int i = 0; i < 600 && !State(BattleSceneManager.BATTLE_STATE.CHARA_PART); i++) {
+						host.Frames(1);
+					}
+					Assert.Equal(5u, a.Player.Money[Player.MONEY_BILLING]);
+					Assert.Equal(1u, a.Play.Continues);
+					Assert.True(BattleSceneManager.Instance.CharaStates.Where(u => u != null).All(u => u.Hp > 0));
+				} else {
+					host.Frames(60);
+					Assert.Equal(stones, a.Player.Money[Player.MONEY_BILLING]);
+					Assert.Equal(0u, a.Play.Continues);
+					Assert.NotNull(GameHost.Find("BillingPointShopUI(Clone)"));
+				}
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J22: a battle left unfinished is offered at login; declining sends battle_end and goes home.</summary>
+		[Fact]
+		public void ABattleLeftUnfinishedIsOfferedAtLoginAndCanBeEnded()
+		{
+			using (GameHost host = Play.Returning()) {
+				Account a = Play.Player(host);
+				a.IsBattle = true;
+				host.Click("title_bg_sprite");
+				Assert.True(host.Until("window/ptn2/button2", 900));
+				Assert.Contains("A battle was left unfinished.", GameHost.Screen());
+				host.Click("window/ptn2/button2");
+				Assert.True(host.Until("QuestScene", 900));
+				Assert.False(a.IsBattle);
+				Assert.False(PlayerData.Instance.IsBattleFlg);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+	}
+}
