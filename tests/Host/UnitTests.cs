@@ -222,5 +222,40 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		[Fact]
+		public void EvolveTurnsTheUnitIntoItsEvolvedFormForItemsAndMoney()
+		{
+			using (GameHost host = Units((a, g) => {
+				SpareUnits(a, g);
+				a.Player.Money[Player.MONEY_FREE] = 5000;
+				a.Units.Add(new Unit { Uniqid = g.NewId(), UnitId = 100300001 });
+				a.Items.Add(new Item { Uniqid = g.NewId(), ItemId = 200001, Amount = 3 });
+			})) {
+				Account a = Play.Player(host);
+				Unit pip = a.Units.Last();
+				host.Click("Evolve");
+				host.Frames(30);
+				ClickIcon(host, pip.Uniqid);
+				host.Frames(60);
+				string screen = GameHost.Screen();
+				Assert.Contains("label  Pip+", screen);
+				Assert.Contains("label  2/2", screen);
+				Assert.Contains("label  2000", screen);
+				host.Click("BtnOK");
+				host.Frames(900);
+				host.Run("touch");
+				host.Frames(100);
+				Assert.Contains("label  Pip+", GameHost.Screen());
+				Assert.Equal(100300002u, pip.UnitId);
+				Assert.Equal(1u, pip.EvolveCount);
+				Assert.Equal(100300002u, UnitDataManager.Instance.unit_info[pip.Uniqid].unit_id);
+				Assert.Contains(100300002u, a.UnitBook);
+				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 200001).Amount);
+				Assert.Equal(3000u, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(3000u, PlayerData.Instance.GetMoney(MONEY_TYPE.FREE));
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
