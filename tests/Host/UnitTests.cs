@@ -257,5 +257,30 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		[Fact]
+		public void EquipPutsTheChosenItemInTheUnitsSlot()
+		{
+			using (GameHost host = Units((a, g) => { SpareUnits(a, g); a.Items.Add(new Item { Uniqid = g.NewId(), ItemId = 200600102, Amount = 1 }); })) {
+				Account a = Play.Player(host);
+				Unit mira = Spare(host, 100100002);
+				Item sword = a.Items.Last();
+				host.Click("Equip");
+				host.Frames(30);
+				ClickIcon(host, mira.Uniqid);
+				host.Frames(60);
+				host.Click("Icon_1");
+				host.Until("BtnYes");
+				Assert.Contains("label  Iron Sword", GameHost.Screen());
+				host.Click("BtnYes");
+				host.Frames(60);
+				Assert.Contains("Equip: Unit", GameHost.Screen());
+				Assert.Same(sword, mira.Equip);
+				Assert.Equal(mira.Uniqid, sword.EquipUnit);
+				Assert.Equal(sword.Uniqid, UnitDataManager.GetEquipUniqId(UnitDataManager.Instance.unit_info[mira.Uniqid]));
+				Assert.Equal(mira.Uniqid, ItemDataManager.Instance.item_info[sword.Uniqid].equip_unit_uniqid);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
