@@ -26,14 +26,10 @@ namespace HostTests
 			return host;
 		}
 
-		/// <summary>Taps the control an OnGUI pass showed with the text, as a finger on the screen would.</summary>
+		/// <summary>The host's gui command: taps the control an OnGUI pass showed with the text.</summary>
 		static void TapGui(GameHost host, string text)
 		{
-			Assert.True(Engine.GuiShown.Any(g => g.Text == text && g.Kind != "label"), string.Join("\n", host.Exceptions));
-			GuiControl c = Engine.GuiShown.First(g => g.Text == text && g.Kind != "label");
-			float x = (Mathf.Max(c.Screen.xMin, 0f) + Mathf.Min(c.Screen.xMax, Screen.width)) / 2f; // on its part inside the screen
-			Engine.Tap(new Vector2(x, Screen.height - (c.Screen.y + c.Screen.height / 2f)));
-			host.Frames(2);
+			Assert.True(host.Gui(text), string.Join("\n", host.Exceptions));
 		}
 
 		static bool Shows(string text)
@@ -226,6 +222,20 @@ namespace HostTests
 				Assert.NotNull(TestCamera.getMap());
 				Assert.NotNull(TestCamera.getScroll());
 				Assert.NotNull(TestCamera.getZoom());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The model viewer: its list files load into its menus; the map menu places the chosen map.</summary>
+		[Fact]
+		public void TheModelViewerListsItsFilesAndPlacesTheChosenMap()
+		{
+			using (GameHost host = Load("MV_Model_DS")) {
+				Assert.True(Shows("c001"));
+				TapGui(host, "Map");
+				TapGui(host, "map01");
+				host.Frames(2);
+				Assert.Equal(1, GameObject.Find("MapRoot").transform.childCount);
 				Assert.Empty(host.Exceptions);
 			}
 		}
