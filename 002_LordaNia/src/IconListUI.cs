@@ -116,15 +116,13 @@ public class IconListUI
     }
 
     /// <summary>
-    /// The nearest parent named by a number is the row index (the icons sit in the row's
-    /// IconRoot), and the icon name's single digit is the slot. For example, row "2" with "Icon_3"
-    /// gives 12.
+    /// The grandparent's name must be the row index, and the icon name's single digit is the slot.
+    /// For example, row "2" with "Icon_3" gives 12.
     /// </summary>
     public static int GetClickIdx(GameObject clickObj)
     {
-        Transform row = clickObj.transform.parent;
-        int DataIdx;
-        while (!int.TryParse(row.name, out DataIdx)) row = row.parent;
+        var scrl_name_str = clickObj.transform.parent.parent.name;
+        int DataIdx = int.Parse(scrl_name_str);
 
         string icon_num_str = clickObj.name.Substring("Icon_1".Length - 1, 1);
         int ObjNum = int.Parse(icon_num_str) - 1;
