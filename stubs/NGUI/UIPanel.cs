@@ -33,8 +33,8 @@ public class UIPanel : UIRect
 	/// <summary>A panel clips once its clip region has a size.</summary>
 	internal bool hasClipping { get { return mClipRange.z > 0f && mClipRange.w > 0f; } }
 
-	/// <summary>Clip region (centre x, centre y, width, height) in the panel's own space; a panel that does not clip shows the screen.</summary>
-	public Vector4 baseClipRegion { get { return hasClipping ? mClipRange : new Vector4(mClipRange.x, mClipRange.y, Screen.width, Screen.height); } set { mClipRange = value; } }
+	/// <summary>Clip region (centre x, centre y, width, height) in the panel's own space.</summary>
+	public Vector4 baseClipRegion { get { return mClipRange; } set { mClipRange = value; } }
 
 	/// <summary>How far the clip region has been shifted (a scroll view moves the panel and shifts it back).</summary>
 	internal Vector2 clipOffset { get { return mClipOffset; } set { mClipOffset = value; } }
