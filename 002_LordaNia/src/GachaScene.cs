@@ -164,7 +164,7 @@ public class GachaScene : CSingletonMonoBehaviour<GachaScene> {
                 that.mLwfDoorPremium.play("Label_out");
             }
             else if( type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT) 
-            || type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT)){
+            || type == CEnumGachaKind.toString((int)GACHA_KIND.TICKET)){
                 that.mLwfDoorEvent.play("Label_out");
             }
         }
@@ -408,7 +408,7 @@ public class GachaScene : CSingletonMonoBehaviour<GachaScene> {
             mLwfDoorPremium.play("Label_in");
         }
         else if( type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT)
-        || type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT))
+        || type == CEnumGachaKind.toString((int)GACHA_KIND.TICKET))
         {
             mLwfDoorEvent.SetActive(true);
             mLwfDoorEvent.changeDepth((int)UIDepthManager.PANEL_DEPTH.GACHA_DOOR_PREMIUM) ;
@@ -494,7 +494,7 @@ public class GachaScene : CSingletonMonoBehaviour<GachaScene> {
                 mLwfEffectAddPremium.SetActive(true);
             }
             else if( type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT)
-            || type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT))
+            || type == CEnumGachaKind.toString((int)GACHA_KIND.TICKET))
             {
                 mLwfEffectAddEvent.play();
                 mLwfEffectAddEvent.changeDepth( (int)UIDepthManager.PANEL_DEPTH.GACHA_EFFECT_ADD_2);
@@ -518,7 +518,7 @@ public class GachaScene : CSingletonMonoBehaviour<GachaScene> {
                 mLwfEffectPremium.SetActive(true);
             }
             else if( type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT)
-            || type == CEnumGachaKind.toString((int)GACHA_KIND.EVENT))
+            || type == CEnumGachaKind.toString((int)GACHA_KIND.TICKET))
             {
                 mLwfEffectEvent.play();
                 mLwfEffectEvent.changeDepth( (int)UIDepthManager.PANEL_DEPTH.GACHA_EFFECT_2);

@@ -7,17 +7,17 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>The gacha (J33): from home's footer, the premium banner's single and multi draws, the lineup page and the two refusals.</summary>
+	/// <summary>The gacha (J33): from home's footer, the top's kinds, the premium banner's single and multi draws, the lineup page and the two refusals.</summary>
 	[Collection("Engine")]
 	public class GachaTests
 	{
 		/// <summary>The returning player with stones, changed by prepare before the login, on the gacha's top (its first banner is the premium gacha).</summary>
-		static GameHost Gacha(Action<Account> prepare = null)
+		static GameHost Gacha(Action<Account, Game> prepare = null)
 		{
 			GameHost host = Play.Returning();
 			Account a = Play.Player(host);
 			a.Player.Money[Player.MONEY_BILLING] = 60;
-			prepare?.Invoke(a);
+			prepare?.Invoke(a, host.Server.Game);
 			host.Click("title_bg_sprite");
 			host.Until("QuestScene", 1500);
 			host.Click("Button_Gatya");
@@ -90,9 +90,13 @@ namespace HostTests
 		}
 
 		[Fact]
-		public void TheLineupPageOpensInTheWebView()
+		public void TheTopShowsEachKindAndOpensTheLineupPageInTheWebView()
 		{
-			using (GameHost host = Gacha()) {
+			using (GameHost host = Gacha((a, g) => { a.Player.FriendPoint = 1000; a.Items.Add(new Item { Uniqid = g.NewId(), ItemId = 100010, Amount = 2 }); })) {
+				string screen = GameHost.Screen();
+				Assert.Contains("button TwoButton2\n  label  Draw 10", screen);
+				Assert.Contains("label  Friend points\n  label  1000", screen);
+				Assert.Contains("button OneButton1\n  label  Use a ticket\n  label  Tickets\n  label  2", screen);
 				host.Click("LineupDetail");
 				host.Frames(30);
 				Assert.Contains(Android.WebViewPlugin.Open, w => w.Url == Config.mResUrl + "/GachaLineup/premium.html");
@@ -103,7 +107,7 @@ namespace HostTests
 		[Fact]
 		public void TooFewStonesSendThePlayerToTheShop()
 		{
-			using (GameHost host = Gacha(a => a.Player.Money[Player.MONEY_BILLING] = 2)) {
+			using (GameHost host = Gacha((a, g) => a.Player.Money[Player.MONEY_BILLING] = 2)) {
 				int units = Play.Player(host).Units.Count;
 				host.Click("TwoButton1");
 				host.Until("window/ptn2/button1");
@@ -118,7 +122,7 @@ namespace HostTests
 		[Fact]
 		public void AFullUnitBoxSendsThePlayerToSellUnits()
 		{
-			using (GameHost host = Gacha(a => a.Player.MaxUnit = 2)) {
+			using (GameHost host = Gacha((a, g) => a.Player.MaxUnit = 2)) {
 				host.Click("TwoButton1");
 				host.Until("window/ptn3/button3");
 				Assert.Contains("Your unit box is full by 1.", GameHost.Screen());

@@ -68,8 +68,14 @@ namespace GameServer
 				c.Result(GachaCode.SHORTAGE_BILLING_POINT);
 				return;
 			}
+			// A ticket gacha takes its price in tickets; another gacha takes one held ticket instead of its price.
+			uint tickets = money == "ITEM_GACHA_TICKET" ? price : 1;
+			if (money == "ITEM_GACHA_TICKET" && (ticket == null || ticket.Amount < tickets)) {
+				c.Result(GachaCode.SHORTAGE_ITEM);
+				return;
+			}
 			if (ticket != null) {
-				ticket.Amount--;
+				ticket.Amount -= tickets;
 				if (ticket.Amount == 0) {
 					a.Items.Remove(ticket);
 					c.Push(UnitCode.ITEM_REMOVE_R, new { item_uniqid = new[] { ticket.Uniqid.ToString() } });
