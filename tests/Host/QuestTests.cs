@@ -221,7 +221,7 @@ namespace HostTests
 				}
 				Assert.True(scoreShown);
 				Assert.True(expShown);
-				Assert.Equal(new[] { host.Server.Game.FindAccount("helper").Player.Uniqid }, a.FriendRequestsSent);
+				Assert.Equal(Game.FRIEND_REQUEST, a.Friends[host.Server.Game.FindAccount("helper")]);
 				Assert.True(host.Until("QuestScene", 600));
 				Assert.Empty(host.Exceptions);
 			}

@@ -5,28 +5,8 @@ using System.Linq;
 
 namespace GameServer
 {
-	public partial class Account
-	{
-		/// <summary>The players this one asked to be friends with (from the result's request to the helper).</summary>
-		public SortedSet<ulong> FriendRequestsSent = new SortedSet<ulong>();
-	}
-
 	public partial class Game
 	{
-		/// <summary>Asks another player to be friends; an unknown player or oneself is refused.</summary>
-		[Rpc(5530)]
-		private void friend_request(Call c)
-		{
-			ulong.TryParse(c.Str("player_uniqid"), out ulong uniqid);
-			Account target = Accounts.FirstOrDefault(a => a.Player.Uniqid == uniqid);
-			if (target == null || target == c.Account) {
-				c.Result(ERROR_GENERIC);
-				return;
-			}
-			c.Account.FriendRequestsSent.Add(uniqid);
-			c.Result(0);
-		}
-
 		/// <summary>QUEST_STATUS 3 CLEAR; the tutorial flags set by clearing the first three quests of cl_quest, and its end.</summary>
 		public const int QUEST_CLEAR = 3;
 		public static readonly uint[] TutorialQuestFlags = { 4000, 4001, 4005 };
