@@ -85,10 +85,17 @@ namespace HostTests
 		{
 			using (GameHost host = Load("UITestViewer", root => root.GetComponent<UITestViewer>().texNames = new[] { "a", "b", "c" })) {
 				Assert.Equal(("a", "1/3"), (Label("Label_TexName").text, Label("Label_Page").text));
-				host.Run("touch");
-				Assert.Equal(("c", "3/3"), (Label("Label_TexName").text, Label("Label_Page").text));
-				host.Run("touch");
+				Engine.Tap(new Vector2(400, 700)); // above the middle: the right half pages forward, the left back
+				host.Frames(2);
 				Assert.Equal(("b", "2/3"), (Label("Label_TexName").text, Label("Label_Page").text));
+				Engine.Tap(new Vector2(100, 700));
+				host.Frames(2);
+				Engine.Tap(new Vector2(100, 700));
+				host.Frames(2);
+				Assert.Equal(("c", "3/3"), (Label("Label_TexName").text, Label("Label_Page").text));
+				Engine.Tap(new Vector2(100, 200)); // below it, the name goes
+				host.Frames(2);
+				Assert.Null(GameHost.Find("Label_TexName"));
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -200,9 +207,7 @@ namespace HostTests
 		public void BattleAiTestSceneLoadsAnEnemysAiAndChecksWhichEntryTriggers()
 		{
 			using (GameHost host = Load("BattleAiTestScene")) {
-				TapGui(host, "50000");
-				Engine.TypeText("\b\b\b\b\b1");
-				host.Frames(1);
+				host.Run("type 50000 1");
 				TapGui(host, "Load Enemy AI");
 				TapGui(host, "Check");
 				Assert.True(Shows("Ai Id : 1"));
@@ -211,10 +216,45 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>The map scroll test: its camera and map under MoveRoot start the scroll, zoom and map helpers (a drag's scroll
-		/// needs an orthographic map camera, which the blank scene's camera is not).</summary>
+		/// <summary>The skill check: a unit loaded by its id, its leader skill triggered by Leader and Check raises its HP by the
+		/// skill's effect; unticked, the next Check takes the effect off again.</summary>
 		[Fact]
-		public void QuaviroTestSceneStartsItsMapCamera()
+		public void BattleUnitSkillTestSceneChecksWhichSkillsTriggerAndAppliesTheirEffects()
+		{
+			using (GameHost host = Load("BattleUnitSkillTestScene")) {
+				host.Run("type 50000 100100004");
+				host.Run("gui Load Unit");
+				Assert.True(Shows("Name : Dorn"));
+				host.Run("gui Leader");
+				host.Run("gui Check");
+				Assert.True(Shows("Skill Effect Type : HP_RATE"));
+				Assert.True(Shows("Hp : 770"));
+				host.Run("gui Leader");
+				host.Run("gui Check");
+				Assert.False(Shows("Hp : 770"));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The story check: the story scene with the check script plays the story of the id set on it and, with log on,
+		/// lists each command it ran; at the end it stays in the scene.</summary>
+		[Fact]
+		public void StoryCheckScenePlaysTheChosenStoryAndLogsItsCommands()
+		{
+			using (GameHost host = Load("StoryCheckScene", root => (root.GetComponent<StoryCheckScene>().storyID, root.GetComponent<StoryCheckScene>().log) = (1002000201, true))) {
+				host.Frames(90);
+				Assert.Contains("The village was quiet the night we left.", GameHost.Screen());
+				host.Run("touch");
+				host.Frames(60);
+				Assert.Equal("StoryCheckScene", Application.loadedLevelName);
+				Assert.True(Shows("StoryFadeOut,Black,0.5\nStoryText,Aren,The village was quiet the night we left.\nStoryInputWait\nStoryFadeIn,Black,0.5\nEnd\n"));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>The map scroll test: its camera and map under MoveRoot start the scroll, zoom and map helpers; a drag scrolls the map.</summary>
+		[Fact]
+		public void QuaviroTestSceneScrollsItsMapByADrag()
 		{
 			using (GameHost host = Load("QuaviroTestScene")) {
 				Camera camera = TestCamera.getMapCamera();
@@ -222,20 +262,45 @@ namespace HostTests
 				Assert.NotNull(TestCamera.getMap());
 				Assert.NotNull(TestCamera.getScroll());
 				Assert.NotNull(TestCamera.getZoom());
+				Vector3 before = camera.transform.position;
+				Engine.Press(new Vector2(270, 480));
+				for (int x = 250; x >= 150; x -= 20) {
+					host.Frames(1);
+					Engine.Move(new Vector2(x, 480));
+				}
+				Engine.Release(new Vector2(150, 480));
+				host.Frames(30);
+				Assert.True(camera.transform.position.x > before.x); // the finger went left, the map follows it
 				Assert.Empty(host.Exceptions);
 			}
 		}
 
-		/// <summary>The model viewer: its list files load into its menus; the map menu places the chosen map.</summary>
+		/// <summary>The model viewer: its list files load into its menus; the chosen model comes with its motion menu, whose
+		/// button plays that motion on the model and, with CameraMove ticked, moves the model camera along the motion's camera
+		/// path; the effect menu plays the chosen effect. The map viewer places the chosen map; the bundle viewer loads its model.</summary>
 		[Fact]
-		public void TheModelViewerListsItsFilesAndPlacesTheChosenMap()
+		public void TheModelViewerShowsTheChosenModelMotionCameraEffectAndMap()
 		{
-			using (GameHost host = Load("MV_Model_DS")) {
-				Assert.True(Shows("c001"));
-				TapGui(host, "Map");
-				TapGui(host, "map01");
+			using (GameHost host = Load("MV_Model_DS", root => new GameObject("ModelControl").AddComponent<ModelViewer.ModelControl>().loadPathList = new string[0])) {
+				host.Run("gui c001");
+				Animator model = GameObject.Find("c001(Clone)").GetComponent<Animator>();
+				host.Run("gui CameraMove");
+				host.Run("gui 1");
+				Assert.True(model.GetCurrentAnimatorStateInfo(0).IsName("1"));
+				Assert.False(GameObject.Find("ModelCamera").GetComponent<ModelViewer.CameraControl>().enabled);
+				host.Run("gui Effect");
+				host.Run("gui 2"); // its load takes a frame or two, and a blank effect has no part to play, so it ends in its first frame
+				Assert.Contains(Enumerable.Range(0, 3), _ => { host.Frames(1); return EffectManager.Instance.transform.FindChild("2") != null; });
+				Assert.Empty(host.Exceptions);
+
+				host.Run("load MV_Model_PL2");
 				host.Frames(2);
-				Assert.Equal(1, GameObject.Find("MapRoot").transform.childCount);
+				host.Run("gui Map");
+				host.Run("gui map01");
+				Assert.Equal("map01(Clone)", GameObject.Find("MapRoot").transform.GetChild(0).name);
+
+				host.Run("load MV_Model_DS2"); // the bundle list, then the model it names
+				Assert.True(host.Until("natsu00(Clone)", 30));
 				Assert.Empty(host.Exceptions);
 			}
 		}
