@@ -12,7 +12,7 @@ namespace HostTests
 	[Collection("Engine")]
 	public class EventTests
 	{
-		/// <summary>J42: the week's top, its ranking and rewards, the team select with no magic points (refilled for stones), then the battle, its result (score, high score) and home; a week that ends meanwhile shows the game's message.</summary>
+		/// <summary>J42: the week's top, its ranking and rewards, the team select with no magic points (refilled for stones), then the battle, its result (score, high score, the rank-up past a rival) and home; a week that ends meanwhile shows the game's message.</summary>
 		[Fact]
 		public void MpfWeekRankingRewardsMagicPointsBattleAndResult()
 		{
@@ -22,6 +22,9 @@ namespace HostTests
 				GameEvent mpf = game.ScheduleEvent("MPF");
 				MpfWeek week = game.MpfCurrentWeek(mpf.EventId);
 				week.HighScores[a] = 1200;
+				Account rival = new Account();
+				rival.Player.Name = "Rival";
+				week.HighScores[rival] = 5000;
 				a.MagicPoint = 0;
 				a.Player.Money[Player.MONEY_BILLING] = 3;
 				foreach (Team t in a.Teams) {
@@ -64,10 +67,15 @@ namespace HostTests
 				Assert.Equal("MPFResultScene", Application.loadedLevelName);
 				Assert.True(host.Until("OkBtn"));
 				Assert.False(a.IsBattle);
-				Assert.True(week.HighScores[a] > 1200);
+				Assert.True(week.HighScores[a] > 5000);
 				Assert.Equal(1, BattleInfoManager.Instance.MpfBattleResultInfo.is_update_high_score);
 				Assert.Contains(week.HighScores[a].ToString(), GameHost.Screen());
 				host.Frames(120);
+				Assert.Equal(1u, BattleInfoManager.Instance.MpfBattleResultInfo.rank);
+				Assert.Contains("Rival", GameHost.Screen());
+				host.Click("OkBtn");
+				host.Frames(120);
+				Assert.DoesNotContain("Rival", GameHost.Screen());
 				host.Click("OkBtn");
 				Assert.True(host.Until("QuestScene", 900));
 				Assert.Empty(host.Exceptions);
