@@ -22,11 +22,7 @@ namespace HostTests
 		{
 			GameHost host = Play.Returning();
 			prepare?.Invoke(Play.Player(host));
-			host.Click("title_bg_sprite");
-			Assert.True(host.Until("QuestScene", 1500));
-			for (int i = 0; i < 600 && QuestScene.Instance.GetQuestState() != QuestScene.QUEST_STATE.HUB_SELECT; i++) {
-				host.Frames(1);
-			}
+			Play.ToHome(host);
 			host.Click("Button_menu");
 			Assert.True(host.Until("ItemOPTION"));
 			return host;
