@@ -38,7 +38,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J12: the daily, login and comeback bonuses of the events the server runs, the comeback screen, the pick-a-box screen and the calendar, then home; each reward lands in the present box.</summary>
+		/// <summary>J12: the daily, login and comeback bonuses of the events the server runs, the comeback screen, the pick-a-box screen and the calendar, then home; each reward lands in the present box, once a day.</summary>
 		[Fact]
 		public void TheDayFirstLoginGivesTheBonusesOfTheRunningEvents()
 		{
@@ -61,30 +61,39 @@ namespace HostTests
 				host.Click("LoginBonusUI(Clone)/OkBtn");
 				Assert.True(host.Until("QuestScene"));
 				Assert.Equal(new[] { "Daily bonus", "Login bonus", "Comeback bonus", "Login bonus box" }, Play.Player(host).Presents.ConvertAll(p => p.Subject));
+				host.Click("Button_Home");
+				Assert.True(host.Until("LoginBonusScene"));
+				Assert.True(host.Until("QuestScene"));
+				Assert.Equal(4, Play.Player(host).Presents.Count);
 				Assert.Empty(host.Exceptions);
 			}
 		}
 
-		/// <summary>J13: the entry chain's badges come from the server's state, the map shows its hubs as the quests open them, and a home button loads its scene.</summary>
+		/// <summary>J13: the entry chain's badges come from the server's state, the raid and MPF buttons show for their running events, the map shows its hubs as the quests open them, and a home button loads its scene.</summary>
 		[Fact]
 		public void HomeShowsTheHubsAndBadgesAndItsButtonsLoadTheirScenes()
 		{
 			using (GameHost host = Play.Returning()) {
 				host.Server.Game.GivePresents(Play.Player(host), 300002, "Gift");
 				host.Server.Game.GivePresents(Play.Player(host), 300003, "Gift");
+				host.Server.Game.ScheduleEvent("RAID_BOSS");
+				host.Server.Game.ScheduleEvent("MPF");
 				Play.ToHome(host);
+				Assert.NotNull(GameHost.Find("RaidEvent_0"));
+				Assert.NotNull(GameHost.Find("Button_MPF"));
 				Assert.Equal("2", GameHost.Find("Button_present/NotifyNumber/Label").GetComponent<UILabel>().text);
-				Assert.Equal("4", GameHost.Find("Button_mission/NotifyNumber/Label").GetComponent<UILabel>().text);
+				Assert.Equal("3", GameHost.Find("Button_mission/NotifyNumber/Label").GetComponent<UILabel>().text);
 				Assert.Equal(QuestHubObject.STATE.UNLOCK, GameHost.Find("Hub_101").GetComponent<QuestHubObject>().GetState());
 				Assert.Equal(QuestHubObject.STATE.LOCK, GameHost.Find("Hub_103").GetComponent<QuestHubObject>().GetState());
 				Assert.Contains("Verdant Village", GameHost.Screen());
+				Assert.Empty(host.Exceptions);
 				host.Click("Button_present");
 				host.Frames(60);
 				Assert.Equal("PresentScene", Application.loadedLevelName);
 			}
 		}
 
-		/// <summary>J14: the header shows the player's name, level, EXP to the next level, stamina with its recovery countdown and money; the leader
+		/// <summary>J14: the header shows the help ticker, the player's name, level, EXP to the next level, stamina with its recovery countdown and money; the leader
 		/// icon's long press opens the unit detail; a footer button loads its scene.</summary>
 		[Fact]
 		public void TheHeaderShowsThePlayerAndItsButtonsLeadOn()
@@ -94,7 +103,7 @@ namespace HostTests
 				(p.Money[Player.MONEY_FREE], p.Money[Player.MONEY_BILLING], p.Exp, p.Stamina, p.StaminaUpdateTime) = (1234, 56, 30, 12, Game.Now);
 				Play.ToHome(host);
 				string header = GameHost.Screen();
-				foreach (string shown in new[] { "Tester", "label  1\n", "label  50\n", "12/20", "1234", "56" }) {
+				foreach (string shown in new[] { "Tap a place on the map to choose a quest.", "Tester", "label  1\n", "label  50\n", "12/20", "1234", "56" }) {
 					Assert.Contains(shown, header);
 				}
 				string countdown = GameHost.Find("Label_kaihukumade_number").GetComponent<UILabel>().text;

@@ -78,7 +78,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J32: the magic book and evolve lists, then selling the sword for its price.</summary>
+		/// <summary>J32: the magic book list, the evolve materials and the event materials' list, then selling the sword for its price.</summary>
 		[Fact]
 		public void TheListsShowTheItemsAndSellingPaysTheirPrice()
 		{
@@ -90,6 +90,8 @@ namespace HostTests
 				host.Click("ItemButton3");
 				host.Frames(20);
 				Assert.Contains("Spirit Crystal", GameHost.Screen());
+				host.Click("btn2");
+				Assert.True(host.Until("btn1"));
 				host.Click("BackBtn");
 				host.Click("ItemButton4");
 				host.Click("Icon_1");
@@ -251,6 +253,30 @@ namespace HostTests
 				host.Frames(10);
 				Assert.Contains("Spent this month (yen):4900", GameHost.Screen());
 				Assert.Empty(Play.Player(host).BillingTrans);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J35's restore at login: a purchase the store paid but the server never took (its trans id saved, its receipt cached) is deposited before the game starts.</summary>
+		[Fact]
+		public void ALeftOverPurchaseIsDepositedAtLogin()
+		{
+			using (GameHost host = Play.Returning()) {
+				Account a = Play.Player(host);
+				a.BirthYearMonth = "1990-01";
+				a.BillingTrans[7] = "stone_pack_006";
+				a.BillingPaid = true;
+				GameSaveData.GetBillingData().billing_trans_id = "7";
+				GameSaveData.SaveBillingData();
+				string key = (string)typeof(BillingLibrary.BillingAndroid).GetField("RECEIPT_KEY", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+				Talvorix.Application.Cache.ApplicationCache.Save(key, "{\"purchaseInfo\":\"{\\\"productId\\\":\\\"stone_pack_006\\\"}\",\"signature\":\"\"}");
+				host.Click("title_bg_sprite");
+				Assert.True(host.Until("window/ptn1/button1", 600));
+				Assert.Contains("An unfinished purchase has been completed.", GameHost.Screen());
+				Assert.Equal(6u, a.Player.Money[Player.MONEY_BILLING]);
+				Assert.Equal(string.Empty, GameSaveData.GetBillingData().billing_trans_id);
+				host.Click("window/ptn1/button1");
+				Assert.True(host.Until("QuestScene", 1500));
 				Assert.Empty(host.Exceptions);
 			}
 		}

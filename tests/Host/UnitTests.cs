@@ -165,5 +165,122 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>List, then the detail of the unit's icon.</summary>
+		static void OpenDetail(GameHost host, Unit unit)
+		{
+			host.Click("List");
+			host.Frames(30);
+			ClickIcon(host, unit.Uniqid);
+			host.Frames(60);
+		}
+
+		[Fact]
+		public void TheListSortsByTheChosenKeyAndOpensAUnitsDetail()
+		{
+			using (GameHost host = Units(SpareUnits)) {
+				host.Click("List");
+				host.Frames(30);
+				host.Click("Sort");
+				host.Frames(30);
+				Assert.Contains("button Sort_4", GameHost.Screen());
+				host.Click("Sort_4");
+				host.Click("CloseBtn");
+				host.Frames(30);
+				Assert.Equal(UnitScene.SortType.HP, GameSaveData.GetEtcSaveData().mUnitSortType);
+				int[] hps = UnitScene.Instance.GetUnitHaveInfo().Select(h => h.dat.HpValue).ToArray();
+				Assert.True(hps.SequenceEqual(hps.OrderBy(h => h)) || hps.SequenceEqual(hps.OrderByDescending(h => h)));
+				Assert.NotEqual(hps.OrderBy(h => h), Play.Player(host).Units.Select(u => UnitDataManager.CreateUnitData(u.UnitId).HpValue));
+				UnitDataManager.HaveInfo first = UnitScene.Instance.GetUnitHaveInfo()[0];
+				ClickIcon(host, first.inf.unit_uniqid);
+				host.Frames(60);
+				Assert.Contains("label  " + first.dat.Name, GameHost.Screen());
+				Assert.Contains("MAXLv10", GameHost.Screen());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void TheDetailShowsTheUnitTogglesItsLockAndClearsItsNewMark()
+		{
+			using (GameHost host = Units(SpareUnits)) {
+				Unit mira = Spare(host, 100100002);
+				Assert.Equal(1, mira.IsNew);
+				OpenDetail(host, mira);
+				string screen = GameHost.Screen();
+				Assert.Contains("label  Mira", screen);
+				Assert.Contains("label  550", screen);
+				Assert.Contains("label  ★★★", screen);
+				host.Click("LockBtn");
+				host.Frames(5);
+				host.Click("UnitUI_Detail(Clone)/PageTitle/BackBtn");
+				host.Frames(100);
+				Assert.Contains("Unit List", GameHost.Screen());
+				Assert.Equal(1, mira.IsLocked);
+				Assert.Equal(0, mira.IsNew);
+				Assert.Equal(1, UnitDataManager.Instance.unit_info[mira.Uniqid].is_locked);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void EvolveTurnsTheUnitIntoItsEvolvedFormForItemsAndMoney()
+		{
+			using (GameHost host = Units((a, g) => {
+				SpareUnits(a, g);
+				a.Player.Money[Player.MONEY_FREE] = 5000;
+				a.Units.Add(new Unit { Uniqid = g.NewId(), UnitId = 100300001 });
+				a.Items.Add(new Item { Uniqid = g.NewId(), ItemId = 200001, Amount = 3 });
+			})) {
+				Account a = Play.Player(host);
+				Unit pip = a.Units.Last();
+				host.Click("Evolve");
+				host.Frames(30);
+				ClickIcon(host, pip.Uniqid);
+				host.Frames(60);
+				string screen = GameHost.Screen();
+				Assert.Contains("label  Pip+", screen);
+				Assert.Contains("label  2/2", screen);
+				Assert.Contains("label  2000", screen);
+				host.Click("BtnOK");
+				host.Frames(900);
+				host.Run("touch");
+				host.Frames(100);
+				Assert.Contains("label  Pip+", GameHost.Screen());
+				Assert.Equal(100300002u, pip.UnitId);
+				Assert.Equal(1u, pip.EvolveCount);
+				Assert.Equal(100300002u, UnitDataManager.Instance.unit_info[pip.Uniqid].unit_id);
+				Assert.Contains(100300002u, a.UnitBook);
+				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 200001).Amount);
+				Assert.Equal(3000u, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(3000u, PlayerData.Instance.GetMoney(MONEY_TYPE.FREE));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void EquipPutsTheChosenItemInTheUnitsSlot()
+		{
+			using (GameHost host = Units((a, g) => { SpareUnits(a, g); a.Items.Add(new Item { Uniqid = g.NewId(), ItemId = 200600102, Amount = 1 }); })) {
+				Account a = Play.Player(host);
+				Unit mira = Spare(host, 100100002);
+				Item sword = a.Items.Last();
+				host.Click("Equip");
+				host.Frames(30);
+				ClickIcon(host, mira.Uniqid);
+				host.Frames(60);
+				host.Click("Icon_1");
+				host.Until("BtnYes");
+				Assert.Contains("label  Iron Sword", GameHost.Screen());
+				host.Click("BtnYes");
+				host.Frames(60);
+				Assert.Contains("Equip: Unit", GameHost.Screen());
+				Assert.Same(sword, mira.Equip);
+				Assert.Equal(mira.Uniqid, sword.EquipUnit);
+				Assert.Equal(sword.Uniqid, UnitDataManager.GetEquipUniqId(UnitDataManager.Instance.unit_info[mira.Uniqid]));
+				Assert.Equal(mira.Uniqid, ItemDataManager.Instance.item_info[sword.Uniqid].equip_unit_uniqid);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
