@@ -178,6 +178,22 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>J15: with more units than the box holds the quest sends the player to make room (expand, strengthen or sell).</summary>
+		[Fact]
+		public void AFullUnitBoxSendsThePlayerToMakeRoom()
+		{
+			using (GameHost host = Home(a => a.Player.MaxUnit = 2)) {
+				PickQuest(host);
+				host.Click("0/Btn");
+				Assert.True(host.Until("window/ptn3/button3"));
+				Assert.Contains("Your unit box is full by 1.", GameHost.Screen());
+				host.Click("window/ptn3/button3");
+				Assert.True(host.Until("UnitScene", 300));
+				Assert.Null(Play.Player(host).Play);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
 		/// <summary>J19: the first quest's battle played on the gem board to its clear; quest_clear grants the enemies' exp and money,
 		/// the quest's player exp, the clear and the next quest from the server's state and master data.</summary>
 		[Fact]
