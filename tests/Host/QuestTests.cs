@@ -271,6 +271,59 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>J22: a battle left when the game closed is offered at the next login and resumes from battleinfo.dat.</summary>
+		[Fact]
+		public void ABattleLeftWhenTheGameClosedResumesAtTheNextLogin()
+		{
+			Server server = new Server();
+			string url = server.Start(0, Engine.DataFolder);
+			string save = Path.Combine(Path.GetTempPath(), "lordania-quest-" + Guid.NewGuid().ToString("N"));
+			try {
+				Game game = server.Game;
+				string cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+				Call(game, 201, new { auth = new { uuid = Play.Uuid, device_type = 2 } }, cookie);
+				Call(game, 5000, new { name = "Tester", initial_unit_id = 1 }, cookie);
+				string helper = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+				Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, helper);
+				Call(game, 5000, new { name = "Helper", initial_unit_id = 2 }, helper);
+				Account a = game.FindAccount(Play.Uuid);
+				for (uint flag = 4000; flag <= 4010; flag++) {
+					a.Player.Flags.Add(flag);
+				}
+				using (GameHost host = new GameHost(serverUrl: url, saveFolder: save, output: new StringWriter())) {
+					host.Boot();
+					Talvorix.Application.Cache.ApplicationCache.Save("UUID", Play.Uuid);
+					GameSaveData.GetEtcSaveData().mAgreementCheck = 1;
+					host.Until("TOUCH_SCREEN");
+					Play.ToHome(host);
+					Depart(host);
+					Assert.True(State(BattleSceneManager.BATTLE_STATE.CHARA_PART));
+				}
+				Assert.True(a.IsBattle);
+				using (GameHost host = new GameHost(serverUrl: url, saveFolder: save, output: new StringWriter())) {
+					host.Boot();
+					Assert.True(host.Until("TOUCH_SCREEN"));
+					host.Click("title_bg_sprite");
+					if (host.Until("agreement_btn", 30)) {
+						host.Click("agreement_btn");
+					}
+					Assert.True(host.Until("window/ptn2/button1", 900));
+					Assert.Contains("A battle was left unfinished.", GameHost.Screen());
+					host.Click("window/ptn2/button1");
+					Assert.True(host.Until("BattleScene", 900));
+					for (int i = 0; i < 900 && !State(BattleSceneManager.BATTLE_STATE.CHARA_PART); i++) {
+						host.Frames(1);
+					}
+					Assert.True(State(BattleSceneManager.BATTLE_STATE.CHARA_PART));
+					Assert.Equal(new uint[] { 1001, 1002 }, BattleInfoManager.Instance.BattleInfoList[0].enemy_info.Select(e => e.enemy_id));
+					Assert.Empty(host.Exceptions);
+				}
+			} finally {
+				server.Stop();
+				Directory.Delete(save, true);
+			}
+		}
+
 		/// <summary>J22: a battle left unfinished is offered at login; declining sends battle_end and goes home.</summary>
 		[Fact]
 		public void ABattleLeftUnfinishedIsOfferedAtLoginAndCanBeEnded()
