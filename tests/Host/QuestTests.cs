@@ -207,7 +207,8 @@ namespace HostTests
 				Assert.Null(a.Play);
 				Assert.Equal(Game.QUEST_CLEAR, a.Quests.First(q => q.QuestId == 10010001).Status);
 				Assert.Contains(a.Quests, q => q.QuestId == 10010002);
-				Assert.Equal(100u, a.Player.Money[Player.MONEY_FREE]);
+				// The enemies' 100 coins and the 1000 of the three-star reward the clear reached.
+				Assert.Equal(1100u, a.Player.Money[Player.MONEY_FREE]);
 				Assert.Equal(60.0, a.Units[0].Exp);
 				Assert.Equal(10.0, a.Player.Exp);
 				Assert.Equal(1, QuestManager.Instance.quest_info[10010001].is_cleared);

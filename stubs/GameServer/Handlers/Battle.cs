@@ -125,6 +125,7 @@ namespace GameServer
 				}
 			}
 
+			uint starsBefore = (uint)a.Quests.Sum(x => x.ClearRank);
 			uint score = (uint)c.Num("score");
 			uint rank = (uint)new[] { 15, 16, 17 }.Count(col => Master.U(quest, col) <= score);
 			Quest q = a.Quests.First(x => x.QuestId == play.QuestId);
@@ -138,7 +139,22 @@ namespace GameServer
 				a.Quests.Add(occur);
 				c.Push(4010, new { quest_info = occur.Info });
 			}
-			c.Push(4103, new { star_amount = (uint)a.Quests.Sum(x => x.ClearRank) });
+			uint stars = (uint)a.Quests.Sum(x => x.ClearRank);
+			c.Push(4103, new { star_amount = stars });
+			// The cl_quest_star_reward rows whose star count the clear reached (REWARD_TYPE: 2 ITEM, 3 MONEY, 4 BILLING).
+			var starRewards = Master.Rows("cl_quest_star_reward").Where(r => Master.U(r, 0) > starsBefore && Master.U(r, 0) <= stars)
+				.Select(r => (Type: r[1] == "ITEM" ? 2 : r[1] == "MONEY" ? 3 : r[1] == "BILLING" ? 4 : 0, Id: Master.U(r, 2), Amount: Master.U(r, 3))).ToList();
+			foreach (var r in starRewards) {
+				if (r.Type == 2) {
+					var item = new Item { Uniqid = NewId(), ItemId = r.Id, Amount = r.Amount };
+					a.Items.Add(item);
+					c.Push(7000, new { item_info = new[] { item.Info } });
+				} else if (r.Type != 0) {
+					int moneyType = r.Type == 3 ? Player.MONEY_FREE : Player.MONEY_BILLING;
+					p.Money[moneyType] += r.Amount;
+					c.Push(5106, new { money_type = moneyType, amount = p.Money[moneyType] });
+				}
+			}
 
 			int tutorial = Array.FindIndex(Master.Rows("cl_quest").Take(TutorialQuestFlags.Length).ToArray(), r => Master.U(r, 0) == play.QuestId);
 			if (tutorial >= 0 && !p.Flags.Contains(FLAG_TUTORIAL_CLEAR) && p.Flags.Add(TutorialQuestFlags[tutorial])) {
@@ -151,7 +167,7 @@ namespace GameServer
 					money,
 					reward_info = new object[0],
 					drop_info = drops.Select(d => new { drop_type = d.Type, drop_id = d.Id, drop_amount = d.Amount }).ToArray(),
-					star_reward_info = new object[0],
+					star_reward_info = starRewards.Select(r => new { reward_type = r.Type, reward_id = r.Id, reward_amount = r.Amount }).ToArray(),
 					mission_reward_info = new object[0],
 					player_exp = playerExp,
 				}
