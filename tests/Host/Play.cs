@@ -15,7 +15,7 @@ namespace HostTests
 		/// <summary>The UUID of the returning player that Returning caches on the device.</summary>
 		public const string Uuid = "00000000-0000-4000-8000-000000000001";
 
-		/// <summary>Boots a host (output to the writer, or none) whose server holds a player "Tester" (level 1, starter units 100100001-3 in team 0, tutorial cleared) created through the server's own functions, with the UUID cached and the terms agreed; runs up to the title's touch screen.</summary>
+		/// <summary>Boots a host (output to the writer, or none) whose server holds a player "Tester" (level 1, starter units 100100001-3, the first alone in team 0 within the level's cost, tutorial cleared) created through the server's own functions, with the UUID cached and the terms agreed; runs up to the title's touch screen.</summary>
 		public static GameHost Returning(TextWriter output = null)
 		{
 			GameHost host = new GameHost(output: output ?? new StringWriter());
@@ -29,7 +29,6 @@ namespace HostTests
 				Unit unit = new Unit { Uniqid = game.NewId(), UnitId = id };
 				a.Units.Add(unit);
 				a.UnitBook.Add(id);
-				a.Teams[0].Units[a.Units.Count - 1] = unit.Uniqid;
 			}
 			for (uint flag = 4000; flag <= 4006; flag++) {
 				a.Player.Flags.Add(flag);

@@ -24,10 +24,9 @@ namespace HostTests
 			return host;
 		}
 
-		/// <summary>The leader alone in team 0 (within the level's cost) and two more units, 100100002 and 100100003, outside any team.</summary>
+		/// <summary>1000 money; 100100002 and 100100003 stand outside any team.</summary>
 		static void SpareUnits(Account a, Game g)
 		{
-			a.Teams[0].Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
 			a.Player.Money[Player.MONEY_FREE] = 1000;
 		}
 
@@ -67,7 +66,7 @@ namespace HostTests
 		[Fact]
 		public void ATeamOverTheCostLimitIsRefusedWithTheGamesMessage()
 		{
-			using (GameHost host = Units((a, g) => { })) {
+			using (GameHost host = Units((a, g) => a.Teams[0].Units = a.Units.Select(u => u.Uniqid).Append(0ul).ToArray())) {
 				Account a = Play.Player(host);
 				ulong[] before = a.Teams[0].Units.ToArray();
 				Assert.Contains("24/10", GameHost.Screen());
