@@ -69,7 +69,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J13: the entry chain's badges come from the server's state, the raid and MPF buttons show for their running events, the map shows its hubs as the quests open them, and a home button loads its scene.</summary>
+		/// <summary>J13: the entry chain's badges come from the server's state, the raid and MPF buttons show for their running events, the map shows its hubs as the quests open them, and a home button loads its scene and the footer's Home leads back to the hubs.</summary>
 		[Fact]
 		public void HomeShowsTheHubsAndBadgesAndItsButtonsLoadTheirScenes()
 		{
@@ -90,6 +90,11 @@ namespace HostTests
 				host.Click("Button_present");
 				host.Frames(60);
 				Assert.Equal("PresentScene", Application.loadedLevelName);
+				host.Click("Button_Home");
+				Assert.True(host.Until("QuestScene", 900));
+				host.Frames(300);
+				Assert.Equal(QuestScene.QUEST_STATE.HUB_SELECT, QuestScene.Instance.GetQuestState());
+				Assert.Empty(host.Exceptions);
 			}
 		}
 
