@@ -179,6 +179,85 @@ namespace HostTests
 			});
 		}
 
+		/// <summary>Clicks the list icon (Icon_N) that shows the unit; the lists sort their rows.</summary>
+		static void ClickUnit(GameHost host, uint unitId)
+		{
+			for (int i = 1; i < 20; i++) {
+				GameObject icon = GameHost.Find("Icon_" + i);
+				UnitIcon u = icon == null ? null : icon.GetComponentInChildren<UnitIcon>();
+				if (u != null && u.HaveInfo != null && u.HaveInfo.dat != null && u.HaveInfo.dat.Id == unitId) {
+					host.Click("Icon_" + i);
+					host.Frames(30);
+					return;
+				}
+			}
+			Assert.Fail("no icon of unit " + unitId);
+		}
+
+		[Fact]
+		public void AfterTheSecondQuestTheUnitStepsStrengthenTeamAndEquipThenGoHome()
+		{
+			WithServer((url, server, save) => {
+				Account a = NewPlayer(url, server, save);
+				// Two quests are cleared; their drops were two Pips and an Iron Sword, their money 1000.
+				a.Player.Flags.Add(4000);
+				a.Player.Flags.Add(4001);
+				a.Player.Money[Player.MONEY_FREE] = 1000;
+				for (int i = 0; i < 2; i++) {
+					a.Units.Add(new Unit { Uniqid = server.Game.NewId(), UnitId = 100300001 });
+				}
+				a.Items.Add(new Item { Uniqid = server.Game.NewId(), ItemId = 200600102, Amount = 1 });
+				using (GameHost host = Restart(url, save)) {
+					Assert.True(UntilText(host, "Open the unit menu."));
+					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_UNIT_COMBINE, TutorialManager.Instance.GetState());
+					host.Click("Button_Unit");
+					Assert.True(UntilText(host, "Tap Strengthen."));
+					host.Click("Sell");
+					host.Frames(30);
+					Assert.Equal(TutorialManager.TUTORIAL_FLAG.UNIT, TutorialManager.Instance.tutorial_flag);
+					host.Click("Strength");
+					Assert.True(UntilText(host, "Choose the unit to strengthen."));
+					ClickUnit(host, 100100004);
+					host.Click("BtnSelect");
+					Assert.True(UntilText(host, "Strengthen: Materials"));
+					ClickUnit(host, 100300001);
+					host.Click("BtnOK");
+					Assert.True(UntilText(host, "Tap Strengthen to fuse them."));
+					host.Frames(60);
+					host.Click("BtnOK");
+					// A tap ends the strengthening's direction.
+					Assert.True(TapUntilText(host, "Your unit has grown stronger!"));
+					Assert.Contains(4002u, a.Player.Flags);
+					Assert.Equal(2u, Game.LeaderOf(a).Level);
+
+					Assert.True(TapUntilText(host, "Add a unit to your team"));
+					host.Click("CharaNone_2");
+					Assert.True(UntilText(host, "Choose the unit to place in the slot."));
+					ClickUnit(host, 100300001);
+					host.Frames(60);
+					host.Click("Button_Unit");
+					Assert.True(UntilText(host, "Units can carry equipment. Tap Equip."));
+					Assert.Contains(4003u, a.Player.Flags);
+
+					host.Click("Equip");
+					Assert.True(UntilText(host, "Choose the unit to equip."));
+					ClickUnit(host, 100100004);
+					Assert.True(UntilText(host, "Choose the item to give it."));
+					host.Click("Icon_1");
+					host.Click("BtnYes");
+					Assert.True(UntilText(host, "Go back home for your next quest."));
+					Assert.Contains(4004u, a.Player.Flags);
+					Assert.Equal(200600102u, Game.LeaderOf(a).Equip.ItemId);
+
+					host.Click("Button_Home");
+					Assert.True(UntilText(host, "Something stirs inside the old shrine."));
+					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT3, TutorialManager.Instance.GetState());
+					Assert.Equal(2, a.Teams[0].Units.Count(u => u != 0));
+					Assert.Empty(host.Exceptions);
+				}
+			});
+		}
+
 		[Fact]
 		public void TheLastStepDrawsTheTutorialGachaAndEndsAtHome()
 		{
