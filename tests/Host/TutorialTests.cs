@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GameServer;
@@ -31,6 +32,64 @@ namespace HostTests
 				host.Frames(10);
 			}
 			return GameHost.Screen().Contains(text);
+		}
+
+		/// <summary>Plays the gem board until the battle scene ends: in each player turn a finger presses the longest chain of
+		/// gems of a team unit's element (by the board's linking rule) and slides over it; the UI camera is set up as the battle
+		/// scene has it (orthographic, a unit a pixel).</summary>
+		static void WinBattle(GameHost host)
+		{
+			LacrymaManager board = LacrymaManager.Instance;
+			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
+			cam.orthographic = true;
+			cam.orthographicSize = UnityEngine.Screen.height / 2f;
+			Func<LacrymaObject, bool> usable = g => !g.IsBreak && !g.IsDel && g.IsTouchActive;
+			for (int f = 0; f < 12000 && Application.loadedLevelName == "BattleScene"; f++) {
+				BattleSceneManager bsm = BattleSceneManager.Instance;
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART && f % 10 == 0) {
+					List<LacrymaObject> chain = new List<LacrymaObject>();
+					foreach (LacrymaObject first in board.LacrymaList.Where(g => usable(g) && bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == g.GetLacrymaType().ToString()))) {
+						List<LacrymaObject> c = new List<LacrymaObject> { first };
+						for (LacrymaObject next = first; next != null; ) {
+							next = board.LacrymaList.FirstOrDefault(g => usable(g) && !c.Contains(g) && board.IsLinkPossLacryma(g, c[c.Count - 1]));
+							if (next != null) {
+								c.Add(next);
+							}
+						}
+						if (c.Count > chain.Count) {
+							chain = c;
+						}
+					}
+					if (chain.Count > 0) {
+						Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
+						host.Frames(1);
+						foreach (LacrymaObject g in chain) {
+							Engine.Move(cam.WorldToScreenPoint(g.transform.position));
+							host.Frames(1);
+						}
+						Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
+					}
+				}
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN && f % 60 == 59) {
+					host.Run("touch");
+				}
+				host.Frames(1);
+			}
+		}
+
+		/// <summary>A user's step through a result: the newest shown button of the names that takes input, else a tap.</summary>
+		static void Advance(GameHost host, params string[] names)
+		{
+			UIButtonOnClick[] shown = UnityEngine.Object.FindObjectsOfType<UIButtonOnClick>().Where(b => b.gameObject.activeInHierarchy && b.IsActive() && b.IsOnClickActive).ToArray();
+			UIButtonOnClick button = names.Select(n => shown.LastOrDefault(b => b.name == n)).FirstOrDefault(b => b != null);
+			if (button == null) {
+				host.Run("touch");
+				return;
+			}
+			UICamera.Notify(button.gameObject, "OnPress", true);
+			UICamera.Notify(button.gameObject, "OnPress", false);
+			UICamera.Notify(button.gameObject, "OnClick", null);
+			host.Frames(2);
 		}
 
 		/// <summary>Taps until the scene is loaded (the story waits for a tap after each line).</summary>
@@ -73,7 +132,7 @@ namespace HostTests
 		}
 
 		[Fact]
-		public void ANewPlayerChoosesAStarterAndIsGuidedIntoTheFirstBattle()
+		public void ANewPlayerIsGuidedThroughTheFirstQuestAndBackHome()
 		{
 			using (GameHost host = new GameHost(output: new StringWriter())) {
 				host.Boot();
@@ -120,6 +179,17 @@ namespace HostTests
 				}
 				Assert.True(LacrymaManager.Instance.IsTutorialTouchLacryma);
 				Assert.NotNull(a.Play);
+
+				// The battle won, quest_clear marks the first step done; the result leads home to the second quest.
+				WinBattle(host);
+				Assert.Equal("BattleResultScene", Application.loadedLevelName);
+				Assert.Contains(4000u, a.Player.Flags);
+				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
+					host.Frames(20);
+					Advance(host, "OkBtn", "EnterButton", "BackBtn");
+				}
+				Assert.True(UntilText(host, "Well fought! The road leads on into the forest."));
+				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT2, TutorialManager.Instance.GetState());
 				Assert.Empty(host.Exceptions);
 			}
 		}
