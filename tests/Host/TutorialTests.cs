@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GameServer;
@@ -31,6 +32,64 @@ namespace HostTests
 				host.Frames(10);
 			}
 			return GameHost.Screen().Contains(text);
+		}
+
+		/// <summary>Plays the gem board until the battle scene ends: in each player turn a finger presses the longest chain of
+		/// gems of a team unit's element (by the board's linking rule) and slides over it; the UI camera is set up as the battle
+		/// scene has it (orthographic, a unit a pixel).</summary>
+		static void WinBattle(GameHost host)
+		{
+			LacrymaManager board = LacrymaManager.Instance;
+			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
+			cam.orthographic = true;
+			cam.orthographicSize = UnityEngine.Screen.height / 2f;
+			Func<LacrymaObject, bool> usable = g => !g.IsBreak && !g.IsDel && g.IsTouchActive;
+			for (int f = 0; f < 12000 && Application.loadedLevelName == "BattleScene"; f++) {
+				BattleSceneManager bsm = BattleSceneManager.Instance;
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART && f % 10 == 0) {
+					List<LacrymaObject> chain = new List<LacrymaObject>();
+					foreach (LacrymaObject first in board.LacrymaList.Where(g => usable(g) && bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == g.GetLacrymaType().ToString()))) {
+						List<LacrymaObject> c = new List<LacrymaObject> { first };
+						for (LacrymaObject next = first; next != null; ) {
+							next = board.LacrymaList.FirstOrDefault(g => usable(g) && !c.Contains(g) && board.IsLinkPossLacryma(g, c[c.Count - 1]));
+							if (next != null) {
+								c.Add(next);
+							}
+						}
+						if (c.Count > chain.Count) {
+							chain = c;
+						}
+					}
+					if (chain.Count > 0) {
+						Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
+						host.Frames(1);
+						foreach (LacrymaObject g in chain) {
+							Engine.Move(cam.WorldToScreenPoint(g.transform.position));
+							host.Frames(1);
+						}
+						Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
+					}
+				}
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN && f % 60 == 59) {
+					host.Run("touch");
+				}
+				host.Frames(1);
+			}
+		}
+
+		/// <summary>A user's step through a result: the newest shown button of the names that takes input, else a tap.</summary>
+		static void Advance(GameHost host, params string[] names)
+		{
+			UIButtonOnClick[] shown = UnityEngine.Object.FindObjectsOfType<UIButtonOnClick>().Where(b => b.gameObject.activeInHierarchy && b.IsActive() && b.IsOnClickActive).ToArray();
+			UIButtonOnClick button = names.Select(n => shown.LastOrDefault(b => b.name == n)).FirstOrDefault(b => b != null);
+			if (button == null) {
+				host.Run("touch");
+				return;
+			}
+			UICamera.Notify(button.gameObject, "OnPress", true);
+			UICamera.Notify(button.gameObject, "OnPress", false);
+			UICamera.Notify(button.gameObject, "OnClick", null);
+			host.Frames(2);
 		}
 
 		/// <summary>Taps until the scene is loaded (the story waits for a tap after each line).</summary>
@@ -73,7 +132,7 @@ namespace HostTests
 		}
 
 		[Fact]
-		public void ANewPlayerChoosesAStarterAndIsGuidedIntoTheFirstBattle()
+		public void ANewPlayerIsGuidedThroughTheFirstQuestAndBackHome()
 		{
 			using (GameHost host = new GameHost(output: new StringWriter())) {
 				host.Boot();
@@ -120,6 +179,17 @@ namespace HostTests
 				}
 				Assert.True(LacrymaManager.Instance.IsTutorialTouchLacryma);
 				Assert.NotNull(a.Play);
+
+				// The battle won, quest_clear marks the first step done; the result leads home to the second quest.
+				WinBattle(host);
+				Assert.Equal("BattleResultScene", Application.loadedLevelName);
+				Assert.Contains(4000u, a.Player.Flags);
+				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
+					host.Frames(20);
+					Advance(host, "OkBtn", "EnterButton", "BackBtn");
+				}
+				Assert.True(UntilText(host, "Well fought! The road leads on into the forest."));
+				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT2, TutorialManager.Instance.GetState());
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -174,6 +244,85 @@ namespace HostTests
 					Assert.True(UntilText(host, "Well fought! The road leads on into the forest."));
 					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT2, TutorialManager.Instance.GetState());
 					Assert.Equal("5", TutorialEventManager.Instance.current_script_id);
+					Assert.Empty(host.Exceptions);
+				}
+			});
+		}
+
+		/// <summary>Clicks the list icon (Icon_N) that shows the unit; the lists sort their rows.</summary>
+		static void ClickUnit(GameHost host, uint unitId)
+		{
+			for (int i = 1; i < 20; i++) {
+				GameObject icon = GameHost.Find("Icon_" + i);
+				UnitIcon u = icon == null ? null : icon.GetComponentInChildren<UnitIcon>();
+				if (u != null && u.HaveInfo != null && u.HaveInfo.dat != null && u.HaveInfo.dat.Id == unitId) {
+					host.Click("Icon_" + i);
+					host.Frames(30);
+					return;
+				}
+			}
+			Assert.Fail("no icon of unit " + unitId);
+		}
+
+		[Fact]
+		public void AfterTheSecondQuestTheUnitStepsStrengthenTeamAndEquipThenGoHome()
+		{
+			WithServer((url, server, save) => {
+				Account a = NewPlayer(url, server, save);
+				// Two quests are cleared; their drops were two Pips and an Iron Sword, their money 1000.
+				a.Player.Flags.Add(4000);
+				a.Player.Flags.Add(4001);
+				a.Player.Money[Player.MONEY_FREE] = 1000;
+				for (int i = 0; i < 2; i++) {
+					a.Units.Add(new Unit { Uniqid = server.Game.NewId(), UnitId = 100300001 });
+				}
+				a.Items.Add(new Item { Uniqid = server.Game.NewId(), ItemId = 200600102, Amount = 1 });
+				using (GameHost host = Restart(url, save)) {
+					Assert.True(UntilText(host, "Open the unit menu."));
+					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_UNIT_COMBINE, TutorialManager.Instance.GetState());
+					host.Click("Button_Unit");
+					Assert.True(UntilText(host, "Tap Strengthen."));
+					host.Click("Sell");
+					host.Frames(30);
+					Assert.Equal(TutorialManager.TUTORIAL_FLAG.UNIT, TutorialManager.Instance.tutorial_flag);
+					host.Click("Strength");
+					Assert.True(UntilText(host, "Choose the unit to strengthen."));
+					ClickUnit(host, 100100004);
+					host.Click("BtnSelect");
+					Assert.True(UntilText(host, "Strengthen: Materials"));
+					ClickUnit(host, 100300001);
+					host.Click("BtnOK");
+					Assert.True(UntilText(host, "Tap Strengthen to fuse them."));
+					host.Frames(60);
+					host.Click("BtnOK");
+					// A tap ends the strengthening's direction.
+					Assert.True(TapUntilText(host, "Your unit has grown stronger!"));
+					Assert.Contains(4002u, a.Player.Flags);
+					Assert.Equal(2u, Game.LeaderOf(a).Level);
+
+					Assert.True(TapUntilText(host, "Add a unit to your team"));
+					host.Click("CharaNone_2");
+					Assert.True(UntilText(host, "Choose the unit to place in the slot."));
+					ClickUnit(host, 100300001);
+					host.Frames(60);
+					host.Click("Button_Unit");
+					Assert.True(UntilText(host, "Units can carry equipment. Tap Equip."));
+					Assert.Contains(4003u, a.Player.Flags);
+
+					host.Click("Equip");
+					Assert.True(UntilText(host, "Choose the unit to equip."));
+					ClickUnit(host, 100100004);
+					Assert.True(UntilText(host, "Choose the item to give it."));
+					host.Click("Icon_1");
+					host.Click("BtnYes");
+					Assert.True(UntilText(host, "Go back home for your next quest."));
+					Assert.Contains(4004u, a.Player.Flags);
+					Assert.Equal(200600102u, Game.LeaderOf(a).Equip.ItemId);
+
+					host.Click("Button_Home");
+					Assert.True(UntilText(host, "Something stirs inside the old shrine."));
+					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT3, TutorialManager.Instance.GetState());
+					Assert.Equal(2, a.Teams[0].Units.Count(u => u != 0));
 					Assert.Empty(host.Exceptions);
 				}
 			});
