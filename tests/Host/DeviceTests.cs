@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Text.Json;
 using Android;
+using Beltelio.Lobi.SDK;
 using Host;
 using UnityEngine.Hosting;
 using Xunit;
@@ -28,6 +32,55 @@ namespace HostTests
 				Engine.Pause(false);
 				Assert.Empty(LocalNotification.Scheduled);
 				Assert.Equal(new[] { "NotifyLabel1", "NotifyLabel2" }, LocalNotification.Cancelled);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		static Dictionary<string, string> Form(int rpc, object param)
+		{
+			return new Dictionary<string, string> {
+				{ "act", "1" }, { "rpc", rpc.ToString() }, { "seq", "0" },
+				{ "param", Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonSerializer.Serialize(param))) },
+			};
+		}
+
+		/// <summary>From home, the first quest with the first helper, up to the battle's first player turn.</summary>
+		static void Depart(GameHost host)
+		{
+			foreach (string button in new[] { "Hub_101/Hub", "QuestUI_SectionBtn_1", "0/Btn", "0" }) {
+				host.Click(button);
+				host.Frames(60);
+			}
+			host.Click("QuestUI_TeamSelect(Clone)/Btn");
+			Assert.True(host.Until("BattleScene", 600));
+			for (int i = 0; i < 900 && BattleSceneManager.Instance.GetState() != BattleSceneManager.BATTLE_STATE.CHARA_PART; i++) {
+				host.Frames(1);
+			}
+		}
+
+		[Fact]
+		public void WithRecordingOnABattleCapturesUntilTheRetire()
+		{
+			using (GameHost host = Play.Returning()) {
+				GameServer.Game game = host.Server.Game;
+				string cookie = game.Handle(Form(120, new { }), null).SetCookie.Split(';')[0];
+				game.Handle(Form(201, new { auth = new { uuid = "helper", device_type = 2 } }), cookie);
+				game.Handle(Form(5000, new { name = "Helper", initial_unit_id = 2 }), cookie);
+				Play.ToHome(host);
+				OptionData option = GameSaveData.GetOptionData();
+				option.mLobiRec = true;
+				option.Save();
+				Depart(host);
+				Assert.True(LobiRecBridge.IsCapturing());
+				Assert.Equal(false, LobiRecBridge.Settings["SetMicEnable"]);
+				host.Click("BattleTopUI(Clone)/Menu");
+				Assert.True(host.Until("BattleMenuUI(Clone)/Btn3"));
+				host.Frames(30);
+				host.Click("BattleMenuUI(Clone)/Btn3");
+				Assert.True(host.Until("window/ptn2/button1"));
+				host.Click("window/ptn2/button1");
+				Assert.True(host.Until("QuestScene", 600));
+				Assert.False(LobiRecBridge.IsCapturing());
 				Assert.Empty(host.Exceptions);
 			}
 		}
