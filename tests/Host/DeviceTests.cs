@@ -5,6 +5,8 @@ using System.Text.Json;
 using Android;
 using Beltelio.Lobi.SDK;
 using Host;
+using SydeRel;
+using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
 
@@ -44,9 +46,19 @@ namespace HostTests
 			};
 		}
 
-		/// <summary>From home, the first quest with the first helper, up to the battle's first player turn.</summary>
-		static void Depart(GameHost host)
+		/// <summary>A returning player and a second one "Helper" to lend, with battle recording on or off in the saved options; from
+		/// home, the first quest with the first helper, up to the battle's first player turn and its menu button.</summary>
+		static GameHost Battle(bool recording)
 		{
+			GameHost host = Play.Returning();
+			GameServer.Game game = host.Server.Game;
+			string cookie = game.Handle(Form(120, new { }), null).SetCookie.Split(';')[0];
+			game.Handle(Form(201, new { auth = new { uuid = "helper", device_type = 2 } }), cookie);
+			game.Handle(Form(5000, new { name = "Helper", initial_unit_id = 2 }), cookie);
+			Play.ToHome(host);
+			OptionData option = GameSaveData.GetOptionData();
+			option.mLobiRec = recording;
+			option.Save();
 			foreach (string button in new[] { "Hub_101/Hub", "QuestUI_SectionBtn_1", "0/Btn", "0" }) {
 				host.Click(button);
 				host.Frames(60);
@@ -56,21 +68,13 @@ namespace HostTests
 			for (int i = 0; i < 900 && BattleSceneManager.Instance.GetState() != BattleSceneManager.BATTLE_STATE.CHARA_PART; i++) {
 				host.Frames(1);
 			}
+			return host;
 		}
 
 		[Fact]
 		public void WithRecordingOnABattleCapturesUntilTheRetire()
 		{
-			using (GameHost host = Play.Returning()) {
-				GameServer.Game game = host.Server.Game;
-				string cookie = game.Handle(Form(120, new { }), null).SetCookie.Split(';')[0];
-				game.Handle(Form(201, new { auth = new { uuid = "helper", device_type = 2 } }), cookie);
-				game.Handle(Form(5000, new { name = "Helper", initial_unit_id = 2 }), cookie);
-				Play.ToHome(host);
-				OptionData option = GameSaveData.GetOptionData();
-				option.mLobiRec = true;
-				option.Save();
-				Depart(host);
+			using (GameHost host = Battle(true)) {
 				Assert.True(LobiRecBridge.IsCapturing());
 				Assert.Equal(false, LobiRecBridge.Settings["SetMicEnable"]);
 				host.Click("BattleTopUI(Clone)/Menu");
@@ -81,6 +85,31 @@ namespace HostTests
 				host.Click("window/ptn2/button1");
 				Assert.True(host.Until("QuestScene", 600));
 				Assert.False(LobiRecBridge.IsCapturing());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J43 from the battle: the menu's option button opens the options panel without the recording row; a volume set there
+		/// is saved and the back button returns to the battle menu.</summary>
+		[Fact]
+		public void TheBattleMenuOpensTheOptionsWithoutRecording()
+		{
+			using (GameHost host = Battle(false)) {
+				host.Click("BattleTopUI(Clone)/Menu");
+				Assert.True(host.Until("BattleMenuUI(Clone)/Btn2"));
+				host.Frames(30);
+				host.Click("BattleMenuUI(Clone)/Btn2");
+				Assert.True(host.Until("SubMenuOptionUI(Clone)/BackBtn"));
+				GameObject options = GameHost.Find("SubMenuOptionUI(Clone)");
+				Assert.False(FTBSUtility.FindObject(options, "Rec").activeSelf);
+				GameObject bgm = FTBSUtility.FindObject(FTBSUtility.FindObject(options, "Bgm"), "BarFrame");
+				bgm.GetComponent<UISlider>().value = 0.4f;
+				Assert.Equal(0.4f, CSoundManager.Instance.BgmVolume);
+				host.Frames(30);
+				host.Click("SubMenuOptionUI(Clone)/BackBtn");
+				Assert.True(host.Until("BattleMenuUI(Clone)/Btn2"));
+				Assert.Null(GameHost.Find("SubMenuOptionUI(Clone)"));
+				Assert.Equal(0.4f, OptionData.Load().mBgmValue);
 				Assert.Empty(host.Exceptions);
 			}
 		}
