@@ -25,11 +25,9 @@ namespace HostTests
 				Account rival = new Account();
 				rival.Player.Name = "Rival";
 				week.HighScores[rival] = 5000;
+				a.Teams[0].Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
 				a.MagicPoint = 0;
 				a.Player.Money[Player.MONEY_BILLING] = 3;
-				foreach (Team t in a.Teams) {
-					t.Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
-				}
 				Play.ToHome(host);
 				host.Click("Button_MPF");
 				Assert.True(host.Until("RankingBtn"));
@@ -91,9 +89,7 @@ namespace HostTests
 				Account a = Play.Player(host);
 				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
 				RaidBoss boss = game.AppearRaidBoss(a, raid.EventId, 2);
-				foreach (Team t in a.Teams) {
-					t.Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
-				}
+				a.Teams[0].Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
 				a.Player.RaidPoint = 0;
 				a.Player.RaidPointUpdateTime = Game.Now;
 				a.Player.Money[Player.MONEY_BILLING] = 3;
@@ -212,9 +208,6 @@ namespace HostTests
 				Account a = Play.Player(host);
 				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
 				RaidBoss boss = game.AppearRaidBoss(a, raid.EventId, 2);
-				foreach (Team t in a.Teams) {
-					t.Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
-				}
 				boss.Hp = 0;
 				boss.Joins[a] = (900, 2);
 				a.EventPoints[raid.EventId] = 900;

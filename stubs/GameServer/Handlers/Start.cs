@@ -162,7 +162,9 @@ namespace GameServer
 			var unit = new Unit { Uniqid = NewId(), UnitId = unitId };
 			a.Units.Add(unit);
 			a.UnitBook.Add(unitId);
-			a.Teams[a.Player.MainTeamIdx].Units[0] = unit.Uniqid;
+			foreach (Team t in a.Teams) {
+				t.Units[0] = unit.Uniqid;
+			}
 			string[] quest = Master.Rows("cl_quest").FirstOrDefault();
 			if (quest != null && a.Quests.Count == 0) {
 				a.Quests.Add(new Quest { QuestId = Master.U(quest, 0) });
