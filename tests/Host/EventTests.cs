@@ -170,7 +170,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J16: the collection event's ranking lists the player's points, its rewards list the rank prizes, and a reached milestone's reward is claimed.</summary>
+		/// <summary>J16: the collection event's ranking lists the player's points, its rewards list the rank prizes, a reached milestone's reward is claimed, and the top's quest button leads to the event's quests.</summary>
 		[Fact]
 		public void EventRankingAndAchievementReward()
 		{
@@ -195,6 +195,12 @@ namespace HostTests
 				host.Frames(30);
 				Assert.Equal(1000u, a.Player.Money[Player.MONEY_FREE]);
 				Assert.Equal(new double[] { 100 }, a.EventAchievementsReceived[5001]);
+				host.Click("BackBtn");
+				Assert.True(host.Until("MenuItemTop/QuestBtn"));
+				Assert.True(GameHost.Find("MenuItemTop/QuestBtn").GetComponent<BoxCollider>().enabled);
+				host.Click("MenuItemTop/QuestBtn");
+				Assert.True(host.Until("QuestUI_QuestSelect(Clone)"));
+				Assert.Equal(QuestScene.QUEST_STATE.QUEST_SELECT, QuestScene.Instance.GetQuestState());
 				Assert.Empty(host.Exceptions);
 			}
 		}
