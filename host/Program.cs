@@ -6,10 +6,11 @@ namespace Host
 {
 	public static class Program
 	{
-		/// <summary>dotnet run --project host -- [--server URL] [--data DIR] [--save DIR] [--script FILE]</summary>
+		/// <summary>dotnet run --project host -- [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]...</summary>
 		public static int Main(string[] args)
 		{
 			string server = null, data = null, save = null, script = null;
+			var events = new System.Collections.Generic.List<string>();
 			for (int i = 0; i < args.Length; i++) {
 				string value = i + 1 < args.Length ? args[i + 1] : null;
 				switch (args[i]) {
@@ -17,13 +18,15 @@ namespace Host
 					case "--data": data = value; i++; break;
 					case "--save": save = value; i++; break;
 					case "--script": script = value; i++; break;
+					case "--event": events.Add(value); i++; break;
 					default:
-						Console.Error.WriteLine("usage: host [--server URL] [--data DIR] [--save DIR] [--script FILE]");
+						Console.Error.WriteLine("usage: host [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]...");
 						return 2;
 				}
 			}
 			using (GameHost host = new GameHost(server, data, save)) {
 				host.Boot();
+				events.ForEach(e => host.Server.Game.ScheduleEvent(e));
 				using (TextReader input = script != null ? File.OpenText(script) : Console.In) {
 					host.RunScript(input);
 				}
