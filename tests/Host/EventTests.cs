@@ -25,11 +25,9 @@ namespace HostTests
 				Account rival = new Account();
 				rival.Player.Name = "Rival";
 				week.HighScores[rival] = 5000;
+				a.Teams[0].Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
 				a.MagicPoint = 0;
 				a.Player.Money[Player.MONEY_BILLING] = 3;
-				foreach (Team t in a.Teams) {
-					t.Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
-				}
 				Play.ToHome(host);
 				host.Click("Button_MPF");
 				Assert.True(host.Until("RankingBtn"));
@@ -91,9 +89,7 @@ namespace HostTests
 				Account a = Play.Player(host);
 				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
 				RaidBoss boss = game.AppearRaidBoss(a, raid.EventId, 2);
-				foreach (Team t in a.Teams) {
-					t.Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
-				}
+				a.Teams[0].Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
 				a.Player.RaidPoint = 0;
 				a.Player.RaidPointUpdateTime = Game.Now;
 				a.Player.Money[Player.MONEY_BILLING] = 3;
@@ -174,7 +170,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J16: the collection event's ranking lists the player's points, its rewards list the rank prizes, and a reached milestone's reward is claimed.</summary>
+		/// <summary>J16: the collection event's ranking lists the player's points, its rewards list the rank prizes, a reached milestone's reward is claimed, and the top's quest button leads to the event's quests.</summary>
 		[Fact]
 		public void EventRankingAndAchievementReward()
 		{
@@ -199,6 +195,12 @@ namespace HostTests
 				host.Frames(30);
 				Assert.Equal(1000u, a.Player.Money[Player.MONEY_FREE]);
 				Assert.Equal(new double[] { 100 }, a.EventAchievementsReceived[5001]);
+				host.Click("BackBtn");
+				Assert.True(host.Until("MenuItemTop/QuestBtn"));
+				Assert.True(GameHost.Find("MenuItemTop/QuestBtn").GetComponent<BoxCollider>().enabled);
+				host.Click("MenuItemTop/QuestBtn");
+				Assert.True(host.Until("QuestUI_QuestSelect(Clone)"));
+				Assert.Equal(QuestScene.QUEST_STATE.QUEST_SELECT, QuestScene.Instance.GetQuestState());
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -212,9 +214,6 @@ namespace HostTests
 				Account a = Play.Player(host);
 				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
 				RaidBoss boss = game.AppearRaidBoss(a, raid.EventId, 2);
-				foreach (Team t in a.Teams) {
-					t.Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
-				}
 				boss.Hp = 0;
 				boss.Joins[a] = (900, 2);
 				a.EventPoints[raid.EventId] = 900;
