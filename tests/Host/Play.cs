@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.Json;
 using GameServer;
 using Host;
 using Talvorix.Application.Cache;
+using UnityEngine;
+using UnityEngine.Hosting;
 
 namespace HostTests
 {
@@ -20,6 +23,16 @@ namespace HostTests
 		{
 			GameHost host = new GameHost(output: output ?? new StringWriter());
 			host.Boot();
+			Tester(host);
+			ApplicationCache.Save("UUID", Uuid);
+			GameSaveData.GetEtcSaveData().mAgreementCheck = 1;
+			host.Until("TOUCH_SCREEN");
+			return host;
+		}
+
+		/// <summary>Makes the player "Tester" of Returning on the host's server, through the server's own functions; gives the account.</summary>
+		public static Account Tester(GameHost host)
+		{
 			Game game = host.Server.Game;
 			string cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
 			Call(game, 201, new { auth = new { uuid = Uuid, device_type = 2, invite_code = (string)null } }, cookie);
@@ -34,10 +47,7 @@ namespace HostTests
 				a.Player.Flags.Add(flag);
 			}
 			a.Player.Flags.Add(4010);
-			ApplicationCache.Save("UUID", Uuid);
-			GameSaveData.GetEtcSaveData().mAgreementCheck = 1;
-			host.Until("TOUCH_SCREEN");
-			return host;
+			return a;
 		}
 
 		/// <summary>Returning, then the title's tap, the login and load, the loading and the login bonus, the home's entry chain and the day's news closed, up to the map's hubs (QuestScene's hub select).</summary>
@@ -65,6 +75,77 @@ namespace HostTests
 		public static Account Player(GameHost host)
 		{
 			return host.Server.Game.FindAccount(Uuid);
+		}
+
+		/// <summary>
+		/// Plays the gem board as a user would until the condition holds: in each player turn a finger presses the longest chain of
+		/// gems of a team unit's element (by the board's own linking rule) and slides over it. The UI camera is set up as the battle
+		/// scene has it (orthographic, a unit a pixel), which its missing scene data cannot say.
+		/// </summary>
+		public static void Fight(GameHost host, Func<bool> done, int maxFrames = 12000, bool attack = true)
+		{
+			LacrymaManager board = LacrymaManager.Instance;
+			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
+			cam.orthographic = true;
+			cam.orthographicSize = Screen.height / 2f;
+			for (int f = 0; f < maxFrames && !done(); f++) {
+				BattleSceneManager bsm = BattleSceneManager.Instance;
+				if (bsm != null && (bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART || bsm.GetState() == BattleSceneManager.BATTLE_STATE.LACRYMA_PART && board.GetIsTimeActive()) && f % 10 == 0) {
+					List<LacrymaObject> chain = new List<LacrymaObject>(), other = new List<LacrymaObject>();
+					foreach (LacrymaObject first in board.LacrymaList.Where(Usable)) {
+						List<LacrymaObject> c = new List<LacrymaObject> { first };
+						for (LacrymaObject next = first; next != null; ) {
+							next = board.LacrymaList.FirstOrDefault(g => Usable(g) && !c.Contains(g) && board.IsLinkPossLacryma(g, c[c.Count - 1]));
+							if (next != null) {
+								c.Add(next);
+							}
+						}
+						bool attacks = bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == first.GetLacrymaType().ToString());
+						if (attacks == attack && c.Count > chain.Count) {
+							chain = c;
+						} else if (attacks != attack && c.Count > other.Count) {
+							other = c;
+						}
+					}
+					// With no chain of the wanted kind long enough to break, a player breaks another for new gems.
+					if (attack && chain.Count < BattleSetting.Instance.LINK_BREAK_MIN) {
+						chain = other;
+					}
+					if (chain.Count > 0) {
+						Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
+						host.Frames(1);
+						foreach (LacrymaObject g in chain) {
+							Engine.Move(cam.WorldToScreenPoint(g.transform.position));
+							host.Frames(1);
+						}
+						Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
+					}
+				}
+				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN && f % 60 == 59) {
+					host.Run("touch");
+				}
+				host.Frames(1);
+			}
+		}
+
+		/// <summary>A user's step through the result: the newest shown button that takes input (OK, Enter), else a touch.</summary>
+		public static void Advance(GameHost host, params string[] names)
+		{
+			UIButtonOnClick[] shown = UnityEngine.Object.FindObjectsOfType<UIButtonOnClick>().Where(b => b.gameObject.activeInHierarchy && b.IsActive() && b.IsOnClickActive).ToArray();
+			UIButtonOnClick button = names.Select(n => shown.LastOrDefault(b => b.name == n)).FirstOrDefault(b => b != null);
+			if (button == null) {
+				host.Run("touch");
+				return;
+			}
+			UICamera.Notify(button.gameObject, "OnPress", true);
+			UICamera.Notify(button.gameObject, "OnPress", false);
+			UICamera.Notify(button.gameObject, "OnClick", null);
+			host.Frames(2);
+		}
+
+		public static bool Usable(LacrymaObject g)
+		{
+			return !g.IsBreak && !g.IsDel && g.IsTouchActive;
 		}
 
 		static Game.Reply Call(Game game, int rpc, object param, string cookie)

@@ -59,70 +59,6 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>
-		/// Plays the gem board as a user would until the condition holds: in each player turn a finger presses the longest chain of
-		/// gems of a team unit's element (by the board's own linking rule) and slides over it. The UI camera is set up as the battle
-		/// scene has it (orthographic, a unit a pixel), which its missing scene data cannot say.
-		/// </summary>
-		static void Fight(GameHost host, Func<bool> done, int maxFrames = 12000, bool attack = true)
-		{
-			LacrymaManager board = UnityEngine.Object.FindObjectOfType<LacrymaManager>();
-			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
-			cam.orthographic = true;
-			cam.orthographicSize = Screen.height / 2f;
-			for (int f = 0; f < maxFrames && !done(); f++) {
-				BattleSceneManager bsm = BattleSceneManager.Instance;
-				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART && f % 10 == 0) {
-					List<LacrymaObject> chain = new List<LacrymaObject>();
-					foreach (LacrymaObject first in board.LacrymaList.Where(g => Usable(g) && bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == g.GetLacrymaType().ToString()) == attack)) {
-						List<LacrymaObject> c = new List<LacrymaObject> { first };
-						for (LacrymaObject next = first; next != null; ) {
-							next = board.LacrymaList.FirstOrDefault(g => Usable(g) && !c.Contains(g) && board.IsLinkPossLacryma(g, c[c.Count - 1]));
-							if (next != null) {
-								c.Add(next);
-							}
-						}
-						if (c.Count > chain.Count) {
-							chain = c;
-						}
-					}
-					if (chain.Count > 0) {
-						Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
-						host.Frames(1);
-						foreach (LacrymaObject g in chain) {
-							Engine.Move(cam.WorldToScreenPoint(g.transform.position));
-							host.Frames(1);
-						}
-						Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
-					}
-				}
-				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN && f % 60 == 59) {
-					host.Run("touch");
-				}
-				host.Frames(1);
-			}
-		}
-
-		/// <summary>A user's step through the result: the newest shown button that takes input (OK, Enter), else a touch.</summary>
-		static void Advance(GameHost host, params string[] names)
-		{
-			UIButtonOnClick[] shown = UnityEngine.Object.FindObjectsOfType<UIButtonOnClick>().Where(b => b.gameObject.activeInHierarchy && b.IsActive() && b.IsOnClickActive).ToArray();
-			UIButtonOnClick button = names.Select(n => shown.LastOrDefault(b => b.name == n)).FirstOrDefault(b => b != null);
-			if (button == null) {
-				host.Run("touch");
-				return;
-			}
-			UICamera.Notify(button.gameObject, "OnPress", true);
-			UICamera.Notify(button.gameObject, "OnPress", false);
-			UICamera.Notify(button.gameObject, "OnClick", null);
-			host.Frames(2);
-		}
-
-		static bool Usable(LacrymaObject g)
-		{
-			return !g.IsBreak && !g.IsDel && g.IsTouchActive;
-		}
-
 		static bool State(BattleSceneManager.BATTLE_STATE state)
 		{
 			return BattleSceneManager.Instance != null && BattleSceneManager.Instance.GetState() == state;
@@ -202,7 +138,7 @@ namespace HostTests
 			using (GameHost host = Home()) {
 				Account a = Play.Player(host);
 				Depart(host);
-				Fight(host, () => Application.loadedLevelName == "BattleResultScene");
+				Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Null(a.Play);
 				Assert.Equal(Game.QUEST_CLEAR, a.Quests.First(q => q.QuestId == 10010001).Status);
@@ -224,7 +160,7 @@ namespace HostTests
 			using (GameHost host = Home()) {
 				Account a = Play.Player(host);
 				Depart(host);
-				Fight(host, () => Application.loadedLevelName == "BattleResultScene");
+				Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
 				bool scoreShown = false, expShown = false;
 				for (int f = 0; f < 3000 && Application.loadedLevelName == "BattleResultScene"; f++) {
 					host.Frames(1);
@@ -232,7 +168,7 @@ namespace HostTests
 					scoreShown |= screen.Contains("Victory bonus");
 					expShown |= screen.Contains("Aren");
 					if (f % 90 == 45) {
-						Advance(host, "RequestBtn", "OkBtn", "EnterButton");
+						Play.Advance(host, "RequestBtn", "OkBtn", "EnterButton");
 					}
 				}
 				Assert.True(scoreShown);
@@ -376,7 +312,7 @@ namespace HostTests
 			using (GameHost host = Home(a => { a.Quests[0].QuestId = 10010003; a.Player.Money[Player.MONEY_BILLING] = stones; }, sw)) {
 				Account a = Play.Player(host);
 				Depart(host);
-				Fight(host, () => GameHost.Find("window/ptn2/button1") != null, 20000, attack: false);
+				Play.Fight(host, () => GameHost.Find("window/ptn2/button1") != null, 20000, attack: false);
 				for (int i = 0; i < 600 && GameHost.Find("window/ptn2/button1") == null; i += 30) {
 					host.Run("touch");
 					host.Frames(28);

@@ -34,64 +34,6 @@ namespace HostTests
 			return GameHost.Screen().Contains(text);
 		}
 
-		/// <summary>Plays the gem board until the battle scene ends: in each player turn a finger presses the longest chain of
-		/// gems of a team unit's element (by the board's linking rule) and slides over it; the UI camera is set up as the battle
-		/// scene has it (orthographic, a unit a pixel).</summary>
-		static void WinBattle(GameHost host)
-		{
-			LacrymaManager board = LacrymaManager.Instance;
-			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
-			cam.orthographic = true;
-			cam.orthographicSize = UnityEngine.Screen.height / 2f;
-			Func<LacrymaObject, bool> usable = g => !g.IsBreak && !g.IsDel && g.IsTouchActive;
-			for (int f = 0; f < 12000 && Application.loadedLevelName == "BattleScene"; f++) {
-				BattleSceneManager bsm = BattleSceneManager.Instance;
-				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART && f % 10 == 0) {
-					List<LacrymaObject> chain = new List<LacrymaObject>();
-					foreach (LacrymaObject first in board.LacrymaList.Where(g => usable(g) && bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == g.GetLacrymaType().ToString()))) {
-						List<LacrymaObject> c = new List<LacrymaObject> { first };
-						for (LacrymaObject next = first; next != null; ) {
-							next = board.LacrymaList.FirstOrDefault(g => usable(g) && !c.Contains(g) && board.IsLinkPossLacryma(g, c[c.Count - 1]));
-							if (next != null) {
-								c.Add(next);
-							}
-						}
-						if (c.Count > chain.Count) {
-							chain = c;
-						}
-					}
-					if (chain.Count > 0) {
-						Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
-						host.Frames(1);
-						foreach (LacrymaObject g in chain) {
-							Engine.Move(cam.WorldToScreenPoint(g.transform.position));
-							host.Frames(1);
-						}
-						Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
-					}
-				}
-				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN && f % 60 == 59) {
-					host.Run("touch");
-				}
-				host.Frames(1);
-			}
-		}
-
-		/// <summary>A user's step through a result: the newest shown button of the names that takes input, else a tap.</summary>
-		static void Advance(GameHost host, params string[] names)
-		{
-			UIButtonOnClick[] shown = UnityEngine.Object.FindObjectsOfType<UIButtonOnClick>().Where(b => b.gameObject.activeInHierarchy && b.IsActive() && b.IsOnClickActive).ToArray();
-			UIButtonOnClick button = names.Select(n => shown.LastOrDefault(b => b.name == n)).FirstOrDefault(b => b != null);
-			if (button == null) {
-				host.Run("touch");
-				return;
-			}
-			UICamera.Notify(button.gameObject, "OnPress", true);
-			UICamera.Notify(button.gameObject, "OnPress", false);
-			UICamera.Notify(button.gameObject, "OnClick", null);
-			host.Frames(2);
-		}
-
 		/// <summary>Taps until the scene is loaded (the story waits for a tap after each line).</summary>
 		static bool TapUntilScene(GameHost host, string scene)
 		{
@@ -132,10 +74,11 @@ namespace HostTests
 		}
 
 		[Fact]
-		public void ANewPlayerIsGuidedThroughTheFirstQuestAndBackHome()
+		public void ANewPlayerPlaysTheWholeTutorialToHome()
 		{
 			using (GameHost host = new GameHost(output: new StringWriter())) {
 				host.Boot();
+				Play.Tester(host);
 				ToStarterChoice(host);
 				string screen = GameHost.Screen();
 				foreach (string name in new[] { "Aren", "Mira", "Gale", "Dorn" }) {
@@ -181,15 +124,34 @@ namespace HostTests
 				Assert.NotNull(a.Play);
 
 				// The battle won, quest_clear marks the first step done; the result leads home to the second quest.
-				WinBattle(host);
+				Play.Fight(host, () => Application.loadedLevelName != "BattleScene");
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Contains(4000u, a.Player.Flags);
 				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
 					host.Frames(20);
-					Advance(host, "OkBtn", "EnterButton", "BackBtn");
+					Play.Advance(host, "OkBtn", "EnterButton", "BackBtn");
 				}
 				Assert.True(UntilText(host, "Well fought! The road leads on into the forest."));
 				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT2, TutorialManager.Instance.GetState());
+				// The second quest: a helper from the other players (player_get_rental), then two stages to a boss.
+				host.Run("touch");
+				host.Frames(30);
+				host.Click("Hub_101/Hub");
+				host.Frames(60);
+				host.Click("QuestUI_SectionBtn_1");
+				Assert.True(UntilText(host, "Pick the quest \"Forest Path\"."));
+				host.Click("Btn");
+				Assert.True(UntilText(host, "Other players lend you their leaders."));
+				Assert.Contains("label  Tester", GameHost.Screen());
+				host.Click("0");
+				host.Frames(60);
+				host.Click("Btn");
+				Assert.True(host.Until("BattleScene", 1500));
+				Assert.True(UntilText(host, "This time the crystals fall as they will."));
+				Assert.True(TapUntilText(host, "label  20"));
+				Play.Fight(host, () => Application.loadedLevelName != "BattleScene", 40000);
+				Assert.Equal("BattleResultScene", Application.loadedLevelName);
+				Assert.Contains(4001u, a.Player.Flags);
 				Assert.Empty(host.Exceptions);
 			}
 		}
