@@ -34,6 +34,16 @@ namespace HostTests
 			return GameHost.Screen().Contains(text);
 		}
 
+		/// <summary>Plays the battle to its end; while the guide speaks (the board locked), taps on as the guide asks.</summary>
+		static void FightThrough(GameHost host)
+		{
+			for (int i = 0; i < 200 && Application.loadedLevelName == "BattleScene"; i++) {
+				Play.Fight(host, () => Application.loadedLevelName != "BattleScene" || LacrymaManager.Instance != null && !LacrymaManager.Instance.IsTutorialTouchLacryma, 40000);
+				host.Run("touch");
+				host.Frames(10);
+			}
+		}
+
 		/// <summary>Taps until the scene is loaded (the story waits for a tap after each line).</summary>
 		static bool TapUntilScene(GameHost host, string scene)
 		{
@@ -124,7 +134,7 @@ namespace HostTests
 				Assert.NotNull(a.Play);
 
 				// The battle won, quest_clear marks the first step done; the result leads home to the second quest.
-				Play.Fight(host, () => Application.loadedLevelName != "BattleScene");
+				FightThrough(host);
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Contains(4000u, a.Player.Flags);
 				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
@@ -133,7 +143,9 @@ namespace HostTests
 				}
 				Assert.True(UntilText(host, "Well fought! The road leads on into the forest."));
 				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT2, TutorialManager.Instance.GetState());
-				// The second quest: a helper from the other players (player_get_rental), then two stages to a boss.
+				// The second quest: a helper from the other players (player_get_rental), then two stages to a boss. The drop rolls
+				// are seeded so that the Wolf (the second roll, 30%) drops no unit: the result's unit drop display still fails.
+				host.Server.Game.QuestRandom = new System.Random(Enumerable.Range(0, 100).First(n => { System.Random r = new System.Random(n); r.Next(100); return r.Next(100) >= 30; }));
 				host.Run("touch");
 				host.Frames(30);
 				host.Click("Hub_101/Hub");
@@ -149,7 +161,7 @@ namespace HostTests
 				Assert.True(host.Until("BattleScene", 1500));
 				Assert.True(UntilText(host, "This time the crystals fall as they will."));
 				Assert.True(TapUntilText(host, "label  20"));
-				Play.Fight(host, () => Application.loadedLevelName != "BattleScene", 40000);
+				FightThrough(host);
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Contains(4001u, a.Player.Flags);
 				Assert.Empty(host.Exceptions);
