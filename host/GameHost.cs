@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.Hosting;
@@ -255,7 +256,7 @@ namespace Host
 		/// (at most the count of frames), then presses, releases and clicks it, as NGUI delivers a tap on it.</summary>
 		public void Click(string name, int maxFrames = DefaultUntilFrames)
 		{
-			GameObject go = Find(name);
+			GameObject go = FindButton(name);
 			bool ready = false;
 			for (int i = 0; i <= maxFrames && !Engine.QuitRequested; i++) {
 				UIButtonOnClick b = go == null ? null : Own<UIButtonOnClick>(go);
@@ -264,7 +265,7 @@ namespace Host
 					break;
 				}
 				Frames(1);
-				go = Find(name);
+				go = FindButton(name);
 			}
 			if (go == null) {
 				mOut.WriteLine("no active " + name);
@@ -321,6 +322,18 @@ namespace Host
 		/// <summary>The first active object, depth first as the game searches, whose name is the path's last part and whose parents match the rest.</summary>
 		public static GameObject Find(string path)
 		{
+			return Matches(path).FirstOrDefault();
+		}
+
+		/// <summary>The first match of Find that carries an NGUI button, else Find's.</summary>
+		static GameObject FindButton(string path)
+		{
+			return Matches(path).FirstOrDefault(go => go.GetComponents<UIButtonOnClick>().Length + go.GetComponents<UIButton>().Length
+				+ go.GetComponents<UIButtonMessage>().Length + go.GetComponents<UIEventListener>().Length > 0) ?? Find(path);
+		}
+
+		static IEnumerable<GameObject> Matches(string path)
+		{
 			string[] parts = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
 			foreach (GameObject go in Active()) {
 				Transform t = go.transform;
@@ -330,10 +343,9 @@ namespace Host
 					i--;
 				}
 				if (i < 0) {
-					return go;
+					yield return go;
 				}
 			}
-			return null;
 		}
 
 		/// <summary>Every active object of the loaded scenes, in hierarchy order.</summary>
