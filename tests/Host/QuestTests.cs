@@ -178,6 +178,22 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>J15: with more units than the box holds the quest sends the player to make room (expand, strengthen or sell).</summary>
+		[Fact]
+		public void AFullUnitBoxSendsThePlayerToMakeRoom()
+		{
+			using (GameHost host = Home(a => a.Player.MaxUnit = 2)) {
+				PickQuest(host);
+				host.Click("0/Btn");
+				Assert.True(host.Until("window/ptn3/button3"));
+				Assert.Contains("Your unit box is full by 1.", GameHost.Screen());
+				host.Click("window/ptn3/button3");
+				Assert.True(host.Until("UnitScene", 300));
+				Assert.Null(Play.Player(host).Play);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
 		/// <summary>J19: the first quest's battle played on the gem board to its clear; quest_clear grants the enemies' exp and money,
 		/// the quest's player exp, the clear and the next quest from the server's state and master data.</summary>
 		[Fact]
@@ -187,12 +203,12 @@ namespace HostTests
 				Account a = Play.Player(host);
 				Depart(host);
 				Fight(host, () => Application.loadedLevelName == "BattleResultScene");
-				File.WriteAllText("/tmp/quest/t3.txt", GameHost.Screen() + Application.loadedLevelName + " " + BattleSceneManager.Instance?.GetState() + " play " + (a.Play != null) + " gems " + UnityEngine.Object.FindObjectOfType<LacrymaManager>()?.LacrymaList.Count + string.Join("\n", host.Exceptions));
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Null(a.Play);
 				Assert.Equal(Game.QUEST_CLEAR, a.Quests.First(q => q.QuestId == 10010001).Status);
 				Assert.Contains(a.Quests, q => q.QuestId == 10010002);
-				Assert.Equal(100u, a.Player.Money[Player.MONEY_FREE]);
+				// The enemies' 100 coins and the 1000 of the three-star reward the clear reached.
+				Assert.Equal(1100u, a.Player.Money[Player.MONEY_FREE]);
 				Assert.Equal(60.0, a.Units[0].Exp);
 				Assert.Equal(10.0, a.Player.Exp);
 				Assert.Equal(1, QuestManager.Instance.quest_info[10010001].is_cleared);
@@ -227,58 +243,85 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J20: the battle menu's retire asks first, then quest_retire ends the quest on the server and leads home.</summary>
+		/// <summary>J24: a quest with a story before it plays its story script in StoryScene, touches advance the text, and the
+		/// battle follows.</summary>
 		[Fact]
-		public void TheBattleMenuRetiresBackHome()
+		public void AQuestsStoryPlaysBeforeItsBattle()
 		{
-			using (GameHost host = Home()) {
-				Account a = Play.Player(host);
-				Depart(host);
-				host.Click("Menu");
-				host.Frames(30);
-				host.Click("Btn3");
-				Assert.True(host.Until("window/ptn2/button1"));
-				Assert.Contains("Retire from this quest?", GameHost.Screen());
-				host.Click("window/ptn2/button1");
-				Assert.True(host.Until("QuestScene", 600));
-				Assert.Null(a.Play);
-				Assert.False(a.IsBattle);
-				Assert.False(PlayerData.Instance.IsBattleFlg);
+			using (GameHost host = Home(a => a.Quests[0].QuestId = 10020002)) {
+				host.Click("Hub_102/Hub");
+				host.Frames(60);
+				host.Click("QuestUI_SectionBtn_1");
+				host.Frames(60);
+				host.Click("0/Btn");
+				host.Frames(60);
+				host.Click("0");
+				host.Frames(60);
+				host.Click("QuestUI_TeamSelect(Clone)/Btn");
+				Assert.True(host.Until("StoryScene", 600));
+				bool shown = false;
+				for (int i = 0; i < 60 && Application.loadedLevelName == "StoryScene"; i++) {
+					host.Frames(30);
+					shown |= GameHost.Screen().Contains("The village was quiet the night we left.");
+					host.Run("touch");
+				}
+				Assert.True(shown);
+				Assert.True(host.Until("BattleScene", 600));
+				Assert.Equal(10020002u, Play.Player(host).Play.QuestId);
 				Assert.Empty(host.Exceptions);
 			}
 		}
 
-		/// <summary>J21: the guardian of the third quest defeats the team; a touch brings the revive offer, and quest_continue spends
-		/// its stones and revives the team. With too few stones the offer leads to the stone shop instead.</summary>
-		[Theory]
-		[InlineData(10u)]
-		[InlineData(2u)]
-		public void ADefeatOffersToContinueForStones(uint stones)
+		/// <summary>J22: a battle left when the game closed is offered at the next login and resumes from battleinfo.dat.</summary>
+		[Fact]
+		public void ABattleLeftWhenTheGameClosedResumesAtTheNextLogin()
 		{
-			using (GameHost host = Home(a => { a.Quests[0].QuestId = 10010003; a.Player.Money[Player.MONEY_BILLING] = stones; })) {
-				Account a = Play.Player(host);
-				Depart(host);
-				Fight(host, () => GameHost.Find("window/ptn2/button1") != null, 20000, attack: false);
-				for (int i = 0; i < 600 && GameHost.Find("window/ptn2/button1") == null; i += 30) {
-					host.Run("touch");
-					host.Frames(28);
+			Server server = new Server();
+			string url = server.Start(0, Engine.DataFolder);
+			string save = Path.Combine(Path.GetTempPath(), "lordania-quest-" + Guid.NewGuid().ToString("N"));
+			try {
+				Game game = server.Game;
+				string cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+				Call(game, 201, new { auth = new { uuid = Play.Uuid, device_type = 2 } }, cookie);
+				Call(game, 5000, new { name = "Tester", initial_unit_id = 1 }, cookie);
+				string helper = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+				Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, helper);
+				Call(game, 5000, new { name = "Helper", initial_unit_id = 2 }, helper);
+				Account a = game.FindAccount(Play.Uuid);
+				for (uint flag = 4000; flag <= 4010; flag++) {
+					a.Player.Flags.Add(flag);
 				}
-				Assert.Contains("Revive it for 5 Magic Stones? (You have " + stones + ")", GameHost.Screen());
-				host.Click("window/ptn2/button1");
-				if (stones >= 5) {
-					for (int i = 0; i < 600 && !State(BattleSceneManager.BATTLE_STATE.CHARA_PART); i++) {
+				using (GameHost host = new GameHost(serverUrl: url, saveFolder: save, output: new StringWriter())) {
+					host.Boot();
+					Talvorix.Application.Cache.ApplicationCache.Save("UUID", Play.Uuid);
+					GameSaveData.GetEtcSaveData().mAgreementCheck = 1;
+					host.Until("TOUCH_SCREEN");
+					Play.ToHome(host);
+					Depart(host);
+					Assert.True(State(BattleSceneManager.BATTLE_STATE.CHARA_PART));
+				}
+				Assert.True(a.IsBattle);
+				using (GameHost host = new GameHost(serverUrl: url, saveFolder: save, output: new StringWriter())) {
+					host.Boot();
+					Assert.True(host.Until("TOUCH_SCREEN"));
+					host.Click("title_bg_sprite");
+					if (host.Until("agreement_btn", 30)) {
+						host.Click("agreement_btn");
+					}
+					Assert.True(host.Until("window/ptn2/button1", 900));
+					Assert.Contains("A battle was left unfinished.", GameHost.Screen());
+					host.Click("window/ptn2/button1");
+					Assert.True(host.Until("BattleScene", 900));
+					for (int i = 0; i < 900 && !State(BattleSceneManager.BATTLE_STATE.CHARA_PART); i++) {
 						host.Frames(1);
 					}
-					Assert.Equal(5u, a.Player.Money[Player.MONEY_BILLING]);
-					Assert.Equal(1u, a.Play.Continues);
-					Assert.True(BattleSceneManager.Instance.CharaStates.Where(u => u != null).All(u => u.Hp > 0));
-				} else {
-					host.Frames(60);
-					Assert.Equal(stones, a.Player.Money[Player.MONEY_BILLING]);
-					Assert.Equal(0u, a.Play.Continues);
-					Assert.NotNull(GameHost.Find("BillingPointShopUI(Clone)"));
+					Assert.True(State(BattleSceneManager.BATTLE_STATE.CHARA_PART));
+					Assert.Equal(new uint[] { 1001, 1002 }, BattleInfoManager.Instance.BattleInfoList[0].enemy_info.Select(e => e.enemy_id));
+					Assert.Empty(host.Exceptions);
 				}
-				Assert.Empty(host.Exceptions);
+			} finally {
+				server.Stop();
+				Directory.Delete(save, true);
 			}
 		}
 
@@ -296,6 +339,66 @@ namespace HostTests
 				Assert.True(host.Until("QuestScene", 900));
 				Assert.False(a.IsBattle);
 				Assert.False(PlayerData.Instance.IsBattleFlg);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J20: the battle menu's retire asks first, then quest_retire ends the quest on the server and leads home.</summary>
+		[Fact]
+		public void TheBattleMenuRetiresBackHome()
+		{
+			using (GameHost host = Home()) {
+				Account a = Play.Player(host);
+				Depart(host);
+				host.Click("BattleTopUI(Clone)/Menu");
+				Assert.True(host.Until("BattleMenuUI(Clone)/Btn3"));
+				host.Frames(30);
+				host.Click("BattleMenuUI(Clone)/Btn3");
+				Assert.True(host.Until("window/ptn2/button1"));
+				Assert.Contains("Retire from this quest?", GameHost.Screen());
+				host.Click("window/ptn2/button1");
+				Assert.True(host.Until("QuestScene", 600));
+				Assert.Null(a.Play);
+				Assert.False(a.IsBattle);
+				Assert.False(PlayerData.Instance.IsBattleFlg);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J21: the guardian of the third quest defeats the team; a touch brings the revive offer, and quest_continue spends
+		/// its stones and revives the team (the billing currency, 3). With too few stones the offer opens the stone shop instead.</summary>
+		[Theory]
+		[InlineData(10u)]
+		[InlineData(2u)]
+		public void ADefeatOffersToContinueForStones(uint stones)
+		{
+			var sw = new StringWriter();
+			using (GameHost host = Home(a => { a.Quests[0].QuestId = 10010003; a.Player.Money[Player.MONEY_BILLING] = stones; }, sw)) {
+				Account a = Play.Player(host);
+				Depart(host);
+				Fight(host, () => GameHost.Find("window/ptn2/button1") != null, 20000, attack: false);
+				for (int i = 0; i < 600 && GameHost.Find("window/ptn2/button1") == null; i += 30) {
+					host.Run("touch");
+					host.Frames(28);
+				}
+				Assert.Contains("Revive it for 5 Magic Stones? (You have " + stones + ")", GameHost.Screen());
+				// The finger lifts off the board and taps the dialog's Yes (a press ends the board's drag).
+				host.Run("touch");
+				host.Click("window/ptn2/button1");
+				if (stones >= 5) {
+					for (int i = 0; i < 600 && !State(BattleSceneManager.BATTLE_STATE.CHARA_PART); i++) {
+						host.Frames(1);
+					}
+					Assert.Equal(5u, a.Player.Money[Player.MONEY_BILLING]);
+					Assert.Equal(1u, a.Play.Continues);
+					Assert.True(BattleSceneManager.Instance.CharaStates.Where(u => u != null).All(u => u.Hp > 0));
+				} else {
+					host.Frames(60);
+					Assert.Equal(stones, a.Player.Money[Player.MONEY_BILLING]);
+					Assert.Equal(0u, a.Play.Continues);
+					// The stone shop opens at its age entry, as for any first purchase.
+					Assert.NotNull(GameHost.Find("EntryButton"));
+				}
 				Assert.Empty(host.Exceptions);
 			}
 		}
