@@ -10,7 +10,7 @@ namespace Host
 {
 	/// <summary>
 	/// Boots the game as the engine would on launch and runs it frame by frame under the commands
-	/// frames, until, click, type, gui, touch, load, scene, screen and quit. The program and the tests use it alike.
+	/// frames, until, click, type, gui, drag, touch, load, scene, screen and quit. The program and the tests use it alike.
 	/// </summary>
 	public class GameHost : IDisposable
 	{
@@ -190,6 +190,9 @@ namespace Host
 				case "gui":
 					Gui(line.Trim().Substring(3).Trim());
 					break;
+				case "drag":
+					Drag(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+					break;
 				case "touch":
 					Engine.Tap(new Vector2(Engine.ScreenWidth / 2f, Engine.ScreenHeight / 2f));
 					Frames(2);
@@ -276,6 +279,27 @@ namespace Host
 			UICamera.Notify(go, "OnPress", true);
 			UICamera.Notify(go, "OnPress", false);
 			UICamera.Notify(go, "OnClick", null);
+		}
+
+		/// <summary>A finger on the screen: presses at the first point of "drag X1 Y1 X2 Y2 ...", moves through the others a frame apart
+		/// and lifts at the last, then runs two frames.</summary>
+		void Drag(string[] words)
+		{
+			if (words.Length < 5 || words.Length % 2 == 0) {
+				throw new ArgumentException("drag needs two points or more (X Y each)");
+			}
+			Vector2 at = default;
+			for (int i = 1; i < words.Length; i += 2) {
+				at = new Vector2(float.Parse(words[i], System.Globalization.CultureInfo.InvariantCulture), float.Parse(words[i + 1], System.Globalization.CultureInfo.InvariantCulture));
+				if (i == 1) {
+					Engine.Press(at);
+				} else {
+					Engine.Move(at);
+				}
+				Frames(1);
+			}
+			Engine.Release(at);
+			Frames(2);
 		}
 
 		/// <summary>Taps the middle of the part on the screen of the control (not a label) the last GUI pass showed with the text, then runs three frames; false when none shows.</summary>

@@ -61,15 +61,12 @@ namespace HostTests
 
 		/// <summary>
 		/// Plays the gem board as a user would until the condition holds: in each player turn a finger presses the longest chain of
-		/// gems of a team unit's element (by the board's own linking rule) and slides over it. The UI camera is set up as the battle
-		/// scene has it (orthographic, a unit a pixel), which its missing scene data cannot say.
+		/// gems of a team unit's element (by the board's own linking rule) and slides over it with the host's drag.
 		/// </summary>
 		static void Fight(GameHost host, Func<bool> done, int maxFrames = 12000, bool attack = true)
 		{
 			LacrymaManager board = UnityEngine.Object.FindObjectOfType<LacrymaManager>();
 			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
-			cam.orthographic = true;
-			cam.orthographicSize = Screen.height / 2f;
 			for (int f = 0; f < maxFrames && !done(); f++) {
 				BattleSceneManager bsm = BattleSceneManager.Instance;
 				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART && f % 10 == 0) {
@@ -87,13 +84,7 @@ namespace HostTests
 						}
 					}
 					if (chain.Count > 0) {
-						Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
-						host.Frames(1);
-						foreach (LacrymaObject g in chain) {
-							Engine.Move(cam.WorldToScreenPoint(g.transform.position));
-							host.Frames(1);
-						}
-						Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
+						host.Run("drag " + string.Join(" ", chain.Prepend(chain[0]).Select(g => cam.WorldToScreenPoint(g.transform.position)).Select(p => (int)Math.Round(p.x) + " " + (int)Math.Round(p.y))));
 					}
 				}
 				if (bsm != null && bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN && f % 60 == 59) {
