@@ -10,9 +10,22 @@ namespace UnityEngine
 		float m_aspect = -1f;
 
 		public float fieldOfView { get; set; } = 60f;
-		/// <summary>A camera of a scene or prefab that has no file here is the game's usual one, a 2D camera (NGUI's, the maps'):
-		/// orthographic, one unit half the screen high.</summary>
-		public float orthographicSize { get; set; } = 1f;
+		float m_orthographicSize = -1f;
+
+		/// <summary>A camera of a scene or prefab that has no file here is the game's usual one, a 2D camera: a map's is
+		/// orthographic, one unit half the screen high; a UI root's (NGUI's) a unit a pixel, half the screen's pixels high.</summary>
+		public float orthographicSize
+		{
+			get
+			{
+				if (m_orthographicSize >= 0f) return m_orthographicSize;
+				for (Transform t = transform.parent; t != null; t = t.parent) {
+					if (t.name.EndsWith("UIRoot")) return Screen.height / 2f;
+				}
+				return 1f;
+			}
+			set { m_orthographicSize = value; }
+		}
 		public bool orthographic { get; set; } = true;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float depth { get; set; }
