@@ -255,7 +255,8 @@ namespace Host
 		}
 
 		/// <summary>Waits, as a user would, until the active object of the name or path is there and its button takes input
-		/// (at most the count of frames), then presses, releases and clicks it, as NGUI delivers a tap on it.</summary>
+		/// (at most the count of frames), then presses, releases and clicks it, as NGUI delivers a tap on it, the press and release
+		/// a frame apart.</summary>
 		public void Click(string name, int maxFrames = DefaultUntilFrames)
 		{
 			GameObject go = Find(name);
@@ -276,7 +277,14 @@ namespace Host
 			if (!ready) {
 				mOut.WriteLine(name + " does not take input");
 			}
+			// The finger goes down on the object in one frame and up in the next, through the input the game reads too.
+			Camera cam = NGUITools.FindCameraForLayer(go.layer);
+			Vector2 at = cam != null ? (Vector2)cam.WorldToScreenPoint(go.transform.position) : new Vector2(Engine.ScreenWidth / 2f, Engine.ScreenHeight / 2f);
+			Engine.Press(at);
+			Frames(1);
 			UICamera.Notify(go, "OnPress", true);
+			Engine.Release(at);
+			Frames(1);
 			UICamera.Notify(go, "OnPress", false);
 			UICamera.Notify(go, "OnClick", null);
 		}

@@ -373,8 +373,6 @@ namespace HostTests
 					host.Frames(28);
 				}
 				Assert.Contains("Revive it for 5 Magic Stones? (You have " + stones + ")", GameHost.Screen());
-				// The finger lifts off the board and taps the dialog's Yes (a press ends the board's drag).
-				host.Run("touch");
 				host.Click("window/ptn2/button1");
 				if (stones >= 5) {
 					for (int i = 0; i < 600 && !State(BattleSceneManager.BATTLE_STATE.CHARA_PART); i++) {
