@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.Hosting;
@@ -10,7 +11,7 @@ namespace Host
 {
 	/// <summary>
 	/// Boots the game as the engine would on launch and runs it frame by frame under the commands
-	/// frames, until, click, type, gui, touch, load, scene, screen and quit. The program and the tests use it alike.
+	/// frames, until, click, type, gui, drag, touch, load, scene, screen and quit. The program and the tests use it alike.
 	/// </summary>
 	public class GameHost : IDisposable
 	{
@@ -190,6 +191,9 @@ namespace Host
 				case "gui":
 					Gui(line.Trim().Substring(3).Trim());
 					break;
+				case "drag":
+					Drag(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+					break;
 				case "touch":
 					Engine.Tap(new Vector2(Engine.ScreenWidth / 2f, Engine.ScreenHeight / 2f));
 					Frames(2);
@@ -252,10 +256,11 @@ namespace Host
 		}
 
 		/// <summary>Waits, as a user would, until the active object of the name or path is there and its button takes input
-		/// (at most the count of frames), then presses, releases and clicks it, as NGUI delivers a tap on it.</summary>
+		/// (at most the count of frames), then presses, releases and clicks it, as NGUI delivers a tap on it, the press and release
+		/// a frame apart.</summary>
 		public void Click(string name, int maxFrames = DefaultUntilFrames)
 		{
-			GameObject go = Find(name);
+			GameObject go = FindButton(name);
 			bool ready = false;
 			for (int i = 0; i <= maxFrames && !Engine.QuitRequested; i++) {
 				UIButtonOnClick b = go == null ? null : Own<UIButtonOnClick>(go);
@@ -264,7 +269,7 @@ namespace Host
 					break;
 				}
 				Frames(1);
-				go = Find(name);
+				go = FindButton(name);
 			}
 			if (go == null) {
 				mOut.WriteLine("no active " + name);
@@ -273,9 +278,37 @@ namespace Host
 			if (!ready) {
 				mOut.WriteLine(name + " does not take input");
 			}
+			// The finger goes down on the object in one frame and up in the next, through the input the game reads too.
+			Camera cam = NGUITools.FindCameraForLayer(go.layer);
+			Vector2 at = cam != null ? (Vector2)cam.WorldToScreenPoint(go.transform.position) : new Vector2(Engine.ScreenWidth / 2f, Engine.ScreenHeight / 2f);
+			Engine.Press(at);
+			Frames(1);
 			UICamera.Notify(go, "OnPress", true);
+			Engine.Release(at);
+			Frames(1);
 			UICamera.Notify(go, "OnPress", false);
 			UICamera.Notify(go, "OnClick", null);
+		}
+
+		/// <summary>A finger on the screen: presses at the first point of "drag X1 Y1 X2 Y2 ...", moves through the others a frame apart
+		/// and lifts at the last, then runs two frames.</summary>
+		void Drag(string[] words)
+		{
+			if (words.Length < 5 || words.Length % 2 == 0) {
+				throw new ArgumentException("drag needs two points or more (X Y each)");
+			}
+			Vector2 at = default;
+			for (int i = 1; i < words.Length; i += 2) {
+				at = new Vector2(float.Parse(words[i], System.Globalization.CultureInfo.InvariantCulture), float.Parse(words[i + 1], System.Globalization.CultureInfo.InvariantCulture));
+				if (i == 1) {
+					Engine.Press(at);
+				} else {
+					Engine.Move(at);
+				}
+				Frames(1);
+			}
+			Engine.Release(at);
+			Frames(2);
 		}
 
 		/// <summary>Taps the middle of the part on the screen of the control (not a label) the last GUI pass showed with the text, then runs three frames; false when none shows.</summary>
@@ -321,6 +354,18 @@ namespace Host
 		/// <summary>The first active object, depth first as the game searches, whose name is the path's last part and whose parents match the rest.</summary>
 		public static GameObject Find(string path)
 		{
+			return Matches(path).FirstOrDefault();
+		}
+
+		/// <summary>The first match of Find that carries an NGUI button, else Find's.</summary>
+		static GameObject FindButton(string path)
+		{
+			return Matches(path).FirstOrDefault(go => go.GetComponents<UIButtonOnClick>().Length + go.GetComponents<UIButton>().Length
+				+ go.GetComponents<UIButtonMessage>().Length + go.GetComponents<UIEventListener>().Length > 0) ?? Find(path);
+		}
+
+		static IEnumerable<GameObject> Matches(string path)
+		{
 			string[] parts = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
 			foreach (GameObject go in Active()) {
 				Transform t = go.transform;
@@ -330,10 +375,9 @@ namespace Host
 					i--;
 				}
 				if (i < 0) {
-					return go;
+					yield return go;
 				}
 			}
-			return null;
 		}
 
 		/// <summary>Every active object of the loaded scenes, in hierarchy order.</summary>
