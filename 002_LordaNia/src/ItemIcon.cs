@@ -388,6 +388,9 @@ public class ItemIcon : UIIconBase
         int type_id = ((int)this.HaveInfo.dat.ItemType - 1) * 1000;
         int atlas_id = type_id + this.HaveInfo.dat.IconAtlasId;
         string pass = $"AssetBundleData/Common/Async/Home/Textures/ItemIcon/ItemIcon_Atlas_{atlas_id:D4}/ItemIcon_Atlas_{atlas_id:D4}.prefab";
+        // Sprite ids use the same block offset, for example kind 3 with IconId 12 gives
+        // item_icon_2012.
+        int icon_id = type_id + this.HaveInfo.dat.IconId;
 
         CSingletonMonoBehaviour<AssetLoadManager>.Instance.GetResourceFromAssetbundle
         (
@@ -402,9 +405,6 @@ public class ItemIcon : UIIconBase
             var sprite = gameObject.GetComponent<UISprite>();
             var res = (GameObject)obj;
             sprite.atlas = res.GetComponent<UIAtlas>();
-            // Sprite ids use the same block offset, for example kind 3 with IconId 12 gives
-            // item_icon_2012.
-            int icon_id = type_id + this.HaveInfo.dat.IconId;
             sprite.spriteName = $"item_icon_{icon_id:D4}";
 
             SetItemFrame();

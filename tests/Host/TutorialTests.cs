@@ -144,8 +144,8 @@ namespace HostTests
 				Assert.True(UntilText(host, "Well fought! The road leads on into the forest."));
 				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT2, TutorialManager.Instance.GetState());
 				// The second quest: a helper from the other players (player_get_rental), then two stages to a boss. The drop rolls
-				// are seeded so that the Wolf (the second roll, 30%) drops no unit: the result's unit drop display still fails.
-				host.Server.Game.QuestRandom = new System.Random(Enumerable.Range(0, 100).First(n => { System.Random r = new System.Random(n); r.Next(100); return r.Next(100) >= 30; }));
+				// are seeded so that the Wolf (the second roll, 30%) drops its unit; the Ogre always drops an item.
+				host.Server.Game.QuestRandom = new System.Random(Enumerable.Range(0, 100).First(n => { System.Random r = new System.Random(n); r.Next(100); return r.Next(100) < 30; }));
 				host.Run("touch");
 				host.Frames(30);
 				host.Click("Hub_101/Hub");
@@ -164,6 +164,15 @@ namespace HostTests
 				FightThrough(host);
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Contains(4001u, a.Player.Flags);
+				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
+					host.Frames(20);
+					Play.Advance(host, "OkBtn", "EnterButton", "BackBtn", "NoRequestBtn");
+				}
+				// The result shows both drops, declines the helper's friend request and leads home to the unit steps.
+				Assert.Contains(a.Units, u => u.UnitId == 100100002);
+				Assert.Contains(a.Items, x => x.ItemId == 200001);
+				Assert.True(UntilText(host, "Open the unit menu."));
+				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_UNIT_COMBINE, TutorialManager.Instance.GetState());
 				Assert.Empty(host.Exceptions);
 			}
 		}
