@@ -1,9 +1,7 @@
-using System.Collections.Generic;
 using System.Linq;
 using GameServer;
 using Host;
 using UnityEngine;
-using UnityEngine.Hosting;
 using Xunit;
 
 namespace HostTests
@@ -240,50 +238,14 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>Plays the battle as a user would until its scene is left: in each player turn a finger slides over the longest chain
-		/// of linkable gems (the team's element first); the win or loss screen is tapped. The UI camera is set up as the battle scene has it.</summary>
+		/// <summary>Plays the battle as a user would (Play.Fight) until its scene is left.</summary>
 		static void Fight(GameHost host)
 		{
 			host.Until("BattleScene", 600);
 			for (int i = 0; i < 900 && BattleSceneManager.Instance.GetState() != BattleSceneManager.BATTLE_STATE.CHARA_PART; i++) {
 				host.Frames(1);
 			}
-			LacrymaManager board = Object.FindObjectOfType<LacrymaManager>();
-			Camera cam = NGUITools.FindCameraForLayer(board.gameObject.layer);
-			cam.orthographic = true;
-			cam.orthographicSize = Screen.height / 2f;
-			for (int f = 0; f < 40000 && Application.loadedLevelName == "BattleScene"; f++) {
-				BattleSceneManager bsm = BattleSceneManager.Instance;
-				if (bsm != null && (bsm.GetState() == BattleSceneManager.BATTLE_STATE.CHARA_PART || bsm.GetState() == BattleSceneManager.BATTLE_STATE.LACRYMA_PART) && f % 10 == 0 && board.LacrymaList.Any(Usable)) {
-					List<LacrymaObject> chain = new List<LacrymaObject>();
-					foreach (LacrymaObject first in board.LacrymaList.Where(Usable).OrderBy(g => bsm.CharaStates.Any(u => u != null && u.ElementType.ToString() == g.GetLacrymaType().ToString()) ? 0 : 1)) {
-						List<LacrymaObject> c = new List<LacrymaObject> { first };
-						for (LacrymaObject next = first; next != null; ) {
-							next = board.LacrymaList.FirstOrDefault(g => Usable(g) && !c.Contains(g) && board.IsLinkPossLacryma(g, c[c.Count - 1]));
-							if (next != null) {
-								c.Add(next);
-							}
-						}
-						if (chain.Count == 0 || c.Count > 2 && c.Count > chain.Count) {
-							chain = c;
-						}
-					}
-					Engine.Press(cam.WorldToScreenPoint(chain[0].transform.position));
-					foreach (LacrymaObject g in chain) {
-						host.Frames(1);
-						Engine.Move(cam.WorldToScreenPoint(g.transform.position));
-					}
-					Engine.Release(cam.WorldToScreenPoint(chain[chain.Count - 1].transform.position));
-				} else if (bsm != null && f % 30 == 0 && (bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_WIN || bsm.GetState() == BattleSceneManager.BATTLE_STATE.BATTLE_LOSE)) {
-					host.Run("touch");
-				}
-				host.Frames(1);
-			}
-		}
-
-		static bool Usable(LacrymaObject g)
-		{
-			return !g.IsBreak && !g.IsDel && g.IsTouchActive;
+			Play.Fight(host, () => Application.loadedLevelName != "BattleScene", 40000);
 		}
 	}
 }
