@@ -57,7 +57,8 @@ namespace LWF
 			this.name = name;
 			textures = new[] { new Format.Texture { filename = name + "_texture" } };
 
-			List<string> names = NamesFromFile(bytes) ?? NamesFromClass(name) ?? new List<string> { "Start", "End" };
+			List<string> fileNames = NamesFromFile(bytes);
+			List<string> names = fileNames ?? NamesFromClass(name) ?? new List<string> { "Start", "End" };
 			strings = names.Distinct().ToArray();
 			List<string> labelNames = strings.Where(s => s.StartsWith("Label_")).ToList();
 			var pending = new List<string>(strings.Where(s => !s.StartsWith("Label_")));
@@ -87,9 +88,11 @@ namespace LWF
 				}
 			}
 			Place(totalFrames, "End", pending);
+			// The other events go into the first section, or in a data file's list into that of the label they follow.
 			var others = pending.ToList();
 			for (int i = 0; i < others.Count; i++) {
-				Place(2 + i * (FramesPerSection - 2) / Math.Max(1, others.Count), others[i], pending);
+				int section = fileNames == null ? 0 : Math.Max(0, labelNames.IndexOf(strings.Take(Array.IndexOf(strings, others[i])).LastOrDefault(s => s.StartsWith("Label_"))));
+				Place(section * FramesPerSection + 2 + i * (FramesPerSection - 2) / Math.Max(1, others.Count), others[i], pending);
 			}
 			events = strings.Where(s => !s.StartsWith("Label_")).Select(s => new Format.Event { stringId = Array.IndexOf(strings, s) }).ToArray();
 		}

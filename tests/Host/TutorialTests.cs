@@ -168,11 +168,59 @@ namespace HostTests
 					host.Frames(20);
 					Play.Advance(host, "OkBtn", "EnterButton", "BackBtn", "NoRequestBtn");
 				}
-				// The result shows both drops, declines the helper's friend request and leads home to the unit steps.
+				// The result shows the drops (the Ogre's two Pips and Iron Sword), declines the helper's friend request and leads home
+				// to the unit steps.
 				Assert.Contains(a.Units, u => u.UnitId == 100100002);
+				Assert.Equal(2, a.Units.Count(u => u.UnitId == 100300001));
 				Assert.Contains(a.Items, x => x.ItemId == 200001);
+				Assert.Contains(a.Items, x => x.ItemId == 200600102);
 				Assert.True(UntilText(host, "Open the unit menu."));
 				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_UNIT_COMBINE, TutorialManager.Instance.GetState());
+				// The unit steps: strengthen the leader with a Pip, place the other Pip in the team, equip the Iron Sword, then home.
+				uint level = Game.LeaderOf(a).Level;
+				host.Click("Button_Unit");
+				Assert.True(UntilText(host, "Tap Strengthen."));
+				host.Click("Sell");
+				host.Frames(30);
+				Assert.Equal(TutorialManager.TUTORIAL_FLAG.UNIT, TutorialManager.Instance.tutorial_flag);
+				host.Click("Strength");
+				Assert.True(UntilText(host, "Choose the unit to strengthen."));
+				ClickUnit(host, 100100004);
+				host.Click("BtnSelect");
+				Assert.True(UntilText(host, "Strengthen: Materials"));
+				ClickUnit(host, 100300001);
+				host.Click("BtnOK");
+				Assert.True(UntilText(host, "Tap Strengthen to fuse them."));
+				host.Frames(60);
+				host.Click("BtnOK");
+				// A tap ends the strengthening's direction.
+				Assert.True(TapUntilText(host, "Your unit has grown stronger!"));
+				Assert.Contains(4002u, a.Player.Flags);
+				Assert.True(Game.LeaderOf(a).Level > level);
+
+				Assert.True(TapUntilText(host, "Add a unit to your team"));
+				host.Click("CharaNone_2");
+				Assert.True(UntilText(host, "Choose the unit to place in the slot."));
+				ClickUnit(host, 100300001);
+				host.Frames(60);
+				host.Click("Button_Unit");
+				Assert.True(UntilText(host, "Units can carry equipment. Tap Equip."));
+				Assert.Contains(4003u, a.Player.Flags);
+
+				host.Click("Equip");
+				Assert.True(UntilText(host, "Choose the unit to equip."));
+				ClickUnit(host, 100100004);
+				Assert.True(UntilText(host, "Choose the item to give it."));
+				host.Click("Icon_1");
+				host.Click("BtnYes");
+				Assert.True(UntilText(host, "Go back home for your next quest."));
+				Assert.Contains(4004u, a.Player.Flags);
+				Assert.Equal(200600102u, Game.LeaderOf(a).Equip.ItemId);
+
+				host.Click("Button_Home");
+				Assert.True(UntilText(host, "Something stirs inside the old shrine."));
+				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT3, TutorialManager.Instance.GetState());
+				Assert.Equal(2, a.Teams[0].Units.Count(u => u != 0));
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -245,70 +293,6 @@ namespace HostTests
 				}
 			}
 			Assert.Fail("no icon of unit " + unitId);
-		}
-
-		[Fact]
-		public void AfterTheSecondQuestTheUnitStepsStrengthenTeamAndEquipThenGoHome()
-		{
-			WithServer((url, server, save) => {
-				Account a = NewPlayer(url, server, save);
-				// Two quests are cleared; their drops were two Pips and an Iron Sword, their money 1000.
-				a.Player.Flags.Add(4000);
-				a.Player.Flags.Add(4001);
-				a.Player.Money[Player.MONEY_FREE] = 1000;
-				for (int i = 0; i < 2; i++) {
-					a.Units.Add(new Unit { Uniqid = server.Game.NewId(), UnitId = 100300001 });
-				}
-				a.Items.Add(new Item { Uniqid = server.Game.NewId(), ItemId = 200600102, Amount = 1 });
-				using (GameHost host = Restart(url, save)) {
-					Assert.True(UntilText(host, "Open the unit menu."));
-					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_UNIT_COMBINE, TutorialManager.Instance.GetState());
-					host.Click("Button_Unit");
-					Assert.True(UntilText(host, "Tap Strengthen."));
-					host.Click("Sell");
-					host.Frames(30);
-					Assert.Equal(TutorialManager.TUTORIAL_FLAG.UNIT, TutorialManager.Instance.tutorial_flag);
-					host.Click("Strength");
-					Assert.True(UntilText(host, "Choose the unit to strengthen."));
-					ClickUnit(host, 100100004);
-					host.Click("BtnSelect");
-					Assert.True(UntilText(host, "Strengthen: Materials"));
-					ClickUnit(host, 100300001);
-					host.Click("BtnOK");
-					Assert.True(UntilText(host, "Tap Strengthen to fuse them."));
-					host.Frames(60);
-					host.Click("BtnOK");
-					// A tap ends the strengthening's direction.
-					Assert.True(TapUntilText(host, "Your unit has grown stronger!"));
-					Assert.Contains(4002u, a.Player.Flags);
-					Assert.Equal(2u, Game.LeaderOf(a).Level);
-
-					Assert.True(TapUntilText(host, "Add a unit to your team"));
-					host.Click("CharaNone_2");
-					Assert.True(UntilText(host, "Choose the unit to place in the slot."));
-					ClickUnit(host, 100300001);
-					host.Frames(60);
-					host.Click("Button_Unit");
-					Assert.True(UntilText(host, "Units can carry equipment. Tap Equip."));
-					Assert.Contains(4003u, a.Player.Flags);
-
-					host.Click("Equip");
-					Assert.True(UntilText(host, "Choose the unit to equip."));
-					ClickUnit(host, 100100004);
-					Assert.True(UntilText(host, "Choose the item to give it."));
-					host.Click("Icon_1");
-					host.Click("BtnYes");
-					Assert.True(UntilText(host, "Go back home for your next quest."));
-					Assert.Contains(4004u, a.Player.Flags);
-					Assert.Equal(200600102u, Game.LeaderOf(a).Equip.ItemId);
-
-					host.Click("Button_Home");
-					Assert.True(UntilText(host, "Something stirs inside the old shrine."));
-					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT3, TutorialManager.Instance.GetState());
-					Assert.Equal(2, a.Teams[0].Units.Count(u => u != 0));
-					Assert.Empty(host.Exceptions);
-				}
-			});
 		}
 
 		[Fact]
