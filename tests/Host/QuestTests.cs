@@ -82,7 +82,7 @@ namespace HostTests
 				Assert.True(host.Until("BattleScene", 600));
 				Assert.Equal(15u, a.Player.Stamina);
 				Assert.Equal(15u, PlayerData.Instance.NowStamina);
-				Assert.Equal(new uint[] { 100100021, 100100022 }, a.Play.Battles.Select(b => b.BattleId));
+				Assert.Equal(new uint[] { 100100021, 100100023, 100100022 }, a.Play.Battles.Select(b => b.BattleId));
 				Assert.Equal(host.Server.Game.FindAccount("helper").Player.Uniqid, a.Play.HelperUniqid);
 				Assert.Equal(100100002u, QuestManager.Instance.HelperInfo.player_summary_info.leader_unit_id);
 				Assert.Equal(10010002u, QuestManager.Instance.RcvQuestID);
@@ -143,9 +143,9 @@ namespace HostTests
 				Assert.Null(a.Play);
 				Assert.Equal(Game.QUEST_CLEAR, a.Quests.First(q => q.QuestId == 10010001).Status);
 				Assert.Contains(a.Quests, q => q.QuestId == 10010002);
-				// The enemies' 100 coins and the 1000 of the three-star reward the clear reached.
-				Assert.Equal(1100u, a.Player.Money[Player.MONEY_FREE]);
-				Assert.Equal(60.0, a.Units[0].Exp);
+				// The three stages' enemies' 300 coins and the 1000 of the three-star reward the clear reached.
+				Assert.Equal(1300u, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(180.0, a.Units[0].Exp);
 				Assert.Equal(10.0, a.Player.Exp);
 				Assert.Equal(1, QuestManager.Instance.quest_info[10010001].is_cleared);
 				Assert.Empty(host.Exceptions);
@@ -301,7 +301,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J21: the guardian of the third quest defeats the team; a touch brings the revive offer, and quest_continue spends
+		/// <summary>J21: the guardian at the third quest's last stage defeats the team; a touch brings the revive offer, and quest_continue spends
 		/// its stones and revives the team (the billing currency, 3). With too few stones the offer opens the stone shop instead.</summary>
 		[Theory]
 		[InlineData(10u)]
@@ -312,6 +312,7 @@ namespace HostTests
 			using (GameHost host = Home(a => { a.Quests[0].QuestId = 10010003; a.Player.Money[Player.MONEY_BILLING] = stones; }, sw)) {
 				Account a = Play.Player(host);
 				Depart(host);
+				Play.Fight(host, () => BattleSceneManager.Instance.StageNo == 2 && State(BattleSceneManager.BATTLE_STATE.CHARA_PART), 40000);
 				Play.Fight(host, () => GameHost.Find("window/ptn2/button1") != null, 20000, attack: false);
 				for (int i = 0; i < 600 && GameHost.Find("window/ptn2/button1") == null; i += 30) {
 					host.Run("touch");

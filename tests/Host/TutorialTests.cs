@@ -34,14 +34,20 @@ namespace HostTests
 			return GameHost.Screen().Contains(text);
 		}
 
-		/// <summary>Plays the battle to its end; while the guide speaks (the board locked), taps on as the guide asks.</summary>
-		static void FightThrough(GameHost host)
+		/// <summary>Plays the battle to its end; while the guide speaks (the board locked), taps on as the guide asks. Gives the
+		/// tutorial states in which the board showed the state's fixed layout.</summary>
+		static HashSet<TutorialManager.TUTORIAL_STATE> FightThrough(GameHost host)
 		{
+			var layouts = new HashSet<TutorialManager.TUTORIAL_STATE>();
 			for (int i = 0; i < 200 && Application.loadedLevelName == "BattleScene"; i++) {
 				Play.Fight(host, () => Application.loadedLevelName != "BattleScene" || LacrymaManager.Instance != null && !LacrymaManager.Instance.IsTutorialTouchLacryma, 40000);
+				if (LacrymaManager.Instance != null && TutorialManager.Instance.TutorialBattleLacrymaDataLoad()?.Select(d => d.mType).SequenceEqual(LacrymaManager.Instance.LacrymaList.Select(l => l.GetLacrymaType())) == true) {
+					layouts.Add(TutorialManager.Instance.GetState());
+				}
 				host.Run("touch");
 				host.Frames(10);
 			}
+			return layouts;
 		}
 
 		/// <summary>Taps until the scene is loaded (the story waits for a tap after each line).</summary>
@@ -133,8 +139,10 @@ namespace HostTests
 				Assert.True(LacrymaManager.Instance.IsTutorialTouchLacryma);
 				Assert.NotNull(a.Play);
 
-				// The battle won, quest_clear marks the first step done; the result leads home to the second quest.
-				FightThrough(host);
+				// The next two stages start on their fixed layouts too (tutorial_lacryma_1_2.xml, 1_3). The battle won, quest_clear marks
+				// the first step done; the result leads home to the second quest.
+				Assert.Equal(new[] { TutorialManager.TUTORIAL_STATE.TUTORIAL_BATTLE_1_2, TutorialManager.TUTORIAL_STATE.TUTORIAL_BATTLE_1_3 },
+					FightThrough(host).OrderBy(x => x));
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Contains(4000u, a.Player.Flags);
 				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
@@ -221,6 +229,59 @@ namespace HostTests
 				Assert.True(UntilText(host, "Something stirs inside the old shrine."));
 				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT3, TutorialManager.Instance.GetState());
 				Assert.Equal(2, a.Teams[0].Units.Count(u => u != 0));
+
+				// The third quest: two stages, then the shrine's guardian; its clear reward is the stones of the tutorial's draw.
+				host.Run("touch");
+				host.Frames(30);
+				host.Click("Hub_101/Hub");
+				host.Frames(60);
+				host.Click("QuestUI_SectionBtn_1");
+				Assert.True(UntilText(host, "Pick the quest \"The Old Shrine\"."));
+				host.Click("Btn");
+				host.Frames(60);
+				host.Click("0");
+				host.Frames(60);
+				host.Click("Btn");
+				Assert.True(host.Until("BattleScene", 1500));
+				for (int i = 0; i < 600 && LacrymaManager.Instance == null; i++) {
+					host.Frames(1);
+				}
+				bool guardian = false;
+				for (int i = 0; i < 200 && Application.loadedLevelName == "BattleScene"; i++) {
+					Play.Fight(host, () => Application.loadedLevelName != "BattleScene" || !LacrymaManager.Instance.IsTutorialTouchLacryma, 40000);
+					guardian |= GameHost.Screen().Contains("The shrine's guardian!");
+					host.Run("touch");
+					host.Frames(10);
+				}
+				Assert.True(guardian);
+				Assert.Equal("BattleResultScene", Application.loadedLevelName);
+				Assert.Contains(4005u, a.Player.Flags);
+				Assert.Equal(5u, QuestManager.Instance.QuestResultInfo.reward_info.Single(r => r.reward_type == (int)REWARD_TYPE.BILLING).reward_amount);
+				uint stones = a.Player.Money[Player.MONEY_BILLING];
+				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
+					host.Frames(20);
+					Play.Advance(host, "OkBtn", "EnterButton", "BackBtn", "NoRequestBtn");
+				}
+
+				// The tutorial's draw: only the single premium draw is offered; its result ends the tutorial (tutorial_clear).
+				Assert.True(UntilText(host, "the summoning gate is open to you"));
+				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_GACHA, TutorialManager.Instance.GetState());
+				int units = a.Units.Count;
+				host.Click("Button_Gatya");
+				Assert.True(UntilText(host, "Choose the gacha."));
+				host.Click("TwoButton1");
+				host.Frames(30);
+				host.Click("BtnYes");
+				// The draw's direction opens its door on a tap.
+				Assert.True(TapUntilText(host, "A new ally has joined you!"));
+				Assert.Equal(units + 1, a.Units.Count);
+				Assert.True(a.Player.Money[Player.MONEY_BILLING] < stones);
+				Assert.Contains(4006u, a.Player.Flags);
+				Assert.Contains(4010u, a.Player.Flags);
+				Assert.True(TapUntilScene(host, "QuestScene"));
+				Assert.False(TutorialManager.Instance.IsTutorial);
+				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_END, TutorialManager.Instance.GetState());
+				Assert.True(UIButtonOnClick.IsTutorialAllActive);
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -280,52 +341,22 @@ namespace HostTests
 			});
 		}
 
-		/// <summary>Clicks the list icon (Icon_N) that shows the unit; the lists sort their rows.</summary>
+		/// <summary>Clicks the list icon (Icon_N of its row) that shows the unit; the lists sort their rows.</summary>
 		static void ClickUnit(GameHost host, uint unitId)
 		{
-			for (int i = 1; i < 20; i++) {
-				GameObject icon = GameHost.Find("Icon_" + i);
-				UnitIcon u = icon == null ? null : icon.GetComponentInChildren<UnitIcon>();
-				if (u != null && u.HaveInfo != null && u.HaveInfo.dat != null && u.HaveInfo.dat.Id == unitId) {
-					host.Click("Icon_" + i);
-					host.Frames(30);
-					return;
-				}
+			UnitIcon u = UnityEngine.Object.FindObjectsOfType<UnitIcon>().First(x => x.gameObject.activeInHierarchy && x.HaveInfo?.dat?.Id == unitId);
+			Transform icon = u.transform;
+			while (!icon.name.StartsWith("Icon_")) {
+				icon = icon.parent;
 			}
-			Assert.Fail("no icon of unit " + unitId);
-		}
-
-		[Fact]
-		public void TheLastStepDrawsTheTutorialGachaAndEndsAtHome()
-		{
-			WithServer((url, server, save) => {
-				Account a = NewPlayer(url, server, save);
-				// Every step up to the third quest is done, and the quests gave the stones of one premium draw.
-				foreach (uint flag in new uint[] { 4000, 4001, 4002, 4003, 4004, 4005 }) {
-					a.Player.Flags.Add(flag);
-				}
-				a.Player.Money[Player.MONEY_BILLING] = 5;
-				using (GameHost host = Restart(url, save)) {
-					Assert.True(UntilText(host, "the summoning gate is open to you"));
-					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_GACHA, TutorialManager.Instance.GetState());
-					host.Click("Button_Gatya");
-					Assert.True(UntilText(host, "Choose the gacha."));
-					// Only the single premium draw is offered.
-					host.Click("TwoButton1");
-					host.Frames(30);
-					host.Click("BtnYes");
-					// The draw's direction opens its door on a tap.
-					Assert.True(TapUntilText(host, "A new ally has joined you!"));
-					Assert.Equal(2, a.Units.Count);
-					Assert.Contains(4006u, a.Player.Flags);
-					Assert.Contains(4010u, a.Player.Flags);
-					Assert.True(TapUntilScene(host, "QuestScene"));
-					Assert.False(TutorialManager.Instance.IsTutorial);
-					Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_END, TutorialManager.Instance.GetState());
-					Assert.True(UIButtonOnClick.IsTutorialAllActive);
-					Assert.Empty(host.Exceptions);
-				}
-			});
+			// The rows hold Icon_1-5 each: the path grows by the ancestors' names until it names this icon alone.
+			string path = icon.name;
+			for (Transform t = icon; GameHost.Find(path) != icon.gameObject; ) {
+				t = t.parent;
+				path = t.name + "/" + path;
+			}
+			host.Click(path);
+			host.Frames(30);
 		}
 	}
 }

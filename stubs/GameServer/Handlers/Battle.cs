@@ -157,15 +157,23 @@ namespace GameServer
 			}
 
 			int tutorial = Array.FindIndex(Master.Rows("cl_quest").Take(TutorialQuestFlags.Length).ToArray(), r => Master.U(r, 0) == play.QuestId);
+			var clearRewards = new List<object>();
 			if (tutorial >= 0 && !p.Flags.Contains(FLAG_TUTORIAL_CLEAR) && p.Flags.Add(TutorialQuestFlags[tutorial])) {
 				c.Push(5111, new { flag_id = TutorialQuestFlags[tutorial], value = (byte)1 });
+				// The last tutorial quest's clear reward is the stones of the tutorial's draw, cl_gacha's single PREMIUM row.
+				if (tutorial == TutorialQuestFlags.Length - 1) {
+					uint stones = Master.U(Master.Rows("cl_gacha").First(r => r[4] == "PREMIUM" && r[6] == "1"), 10);
+					p.Money[Player.MONEY_BILLING] += stones;
+					c.Push(5106, new { money_type = Player.MONEY_BILLING, amount = p.Money[Player.MONEY_BILLING] });
+					clearRewards.Add(new { reward_type = 4, reward_id = 0u, reward_amount = stones });
+				}
 			}
 
 			c.Push(4200, new {
 				result_info = new {
 					exp = unitExp,
 					money,
-					reward_info = new object[0],
+					reward_info = clearRewards,
 					drop_info = drops.Select(d => new { drop_type = d.Type, drop_id = d.Id, drop_amount = d.Amount }).ToArray(),
 					star_reward_info = starRewards.Select(r => new { reward_type = r.Type, reward_id = r.Id, reward_amount = r.Amount }).ToArray(),
 					mission_reward_info = new object[0],
