@@ -39,6 +39,9 @@ namespace HostTests
 		static HashSet<TutorialManager.TUTORIAL_STATE> FightThrough(GameHost host)
 		{
 			var layouts = new HashSet<TutorialManager.TUTORIAL_STATE>();
+			for (int i = 0; i < 600 && LacrymaManager.Instance == null; i++) {
+				host.Frames(1);
+			}
 			for (int i = 0; i < 200 && Application.loadedLevelName == "BattleScene"; i++) {
 				Play.Fight(host, () => Application.loadedLevelName != "BattleScene" || LacrymaManager.Instance != null && !LacrymaManager.Instance.IsTutorialTouchLacryma, 40000);
 				if (LacrymaManager.Instance != null && TutorialManager.Instance.TutorialBattleLacrymaDataLoad()?.Select(d => d.mType).SequenceEqual(LacrymaManager.Instance.LacrymaList.Select(l => l.GetLacrymaType())) == true) {
@@ -243,17 +246,9 @@ namespace HostTests
 				host.Frames(60);
 				host.Click("Btn");
 				Assert.True(host.Until("BattleScene", 1500));
-				for (int i = 0; i < 600 && LacrymaManager.Instance == null; i++) {
-					host.Frames(1);
-				}
-				bool guardian = false;
-				for (int i = 0; i < 200 && Application.loadedLevelName == "BattleScene"; i++) {
-					Play.Fight(host, () => Application.loadedLevelName != "BattleScene" || !LacrymaManager.Instance.IsTutorialTouchLacryma, 40000);
-					guardian |= GameHost.Screen().Contains("The shrine's guardian!");
-					host.Run("touch");
-					host.Frames(10);
-				}
-				Assert.True(guardian);
+				FightThrough(host);
+				// The guardian's stage played its guide script.
+				Assert.Equal("14", TutorialEventManager.Instance.current_script_id);
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Contains(4005u, a.Player.Flags);
 				Assert.Equal(5u, QuestManager.Instance.QuestResultInfo.reward_info.Single(r => r.reward_type == (int)REWARD_TYPE.BILLING).reward_amount);

@@ -23,19 +23,16 @@ namespace GameServer
 		[Rpc(4050)]
 		private void quest_continue(Call c)
 		{
-			Player p = c.Account.Player;
 			uint cost = Master.U(Master.Row("cl_battle_continue_cost", 1), 1);
 			if (PlayOf(c) == null) {
 				c.Result(ERROR_GENERIC);
 				return;
 			}
-			if (p.Money[Player.MONEY_BILLING] < cost) {
+			if (!SpendStones(c, cost)) {
 				c.Result(ERROR_SHORTAGE_MONEY);
 				return;
 			}
-			p.Money[Player.MONEY_BILLING] -= cost;
 			c.Account.Play.Continues++;
-			c.Push(5106, new { money_type = Player.MONEY_BILLING, amount = p.Money[Player.MONEY_BILLING] });
 			c.Result(0);
 		}
 
@@ -93,7 +90,7 @@ namespace GameServer
 				c.Push(5100, new { level = playerLevel });
 			}
 			p.Money[Player.MONEY_FREE] += money;
-			c.Push(5106, new { money_type = Player.MONEY_FREE, amount = p.Money[Player.MONEY_FREE] });
+			PushMoney(c, p, Player.MONEY_FREE);
 
 			var drops = play.Battles.SelectMany(b => b.Enemies).SelectMany(e => e.Drops).ToList();
 			var newUnits = new List<Unit>();
@@ -152,7 +149,7 @@ namespace GameServer
 				} else if (r.Type != 0) {
 					int moneyType = r.Type == 3 ? Player.MONEY_FREE : Player.MONEY_BILLING;
 					p.Money[moneyType] += r.Amount;
-					c.Push(5106, new { money_type = moneyType, amount = p.Money[moneyType] });
+					PushMoney(c, p, moneyType);
 				}
 			}
 
@@ -163,8 +160,7 @@ namespace GameServer
 				// The last tutorial quest's clear reward is the stones of the tutorial's draw, cl_gacha's single PREMIUM row.
 				if (tutorial == TutorialQuestFlags.Length - 1) {
 					uint stones = Master.U(Master.Rows("cl_gacha").First(r => r[4] == "PREMIUM" && r[6] == "1"), 10);
-					p.Money[Player.MONEY_BILLING] += stones;
-					c.Push(5106, new { money_type = Player.MONEY_BILLING, amount = p.Money[Player.MONEY_BILLING] });
+					EventGrant(c, "BILLING", 0, stones);
 					clearRewards.Add(new { reward_type = 4, reward_id = 0u, reward_amount = stones });
 				}
 			}

@@ -85,7 +85,7 @@ namespace GameServer
 			case "BILLING":
 				int type = kind == "BILLING" ? Player.MONEY_BILLING : (int)Math.Max(id, 1);
 				p.Money[type] += amount;
-				c.Push(5106, new { money_type = type, amount = p.Money[type] });
+				PushMoney(c, p, type);
 				break;
 			case "POINT":
 				p.FriendPoint += amount;

@@ -23,7 +23,7 @@ namespace GameServer
 		private static void SetMoney(Call c, int type, uint amount)
 		{
 			c.Account.Player.Money[type] = amount;
-			c.Push(5106, new { money_type = type, amount });
+			PushMoney(c, c.Account.Player, type);
 		}
 
 		/// <summary>Takes an amount of an item and pushes the new amount, or the removal when none is left.</summary>

@@ -192,18 +192,15 @@ namespace GameServer
 		[Rpc(25060)]
 		private void magic_point_recovery(Call c)
 		{
-			Player p = c.Account.Player;
 			uint cost = Master.U(Master.Rows("cl_billing_use").FirstOrDefault(r => r[0] == "MAGIC_POINT_RECOVERY"), 2);
 			if (c.Account.MagicPoint >= MAGIC_POINT_MAX) {
 				c.Result(ERROR_PLAYER_MAGIC_POINT_IS_MAX);
 				return;
 			}
-			if (p.Money[Player.MONEY_BILLING] < cost) {
+			if (!SpendStones(c, cost)) {
 				c.Result(ERROR_SHORTAGE_MAGIC_POINT);
 				return;
 			}
-			p.Money[Player.MONEY_BILLING] -= cost;
-			c.Push(5106, new { money_type = Player.MONEY_BILLING, amount = p.Money[Player.MONEY_BILLING] });
 			c.Account.MagicPoint = MAGIC_POINT_MAX;
 			c.Account.MagicPointUpdateTime = Now;
 			PushMagicPoint(c);

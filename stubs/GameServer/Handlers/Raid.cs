@@ -203,12 +203,10 @@ namespace GameServer
 				c.Result(ERROR_PLAYER_RAID_POINT_IS_MAX);
 				return;
 			}
-			if (p.Money[Player.MONEY_BILLING] < cost) {
+			if (!SpendStones(c, cost)) {
 				c.Result(ERROR_SHORTAGE_RAID_POINT);
 				return;
 			}
-			p.Money[Player.MONEY_BILLING] -= cost;
-			c.Push(5106, new { money_type = Player.MONEY_BILLING, amount = p.Money[Player.MONEY_BILLING] });
 			SetRaidPoint(c, RAID_POINT_MAX);
 			c.Result(0);
 		}

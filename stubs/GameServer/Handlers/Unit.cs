@@ -40,7 +40,8 @@ namespace GameServer
 			return Master.Row("cl_unit", unitId);
 		}
 
-		void PushMoney(Call c, Player p, int type)
+		/// <summary>Pushes the player's amount of one kind of money.</summary>
+		static void PushMoney(Call c, Player p, int type)
 		{
 			c.Push(UnitCode.PLAYER_MONEY_UPDATE_R, new { money_type = type, amount = p.Money[type] });
 		}
