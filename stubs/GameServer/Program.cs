@@ -4,20 +4,24 @@ using System.IO;
 
 public static class Program
 {
-	/// <summary>dotnet run --project stubs/GameServer -- [--port N] [--data DIR]; prints its URL and serves until stopped.</summary>
+	/// <summary>dotnet run --project stubs/GameServer -- [--port N] [--data DIR] [--event TYPE]...; prints its URL and serves until stopped.</summary>
 	public static int Main(string[] args)
 	{
 		int port = 0;
 		string data = null;
+		var events = new System.Collections.Generic.List<string>();
 		for (int i = 0; i + 1 < args.Length; i += 2) {
 			if (args[i] == "--port") {
 				port = int.Parse(args[i + 1]);
 			} else if (args[i] == "--data") {
 				data = args[i + 1];
+			} else if (args[i] == "--event") {
+				events.Add(args[i + 1]);
 			}
 		}
 		var server = new GameServer.Server();
 		Console.WriteLine(server.Start(port, data ?? FindDataFolder()));
+		events.ForEach(e => server.Game.ScheduleEvent(e));
 		System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 		return 0;
 	}

@@ -6,11 +6,17 @@ using Xunit;
 
 namespace HostTests
 {
+	/// <summary>The server's rolls, always hitting (drops and a raid boss's appearance).</summary>
+	class Hit : System.Random
+	{
+		public override int Next(int maxValue) => 0;
+	}
+
 	/// <summary>The events: event quests and rankings, the collection exchange, raid and MPF (J16, J17, J41, J42).</summary>
 	[Collection("Engine")]
 	public class EventTests
 	{
-		/// <summary>J42: the week's top, its ranking and rewards, the team select with no magic points (refilled for stones), then the battle, its result (score, high score, the rank-up past a rival) and home; a week that ends meanwhile shows the game's message.</summary>
+		/// <summary>J42: the week's top (its image from the week's data), its ranking and rewards, the team select with no magic points (refilled for stones), then the battle, its result (score, high score, the rank-up past a rival) and home; a week that ends meanwhile shows the game's message.</summary>
 		[Fact]
 		public void MpfWeekRankingRewardsMagicPointsBattleAndResult()
 		{
@@ -29,6 +35,7 @@ namespace HostTests
 				Play.ToHome(host);
 				host.Click("Button_MPF");
 				Assert.True(host.Until("RankingBtn"));
+				Assert.Equal("mpf_top_001", GameHost.Find("MPFUI_Top(Clone)/Window").GetComponent<UISprite>().spriteName);
 				Assert.Contains("1200", GameHost.Screen());
 				Assert.Contains("0/5", GameHost.Screen());
 				host.Click("RankingBtn");
@@ -78,23 +85,31 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J41: the boss list, the boss's info and joiners, the team select with no raid points (refilled for stones), then the battle, whose damage fells the boss on the server; points spent elsewhere meanwhile (result 15) show the game's message.</summary>
+		/// <summary>J41: a quest cleared while the raid event runs makes a boss appear (the rolls made to hit), whose window leads to the raid: the boss list, its info and joiners, the team select with no raid points (refilled for stones), the battle whose damage fells the boss; then the raid ranking lists the damage, the rank rewards show and the boss's reward (its item set) is received once. Points spent elsewhere meanwhile (result 15) show the game's message.</summary>
 		[Fact]
-		public void RaidBossListInfoRaidPointsAndBattle()
+		public void ARaidBossAppearsAfterAQuestAndIsFoughtToItsRewards()
 		{
 			using (GameHost host = Play.Returning()) {
 				Game game = host.Server.Game;
 				Account a = Play.Player(host);
+				Other(host, "helper", "Helper");
 				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
-				RaidBoss boss = game.AppearRaidBoss(a, raid.EventId, 2);
-				a.Teams[0].Units = new ulong[] { a.Units[0].Uniqid, 0, 0, 0 };
+				game.QuestRandom = new Hit();
 				a.Player.RaidPoint = 0;
 				a.Player.RaidPointUpdateTime = Game.Now;
 				a.Player.Money[Player.MONEY_BILLING] = 3;
 				Play.ToHome(host);
-				host.Click("RaidEvent_0");
-				Assert.True(host.Until("RaidBossSprite"));
+				host.Click("Hub_101/Hub");
+				host.Frames(60);
+				host.Click("QuestUI_SectionBtn_1");
+				host.Frames(60);
+				ClearFirstQuest(host);
+				Assert.True(host.Until("RaidUI_AppearWindow(Clone)/Window", 900));
+				RaidBoss boss = game.RaidBosses.Single();
+				Assert.Equal((a, raid.EventId, 1003u), (boss.Finder, boss.EventId, boss.EnemyId));
 				Assert.Contains("Ogre", GameHost.Screen());
+				host.Click("BattleBtn");
+				Assert.True(host.Until("RaidBossSprite"));
 				Assert.Contains("900/900", GameHost.Screen());
 				host.Click("0");
 				Assert.True(host.Until("JoinFriendBtn"));
@@ -127,95 +142,7 @@ namespace HostTests
 				Assert.Equal((900u, 1u), boss.Joins[a]);
 				Assert.Equal(900, a.EventPoints[raid.EventId]);
 				Assert.True(host.Until("QuestScene", 900));
-				Assert.Empty(host.Exceptions);
-			}
-		}
-
-		/// <summary>J17: the event square lists the collection event, its top shows the stamps held, and the exchange shop trades ten stamps for a potion; stamps spent elsewhere meanwhile (result 75) show the game's message.</summary>
-		[Fact]
-		public void CollectionEventExchangesStampsForAPrize()
-		{
-			using (GameHost host = Play.Returning()) {
-				Game game = host.Server.Game;
-				Account a = Play.Player(host);
-				game.ScheduleEvent("COLLECTION");
-				Item stamps = new Item { Uniqid = game.NewId(), ItemId = 400001, Amount = 12 };
-				a.Items.Add(stamps);
-				Play.ToHome(host);
-				host.Click("Hub_109/Hub");
-				Assert.True(host.Until("QuestUI_EventSelect(Clone)/ScrollView/Grid/0") || host.Until("0"));
-				Assert.Equal(QuestScene.QUEST_STATE.EVENT_SELECT, QuestScene.Instance.GetQuestState());
-				host.Click("0");
-				Assert.True(host.Until("MenuItemTop/ShopBtn"));
-				Assert.Contains("Stamps: 12", GameHost.Screen());
-				host.Click("ShopBtn");
-				Assert.True(host.Until("ExchangeBtn"));
-				Assert.Contains("Needs 10", GameHost.Screen());
-				stamps.Amount = 3;
-				host.Click("ExchangeBtn");
-				host.Click("window/ptn2/button1");
-				Assert.True(host.Until("window/ptn1/button1"));
-				Assert.Contains("You do not have enough stamps.", GameHost.Screen());
-				host.Click("window/ptn1/button1");
-				stamps.Amount = 12;
-				host.Click("ExchangeBtn");
-				host.Click("window/ptn2/button1");
-				host.Frames(30);
-				Assert.Equal(2u, stamps.Amount);
-				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100001).Amount);
-				Assert.Contains("Stamps: 2", GameHost.Screen());
-				Assert.Empty(host.Exceptions);
-			}
-		}
-
-		/// <summary>J16: the collection event's ranking lists the player's points, its rewards list the rank prizes, a reached milestone's reward is claimed, and the top's quest button leads to the event's quests.</summary>
-		[Fact]
-		public void EventRankingAndAchievementReward()
-		{
-			using (GameHost host = Play.Returning()) {
-				Account a = Play.Player(host);
-				host.Server.Game.ScheduleEvent("COLLECTION");
-				a.EventPoints[5001] = 600;
-				Play.ToHome(host);
-				host.Click("Hub_109/Hub");
-				host.Click("0");
-				host.Click("RankingBtn");
-				Assert.True(host.Until("CharaIconSmall"));
-				Assert.Equal(QuestScene.QUEST_STATE.RANKING_LIST, QuestScene.Instance.GetQuestState());
-				Assert.Contains("600", GameHost.Screen());
-				host.Click("BackBtn");
-				host.Click("RewardBtn");
-				Assert.True(host.Until("NormBtn"));
-				Assert.Contains("Magic Stones x5", GameHost.Screen());
-				host.Click("NormBtn");
-				host.Click("RecvBtn");
-				host.Click("OkBtn");
-				host.Frames(30);
-				Assert.Equal(1000u, a.Player.Money[Player.MONEY_FREE]);
-				Assert.Equal(new double[] { 100 }, a.EventAchievementsReceived[5001]);
-				host.Click("BackBtn");
-				Assert.True(host.Until("MenuItemTop/QuestBtn"));
-				Assert.True(GameHost.Find("MenuItemTop/QuestBtn").GetComponent<BoxCollider>().enabled);
-				host.Click("QuestBtn");
-				Assert.True(host.Until("QuestUI_QuestSelect(Clone)"));
-				Assert.Equal(QuestScene.QUEST_STATE.QUEST_SELECT, QuestScene.Instance.GetQuestState());
-				Assert.Empty(host.Exceptions);
-			}
-		}
-
-		/// <summary>J41: a fallen boss the player fought: the raid ranking lists the player's damage, the rank rewards show, and the boss's reward (its raid item) is received once.</summary>
-		[Fact]
-		public void RaidRankingAndAFallenBossReward()
-		{
-			using (GameHost host = Play.Returning()) {
-				Game game = host.Server.Game;
-				Account a = Play.Player(host);
-				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
-				RaidBoss boss = game.AppearRaidBoss(a, raid.EventId, 2);
-				boss.Hp = 0;
-				boss.Joins[a] = (900, 2);
-				a.EventPoints[raid.EventId] = 900;
-				Play.ToHome(host);
+				UntilHub(host);
 				host.Click("RaidEvent_0");
 				host.Click("RankingBtn");
 				Assert.True(host.Until("CharaIconSmall"));
@@ -231,10 +158,150 @@ namespace HostTests
 				Assert.True(host.Until("RaidUI_BossInfo(Clone)/RewardBtn"));
 				host.Click("RewardBtn");
 				Assert.True(host.Until("OkBtn"));
-				Assert.Contains("Raid Tonic x1", GameHost.Screen());
-				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100007).Amount);
+				Assert.Contains("Raid Tonic x2", GameHost.Screen());
+				Assert.Equal(2u, a.Items.Single(i => i.ItemId == 100007).Amount);
 				Assert.Contains(a, boss.Rewarded);
 				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J17: the event square lists the collection event; its quest's clear earns the stamps of the event's data (shown in the result's drops), which trade for a potion and for coins; a third trade without the stamps shows the game's message.</summary>
+		[Fact]
+		public void CollectionEventQuestEarnsStampsThatExchangeForPrizes()
+		{
+			using (GameHost host = Play.Returning()) {
+				Game game = host.Server.Game;
+				Account a = Play.Player(host);
+				Other(host, "helper", "Helper");
+				game.ScheduleEvent("COLLECTION");
+				Play.ToHome(host);
+				ToCollectionTop(host);
+				Assert.Equal(QuestScene.QUEST_STATE.COLLECTION_EVENT_SELECT, QuestScene.Instance.GetQuestState());
+				Assert.Contains("Stamps: 0", GameHost.Screen());
+				host.Click("QuestBtn");
+				Assert.Contains("x15", ClearFirstQuest(host));
+				Assert.Equal(15u, a.Items.Single(i => i.ItemId == 400001).Amount);
+				uint coins = a.Player.Money[Player.MONEY_FREE];
+				UntilHub(host);
+				ToCollectionTop(host);
+				Assert.Contains("Stamps: 15", GameHost.Screen());
+				host.Click("ShopBtn");
+				Assert.True(host.Until("ExchangeBtn"));
+				Assert.Contains("Needs 10", GameHost.Screen());
+				foreach (string prize in new[] { "ScrollView/0/ExchangeBtn", "ScrollView/1/ExchangeBtn" }) {
+					host.Click(prize);
+					host.Click("window/ptn2/button1");
+					host.Frames(30);
+				}
+				Assert.DoesNotContain(a.Items, i => i.ItemId == 400001);
+				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100001).Amount);
+				Assert.Equal(coins + 1000, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Contains("Stamps: 0", GameHost.Screen());
+				host.Click("ScrollView/0/ExchangeBtn");
+				host.Click("window/ptn2/button1");
+				Assert.True(host.Until("window/ptn1/button1"));
+				Assert.Contains("You do not have enough stamps.", GameHost.Screen());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J16: the collection event's quest clear earns its score as event points; the ranking lists them, the friends' ranking holds the player and the helper who took the result's friend request (and cleared the quest too), the rewards list the rank prizes and a reached milestone's reward is claimed.</summary>
+		[Fact]
+		public void EventQuestPointsRankingFriendsAndAchievementReward()
+		{
+			using (GameHost host = Play.Returning()) {
+				Game game = host.Server.Game;
+				Account a = Play.Player(host);
+				string helper = Other(host, "helper", "Helper");
+				game.ScheduleEvent("COLLECTION");
+				Play.ToHome(host);
+				ToCollectionTop(host);
+				host.Click("QuestBtn");
+				ClearFirstQuest(host);
+				double points = a.EventPoints[5001];
+				Assert.True(points >= 500);
+				// The helper accepts the request and clears the event's quest, through the server's functions as its game would.
+				Play.Call(game, 5540, new { player_uniqid = a.Player.Uniqid.ToString() }, helper);
+				Play.Call(game, 14500, new { }, helper);
+				Play.Call(game, 4020, new { quest_id = 50010001, team_idx = 0 }, helper);
+				Play.Call(game, 4040, new { quest_id = 50010001, score = 700 }, helper);
+				UntilHub(host);
+				ToCollectionTop(host);
+				host.Click("RankingBtn");
+				Assert.True(host.Until("CharaIconSmall"));
+				Assert.Equal(QuestScene.QUEST_STATE.RANKING_LIST, QuestScene.Instance.GetQuestState());
+				Assert.Contains(points.ToString(), GameHost.Screen());
+				host.Click("BtnL");
+				host.Frames(60);
+				Assert.Equal(new[] { "Tester", "Helper" }, QuestRankingList.ranking_infos[(int)QuestRankingList.DISP_MODE.FRIEND_TOP100].Select(r => r.player_summary_info.player_name));
+				Assert.Contains("700", GameHost.Screen());
+				host.Click("BackBtn");
+				host.Click("RewardBtn");
+				Assert.True(host.Until("NormBtn"));
+				Assert.Contains("Magic Stones x5", GameHost.Screen());
+				uint coins = a.Player.Money[Player.MONEY_FREE];
+				host.Click("NormBtn");
+				host.Click("RecvBtn");
+				host.Click("OkBtn");
+				host.Frames(30);
+				Assert.Equal(coins + 1000, a.Player.Money[Player.MONEY_FREE]);
+				Assert.Equal(new double[] { 100 }, a.EventAchievementsReceived[5001]);
+				host.Click("BackBtn");
+				Assert.True(host.Until("MenuItemTop/QuestBtn"));
+				host.Click("QuestBtn");
+				Assert.True(host.Until("QuestUI_QuestSelect(Clone)"));
+				Assert.Equal(QuestScene.QUEST_STATE.QUEST_SELECT, QuestScene.Instance.GetQuestState());
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>Another player on the server, made through the server's own functions (user_create, player_create); gives its session.</summary>
+		static string Other(GameHost host, string uuid, string name)
+		{
+			Game game = host.Server.Game;
+			string cookie = Play.Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+			Play.Call(game, 201, new { auth = new { uuid, device_type = 2 } }, cookie);
+			Play.Call(game, 5000, new { name, initial_unit_id = 2 }, cookie);
+			return cookie;
+		}
+
+		/// <summary>From the home's hubs: the event square and its first event, up to the collection event's top.</summary>
+		static void ToCollectionTop(GameHost host)
+		{
+			host.Click("Hub_109/Hub");
+			Assert.True(host.Until("QuestUI_EventSelect(Clone)/ScrollView/Grid/0") || host.Until("0"));
+			host.Click("0");
+			Assert.True(host.Until("MenuItemTop/ShopBtn"));
+		}
+
+		/// <summary>From a quest list: the first quest, the first helper and the team's start, the battle played, and the result stepped through
+		/// (a friend request to the helper) back to the quest scene; gives the screens the result showed.</summary>
+		static string ClearFirstQuest(GameHost host)
+		{
+			host.Frames(60);
+			host.Click("0/Btn");
+			host.Frames(60);
+			host.Click("0");
+			host.Frames(60);
+			host.Click("QuestUI_TeamSelect(Clone)/Btn");
+			Fight(host);
+			string shown = string.Empty;
+			for (int f = 0; f < 3000 && Application.loadedLevelName == "BattleResultScene"; f++) {
+				host.Frames(1);
+				if (f % 90 == 45) {
+					shown += GameHost.Screen();
+					Play.Advance(host, "RequestBtn", "OkBtn", "EnterButton");
+				}
+			}
+			Assert.True(host.Until("QuestScene", 600));
+			return shown;
+		}
+
+		/// <summary>Runs frames until the home's hubs take a tap.</summary>
+		static void UntilHub(GameHost host)
+		{
+			for (int i = 0; i < 900 && QuestScene.Instance?.GetQuestState() != QuestScene.QUEST_STATE.HUB_SELECT; i++) {
+				host.Frames(1);
 			}
 		}
 

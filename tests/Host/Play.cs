@@ -139,7 +139,7 @@ namespace HostTests
 			return !g.IsBreak && !g.IsDel && g.IsTouchActive;
 		}
 
-		static Game.Reply Call(Game game, int rpc, object param, string cookie)
+		public static Game.Reply Call(Game game, int rpc, object param, string cookie)
 		{
 			Dictionary<string, string> form = new Dictionary<string, string> {
 				{ "act", "1" }, { "rpc", rpc.ToString() }, { "seq", "0" },

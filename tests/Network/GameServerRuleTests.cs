@@ -65,5 +65,53 @@ namespace Tests.Network
 				Assert.Empty(reader.Errors);
 			}
 		}
+
+		/// <summary>A friend ranking (top and around me) holds the player and the friends, ranked among them, and no stranger; the world's holds all.</summary>
+		[Fact]
+		public void FriendRankingsHoldThePlayerAndTheFriends()
+		{
+			using (var client = new ServerClient()) {
+				uint eventId = client.Server.Game.ScheduleEvent("MPF").EventId;
+				var players = new Dictionary<string, (string cookie, string uniqid)>();
+				foreach ((string name, int score) in new[] { ("Me", 300), ("Friend", 500), ("Stranger", 900) }) {
+					client.NewAccount("uuid-" + name);
+					client.Send(5000, "{\"name\":\"" + name + "\",\"initial_unit_id\":1}");
+					client.Send(25040, "{\"event_id\":" + eventId + ",\"team_idx\":0}");
+					client.Send(25050, "{\"event_id\":" + eventId + ",\"score\":" + score + "}");
+					players[name] = (client.Cookie, (string)client.Send(1000, "{}").First(f => f.code == 1060).body["player_info"]["player_uniqid"]);
+				}
+				client.Cookie = players["Me"].cookie;
+				Assert.Equal(0, client.Result(5530, "{\"player_uniqid\":\"" + players["Friend"].uniqid + "\"}"));
+				client.Cookie = players["Friend"].cookie;
+				Assert.Equal(0, client.Result(5540, "{\"player_uniqid\":\"" + players["Me"].uniqid + "\"}"));
+				client.Cookie = players["Me"].cookie;
+				string Ranking(int type) => string.Join(",", client.Send(25080, "{\"event_id\":" + eventId + ",\"ranking_type\":" + type + "}")
+					.First(f => f.code == 25082).body["ranking_info"].AsArray().Select(r => r["rank"] + " " + r["player_summary_info"]["player_name"]));
+				Assert.Equal("1 Friend,2 Me", Ranking(3));
+				Assert.Equal("1 Friend,2 Me", Ranking(4));
+				Assert.Equal("1 Stranger,2 Friend,3 Me", Ranking(1));
+			}
+		}
+
+		/// <summary>A quest clear while the raid event runs can make a boss appear (the rolls hitting), but not before the tutorial's end.</summary>
+		[Fact]
+		public void AQuestClearBringsARaidBossOnlyAfterTheTutorial()
+		{
+			using (var client = new ServerClient()) {
+				client.Server.Game.ScheduleEvent("RAID_BOSS");
+				client.Server.Game.QuestRandom = new HostTests.Hit();
+				client.NewAccount("uuid-raid");
+				client.Send(5000, "{\"name\":\"Rook\",\"initial_unit_id\":1}");
+				int Appeared()
+				{
+					client.Send(4020, "{\"quest_id\":10010001,\"team_idx\":0}");
+					return client.Send(4040, "{\"quest_id\":10010001,\"score\":0}").Count(f => f.code == 16000);
+				}
+				Assert.Equal(0, Appeared());
+				client.Send(21010, "{}");
+				Assert.Equal(1, Appeared());
+				Assert.Single(client.Server.Game.RaidBosses);
+			}
+		}
 	}
 }

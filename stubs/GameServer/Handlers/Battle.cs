@@ -93,6 +93,7 @@ namespace GameServer
 			PushMoney(c, p, Player.MONEY_FREE);
 
 			var drops = play.Battles.SelectMany(b => b.Enemies).SelectMany(e => e.Drops).ToList();
+			drops.AddRange(EventQuestClear(c, play.QuestId));
 			var newUnits = new List<Unit>();
 			var newBook = new List<uint>();
 			foreach (var d in drops.Where(d => d.Type == DROP_UNIT)) {

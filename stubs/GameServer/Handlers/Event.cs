@@ -21,6 +21,9 @@ namespace GameServer
 		public const int ERROR_EVENT_ACHIEVEMENT_ALREADY_REWARD_RECEIVE = 68, ERROR_COLLECTION_SHOP_CLOSED = 74,
 			ERROR_COLLECTION_SHOP_ITEM_SHORTAGE = 75, ERROR_COLLECTION_SHOP_EXCHANGE_LIMIT = 76;
 
+		/// <summary>REWARD_TYPE by value, named as the masters name a product's kind.</summary>
+		public static readonly string[] REWARD_TYPES = { "NONE", "UNIT", "ITEM", "MONEY", "BILLING", "RANDOM", "POINT" };
+
 		/// <summary>RANKING_TYPE 1 ALL_TOP, 2 ALL_NEAR, 3 FRIEND_TOP, 4 FRIEND_NEAR, 5 SELF.</summary>
 		public const int RANKING_ALL_NEAR = 2, RANKING_FRIEND_TOP = 3, RANKING_FRIEND_NEAR = 4, RANKING_SELF = 5;
 
@@ -94,10 +97,15 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>Gives the rows of an item set of cl_item_set (id, kind, product id, amount).</summary>
+		/// <summary>The rows of an item set of cl_item_set (id, kind, product id, amount).</summary>
+		public IEnumerable<string[]> ItemSet(uint itemSetId)
+		{
+			return Master.Rows("cl_item_set").Where(r => r[0] == itemSetId.ToString());
+		}
+
 		public void EventGrantItemSet(Call c, uint itemSetId)
 		{
-			foreach (string[] row in Master.Rows("cl_item_set").Where(r => r[0] == itemSetId.ToString())) {
+			foreach (string[] row in ItemSet(itemSetId)) {
 				EventGrant(c, row[1], Master.U(row, 2), Master.U(row, 3));
 			}
 		}
@@ -135,17 +143,46 @@ namespace GameServer
 			c.Result(0);
 		}
 
-		/// <summary>Ranking rows by descending points; ties share no rank. Friends are the player alone here.</summary>
+		/// <summary>Ranking rows by descending points; ties share no rank. A friend ranking holds the player and the friends, ranked among them.</summary>
 		private List<(Account a, double point, uint rank)> EventRanking(Account self, int type, Func<Account, double?> points, int size = 20)
 		{
-			var ranked = Accounts.Select(a => (a, p: points(a))).Where(x => x.p.HasValue).OrderByDescending(x => x.p.Value).ThenBy(x => x.a.Player.Uniqid)
+			bool friends = type == RANKING_FRIEND_TOP || type == RANKING_FRIEND_NEAR;
+			var ranked = Accounts.Where(a => !friends || a == self || self.Friends.TryGetValue(a, out int status) && status == FRIEND_FRIEND)
+				.Select(a => (a, p: points(a))).Where(x => x.p.HasValue).OrderByDescending(x => x.p.Value).ThenBy(x => x.a.Player.Uniqid)
 				.Select((x, i) => (x.a, point: x.p.Value, rank: (uint)i + 1)).ToList();
-			if (type == RANKING_FRIEND_TOP || type == RANKING_FRIEND_NEAR || type == RANKING_SELF) {
+			if (type == RANKING_SELF) {
 				ranked = ranked.Where(x => x.a == self).ToList();
 			}
 			int mine = ranked.FindIndex(x => x.a == self);
-			int from = type == RANKING_ALL_NEAR && mine >= 0 ? Math.Max(0, mine - size / 2) : 0;
+			int from = (type == RANKING_ALL_NEAR || type == RANKING_FRIEND_NEAR) && mine >= 0 ? Math.Max(0, mine - size / 2) : 0;
 			return ranked.Skip(from).Take(size).ToList();
+		}
+
+		/// <summary>Adds to the player's points in the event.</summary>
+		public void AddEventPoints(Account a, uint eventId, double points)
+		{
+			a.EventPoints.TryGetValue(eventId, out double have);
+			a.EventPoints[eventId] = have + points;
+		}
+
+		/// <summary>What a quest clear earns in the running events: the points of its quest's event (the clear's score) and, in a collection
+		/// event, its stamps (cl_collection_shop's item, as many as its row's last column), answered as drops; and, after the tutorial, a raid boss's roll.</summary>
+		public List<(int Type, uint Id, uint Amount)> EventQuestClear(Call c, uint questId)
+		{
+			string[] quest = Master.Row("cl_quest", questId);
+			uint eventId = Master.U(quest, quest.Length - 1);
+			string[] shop = Master.Row("cl_collection_shop", eventId);
+			var drops = new List<(int Type, uint Id, uint Amount)>();
+			if (eventId != 0 && RunningEvent(eventId) != null) {
+				AddEventPoints(c.Account, eventId, c.Num("score"));
+				if (shop != null) {
+					drops.Add((DROP_ITEM, Master.U(shop, 2), Master.U(shop, 4)));
+				}
+			}
+			if (c.Account.Player.Flags.Contains(FLAG_TUTORIAL_CLEAR)) {
+				RollRaidBoss(c);
+			}
+			return drops;
 		}
 
 		[Rpc(17000)]

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace GameServer
 {
-	/// <summary>One week of an MPF event: the enemy to fight and the time to fight it.</summary>
+	/// <summary>One week of an MPF event: the enemy to fight, the time to fight it and the top's image.</summary>
 	public partial class MpfWeek
 	{
 		/// <summary>MPF_WEEK_STATUS 1 OPEN, 2 END, 3 RESULT.</summary>
@@ -16,7 +16,8 @@ namespace GameServer
 		public uint Start;
 		public uint End;
 		public uint EnemyId;
-		public uint BattleTime = 180;
+		public uint BattleTime;
+		public string TopImageName;
 		/// <summary>Each player's high score this week.</summary>
 		public Dictionary<Account, uint> HighScores = new Dictionary<Account, uint>();
 
@@ -37,7 +38,8 @@ namespace GameServer
 
 		public readonly List<MpfWeek> MpfWeeks = new List<MpfWeek>();
 
-		/// <summary>The week of the event that holds now (the last one once they are over); its enemy the first boss of cl_enemy.</summary>
+		/// <summary>The week of the event that holds now (the last one once they are over); its enemy, battle time and top image from the
+		/// event's last row of mpf_week (event id, from week id, enemy id, battle time, top image name) that starts by then.</summary>
 		public MpfWeek MpfCurrentWeek(uint eventId)
 		{
 			GameEvent e = Events.FirstOrDefault(x => x.EventId == eventId);
@@ -48,8 +50,11 @@ namespace GameServer
 			MpfWeek week = MpfWeeks.FirstOrDefault(w => w.EventId == eventId && w.WeekId == weekId);
 			if (week == null) {
 				uint start = e.BeginTime + (weekId - 1) * MPF_WEEK_SECONDS;
-				string[] boss = Master.Rows("cl_enemy").FirstOrDefault(r => r.Length > 23 && r[23].Length > 0) ?? Master.Rows("cl_enemy").FirstOrDefault();
-				week = new MpfWeek { EventId = eventId, WeekId = weekId, Start = start, End = Math.Min(e.EndTime, start + MPF_WEEK_SECONDS - 1), EnemyId = Master.U(boss, 0) };
+				string[] row = Master.Rows("mpf_week").LastOrDefault(r => Master.U(r, 0) == eventId && Master.U(r, 1) <= weekId);
+				week = new MpfWeek {
+					EventId = eventId, WeekId = weekId, Start = start, End = Math.Min(e.EndTime, start + MPF_WEEK_SECONDS - 1),
+					EnemyId = Master.U(row, 2), BattleTime = Master.U(row, 3), TopImageName = row?[4] ?? string.Empty,
+				};
 				MpfWeeks.Add(week);
 			}
 			return week;
@@ -106,7 +111,7 @@ namespace GameServer
 					event_id = week.EventId, week_id = week.WeekId, status = week.Status,
 					period = Date(week.Start) + " - " + Date(week.End), period_start = Date(week.Start), period_end = Date(week.End),
 					high_score = high, rank = MpfRank(week, c.Account), enemy_id = week.EnemyId, battle_time = week.BattleTime,
-					top_image_name = string.Empty,
+					top_image_name = week.TopImageName,
 				},
 			});
 			c.Result(0);

@@ -61,6 +61,19 @@ namespace GameServer
 			return boss;
 		}
 
+		/// <summary>In each running RAID_BOSS event a roll over cl_raid_boss_info's appearance rates (percent, its column 5) may make a boss
+		/// appear to the player, pushed as RAID_BOSS_APPEAR_R.</summary>
+		public void RollRaidBoss(Call c)
+		{
+			foreach (GameEvent e in Events.Where(e => RunningEvent(e.EventId) != null && Master.Row("cl_game_event", e.EventId)?[1] == "RAID_BOSS")) {
+				int roll = QuestRandom.Next(100);
+				string[] info = Master.Rows("cl_raid_boss_info").FirstOrDefault(r => (roll -= (int)Master.U(r, 5)) < 0);
+				if (info != null) {
+					c.Push(16000, new { raid_boss_info = new[] { AppearRaidBoss(c.Account, e.EventId, Master.U(info, 0)).Info(c.Account) } });
+				}
+			}
+		}
+
 		/// <summary>An enemy's HP at a level: cl_enemy's HP times its growth table's HP rate (1/10000) at that level, when there is one.</summary>
 		public uint EnemyHp(uint enemyId, uint level)
 		{
@@ -173,12 +186,11 @@ namespace GameServer
 			boss.Hp -= damage;
 			boss.Joins.TryGetValue(c.Account, out (uint damage, uint count) join);
 			boss.Joins[c.Account] = (join.damage + damage, join.count + 1);
-			c.Account.EventPoints.TryGetValue(boss.EventId, out double points);
-			c.Account.EventPoints[boss.EventId] = points + damage;
+			AddEventPoints(c.Account, boss.EventId, damage);
 			c.Result(0);
 		}
 
-		/// <summary>A fallen boss's reward, once per joiner: the item of its cl_raid_boss row.</summary>
+		/// <summary>A fallen boss's reward, once per joiner: the item set its cl_raid_boss_info row names (its last column).</summary>
 		[Rpc(16200)]
 		private void raid_boss_reward_receive(Call c)
 		{
@@ -187,9 +199,11 @@ namespace GameServer
 				c.Result(ERROR_GENERIC);
 				return;
 			}
-			uint itemId = Master.U(Master.Row("cl_raid_boss", boss.EventId), 2);
-			EventGrant(c, "ITEM", itemId, 1);
-			c.Push(16202, new { reward_info = new[] { new { reward_type = 2, reward_id = itemId, reward_amount = 1u } } });
+			uint itemSetId = Master.U(Master.Row("cl_raid_boss_info", boss.RaidBossId), 6);
+			EventGrantItemSet(c, itemSetId);
+			c.Push(16202, new {
+				reward_info = ItemSet(itemSetId).Select(r => new { reward_type = Array.IndexOf(REWARD_TYPES, r[1]), reward_id = Master.U(r, 2), reward_amount = Master.U(r, 3) }).ToArray(),
+			});
 			c.Result(0);
 		}
 
