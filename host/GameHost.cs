@@ -207,6 +207,13 @@ namespace Host
 				case "screen":
 					mOut.Write(Screen());
 					break;
+				case "maintenance": // "maintenance on|off": every request to the host's own server answers maintenance while on
+					if (mServer == null) {
+						mOut.WriteLine("maintenance needs the host's own server");
+					} else {
+						mServer.Game.Maintenance = Arg(words, 1) == "on";
+					}
+					break;
 				case "quit":
 					return false;
 				default:

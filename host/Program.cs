@@ -6,11 +6,12 @@ namespace Host
 {
 	public static class Program
 	{
-		/// <summary>dotnet run --project host -- [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]...</summary>
+		/// <summary>dotnet run --project host -- [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]... [--serial CODE=ITEMSET]...</summary>
 		public static int Main(string[] args)
 		{
 			string server = null, data = null, save = null, script = null;
 			var events = new System.Collections.Generic.List<string>();
+			var serials = new System.Collections.Generic.List<string>();
 			for (int i = 0; i < args.Length; i++) {
 				string value = i + 1 < args.Length ? args[i + 1] : null;
 				switch (args[i]) {
@@ -19,14 +20,16 @@ namespace Host
 					case "--save": save = value; i++; break;
 					case "--script": script = value; i++; break;
 					case "--event": events.Add(value); i++; break;
+					case "--serial": serials.Add(value); i++; break;
 					default:
-						Console.Error.WriteLine("usage: host [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]...");
+						Console.Error.WriteLine("usage: host [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]... [--serial CODE=ITEMSET]...");
 						return 2;
 				}
 			}
 			using (GameHost host = new GameHost(server, data, save)) {
 				host.Boot();
 				events.ForEach(e => host.Server.Game.ScheduleEvent(e));
+				serials.ForEach(host.Server.Game.IssueSerialCode);
 				using (TextReader input = script != null ? File.OpenText(script) : Console.In) {
 					host.RunScript(input);
 				}

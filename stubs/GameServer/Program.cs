@@ -4,20 +4,27 @@ using System.IO;
 
 public static class Program
 {
-	/// <summary>dotnet run --project stubs/GameServer -- [--port N] [--data DIR]; prints its URL and serves until stopped.</summary>
+	/// <summary>dotnet run --project stubs/GameServer -- [--port N] [--data DIR] [--serial CODE=ITEMSET]... [--maintenance];
+	/// prints its URL and serves until stopped.</summary>
 	public static int Main(string[] args)
 	{
 		int port = 0;
 		string data = null;
-		for (int i = 0; i + 1 < args.Length; i += 2) {
-			if (args[i] == "--port") {
-				port = int.Parse(args[i + 1]);
-			} else if (args[i] == "--data") {
-				data = args[i + 1];
+		var serials = new System.Collections.Generic.List<string>();
+		bool maintenance = false;
+		for (int i = 0; i < args.Length; i++) {
+			string value = i + 1 < args.Length ? args[i + 1] : null;
+			switch (args[i]) {
+				case "--port": port = int.Parse(value); i++; break;
+				case "--data": data = value; i++; break;
+				case "--serial": serials.Add(value); i++; break;
+				case "--maintenance": maintenance = true; break;
 			}
 		}
 		var server = new GameServer.Server();
 		Console.WriteLine(server.Start(port, data ?? FindDataFolder()));
+		serials.ForEach(server.Game.IssueSerialCode);
+		server.Game.Maintenance = maintenance;
 		System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 		return 0;
 	}

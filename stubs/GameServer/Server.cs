@@ -30,6 +30,7 @@ namespace GameServer
 			mListener = new TcpListener(IPAddress.Loopback, port);
 			mListener.Start();
 			Url = "http://127.0.0.1:" + ((IPEndPoint)mListener.LocalEndpoint).Port;
+			Game.LoadBanners(DataFolder, Url);
 			Task.Run(AcceptLoop);
 			return Url;
 		}

@@ -143,9 +143,9 @@ namespace HostTests
 				a.Items.Add(stamps);
 				Play.ToHome(host);
 				host.Click("Hub_109/Hub");
-				Assert.True(host.Until("QuestUI_EventSelect(Clone)/ScrollView/Grid/0") || host.Until("0"));
+				Assert.True(host.Until("QuestUI_EventSelect(Clone)/ScrollView/0"));
 				Assert.Equal(QuestScene.QUEST_STATE.EVENT_SELECT, QuestScene.Instance.GetQuestState());
-				host.Click("0");
+				host.Click("QuestUI_EventSelect(Clone)/ScrollView/0");
 				Assert.True(host.Until("MenuItemTop/ShopBtn"));
 				Assert.Contains("Stamps: 12", GameHost.Screen());
 				host.Click("ShopBtn");
@@ -178,7 +178,7 @@ namespace HostTests
 				a.EventPoints[5001] = 600;
 				Play.ToHome(host);
 				host.Click("Hub_109/Hub");
-				host.Click("0");
+				host.Click("QuestUI_EventSelect(Clone)/ScrollView/0");
 				host.Click("RankingBtn");
 				Assert.True(host.Until("CharaIconSmall"));
 				Assert.Equal(QuestScene.QUEST_STATE.RANKING_LIST, QuestScene.Instance.GetQuestState());

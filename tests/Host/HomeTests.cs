@@ -127,15 +127,14 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J18: the server's banners load their images through WWW and a click follows the banner's link; the information button opens the news list.</summary>
+		/// <summary>J18: the server's shipped banners load their images through WWW and a click follows the banner's link; the information button opens the news list.</summary>
 		[Fact]
 		public void ABannerLeadsToItsSceneAndInformationOpensTheNews()
 		{
-			using (GameHost host = Play.Returning()) {
-				string image = host.ServerUrl + "/FtbsData/Android/AssetBundle/Banner/banner_gacha.png";
-				host.Server.Game.Banners.Add(new Banner { ImageUrl = image, LinkValue = "GACHA" });
-				Play.ToHome(host);
-				Assert.NotNull(QuestEventBannerManager.Instance.GetLoadedTexture(image));
+			using (GameHost host = Play.Home()) {
+				foreach (string image in new[] { "banner_gacha.png", "banner_shop.png" }) {
+					Assert.NotNull(QuestEventBannerManager.Instance.GetLoadedTexture(host.ServerUrl + "/FtbsData/Android/AssetBundle/Banner/" + image));
+				}
 				host.Click("Button_information");
 				host.Frames(30);
 				Android.WebViewPlugin news = Android.WebViewPlugin.Open.FindLast(w => w.Visible);
@@ -148,6 +147,16 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>The error window's message, then its button, which leads back to the title.</summary>
+		static void ShowsAndLeadsBackToTheTitle(GameHost host, string message, string button)
+		{
+			Assert.Contains(message, GameHost.Screen());
+			host.Click(button);
+			Assert.True(host.Until("TOUCH_SCREEN", 600));
+			Assert.Equal("TitleScene", Application.loadedLevelName);
+			Assert.Empty(host.Exceptions);
+		}
+
 		/// <summary>J50: outside battle the game pings the server every 60 s while its clock runs on from the server's time; when the server
 		/// has ended the session, the ping's ERROR_NOTIFY shows the session timeout and OK goes back to the title.</summary>
 		[Fact]
@@ -158,11 +167,19 @@ namespace HostTests
 				host.Server.Game.ExpireSessions();
 				Assert.True(host.Until("window/ptn1/button1", 1900));
 				Assert.InRange(TimeManager.NowTime - start, 30u, 60u);
-				Assert.Contains("Your session has expired.", GameHost.Screen());
-				host.Click("window/ptn1/button1");
-				Assert.True(host.Until("TOUCH_SCREEN", 600));
-				Assert.Equal("TitleScene", Application.loadedLevelName);
-				Assert.Empty(host.Exceptions);
+				ShowsAndLeadsBackToTheTitle(host, "Your session has expired.", "window/ptn1/button1");
+			}
+		}
+
+		/// <summary>J50: maintenance switched on mid-session with the host's command: the next request shows the maintenance window and OK goes back to the title.</summary>
+		[Fact]
+		public void MaintenanceMidSessionShowsItsWindowAndGoesBackToTheTitle()
+		{
+			using (GameHost host = Play.Home()) {
+				host.Run("maintenance on");
+				host.Click("Button_present");
+				Assert.True(host.Until("window/ptn1/button1", 900));
+				ShowsAndLeadsBackToTheTitle(host, "The server is under maintenance.", "window/ptn1/button1");
 			}
 		}
 
@@ -174,11 +191,7 @@ namespace HostTests
 				host.Server.Stop();
 				host.Click("Button_Home");
 				Assert.True(host.Until("window/ptn2/button2", 900));
-				Assert.Contains("Could not reach the server.", GameHost.Screen());
-				host.Click("window/ptn2/button2");
-				Assert.True(host.Until("TOUCH_SCREEN", 600));
-				Assert.Equal("TitleScene", Application.loadedLevelName);
-				Assert.Empty(host.Exceptions);
+				ShowsAndLeadsBackToTheTitle(host, "Could not reach the server.", "window/ptn2/button2");
 			}
 		}
 	}

@@ -219,7 +219,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J35 with the test paying on the billing stand-in (MarkPaid) and the server taking the payment: the deposit credits the stones.</summary>
+		/// <summary>J35 with the test paying on the billing stand-in (MarkPaid) and the server taking the payment: the deposit credits the stones, as paid ones.</summary>
 		[Fact]
 		public void APaidPurchaseIsDepositedAsStones()
 		{
@@ -231,6 +231,7 @@ namespace HostTests
 				Assert.Contains("The purchase is complete.", GameHost.Screen());
 				Account a = Play.Player(host);
 				Assert.Equal(1u, a.Player.Money[Player.MONEY_BILLING]);
+				Assert.Equal(1u, a.Player.PaidStones);
 				Assert.Equal(1u, PlayerData.Instance.MoneyType3);
 				Assert.Equal(120u, a.ChargeMoney);
 				Assert.Empty(host.Exceptions);

@@ -50,7 +50,7 @@ namespace HostTests
 			PickQuest(host);
 			host.Click("0/Btn");
 			host.Frames(60);
-			host.Click("0");
+			host.Click("QuestUI_HelperSelect(Clone)/ScrollView/0");
 			host.Frames(60);
 			host.Click("QuestUI_TeamSelect(Clone)/Btn");
 			Assert.True(host.Until("BattleScene", 600));
@@ -76,7 +76,7 @@ namespace HostTests
 				host.Click("0/Btn");
 				host.Frames(60);
 				Assert.Contains("Helper", GameHost.Screen());
-				host.Click("0");
+				host.Click("QuestUI_HelperSelect(Clone)/ScrollView/0");
 				host.Frames(60);
 				host.Click("QuestUI_TeamSelect(Clone)/Btn");
 				Assert.True(host.Until("BattleScene", 600));
@@ -191,7 +191,7 @@ namespace HostTests
 				host.Frames(60);
 				host.Click("0/Btn");
 				host.Frames(60);
-				host.Click("0");
+				host.Click("QuestUI_HelperSelect(Clone)/ScrollView/0");
 				host.Frames(60);
 				host.Click("QuestUI_TeamSelect(Clone)/Btn");
 				Assert.True(host.Until("StoryScene", 600));

@@ -1,5 +1,9 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Host;
+using SydeRel;
 using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
@@ -62,6 +66,17 @@ namespace HostTests
 				Assert.Contains("New Game", GameHost.Screen());
 				Assert.Empty(host.Exceptions);
 			}
+		}
+
+		/// <summary>Every key the game's code looks up by name (GetString("…")) has its text in one of the two string tables, as the game's CSV reader reads them.</summary>
+		[Fact]
+		public void EveryStringKeyTheCodeNamesHasItsText()
+		{
+			HashSet<string> keys = new[] { "AssetBundleData/Common/OnMemory/csv/ui_string.csv", "LocalData/Text/local_ui_string.csv" }
+				.SelectMany(f => CUtility.parseCsvData(File.ReadAllText(Path.Combine(Engine.DataFolder, f)))).Where(row => row.Length > 1).Select(row => row[0]).ToHashSet();
+			IEnumerable<string> named = Directory.GetFiles(Path.Combine(Engine.DataFolder, "..", "src"), "*.cs", SearchOption.AllDirectories)
+				.SelectMany(f => Regex.Matches(File.ReadAllText(f), @"Instance\s*\.\s*GetString\s*\(\s*""(\w+)""\s*\)").Select(m => m.Groups[1].Value));
+			Assert.Empty(named.Where(key => !keys.Contains(key)).Distinct());
 		}
 
 		[Fact]

@@ -178,33 +178,26 @@ namespace HostTests
 			Assert.True(host.Until("window/ptn1/button1"));
 		}
 
+		/// <summary>J47 with a code issued as the start's --serial option gives it: an unknown code is refused, the issued one sends its item set to the present box once, and
+		/// a second use shows the game's message.</summary>
 		[Fact]
-		public void ASerialCodeSendsItsRewardToThePresentBox()
+		public void ASerialCodeSendsItsRewardToThePresentBoxOnce()
 		{
 			using (GameHost host = Menu()) {
-				host.Server.Game.SerialCodes["SPRING2026"] = 300003;
-				host.Click("ItemSERIALCODE");
-				SendSerialCode(host, "SPRING2026");
-				Assert.Contains("Your reward has been sent to the present box.", GameHost.Screen());
-				GameServer.Present present = Play.Player(host).Presents.Single();
-				Assert.Equal((2, 200001ul, 2u), (present.Kind, present.Id, present.Amount));
-				Assert.Empty(host.Exceptions);
-			}
-		}
-
-		[Fact]
-		public void AnUnknownOrUsedSerialCodeShowsTheGamesMessage()
-		{
-			using (GameHost host = Menu(a => a.SerialCodesUsed.Add("SPRING2026"))) {
-				host.Server.Game.SerialCodes["SPRING2026"] = 300003;
+				host.Server.Game.IssueSerialCode("SPRING2026=300003");
 				host.Click("ItemSERIALCODE");
 				SendSerialCode(host, "NOSUCHCODE");
 				Assert.Contains("This serial code is not valid.", GameHost.Screen());
 				host.Click("window/ptn1/button1");
 				host.Frames(10);
 				SendSerialCode(host, "SPRING2026");
+				Assert.Contains("Your reward has been sent to the present box.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				host.Frames(10);
+				SendSerialCode(host, "SPRING2026");
 				Assert.Contains("This serial code has already been used.", GameHost.Screen());
-				Assert.Empty(Play.Player(host).Presents);
+				GameServer.Present present = Play.Player(host).Presents.Single();
+				Assert.Equal((2, 200001ul, 2u), (present.Kind, present.Id, present.Amount));
 				Assert.Empty(host.Exceptions);
 			}
 		}

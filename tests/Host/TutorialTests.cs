@@ -124,7 +124,7 @@ namespace HostTests
 				// The tutorial's helper is the server's guide.
 				Assert.True(UntilText(host, "A guide offers to fight beside you."));
 				Assert.Contains("label  Guide", GameHost.Screen());
-				host.Click("0");
+				host.Click("QuestUI_HelperSelect(Clone)/ScrollView/0");
 				Assert.True(UntilText(host, "Your team is ready. Set out!"));
 				host.Click("Btn");
 				Assert.True(host.Until("BattleScene", 1500));
@@ -166,7 +166,7 @@ namespace HostTests
 				host.Click("Btn");
 				Assert.True(UntilText(host, "Other players lend you their leaders."));
 				Assert.Contains("label  Tester", GameHost.Screen());
-				host.Click("0");
+				host.Click("QuestUI_HelperSelect(Clone)/ScrollView/0");
 				host.Frames(60);
 				host.Click("Btn");
 				Assert.True(host.Until("BattleScene", 1500));
@@ -242,7 +242,7 @@ namespace HostTests
 				Assert.True(UntilText(host, "Pick the quest \"The Old Shrine\"."));
 				host.Click("Btn");
 				host.Frames(60);
-				host.Click("0");
+				host.Click("QuestUI_HelperSelect(Clone)/ScrollView/0");
 				host.Frames(60);
 				host.Click("Btn");
 				Assert.True(host.Until("BattleScene", 1500));

@@ -1,5 +1,6 @@
 // Stands in for the game's server: the home screen's entry chain (present amount, friend requests, banners, quest rates, commissions; missions in Mission.cs).
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace GameServer
@@ -46,8 +47,18 @@ namespace GameServer
 		/// <summary>FRIEND_STATUS RECEIVE: a request from the other player waits for an answer.</summary>
 		public const int FRIEND_RECEIVE = 2;
 
-		/// <summary>The banners this server shows on the home screen; none unless one is set.</summary>
+		/// <summary>The banners this server shows on the home screen (LoadBanners reads the shipped ones).</summary>
 		public readonly List<Banner> Banners = new List<Banner>();
+
+		/// <summary>Adds the banners of Banner/banner_list.csv in the data folder, rows "image path in the data folder,link",
+		/// each image served by the resource host at the server's URL.</summary>
+		public void LoadBanners(string dataFolder, string url)
+		{
+			foreach (string line in File.ReadAllLines(Path.Combine(dataFolder, "Banner", "banner_list.csv")).Where(l => l.Length > 0)) {
+				string[] row = line.Split(',');
+				Banners.Add(new Banner { ImageUrl = url + "/FtbsData/Android/AssetBundle/" + row[0], LinkValue = row[1] });
+			}
+		}
 
 		/// <summary>The campaign rates of quest rewards (player EXP, free money); 1 is none.</summary>
 		public double QuestExpRate = 1, QuestMoneyRate = 1;

@@ -218,7 +218,7 @@ namespace GameServer
 		/// <summary>
 		/// Deposits a store purchase: the receipt must name the transaction's product, and the payment must have
 		/// gone through (Account.BillingPaid, which only a test sets). Then the coins and free coins go to the
-		/// stones and the yen to the month's spending; else 53, and nothing is credited.
+		/// stones (the coins counted as paid) and the yen to the month's spending; else 53, and nothing is credited.
 		/// </summary>
 		[Rpc(12010)]
 		private void billing_deposit_android(Call c)
@@ -240,6 +240,7 @@ namespace GameServer
 			string month = DateTime.UtcNow.ToString("yyyy-MM");
 			a.ChargeMoney = ChargeThisMonth(a) + Master.U(product, 2);
 			a.ChargeMonth = month;
+			a.Player.PaidStones += Master.U(product, 3);
 			SetMoney(c, Player.MONEY_BILLING, a.Player.Money[Player.MONEY_BILLING] + Master.U(product, 3) + Master.U(product, 4));
 			c.Result(0);
 		}

@@ -24,6 +24,13 @@ namespace GameServer
 		/// <summary>The serial codes this server accepts, each with the cl_item_set it gives; none unless one is issued.</summary>
 		public readonly Dictionary<string, uint> SerialCodes = new Dictionary<string, uint>();
 
+		/// <summary>Issues a serial code as the start option --serial gives it: "CODE=ITEMSET" (a cl_item_set id).</summary>
+		public void IssueSerialCode(string codeAndItemSet)
+		{
+			int eq = codeAndItemSet.IndexOf('=');
+			SerialCodes[codeAndItemSet.Substring(0, eq)] = uint.Parse(codeAndItemSet.Substring(eq + 1));
+		}
+
 		/// <summary>The stones split into bought and given; the bought ones are spent last.</summary>
 		[Rpc(12015)]
 		private void billing_get_point_details(Call c)
