@@ -29,7 +29,7 @@ namespace Host
 			using (GameHost host = new GameHost(server, data, save)) {
 				host.Boot();
 				events.ForEach(e => host.Server.Game.ScheduleEvent(e));
-				serials.ForEach(host.Server.Game.IssueSerialCode);
+				serials.ForEach(s => host.Server.Game.IssueSerialCode(s));
 				using (TextReader input = script != null ? File.OpenText(script) : Console.In) {
 					host.RunScript(input);
 				}

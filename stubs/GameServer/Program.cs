@@ -22,9 +22,10 @@ public static class Program
 			}
 		}
 		var server = new GameServer.Server();
-		Console.WriteLine(server.Start(port, data ?? FindDataFolder()));
+		string url = server.Start(port, data ?? FindDataFolder());
 		serials.ForEach(server.Game.IssueSerialCode);
 		server.Game.Maintenance = maintenance;
+		Console.WriteLine(url);
 		System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 		return 0;
 	}

@@ -59,7 +59,7 @@ namespace HostTests
 			OptionData option = GameSaveData.GetOptionData();
 			option.mLobiRec = recording;
 			option.Save();
-			foreach (string button in new[] { "Hub_101/Hub", "QuestUI_SectionBtn_1", "0/Btn", "0" }) {
+			foreach (string button in new[] { "Hub_101/Hub", "QuestUI_SectionBtn_1", "0/Btn", "QuestUI_HelperSelect(Clone)/ScrollView/0" }) {
 				host.Click(button);
 				host.Frames(60);
 			}
