@@ -269,8 +269,8 @@ namespace HostTests
 		static void ToCollectionTop(GameHost host)
 		{
 			host.Click("Hub_109/Hub");
-			Assert.True(host.Until("QuestUI_EventSelect(Clone)/ScrollView/Grid/0") || host.Until("0"));
-			host.Click("0");
+			Assert.True(host.Until("QuestUI_EventSelect(Clone)/ScrollView/0"));
+			host.Click("QuestUI_EventSelect(Clone)/ScrollView/0");
 			Assert.True(host.Until("MenuItemTop/ShopBtn"));
 		}
 
@@ -281,7 +281,7 @@ namespace HostTests
 			host.Frames(60);
 			host.Click("0/Btn");
 			host.Frames(60);
-			host.Click("0");
+			host.Click("QuestUI_HelperSelect(Clone)/ScrollView/0");
 			host.Frames(60);
 			host.Click("QuestUI_TeamSelect(Clone)/Btn");
 			Fight(host);
