@@ -25,8 +25,8 @@ namespace Host
 			{ "CreatePlayerScene", new[] { "CreatePlayerSceneManager" } },
 		};
 
-		/// <summary>The prefabs that carry a script which nothing else adds or starts in time, and that script.</summary>
-		static readonly Dictionary<string, string> sPrefabScripts = new Dictionary<string, string> { { "WebView", "WebView" }, { "StartupAgreementWebView", "StartupAgreementWebView" }, { "CreatePlayerUI", "CreatePlayerScene" } };
+		/// <summary>The prefabs (or a prefab's object, as Prefab/Object) that carry a script which nothing else adds or starts in time, and that script.</summary>
+		static readonly Dictionary<string, string> sPrefabScripts = new Dictionary<string, string> { { "WebView", "WebView" }, { "StartupAgreementWebView", "StartupAgreementWebView" }, { "CreatePlayerUI", "CreatePlayerScene" }, { "GachaUI_Top/Grid", "UICenterOnChildCustom" } };
 
 		/// <summary>Components the code checks for null to decide something: a placeholder never has them.</summary>
 		static readonly string[] sOptionalComponents = { "StoryCheckScene", "UIButtonScaleCustom", "UICenterOnChildCustom", "InvEquipment" };
@@ -194,6 +194,9 @@ namespace Host
 				case "drag":
 					Drag(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
 					break;
+				case "pinch":
+					Pinch(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+					break;
 				case "touch":
 					Engine.Tap(new Vector2(Engine.ScreenWidth / 2f, Engine.ScreenHeight / 2f));
 					Frames(2);
@@ -308,6 +311,27 @@ namespace Host
 				Frames(1);
 			}
 			Engine.Release(at);
+			Frames(2);
+		}
+
+		/// <summary>Two fingers on the screen: "pinch X Y FROM TO" presses them FROM apart on a level line around the point, holds them
+		/// there for a frame, moves them TO apart in the next and lifts them, then runs two frames.</summary>
+		void Pinch(string[] words)
+		{
+			if (words.Length != 5) {
+				throw new ArgumentException("pinch needs X Y FROM TO");
+			}
+			float[] v = words.Skip(1).Select(w => float.Parse(w, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+			Engine.Press(new Vector2(v[0] - v[2] / 2f, v[1]), 0);
+			Engine.Press(new Vector2(v[0] + v[2] / 2f, v[1]), 1);
+			foreach (float apart in new[] { v[2], v[3] }) {
+				Frames(1);
+				Engine.Move(new Vector2(v[0] - apart / 2f, v[1]), 0);
+				Engine.Move(new Vector2(v[0] + apart / 2f, v[1]), 1);
+			}
+			Frames(1);
+			Engine.Release(new Vector2(v[0] - v[3] / 2f, v[1]), 0);
+			Engine.Release(new Vector2(v[0] + v[3] / 2f, v[1]), 1);
 			Frames(2);
 		}
 

@@ -74,10 +74,14 @@ public static class NGUITools
 		return true;
 	}
 
-	/// <summary>The nearest T on go or one of its parents.</summary>
+	/// <summary>The nearest T on go or one of its parents; where none has one, a placeholder the prefab names after T
+	/// (ScrollView for UIScrollView) has it, as the prefab's would.</summary>
 	public static T FindInParents<T>(GameObject go) where T : Component
 	{
-		return go != null ? FindOwnInParents<T>(go) : null;
+		T found = go != null ? FindOwnInParents<T>(go) : null;
+		for (Transform t = go != null ? go.transform : null; found == null && t != null; t = t.parent)
+			if (t.name == typeof(T).Name.Substring(2)) found = t.GetComponent<T>();
+		return found;
 	}
 
 	internal static T FindOwnInParents<T>(GameObject go) where T : Component

@@ -10,4 +10,16 @@ public class UIDragScrollView : MonoBehaviour
 	{
 		if (scrollView == null) scrollView = NGUITools.FindInParents<UIScrollView>(gameObject);
 	}
+
+	void Update() { UICamera.ProcessTouch(); }
+
+	void OnPress(bool pressed)
+	{
+		if (scrollView != null) scrollView.Press(pressed);
+	}
+
+	void OnDrag(Vector2 delta)
+	{
+		if (scrollView != null) scrollView.Drag(delta);
+	}
 }

@@ -1,4 +1,4 @@
-// Stands in for NGUI: UIScrollView, which scrolls the contents of its panel (moving the panel, shifting its clip back).
+// Stands in for NGUI: UIScrollView, which scrolls the contents of its panel (moving the panel, shifting its clip back) as a finger drags them.
 using UnityEngine;
 
 public class UIScrollView : MonoBehaviour
@@ -30,9 +30,22 @@ public class UIScrollView : MonoBehaviour
 	public SpringToStartPosNotification onSpringToStartPos;
 
 	UIPanel mPanel;
+	bool mPressed;
 
-	/// <summary>The panel on the scroll view's object.</summary>
-	public UIPanel panel { get { if (mPanel == null) mPanel = GetComponent<UIPanel>(); return mPanel; } }
+	/// <summary>The panel on the scroll view's object. A scroll view's panel clips; one without a clip region (a placeholder's)
+	/// shows one blank widget's size, a cell of a blank list.</summary>
+	public UIPanel panel
+	{
+		get
+		{
+			if (mPanel == null)
+			{
+				mPanel = GetComponent<UIPanel>();
+				if (mPanel != null && !mPanel.hasClipping) mPanel.baseClipRegion = new Vector4(0f, 0f, 100f, 100f);
+			}
+			return mPanel;
+		}
+	}
 
 	public bool canMoveHorizontally { get { return movement == Movement.Horizontal; } }
 	public bool canMoveVertically { get { return movement == Movement.Vertical; } }
@@ -92,6 +105,53 @@ public class UIScrollView : MonoBehaviour
 	{
 		currentMomentum = Vector3.zero;
 		SetDragAmount(0f, 1f, false);
+	}
+
+	/// <summary>A finger goes down on the contents (stopping their motion and any spring) or lifts, which ends the drag.</summary>
+	public void Press(bool pressed)
+	{
+		if (pressed && enabled && gameObject.activeInHierarchy)
+		{
+			mPressed = true;
+			currentMomentum = Vector3.zero;
+			SpringPanel spring = UIRect.Own<SpringPanel>(gameObject);
+			if (spring != null) spring.enabled = false;
+		}
+		else if (!pressed && mPressed)
+		{
+			mPressed = false;
+			if (onDragFinished != null) onDragFinished();
+		}
+	}
+
+	/// <summary>The pressed finger moved by delta screen pixels: the contents follow it along the view's axis, and
+	/// gather momentum (momentumAmount percent of each move, in world units).</summary>
+	public void Drag(Vector2 delta)
+	{
+		Camera cam = NGUITools.FindCameraForLayer(gameObject.layer);
+		if (!mPressed || cam == null) return;
+		Vector3 offset = cam.ScreenToWorldPoint(Input.mousePosition) - cam.ScreenToWorldPoint(Input.mousePosition - (Vector3)delta);
+		if (!canMoveHorizontally) offset.x = 0f;
+		if (!canMoveVertically) offset.y = 0f;
+		offset.z = 0f;
+		MoveAbsolute(offset);
+		currentMomentum = offset * (momentumAmount * 0.01f);
+	}
+
+	/// <summary>Released contents carry on at their momentum, which halves each tenth of a second until it is spent.</summary>
+	void Update()
+	{
+		if (mPressed || currentMomentum == Vector3.zero) return;
+		MoveAbsolute(currentMomentum);
+		currentMomentum *= Mathf.Pow(0.5f, Time.deltaTime * 10f);
+		if (currentMomentum.sqrMagnitude < 1e-8f) currentMomentum = Vector3.zero;
+	}
+
+	/// <summary>Moves the contents by a world offset.</summary>
+	void MoveAbsolute(Vector3 offset)
+	{
+		Transform p = transform.parent;
+		MoveRelative(p == null ? -offset : p.InverseTransformPoint(Vector3.zero) - p.InverseTransformPoint(offset));
 	}
 
 	/// <summary>Moves the shown region by delta in the panel's space: the panel goes the other way and its clip follows.</summary>

@@ -252,7 +252,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>The map scroll test: its camera and map under MoveRoot start the scroll, zoom and map helpers; a drag scrolls the map.</summary>
+		/// <summary>The map scroll test: its camera and map under MoveRoot start the scroll, zoom and map helpers; a drag scrolls the map, two fingers closing zoom it out.</summary>
 		[Fact]
 		public void QuaviroTestSceneScrollsItsMapByADrag()
 		{
@@ -271,6 +271,8 @@ namespace HostTests
 				Engine.Release(new Vector2(150, 480));
 				host.Frames(30);
 				Assert.True(camera.transform.position.x > before.x); // the finger went left, the map follows it
+				host.Run("pinch 270 480 300 100");
+				Assert.True(camera.orthographicSize > 1.2f);
 				Assert.Empty(host.Exceptions);
 			}
 		}

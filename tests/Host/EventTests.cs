@@ -131,7 +131,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J17: the event square lists the collection event, its top shows the stamps held, and the exchange shop trades ten stamps for a potion; stamps spent elsewhere meanwhile (result 75) show the game's message.</summary>
+		/// <summary>J17: the event square lists the collection event, its top shows the stamps held, and the exchange shop trades ten stamps for a potion; stamps spent elsewhere meanwhile (result 75) show the game's message; its back button returns to the top.</summary>
 		[Fact]
 		public void CollectionEventExchangesStampsForAPrize()
 		{
@@ -164,6 +164,8 @@ namespace HostTests
 				Assert.Equal(2u, stamps.Amount);
 				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100001).Amount);
 				Assert.Contains("Stamps: 2", GameHost.Screen());
+				host.Click("BackBtn");
+				Assert.True(host.Until("MenuItemTop/ShopBtn"));
 				Assert.Empty(host.Exceptions);
 			}
 		}

@@ -26,10 +26,10 @@ namespace HostTests
 			return host;
 		}
 
-		/// <summary>The draw button (1 single, 2 multi), the confirmation's yes, and a tap once the door waits for it.</summary>
-		static void Draw(GameHost host, int button)
+		/// <summary>The draw button (1 single, 2 multi; of the banner at the path), the confirmation's yes, and a tap once the door waits for it.</summary>
+		static void Draw(GameHost host, int button, string banner = "")
 		{
-			host.Click("TwoButton" + button);
+			host.Click(banner + "TwoButton" + button);
 			host.Until("BtnYes");
 			host.Click("BtnYes");
 			host.Frames(100);
@@ -131,6 +131,21 @@ namespace HostTests
 				host.Frames(60);
 				Assert.Equal(UnitScene.UNIT_STATE.SELL, UnitScene.Instance.GetState());
 				Assert.Equal(3, Play.Player(host).Units.Count);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>A swipe on the banners centres the second, the event gacha: its draw takes its price and gives the event's unit.</summary>
+		[Fact]
+		public void ASwipeToTheSecondBannerDrawsFromTheEventGacha()
+		{
+			using (GameHost host = Gacha()) {
+				Account a = Play.Player(host);
+				host.Run("drag 300 480 240 480");
+				host.Frames(30);
+				Draw(host, 1, "1/TwoButton/");
+				Assert.Equal(100200001u, a.Units.Last().UnitId);
+				Assert.Equal(55u, a.Player.Money[Player.MONEY_BILLING]);
 				Assert.Empty(host.Exceptions);
 			}
 		}

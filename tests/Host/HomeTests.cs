@@ -142,7 +142,7 @@ namespace HostTests
 				Assert.StartsWith(host.ServerUrl + "/Information/list.html?userId=", news.Url);
 				host.Click("webview_close_btn");
 				host.Frames(30);
-				host.Click("QuestBannerRoot/ScrollView/0");
+				host.Click("QuestBannerRoot/ScrollView/Grid/0");
 				host.Frames(60);
 				Assert.Equal("GachaScene", Application.loadedLevelName);
 			}

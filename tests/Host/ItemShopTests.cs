@@ -191,16 +191,20 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J35 up to the store: the birth year and month, then the products; picks the first.</summary>
-		static void AgeGateAndBuy(GameHost host)
+		/// <summary>J35 up to the store: the birth year (the year list swiped on first the given times) and month, then the products; picks the first.</summary>
+		static void AgeGateAndBuy(GameHost host, int swipes = 0, int year = 70)
 		{
 			host.Click("Item3");
-			host.Click("RootBillingLimitScrollViewYear/ScrollView/70");
-			host.Click("RootBillingLimitScrollViewMonth/ScrollView/0");
+			host.Frames(30);
+			for (int i = 0; i < swipes; i++) {
+				host.Run("drag 500 480 400 480 300 480 200 480 100 480");
+			}
+			host.Click("RootBillingLimitScrollViewYear/ScrollView/Grid/" + year);
+			host.Click("RootBillingLimitScrollViewMonth/ScrollView/Grid/0");
 			host.Click("EntryButton");
 			host.Click("EntryConButton");
-			host.Until("ShopUI_BillingPoint(Clone)/ScrollView/0/EntryButton");
-			host.Click("ShopUI_BillingPoint(Clone)/ScrollView/0/EntryButton");
+			host.Until("ShopUI_BillingPoint(Clone)/ScrollView/Grid/0/EntryButton");
+			host.Click("ShopUI_BillingPoint(Clone)/ScrollView/Grid/0/EntryButton");
 		}
 
 		/// <summary>J35 on the billing stand-in, which answers unpaid: the age gate is kept, the purchase fails with the game's message.</summary>
@@ -237,21 +241,20 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J35: a player under 16 who spent 4900 yen this month may not pay 120 more (result 54): the buy-error dialog shows the month's spending.</summary>
+		/// <summary>J35: a player of 13 (the year swiped to in the age gate) who spent 4900 yen this month may not pay 120 more (result 54): the buy-error dialog shows the month's spending.</summary>
 		[Fact]
 		public void TheMonthlyLimitShowsTheBuyErrorWithThisMonthsSpending()
 		{
 			using (GameHost host = Home(a => {
-				a.BirthYearMonth = DateTime.UtcNow.AddYears(-12).ToString("yyyy-MM");
 				a.ChargeMoney = 4900;
 				a.ChargeMonth = DateTime.UtcNow.ToString("yyyy-MM");
 			})) {
 				host.Click("Button_Shop");
-				host.Click("Item3");
-				host.Click("ShopUI_BillingPoint(Clone)/ScrollView/0/EntryButton");
+				AgeGateAndBuy(host, 4, 86);
 				Assert.True(host.Until("BillingMoneyLabel"));
 				host.Frames(10);
 				Assert.Contains("Spent this month (yen):4900", GameHost.Screen());
+				Assert.Equal((DateTime.Now.Year - 13) + "-01", Play.Player(host).BirthYearMonth);
 				Assert.Empty(Play.Player(host).BillingTrans);
 				Assert.Empty(host.Exceptions);
 			}

@@ -214,15 +214,15 @@ namespace HostTests
 		{
 			using (GameHost host = Menu(a => a.Quests.Add(new GameServer.Quest { QuestId = 10020002, Status = 3, IsCleared = 1 }))) {
 				host.Click("ItemSTORYLOG");
-				Assert.True(host.Until("ScrollView/0/Btn"));
-				Assert.Equal("Old Memories01", Text("ScrollView/0", "Label"));
-				host.Click("ScrollView/0/Btn");
+				Assert.True(host.Until("ScrollView/Grid/0/Btn"));
+				Assert.Equal("Old Memories01", Text("ScrollView/Grid/0", "Label"));
+				host.Click("ScrollView/Grid/0/Btn");
 				Assert.True(host.Until("StoryScene"));
 				host.Frames(90);
 				Assert.Contains("The village was quiet the night we left.", GameHost.Screen());
 				host.Run("touch");
 				Assert.True(host.Until("SubMenuScene"));
-				Assert.True(host.Until("ScrollView/0/Btn"));
+				Assert.True(host.Until("ScrollView/Grid/0/Btn"));
 				Assert.Empty(host.Exceptions);
 			}
 		}

@@ -43,23 +43,28 @@ namespace HostTests
 			host.Click(icon.transform.parent.name + "/" + icon.name);
 		}
 
+		/// <summary>J25: a swipe on the team pages turns to the second team, whose leader is replaced; leaving sends it, now the main team.</summary>
 		[Fact]
 		public void TeamEditSendsTheChangedTeamWhenLeaving()
 		{
 			using (GameHost host = Units(SpareUnits)) {
 				Account a = Play.Player(host);
 				Unit mira = Spare(host, 100100002);
-				host.Click("0/CharaIcon_1");
+				host.Run("drag 300 480 240 480");
+				host.Frames(30);
+				Assert.Equal(1u, PlayerData.Instance.MainTeamId);
+				host.Click("1/CharaIcon_1");
 				host.Frames(30);
 				ClickIcon(host, mira.Uniqid);
 				host.Until("Strength");
 				host.Frames(30);
 				Assert.Contains("Moon Leader", GameHost.Screen());
-				Assert.NotEqual(mira.Uniqid, a.Teams[0].Units[0]);
+				Assert.NotEqual(mira.Uniqid, a.Teams[1].Units[0]);
 				Assert.Empty(host.Exceptions);
 				host.Click("BackBtn");
 				host.Until("QuestScene");
-				Assert.Equal(mira.Uniqid, a.Teams[0].Units[0]);
+				Assert.Equal(mira.Uniqid, a.Teams[1].Units[0]);
+				Assert.Equal(1u, a.Player.MainTeamIdx);
 			}
 		}
 
@@ -184,8 +189,8 @@ namespace HostTests
 				host.Frames(30);
 				Assert.Contains("button Sort_4", GameHost.Screen());
 				host.Click("Sort_4");
-				host.Click("CloseBtn");
 				host.Frames(30);
+				Assert.DoesNotContain("button Sort_", GameHost.Screen()); // the sort buttons closed with their window
 				Assert.Equal(UnitScene.SortType.HP, GameSaveData.GetEtcSaveData().mUnitSortType);
 				int[] hps = UnitScene.Instance.GetUnitHaveInfo().Select(h => h.dat.HpValue).ToArray();
 				Assert.True(hps.SequenceEqual(hps.OrderBy(h => h)) || hps.SequenceEqual(hps.OrderByDescending(h => h)));

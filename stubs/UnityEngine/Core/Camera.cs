@@ -10,24 +10,26 @@ namespace UnityEngine
 		float m_aspect = -1f;
 
 		public float fieldOfView { get; set; } = 60f;
-		float m_orthographicSize = -1f;
+		float m_nearClipPlane = float.NaN;
 
-		/// <summary>A camera of a scene or prefab that has no file here is the game's usual one, a 2D camera: a map's is
-		/// orthographic, one unit half the screen high; a UI root's (NGUI's) a unit a pixel, half the screen's pixels high.</summary>
-		public float orthographicSize
+		/// <summary>A camera of a scene or prefab that has no file here is the game's usual one, a 2D camera: orthographic, one
+		/// unit half the screen high (a map's, and a UI root's, whose root scales the UI's pixels to that).</summary>
+		public float orthographicSize { get; set; } = 1f;
+		public bool orthographic { get; set; } = true;
+
+		/// <summary>Such a camera under a UI root is NGUI's, which sees from ten units behind it, so its rays meet the UI in front of it.</summary>
+		public float nearClipPlane
 		{
 			get
 			{
-				if (m_orthographicSize >= 0f) return m_orthographicSize;
+				if (!float.IsNaN(m_nearClipPlane)) return m_nearClipPlane;
 				for (Transform t = transform.parent; t != null; t = t.parent) {
-					if (t.name.EndsWith("UIRoot")) return Screen.height / 2f;
+					if (t.name.EndsWith("UIRoot")) return -10f;
 				}
-				return 1f;
+				return 0.3f;
 			}
-			set { m_orthographicSize = value; }
+			set { m_nearClipPlane = value; }
 		}
-		public bool orthographic { get; set; } = true;
-		public float nearClipPlane { get; set; } = 0.3f;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
 		/// <summary>The viewport, as fractions of the screen.</summary>

@@ -21,7 +21,7 @@ namespace UnityEngine.Hosting
 		/// <summary>Root scripts of a scene by name; null means the script class named like the scene.</summary>
 		public static Func<string, Type[]> SceneScripts { get; set; } = EngineCore.DefaultSceneScripts;
 
-		/// <summary>Scripts a placeholder prefab carries, by its file name without extension; null means none.</summary>
+		/// <summary>Scripts a placeholder prefab carries, by its file name without extension (an object of it by "Prefab/Object"); null means none.</summary>
 		public static Func<string, Type[]> PrefabScripts { get; set; }
 
 		/// <summary>Type names (short or full) that GetComponent on a placeholder must not create, because the caller checks for null.</summary>
@@ -61,13 +61,13 @@ namespace UnityEngine.Hosting
 		/// <summary>The root objects of the loaded scenes (DontDestroyOnLoad ones included), oldest first.</summary>
 		public static GameObject[] Roots() { return new List<GameObject>(EngineCore.Roots()).ToArray(); }
 
-		// ---- input feed: the finger is applied at the start of the next frame, one press or release per frame ----
+		// ---- input feed: a finger (0, or 1 for a second) is applied at the start of the next frame, one press or release per frame ----
 
-		public static void Press(Vector2 screenPosition) { Input.Press(screenPosition); }
-		public static void Move(Vector2 screenPosition) { Input.Move(screenPosition); }
-		public static void Release(Vector2 screenPosition) { Input.Release(screenPosition); }
+		public static void Press(Vector2 screenPosition, int finger = 0) { Input.Press(screenPosition, finger); }
+		public static void Move(Vector2 screenPosition, int finger = 0) { Input.Move(screenPosition, finger); }
+		public static void Release(Vector2 screenPosition, int finger = 0) { Input.Release(screenPosition, finger); }
 		/// <summary>A press in the next frame and its release in the one after.</summary>
-		public static void Tap(Vector2 screenPosition) { Input.Press(screenPosition); Input.Release(screenPosition); }
+		public static void Tap(Vector2 screenPosition) { Input.Press(screenPosition, 0); Input.Release(screenPosition, 0); }
 		public static void PressKey(KeyCode key) { Input.Key(key); }
 		public static void TypeText(string text) { Input.Text(text); }
 		public static void SetAxis(string axisName, float value) { Input.Axis(axisName, value); }

@@ -218,12 +218,18 @@ namespace UnityEngine.Hosting
 			return prefab != null && ObjNames(prefab) != null ? prefab : "itemPrefab";
 		}
 
-		internal static bool MayMakeComponent(Type type)
+		/// <summary>Whether the placeholder go may have the type made on request: not an optional one, unless its prefab
+		/// carries that on go (the scripts Engine.PrefabScripts gives for "Prefab/Object").</summary>
+		internal static bool MayMakeComponent(Type type, GameObject go)
 		{
 			if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsGenericTypeDefinition) return false;
 			if (type == typeof(Transform) || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour)) return false;
 			ICollection<string> optional = Engine.OptionalComponents;
-			return optional == null || !(optional.Contains(type.Name) || optional.Contains(type.FullName));
+			if (optional == null || !(optional.Contains(type.Name) || optional.Contains(type.FullName))) return true;
+			Transform holder = go.transform.parent;
+			while (holder != null && holder.gameObject.m_objNames == null) holder = holder.parent;
+			Type[] carried = holder == null ? null : Engine.PrefabScripts?.Invoke(holder.name.Replace("(Clone)", string.Empty) + "/" + go.name);
+			return carried != null && Array.IndexOf(carried, type) >= 0;
 		}
 
 		// ---- destruction ----
@@ -387,7 +393,14 @@ namespace UnityEngine.Hosting
 			go.m_placeholder = true;
 			go.layer = parent.layer;
 			go.transform.AttachRaw(parent.transform);
+			ScaleUIRoot(go);
 			return go;
+		}
+
+		/// <summary>A UI root (NGUI's, named ...UIRoot) scales the UI's pixels so that the screen is two units high, as its camera sees it.</summary>
+		static void ScaleUIRoot(GameObject go)
+		{
+			if (go.name.EndsWith("UIRoot")) go.transform.localScale = Vector3.one * (2f / Screen.height);
 		}
 
 		/// <summary>A blank object named after a prefab or scene, with one blank child per name its ObjName class lists.</summary>
@@ -395,13 +408,17 @@ namespace UnityEngine.Hosting
 		{
 			GameObject go = new GameObject(name, inScene);
 			go.m_placeholder = true;
+			ScaleUIRoot(go);
 			go.m_objNames = ObjNames(name);
 			if (go.m_objNames != null) {
+				Transform under = go.transform;
 				foreach (string child in go.m_objNames) {
 					// A numbered name (Icon_1) sits under the root of its kind (IconRoot) when the prefab lists one.
 					int cut = child.LastIndexOf('_');
-					Transform kindRoot = cut > 0 && int.TryParse(child.Substring(cut + 1), out _) ? go.transform.FindPath(child.Substring(0, cut) + "Root", false) : null;
-					MakeBlankChild(kindRoot != null ? kindRoot.gameObject : go, child);
+					Transform kindRoot = cut > 0 && int.TryParse(child.Substring(cut + 1), out _) ? under.FindPath(child.Substring(0, cut) + "Root", false) : null;
+					GameObject made = MakeBlankChild(kindRoot != null ? kindRoot.gameObject : under.gameObject, child);
+					// A window's prefab, whose list starts with its Window, holds the rest in that window, which its code opens and closes.
+					if (child == "Window" && child == go.m_objNames[0]) under = made.transform;
 				}
 			}
 			return go;

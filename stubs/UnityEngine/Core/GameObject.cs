@@ -156,7 +156,7 @@ namespace UnityEngine
 		internal Component FindOrMakeComponent(Type type)
 		{
 			Component c = FindComponent(type);
-			if (c == null && m_placeholder && !m_destroyed && EngineCore.MayMakeComponent(type)) {
+			if (c == null && m_placeholder && !m_destroyed && EngineCore.MayMakeComponent(type, this)) {
 				c = AddComponent(type);
 				// On an inactive object it has awoken too: the prefab was made active, with its scripts, before code hid the object.
 				if (c is MonoBehaviour sleeper && !sleeper.m_awoken && m_inScene) {
@@ -192,6 +192,8 @@ namespace UnityEngine
 		}
 
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
+		/// <summary>A placeholder missing it has it on the object below that its prefab names after it (an NGUI UIGrid on
+		/// Grid), else on itself.</summary>
 		public Component GetComponentInChildren(Type type)
 		{
 			foreach (GameObject go in Subtree()) {
@@ -199,7 +201,18 @@ namespace UnityEngine
 				Component c = go.FindComponent(type);
 				if (c != null) return c;
 			}
-			return FindOrMakeComponent(type);
+			Transform named = m_placeholder && type.Name.StartsWith("UI") ? FindBelow(transform, type.Name.Substring(2)) : null;
+			return (named != null ? named.gameObject : this).FindOrMakeComponent(type);
+		}
+
+		/// <summary>The first object of the name below t, depth first through the walk that finds a placeholder's listed names.</summary>
+		static Transform FindBelow(Transform t, string name)
+		{
+			foreach (Transform child in t) {
+				Transform found = child.name == name ? child : FindBelow(child, name);
+				if (found != null) return found;
+			}
+			return null;
 		}
 
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }

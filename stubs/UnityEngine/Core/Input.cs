@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: touch, mouse and key input, fed by the host through Engine (one finger, mirrored as mouse button 0).
+// Stands in for the Unity engine: touch, mouse and key input, fed by the host through Engine (two fingers, the first mirrored as mouse button 0).
 using System;
 using System.Collections.Generic;
 
@@ -37,18 +37,20 @@ namespace UnityEngine
 	{
 		enum Kind { Down, Move, Up }
 
-		static readonly Queue<KeyValuePair<Kind, Vector2>> s_events = new Queue<KeyValuePair<Kind, Vector2>>();
+		/// <summary>One finger's state, as the frame shows it.</summary>
+		class Finger
+		{
+			internal bool down, hasTouch, pressed, released;
+			internal Vector2 position, delta;
+			internal TouchPhase phase;
+		}
+
+		static readonly Queue<KeyValuePair<Kind, KeyValuePair<int, Vector2>>> s_events = new Queue<KeyValuePair<Kind, KeyValuePair<int, Vector2>>>();
 		static readonly List<KeyCode> s_pendingKeys = new List<KeyCode>();
 		static readonly Dictionary<string, float> s_pendingAxes = new Dictionary<string, float>();
 		static string s_pendingText = "";
 
-		static bool s_down;
-		static bool s_hasTouch;
-		static bool s_pressed;
-		static bool s_released;
-		static Vector2 s_position;
-		static Vector2 s_delta;
-		static TouchPhase s_phase;
+		static Finger[] s_fingers = { new Finger(), new Finger() };
 		static KeyCode[] s_keys = new KeyCode[0];
 		static Dictionary<string, float> s_axes = new Dictionary<string, float>();
 		static string s_inputString = "";
@@ -60,51 +62,63 @@ namespace UnityEngine
 			s_pendingKeys.Clear();
 			s_pendingAxes.Clear();
 			s_pendingText = "";
-			s_down = s_hasTouch = s_pressed = s_released = false;
-			s_position = s_delta = Vector2.zero;
+			s_fingers = new[] { new Finger(), new Finger() };
 			s_keys = new KeyCode[0];
 			s_axes = new Dictionary<string, float>();
 			s_inputString = "";
 			s_multiTouchEnabled = true;
 		}
 
-		internal static void Press(Vector2 position) { s_events.Enqueue(new KeyValuePair<Kind, Vector2>(Kind.Down, position)); }
-		internal static void Move(Vector2 position) { s_events.Enqueue(new KeyValuePair<Kind, Vector2>(Kind.Move, position)); }
-		internal static void Release(Vector2 position) { s_events.Enqueue(new KeyValuePair<Kind, Vector2>(Kind.Up, position)); }
+		static void Feed(Kind kind, int finger, Vector2 position) { s_events.Enqueue(new KeyValuePair<Kind, KeyValuePair<int, Vector2>>(kind, new KeyValuePair<int, Vector2>(finger, position))); }
+		internal static void Press(Vector2 position, int finger) { Feed(Kind.Down, finger, position); }
+		internal static void Move(Vector2 position, int finger) { Feed(Kind.Move, finger, position); }
+		internal static void Release(Vector2 position, int finger) { Feed(Kind.Up, finger, position); }
 		internal static void Key(KeyCode key) { s_pendingKeys.Add(key); }
 		internal static void Text(string text) { s_pendingText += text; }
 		internal static void Axis(string name, float value) { s_pendingAxes[name] = value; }
 
-		/// <summary>Applies what the host fed since the last frame: moves, then at most one press or release.</summary>
+		/// <summary>Applies what the host fed since the last frame: for each finger its moves, then at most one press or release
+		/// (what follows waits for the next frame).</summary>
 		internal static void BeginFrame()
 		{
-			if (s_hasTouch && (s_phase == TouchPhase.Ended || s_phase == TouchPhase.Canceled)) s_hasTouch = false;
-			else if (s_hasTouch) s_phase = TouchPhase.Stationary;
-			s_delta = Vector2.zero;
-			s_pressed = s_released = false;
-			while (s_events.Count > 0) {
-				KeyValuePair<Kind, Vector2> e = s_events.Dequeue();
-				if (e.Key == Kind.Move) {
-					if (s_down) {
-						s_delta += e.Value - s_position;
-						if (s_phase != TouchPhase.Began) s_phase = TouchPhase.Moved;
-					}
-					s_position = e.Value;
+			foreach (Finger f in s_fingers) {
+				if (f.hasTouch && (f.phase == TouchPhase.Ended || f.phase == TouchPhase.Canceled)) f.hasTouch = false;
+				else if (f.hasTouch) f.phase = TouchPhase.Stationary;
+				f.delta = Vector2.zero;
+				f.pressed = f.released = false;
+			}
+			bool[] done = new bool[s_fingers.Length];
+			int count = s_events.Count;
+			for (int i = 0; i < count; i++) {
+				KeyValuePair<Kind, KeyValuePair<int, Vector2>> e = s_events.Dequeue();
+				int id = e.Value.Key;
+				Vector2 at = e.Value.Value;
+				Finger f = s_fingers[id];
+				if (done[id]) {
+					s_events.Enqueue(e);
 					continue;
 				}
-				if (e.Key == Kind.Down && !s_down) {
-					s_down = s_hasTouch = s_pressed = true;
-					s_phase = TouchPhase.Began;
-					s_position = e.Value;
+				if (e.Key == Kind.Move) {
+					if (f.down) {
+						f.delta += at - f.position;
+						if (f.phase != TouchPhase.Began) f.phase = TouchPhase.Moved;
+					}
+					f.position = at;
+					continue;
 				}
-				else if (e.Key == Kind.Up && s_down) {
-					s_down = false;
-					s_released = true;
-					s_delta += e.Value - s_position;
-					s_position = e.Value;
-					s_phase = TouchPhase.Ended;
+				if (e.Key == Kind.Down && !f.down) {
+					f.down = f.hasTouch = f.pressed = true;
+					f.phase = TouchPhase.Began;
+					f.position = at;
 				}
-				break;
+				else if (e.Key == Kind.Up && f.down) {
+					f.down = false;
+					f.released = true;
+					f.delta += at - f.position;
+					f.position = at;
+					f.phase = TouchPhase.Ended;
+				}
+				done[id] = true;
 			}
 			s_keys = s_pendingKeys.ToArray();
 			s_pendingKeys.Clear();
@@ -116,24 +130,32 @@ namespace UnityEngine
 
 		public static bool multiTouchEnabled { get { return s_multiTouchEnabled; } set { s_multiTouchEnabled = value; } }
 
-		public static int touchCount { get { return s_hasTouch ? 1 : 0; } }
+		public static int touchCount { get { return touches.Length; } }
 
 		public static Touch GetTouch(int index)
 		{
-			if (index < 0 || index >= touchCount) throw new ArgumentException("Index out of bounds.");
-			return new Touch {
-				m_Position = s_position,
-				m_PositionDelta = s_delta,
-				m_Phase = s_phase,
-			};
+			Touch[] all = touches;
+			if (index < 0 || index >= all.Length) throw new ArgumentException("Index out of bounds.");
+			return all[index];
 		}
 
-		public static Touch[] touches { get { return s_hasTouch ? new[] { GetTouch(0) } : new Touch[0]; } }
+		/// <summary>The fingers on the screen, the first finger first.</summary>
+		public static Touch[] touches
+		{
+			get
+			{
+				List<Touch> list = new List<Touch>();
+				foreach (Finger f in s_fingers) {
+					if (f.hasTouch) list.Add(new Touch { m_Position = f.position, m_PositionDelta = f.delta, m_Phase = f.phase });
+				}
+				return list.ToArray();
+			}
+		}
 
-		public static Vector3 mousePosition { get { return new Vector3(s_position.x, s_position.y, 0f); } }
-		public static bool GetMouseButton(int button) { return button == 0 && s_down; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && s_pressed; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && s_released; }
+		public static Vector3 mousePosition { get { return new Vector3(s_fingers[0].position.x, s_fingers[0].position.y, 0f); } }
+		public static bool GetMouseButton(int button) { return button == 0 && s_fingers[0].down; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && s_fingers[0].pressed; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && s_fingers[0].released; }
 
 		public static bool GetKeyDown(KeyCode key) { return Array.IndexOf(s_keys, key) >= 0; }
 		public static string inputString { get { return s_inputString; } }

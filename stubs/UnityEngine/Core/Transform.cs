@@ -88,7 +88,9 @@ namespace UnityEngine
 		/// <summary>The children. A walk over a placeholder that is not nested in the walk of another placeholder goes on,
 		/// after the real children, with each name of its prefab's ObjName class that is nowhere below it yet, one at a time
 		/// as long as the walk goes on: a search below the prefab's root for a name of the flat list so finds it. The name's
-		/// blank object is moved down from the prefab's root while nothing was done with it there; else a blank child is made.</summary>
+		/// blank object is moved down from the prefab's root while nothing was done with it there; else a blank child is made.
+		/// A walk that runs to its end (a pass over every child, or a search that found nothing) found none of them below it:
+		/// the moved ones go back and the made ones are destroyed.</summary>
 		public IEnumerator GetEnumerator()
 		{
 			bool placeholder = gameObject.m_placeholder;
@@ -107,20 +109,35 @@ namespace UnityEngine
 				if (holder == null) yield break;
 				// The list is the prefab's names in hierarchy order: a name listed before this object's own is not one of its children.
 				int self = System.Array.IndexOf(holder.gameObject.m_objNames, name);
+				// What the walk moved down, with its place at the prefab's root, or made (-1).
+				List<KeyValuePair<Transform, int>> added = new List<KeyValuePair<Transform, int>>();
 				for (int i = 0; i < holder.gameObject.m_objNames.Length; i++) {
 					string n = holder.gameObject.m_objNames[i];
 					if (m_destroyed) yield break;
 					if (IsSelfOrParentBelow(n, holder) || FindDeepRaw(n) != null) continue;
 					Transform made = holder.FindPath(n, false);
 					if (made != null && made != this && made.IsBlank() && !IsChildOf(made) && i > self) {
+						added.Add(new KeyValuePair<Transform, int>(made, holder.m_children.IndexOf(made)));
 						made.DetachRaw();
 						made.AttachRaw(this);
 						made.gameObject.RefreshTree();
 					}
 					else {
 						made = EngineCore.MakeBlankChild(gameObject, n).transform;
+						added.Add(new KeyValuePair<Transform, int>(made, -1));
 					}
 					yield return made;
+				}
+				for (int i = added.Count - 1; i >= 0; i--) {
+					Transform t = added[i].Key;
+					if (added[i].Value < 0) {
+						EngineCore.DestroyNow(t.gameObject);
+						continue;
+					}
+					t.DetachRaw();
+					t.m_parent = holder;
+					holder.m_children.Insert(added[i].Value, t);
+					t.gameObject.RefreshTree();
 				}
 			}
 			finally {
