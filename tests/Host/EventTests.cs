@@ -201,6 +201,9 @@ namespace HostTests
 				host.Click("window/ptn2/button1");
 				Assert.True(host.Until("window/ptn1/button1"));
 				Assert.Contains("You do not have enough stamps.", GameHost.Screen());
+				host.Click("window/ptn1/button1");
+				host.Click("BackBtn");
+				Assert.True(host.Until("MenuItemTop/ShopBtn"));
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -269,8 +272,8 @@ namespace HostTests
 		static void ToCollectionTop(GameHost host)
 		{
 			host.Click("Hub_109/Hub");
-			Assert.True(host.Until("QuestUI_EventSelect(Clone)/ScrollView/0"));
-			host.Click("QuestUI_EventSelect(Clone)/ScrollView/0");
+			Assert.True(host.Until("QuestUI_EventSelect(Clone)/ScrollView/Grid/0"));
+			host.Click("QuestUI_EventSelect(Clone)/ScrollView/Grid/0");
 			Assert.True(host.Until("MenuItemTop/ShopBtn"));
 		}
 
@@ -281,7 +284,7 @@ namespace HostTests
 			host.Frames(60);
 			host.Click("0/Btn");
 			host.Frames(60);
-			host.Click("QuestUI_HelperSelect(Clone)/ScrollView/0");
+			host.Click("QuestUI_HelperSelect(Clone)/ScrollView/Grid/0");
 			host.Frames(60);
 			host.Click("QuestUI_TeamSelect(Clone)/Btn");
 			Fight(host);
