@@ -188,7 +188,7 @@ namespace HostTests
 				host.Click("ShopBtn");
 				Assert.True(host.Until("ExchangeBtn"));
 				Assert.Contains("Needs 10", GameHost.Screen());
-				foreach (string prize in new[] { "ScrollView/0/ExchangeBtn", "ScrollView/1/ExchangeBtn" }) {
+				foreach (string prize in new[] { "ScrollView/Grid/0/ExchangeBtn", "ScrollView/Grid/1/ExchangeBtn" }) {
 					host.Click(prize);
 					host.Click("window/ptn2/button1");
 					host.Frames(30);
@@ -197,7 +197,7 @@ namespace HostTests
 				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100001).Amount);
 				Assert.Equal(coins + 1000, a.Player.Money[Player.MONEY_FREE]);
 				Assert.Contains("Stamps: 0", GameHost.Screen());
-				host.Click("ScrollView/0/ExchangeBtn");
+				host.Click("ScrollView/Grid/0/ExchangeBtn");
 				host.Click("window/ptn2/button1");
 				Assert.True(host.Until("window/ptn1/button1"));
 				Assert.Contains("You do not have enough stamps.", GameHost.Screen());
