@@ -357,11 +357,12 @@ namespace Host
 			return Matches(path).FirstOrDefault();
 		}
 
-		/// <summary>The first match of Find that carries an NGUI button, else Find's.</summary>
+		/// <summary>The first match of Find that carries an NGUI button (of several, the first that takes input), else Find's.</summary>
 		static GameObject FindButton(string path)
 		{
-			return Matches(path).FirstOrDefault(go => go.GetComponents<UIButtonOnClick>().Length + go.GetComponents<UIButton>().Length
-				+ go.GetComponents<UIButtonMessage>().Length + go.GetComponents<UIEventListener>().Length > 0) ?? Find(path);
+			GameObject[] buttons = Matches(path).Where(go => go.GetComponents<UIButtonOnClick>().Length + go.GetComponents<UIButton>().Length
+				+ go.GetComponents<UIButtonMessage>().Length + go.GetComponents<UIEventListener>().Length > 0).ToArray();
+			return buttons.FirstOrDefault(go => Own<UIButtonOnClick>(go) is UIButtonOnClick b && b.IsActive() && b.IsOnClickActive) ?? buttons.FirstOrDefault() ?? Find(path);
 		}
 
 		static IEnumerable<GameObject> Matches(string path)

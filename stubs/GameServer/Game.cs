@@ -148,6 +148,9 @@ namespace GameServer
 					}
 					if (sHandlers.TryGetValue(call.Rpc, out Action<Game, Call> handler)) {
 						handler(this, call);
+						if (call.Session?.Account != null) {
+							call.Session.Account.LastPlay = Now;
+						}
 					} else {
 						Console.Error.WriteLine("GameServer: no handler for rpc " + call.Rpc);
 						call.Result(ERROR_PROTOCOL_IRREGULARITY);

@@ -14,6 +14,8 @@ namespace GameServer
 		public uint CesaLimitAge;
 		public string Device = string.Empty;
 		public bool IsBattle;
+		/// <summary>When the player's last request came (UNIX seconds): the last play other players see.</summary>
+		public uint LastPlay;
 		/// <summary>Billing answers unpaid; only a test's own call sets this.</summary>
 		public bool BillingPaid;
 		public Player Player = new Player();

@@ -104,6 +104,47 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>A friend lends its leader (shown as a friend, for its friend points); the clear pays them, and they pay a friend draw.</summary>
+		[Fact]
+		public void AFriendsHelpPaysTheFriendPointsOfAFriendDraw()
+		{
+			using (GameHost host = QuestTests.Home(a => a.Player.FriendPoint = 190)) {
+				Account a = Play.Player(host), helper = host.Server.Game.FindAccount("helper");
+				a.Friends[helper] = Game.FRIEND_FRIEND;
+				helper.Friends[a] = Game.FRIEND_FRIEND;
+				a.FavoriteFriends.Add(helper);
+				QuestTests.PickQuest(host);
+				host.Click("0/Btn");
+				host.Frames(60);
+				Assert.Contains("+15 friend points", GameHost.Screen());
+				QuestTests.Depart(host);
+				Assert.Equal(Game.RELATION_FRIEND, QuestManager.Instance.HelperInfo.player_relation_type);
+				Assert.Equal(1, QuestManager.Instance.HelperInfo.is_favorite);
+				Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
+				Assert.Equal(205u, a.Player.FriendPoint);
+				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
+					host.Frames(20);
+					Play.Advance(host, "OkBtn", "EnterButton");
+				}
+				host.Until("Hub_101/Hub", 900);
+				host.Click("Button_Gatya");
+				host.Until("GachaUI_Top(Clone)");
+				host.Frames(30);
+				Assert.Contains("label  Friend points\n  label  205", GameHost.Screen());
+				// Its draw, sent as its banner's button sends it: the banners' grid is a placeholder without the centering that picks another banner.
+				int units = a.Units.Count;
+				NetworkManager.Instance.Protocol.send_gacha_run(1001, 1);
+				host.Frames(100);
+				host.Run("touch");
+				host.Frames(150);
+				Assert.Equal(units + 1, a.Units.Count);
+				Assert.Contains("label  " + UnitDataManager.CreateUnitData(a.Units.Last().UnitId).Name, GameHost.Screen());
+				Assert.Equal(5u, a.Player.FriendPoint);
+				Assert.Equal(5u, PlayerData.Instance.GetPoint(Player.POINT_FRIEND));
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
 		[Fact]
 		public void TooFewStonesSendThePlayerToTheShop()
 		{

@@ -105,10 +105,10 @@ namespace HostTests
 		{
 			using (GameHost host = Play.Returning()) {
 				Player p = Play.Player(host).Player;
-				(p.Money[Player.MONEY_FREE], p.Money[Player.MONEY_BILLING], p.Exp, p.Stamina, p.StaminaUpdateTime) = (1234, 56, 30, 12, Game.Now);
+				(p.Money[Player.MONEY_FREE], p.Money[Player.MONEY_BILLING], p.Exp, p.Stamina, p.StaminaUpdateTime) = (1234, 56, 10, 12, Game.Now);
 				Play.ToHome(host);
 				string header = GameHost.Screen();
-				foreach (string shown in new[] { "Tap a place on the map to choose a quest.", "Tester", "label  1\n", "label  50\n", "12/20", "1234", "56" }) {
+				foreach (string shown in new[] { "Tap a place on the map to choose a quest.", "Tester", "label  1\n", "label  20\n", "12/20", "1234", "56" }) {
 					Assert.Contains(shown, header);
 				}
 				string countdown = GameHost.Find("Label_kaihukumade_number").GetComponent<UILabel>().text;

@@ -29,12 +29,13 @@ namespace HostTests
 			return a.Items.FirstOrDefault(i => i.ItemId == 100001);
 		}
 
-		static GameHost Items()
+		static GameHost Items(Action<Account> prepare = null)
 		{
 			GameHost host = Home(a => {
 				a.Items.Add(new Item { Uniqid = 9001, ItemId = 100001, Amount = 3 });
 				a.Items.Add(new Item { Uniqid = 9002, ItemId = 200001, Amount = 5 });
 				a.Items.Add(new Item { Uniqid = 9003, ItemId = 200600101, Amount = 1 });
+				prepare?.Invoke(a);
 			});
 			host.Click("Button_Item");
 			return host;
@@ -78,11 +79,16 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J32: the magic book list, the evolve materials and the event materials' list, then selling the sword for its price.</summary>
+		/// <summary>J32: the magic book list, the evolve materials and the event materials' list, then selling the sword the leader wears
+		/// for its price, with the game's warning; the sale takes it off the leader first.</summary>
 		[Fact]
 		public void TheListsShowTheItemsAndSellingPaysTheirPrice()
 		{
-			using (GameHost host = Items()) {
+			using (GameHost host = Items(a => {
+				Unit leader = Game.LeaderOf(a);
+				leader.Equip = a.Items.Single(i => i.Uniqid == 9003);
+				leader.Equip.EquipUnit = leader.Uniqid;
+			})) {
 				host.Click("ItemButton1");
 				host.Frames(20);
 				Assert.Contains("1/50", GameHost.Screen());
@@ -97,10 +103,12 @@ namespace HostTests
 				host.Click("Icon_1");
 				host.Click("BtnOK");
 				Assert.True(host.Until("window/ptn2/button1"));
-				Assert.Contains("Sell the selected items? Coins:50", GameHost.Screen());
+				Assert.Contains("Sell the selected items? Coins:50 Equipped items will be taken off their units.", GameHost.Screen());
 				host.Click("window/ptn2/button1");
 				host.Frames(30);
 				Account a = Play.Player(host);
+				Assert.Null(Game.LeaderOf(a).Equip);
+				Assert.Empty(UnitDataManager.Instance.unit_info[Game.LeaderOf(a).Uniqid].equip);
 				Assert.DoesNotContain(a.Items, i => i.ItemId == 200600101);
 				Assert.Equal(50u, a.Player.Money[Player.MONEY_FREE]);
 				Assert.Equal(50u, PlayerData.Instance.MoneyType1);

@@ -18,7 +18,7 @@ namespace HostTests
 	public class QuestTests
 	{
 		/// <summary>Play.Returning with a second player "Helper" (leader 100100002) to lend, the account set up as the test needs, then home.</summary>
-		static GameHost Home(Action<Account> setup = null, TextWriter output = null)
+		internal static GameHost Home(Action<Account> setup = null, TextWriter output = null)
 		{
 			GameHost host = Play.Returning(output);
 			Game game = host.Server.Game;
@@ -36,7 +36,7 @@ namespace HostTests
 		}
 
 		/// <summary>The hub and its first section, as the user taps them, up to the quest list.</summary>
-		static void PickQuest(GameHost host)
+		internal static void PickQuest(GameHost host)
 		{
 			host.Click("Hub_101/Hub");
 			host.Frames(60);
@@ -44,10 +44,12 @@ namespace HostTests
 			host.Frames(60);
 		}
 
-		/// <summary>PickQuest, the first helper and the team's start, up to the battle's first player turn.</summary>
-		static void Depart(GameHost host)
+		/// <summary>PickQuest (unless the quest list shows), the first helper and the team's start, up to the battle's first player turn.</summary>
+		internal static void Depart(GameHost host)
 		{
-			PickQuest(host);
+			if (GameHost.Find("0/Btn") == null) {
+				PickQuest(host);
+			}
 			host.Click("0/Btn");
 			host.Frames(60);
 			host.Click("0");
@@ -87,6 +89,18 @@ namespace HostTests
 				Assert.Equal(100100002u, QuestManager.Instance.HelperInfo.player_summary_info.leader_unit_id);
 				Assert.Equal(10010002u, QuestManager.Instance.RcvQuestID);
 				Assert.True(a.IsBattle);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
+		/// <summary>J15 on a server with no other player: the helper list offers the server's guide, who lends its leader.</summary>
+		[Fact]
+		public void ALonePlayerIsOfferedTheServersGuide()
+		{
+			using (GameHost host = Play.Home()) {
+				Depart(host);
+				Assert.Equal(host.Server.Game.TutorialGuide().Player.Uniqid, Play.Player(host).Play.HelperUniqid);
+				Assert.Equal("Guide", QuestManager.Instance.HelperInfo.player_summary_info.player_name);
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -131,48 +145,74 @@ namespace HostTests
 		}
 
 		/// <summary>J19: the first quest's battle played on the gem board to its clear; quest_clear grants the enemies' exp and money,
-		/// the quest's player exp, the clear and the next quest from the server's state and master data.</summary>
+		/// the quest's player exp (level 2 starts at cl_player_exp row 2's 30, as the header counts), the clear and the next quest from the
+		/// server's state and master data. The cleared quest stays listed with its clear mark and is played again.</summary>
 		[Fact]
 		public void TheBattleIsWonOnTheGemBoardAndTheServerGrantsTheClear()
 		{
-			using (GameHost host = Home()) {
+			using (GameHost host = Home(a => a.Player.Exp = 25)) {
 				Account a = Play.Player(host);
 				Depart(host);
 				Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Null(a.Play);
-				Assert.Equal(Game.QUEST_CLEAR, a.Quests.First(q => q.QuestId == 10010001).Status);
+				Assert.Equal(Quest.OCCUR, a.Quests.First(q => q.QuestId == 10010001).Status);
 				Assert.Contains(a.Quests, q => q.QuestId == 10010002);
 				// The three stages' enemies' 300 coins and the 1000 of the three-star reward the clear reached.
 				Assert.Equal(1300u, a.Player.Money[Player.MONEY_FREE]);
 				Assert.Equal(180.0, a.Units[0].Exp);
-				Assert.Equal(10.0, a.Player.Exp);
+				Assert.Equal(35.0, a.Player.Exp);
+				Assert.Equal(2u, a.Player.Level);
+				Assert.Equal(2u, PlayerData.Instance.Level);
+				Assert.Equal("45", AppManager.ExpLabel.text);
 				Assert.Equal(1, QuestManager.Instance.quest_info[10010001].is_cleared);
+				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
+					host.Frames(20);
+					Play.Advance(host, "OkBtn", "EnterButton", "NoRequestBtn");
+				}
+				Assert.True(host.Until("Hub_101/Hub", 900));
+				host.Frames(60);
+				PickQuest(host);
+				Assert.NotNull(GameHost.Find("0/clear"));
+				Assert.Null(GameHost.Find("1/clear"));
+				Depart(host);
+				Assert.Equal(10010001u, a.Play.QuestId);
 				Assert.Empty(host.Exceptions);
 			}
 		}
 
-		/// <summary>J23: after the clear, the score with its stars and star reward, the drops, the units' exp, then the friend request
-		/// to the helper (friend_request) and back home; the buttons and touches advance it.</summary>
+		/// <summary>J23: after the clear, the score with its stars and star reward, the drops, the units' exp, the mission the battle cleared
+		/// (quest_clear counts the enemies and the log's heat gauges) with its reward, then the friend request to the helper (friend_request)
+		/// and back home; the buttons and touches advance it. The helper, another player, paid its friend points.</summary>
 		[Fact]
 		public void TheResultShowsScoreAndRewardsAndSendsTheHelperAFriendRequest()
 		{
-			using (GameHost host = Home()) {
+			using (GameHost host = Home(a => a.Missions.Add(new Mission { MissionId = 3, ProgressCount = 28 }))) {
 				Account a = Play.Player(host);
 				Depart(host);
 				Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
-				bool scoreShown = false, expShown = false;
+				uint heat = BattleInfoManager.Instance.Score.heat_max;
+				bool scoreShown = false, expShown = false, missionShown = false;
 				for (int f = 0; f < 3000 && Application.loadedLevelName == "BattleResultScene"; f++) {
 					host.Frames(1);
 					string screen = GameHost.Screen();
 					scoreShown |= screen.Contains("Victory bonus");
 					expShown |= screen.Contains("Aren");
+					missionShown |= screen.Contains("Defeat 30 enemies") && screen.Contains("Spirit Crystal x1");
 					if (f % 90 == 45) {
 						Play.Advance(host, "RequestBtn", "OkBtn", "EnterButton");
 					}
 				}
 				Assert.True(scoreShown);
 				Assert.True(expShown);
+				Assert.True(missionShown);
+				Assert.Equal(Game.MISSION_CLEAR, a.Missions.Single(m => m.MissionId == 3).Status);
+				Assert.Equal(30u, a.Missions.Single(m => m.MissionId == 3).ProgressCount);
+				Assert.NotEqual(0u, heat);
+				Assert.Equal(heat, a.Missions.Single(m => m.MissionId == 2).ProgressCount);
+				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 200001).Amount);
+				Assert.Equal(Game.FRIEND_POINT_OTHERS, a.Player.FriendPoint);
+				Assert.Equal(Game.FRIEND_POINT_OTHERS, PlayerData.Instance.GetPoint(Player.POINT_FRIEND));
 				Assert.Equal(Game.FRIEND_REQUEST, a.Friends[host.Server.Game.FindAccount("helper")]);
 				Assert.True(host.Until("QuestScene", 600));
 				Assert.Empty(host.Exceptions);

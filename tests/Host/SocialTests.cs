@@ -212,8 +212,8 @@ namespace HostTests
 		{
 			using (GameHost host = ItemShopTests.Home(a => {
 				a.Quests[0].IsCleared = 1;
-				a.Quests.Add(new Quest { QuestId = 10010002, Status = 3, IsCleared = 1 });
-				a.Quests.Add(new Quest { QuestId = 10010003, Status = 3, IsCleared = 1 });
+				a.Quests.Add(new Quest { QuestId = 10010002, IsCleared = 1 });
+				a.Quests.Add(new Quest { QuestId = 10010003, IsCleared = 1 });
 			})) {
 				host.Click("Button_mission");
 				Assert.True(host.Until("Mission0/MissionLabel"));
@@ -238,7 +238,7 @@ namespace HostTests
 		[Fact]
 		public void AReachedAchievementIsClaimedAndMovesToTheReceivedList()
 		{
-			using (GameHost host = ItemShopTests.Home(a => a.Quests.Add(new Quest { QuestId = 10010003, Status = 3, IsCleared = 1 }))) {
+			using (GameHost host = ItemShopTests.Home(a => a.Quests.Add(new Quest { QuestId = 10010003, IsCleared = 1 }))) {
 				host.Click("Button_achievement");
 				Assert.True(host.Until("RecieveBtn"));
 				string screen = GameHost.Screen();

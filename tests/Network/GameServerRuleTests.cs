@@ -36,6 +36,20 @@ namespace Tests.Network
 			}
 		}
 
+		[Fact]
+		public void HelpersAreListedMostRecentlyPlayedFirst()
+		{
+			using (var client = new ServerClient()) {
+				foreach (string name in new[] { "Ana", "Bo", "Cy" }) {
+					client.NewAccount("uuid-" + name);
+					Assert.Equal(0, client.Result(5000, "{\"name\":\"" + name + "\",\"initial_unit_id\":1}"));
+				}
+				client.Server.Game.FindAccount("uuid-Ana").LastPlay -= 60;
+				var helpers = client.Send(5200, "{}").First(f => f.code == 5202).body["rental_player_info"].AsArray();
+				Assert.Equal(new[] { "Bo", "Ana" }, helpers.Select(h => (string)h["player_summary_info"]["player_name"]));
+			}
+		}
+
 		/// <summary>The client's generated protocol, its handlers left as they are: only the reading is checked.</summary>
 		class Reader : LordaNia.CGameClientProtocol
 		{

@@ -2,13 +2,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json.Nodes;
 
 namespace GameServer
 {
 	public partial class Game
 	{
-		/// <summary>QUEST_STATUS 3 CLEAR; the tutorial flags set by clearing the first three quests of cl_quest, and its end.</summary>
-		public const int QUEST_CLEAR = 3;
+		/// <summary>The tutorial flags set by clearing the first three quests of cl_quest, and its end.</summary>
 		public static readonly uint[] TutorialQuestFlags = { 4000, 4001, 4005 };
 		public const uint FLAG_TUTORIAL_CLEAR = 4010;
 
@@ -48,8 +48,9 @@ namespace GameServer
 			c.Result(0);
 		}
 
-		/// <summary>Grants the cleared quest: the enemies' exp (cl_enemy) to each team unit, their money, the quest's player exp,
-		/// the drops of the plan, the clear and its rank (cl_quest rank scores), and the next quest of its cl_quest_section.</summary>
+		/// <summary>Grants the cleared quest: the enemies' exp (cl_enemy) to each team unit, their money, the quest's player exp, the helper's
+		/// friend points, the drops of the plan, the clear and its rank (cl_quest rank scores; the quest stays open to play again), the next
+		/// quest of its cl_quest_section, and the missions' progress (the battle log's heat gauges, the enemies, the money).</summary>
 		[Rpc(4040)]
 		private void quest_clear(Call c)
 		{
@@ -80,17 +81,18 @@ namespace GameServer
 
 			p.Exp += playerExp;
 			c.Push(5101, new { exp = p.Exp });
-			// Row L of cl_player_exp holds the exp at which level L ends; its last row has none.
-			uint playerLevel = p.Level;
-			for (uint next; (next = Master.U(Master.Row("cl_player_exp", playerLevel), 1)) > 0 && p.Exp >= next && Master.Row("cl_player_exp", playerLevel + 1) != null; ) {
-				playerLevel++;
-			}
+			// Row L of cl_player_exp holds the exp at which level L starts (row 1 at 0), as the client reads it.
+			uint playerLevel = Math.Max(p.Level, Master.Rows("cl_player_exp").Where(r => Master.U(r, 1) <= p.Exp).Select(r => Master.U(r, 0)).Max());
 			if (playerLevel != p.Level) {
 				p.Level = playerLevel;
 				c.Push(5100, new { level = playerLevel });
 			}
 			p.Money[Player.MONEY_FREE] += money;
 			PushMoney(c, p, Player.MONEY_FREE);
+			Account helper = Accounts.FirstOrDefault(x => x.Player.Uniqid == play.HelperUniqid);
+			if (helper != null) {
+				EventGrant(c, "POINT", 0, HelperPoints(a, helper));
+			}
 
 			var drops = play.Battles.SelectMany(b => b.Enemies).SelectMany(e => e.Drops).ToList();
 			var newUnits = new List<Unit>();
@@ -126,7 +128,6 @@ namespace GameServer
 			uint score = (uint)c.Num("score");
 			uint rank = (uint)new[] { 15, 16, 17 }.Count(col => Master.U(quest, col) <= score);
 			Quest q = a.Quests.First(x => x.QuestId == play.QuestId);
-			q.Status = QUEST_CLEAR;
 			q.IsCleared = 1;
 			q.Score = Math.Max(q.Score, score);
 			q.ClearRank = Math.Max(q.ClearRank, rank);
@@ -165,6 +166,12 @@ namespace GameServer
 				}
 			}
 
+			object[] missionRewards = CheckMissions(c, new Dictionary<string, uint> {
+				{ "HEAT_MAX", (uint)(JsonNode.Parse(c.Str("battle_log") ?? "{}")["heat_max"]?.GetValue<double>() ?? 0) },
+				{ "ENEMY_SUBDUE", (uint)play.Battles.Sum(b => b.Enemies.Count) },
+				{ "MONEY_OBTAIN", money },
+			});
+
 			c.Push(4200, new {
 				result_info = new {
 					exp = unitExp,
@@ -172,7 +179,7 @@ namespace GameServer
 					reward_info = clearRewards,
 					drop_info = drops.Select(d => new { drop_type = d.Type, drop_id = d.Id, drop_amount = d.Amount }).ToArray(),
 					star_reward_info = starRewards.Select(r => new { reward_type = r.Type, reward_id = r.Id, reward_amount = r.Amount }).ToArray(),
-					mission_reward_info = new object[0],
+					mission_reward_info = missionRewards,
 					player_exp = playerExp,
 				}
 			});

@@ -30,11 +30,11 @@ namespace GameServer
 			});
 		}
 
-		/// <summary>The other player named by player_uniqid.</summary>
+		/// <summary>The other player named by player_uniqid, or the server's guide (who may have helped; its friend list holds none).</summary>
 		private Account OtherPlayer(Call c)
 		{
 			string uniqid = c.Param["player_uniqid"]?.ToString();
-			return Accounts.FirstOrDefault(a => a != c.Account && a.Player.Uniqid.ToString() == uniqid);
+			return Accounts.Append(TutorialGuide()).FirstOrDefault(a => a != c.Account && a.Player.Uniqid.ToString() == uniqid);
 		}
 
 		private static int FriendCount(Account a)

@@ -55,7 +55,8 @@ namespace GameServer
 			c.Result(0);
 		}
 
-		/// <summary>Sells each item for its cl_item price (column 5) times the amount, into free money; an unsellable or missing item sells nothing.</summary>
+		/// <summary>Sells each item for its cl_item price (column 5) times the amount, into free money, an equipped one taken off its unit first;
+		/// an unsellable or missing item sells nothing.</summary>
 		[Rpc(7020)]
 		private void item_sell(Call c)
 		{
@@ -65,8 +66,11 @@ namespace GameServer
 				Item item = FindItem(c, info["item_uniqid"].ToString());
 				string[] row = item == null ? null : Master.Row("cl_item", item.ItemId);
 				uint amount = (uint)info["amount"].GetValue<double>();
-				if (row == null || Master.U(row, 6) == 0 || item.EquipUnit != 0 || amount > item.Amount) {
+				if (row == null || Master.U(row, 6) == 0 || amount > item.Amount) {
 					continue;
+				}
+				foreach (Unit unit in c.Account.Units.Where(u => u.Equip == item)) {
+					ReleaseEquip(c, unit);
 				}
 				money += Master.U(row, 5) * amount;
 				TakeItem(c, item, amount);

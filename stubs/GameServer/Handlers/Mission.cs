@@ -1,12 +1,15 @@
 // Stands in for the game's server: missions (the board, progress, claiming) and the achievements' reward claim.
+using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace GameServer
 {
 	public partial class Game
 	{
-		/// <summary>MISSION_STATUS 3 CLEAR.</summary>
+		/// <summary>MISSION_STATUS 3 CLEAR; REWARD_TYPE by its index, as the client reads a reward's type.</summary>
 		public const int MISSION_CLEAR = 3;
+		public static readonly string[] RewardTypes = { "NONE", "UNIT", "ITEM", "MONEY", "BILLING", "RANDOM", "POINT" };
 
 		/// <summary>The mission board holds three (Mission0-2 of the client's MissionUI).</summary>
 		public const int MISSION_BOARD = 3;
@@ -18,7 +21,7 @@ namespace GameServer
 			foreach (string[] row in Master.Rows("cl_mission")) {
 				uint id = Master.U(row, 0);
 				if (c.Account.Missions.Count < MISSION_BOARD && !c.Account.Missions.Any(m => m.MissionId == id)) {
-					var mission = new Mission { MissionId = id, OccurDate = System.DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") };
+					var mission = new Mission { MissionId = id, OccurDate = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") };
 					c.Account.Missions.Add(mission);
 					c.Push(13000, new { mission_info = mission.Info });
 				}
@@ -29,15 +32,17 @@ namespace GameServer
 
 		/// <summary>
 		/// The progress of each open mission (cl_mission: id, name, type, condition, count): a QUEST_CLEAR mission counts the
-		/// quests cleared, the others what the battles recorded. One that reaches its count is cleared and its rewards given.
+		/// quests cleared, the others add what a cleared quest gained of their type, up to their count. One that reaches its count
+		/// is cleared and its rewards given; gives those cleared with their rewards, as the quest's mission_reward_info lists them.
 		/// </summary>
-		private void CheckMissions(Call c)
+		private object[] CheckMissions(Call c, Dictionary<string, uint> gains = null)
 		{
 			Account a = c.Account;
+			var cleared = new List<object>();
 			foreach (Mission m in a.Missions.Where(m => m.Status != MISSION_CLEAR)) {
 				string[] row = Master.Row("cl_mission", m.MissionId);
 				uint target = Master.U(row, 4);
-				uint progress = row?[2] == "QUEST_CLEAR" ? (uint)a.Quests.Count(q => q.IsCleared != 0) : m.ProgressCount;
+				uint progress = row[2] == "QUEST_CLEAR" ? (uint)a.Quests.Count(q => q.IsCleared != 0) : Math.Min(target, m.ProgressCount + (gains?.GetValueOrDefault(row[2]) ?? 0));
 				if (progress != m.ProgressCount) {
 					m.ProgressCount = progress;
 					c.Push(13011, new { mission_id = m.MissionId, progress_count = progress });
@@ -45,11 +50,17 @@ namespace GameServer
 				if (target > 0 && progress >= target) {
 					m.Status = MISSION_CLEAR;
 					c.Push(13010, new { mission_id = m.MissionId, status = m.Status });
-					foreach (string[] reward in Master.Rows("cl_mission_reward").Where(r => Master.U(r, 0) == m.MissionId)) {
+					string[][] rewards = Master.Rows("cl_mission_reward").Where(r => Master.U(r, 0) == m.MissionId).ToArray();
+					foreach (string[] reward in rewards) {
 						EventGrant(c, reward[1], Master.U(reward, 2), Master.U(reward, 3));
 					}
+					cleared.Add(new {
+						mission_id = m.MissionId,
+						reward_data = rewards.Select(r => new { reward_type = Array.IndexOf(RewardTypes, r[1]), reward_id = Master.U(r, 2), reward_amount = Master.U(r, 3) }).ToArray(),
+					});
 				}
 			}
+			return cleared.ToArray();
 		}
 
 		/// <summary>Claims an achievement (cl_commission) whose count is reached, once: its item set is given. The client moves it to the received list itself.</summary>

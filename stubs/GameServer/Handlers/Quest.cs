@@ -47,8 +47,9 @@ namespace GameServer
 		public const int ERROR_SHORTAGE_STAMINA = 10, ERROR_SHORTAGE_MONEY = 11;
 		/// <summary>One stamina point comes back every this many seconds (as the client counts it).</summary>
 		public const uint STAMINA_RECOVERY_SECONDS = 300;
-		/// <summary>PLAYER_RELATION_TYPE 1 OTHERS.</summary>
-		public const int RELATION_OTHERS = 1;
+		/// <summary>PLAYER_RELATION_TYPE 1 OTHERS, 2 FRIEND; the friend points a clear with a helper of each earns (the client's own figures).</summary>
+		public const int RELATION_OTHERS = 1, RELATION_FRIEND = 2;
+		public const uint FRIEND_POINT_OTHERS = 5, FRIEND_POINT_FRIEND = 15;
 		public const int DROP_UNIT = 1, DROP_ITEM = 2;
 
 		/// <summary>The drop rolls; a test may seed it.</summary>
@@ -67,13 +68,27 @@ namespace GameServer
 			return Math.Max(p.Stamina, Math.Min(now, max));
 		}
 
-		/// <summary>Other players with a leader to lend, most recently played first.</summary>
+		private static bool IsFriend(Account me, Account other)
+		{
+			return me.Friends.TryGetValue(other, out int status) && status == FRIEND_FRIEND;
+		}
+
+		/// <summary>The friend points a clear with the helper earns; the server's guide gives none.</summary>
+		private uint HelperPoints(Account me, Account helper)
+		{
+			return helper == mTutorialGuide ? 0 : IsFriend(me, helper) ? FRIEND_POINT_FRIEND : FRIEND_POINT_OTHERS;
+		}
+
+		/// <summary>Other players with a leader to lend, most recently played first, or the server's guide when there are none.</summary>
 		[Rpc(5200)]
 		private void player_get_rental(Call c)
 		{
 			Account me = c.Account;
-			var helpers = Accounts.Where(a => a != me && LeaderOf(a) != null).Take(10)
-				.Select(a => new { player_relation_type = RELATION_OTHERS, player_summary_info = Summary(a), friend_point = 0u, is_favorite = (byte)0 });
+			List<Account> lenders = Accounts.Where(a => a != me && LeaderOf(a) != null).OrderByDescending(a => a.LastPlay).Take(10).ToList();
+			var helpers = (lenders.Count > 0 ? lenders : new List<Account> { TutorialGuide() }).Select(a => new {
+				player_relation_type = IsFriend(me, a) ? RELATION_FRIEND : RELATION_OTHERS, player_summary_info = Summary(a),
+				friend_point = HelperPoints(me, a), is_favorite = (byte)(me.FavoriteFriends.Contains(a) ? 1 : 0),
+			});
 			c.Push(5202, new { rental_player_info = helpers.ToArray() });
 			c.Result(0);
 		}
@@ -96,7 +111,7 @@ namespace GameServer
 				leader_unit_level = leader.Level,
 				leader_unit_special_level = leader.SpecialLevel,
 				leader_unit_equip_item = leader.Equip == null ? new uint[0] : new[] { leader.Equip.ItemId },
-				last_play_time = Now,
+				last_play_time = a.LastPlay,
 			};
 		}
 
