@@ -26,10 +26,10 @@ namespace HostTests
 			return host;
 		}
 
-		/// <summary>The draw button (1 single, 2 multi; of the banner at the path), the confirmation's yes, and a tap once the door waits for it.</summary>
-		static void Draw(GameHost host, int button, string banner = "")
+		/// <summary>The draw button of that name or path, the confirmation's yes, and a tap once the door waits for it.</summary>
+		static void Draw(GameHost host, string button)
 		{
-			host.Click(banner + "TwoButton" + button);
+			host.Click(button);
 			host.Until("BtnYes");
 			host.Click("BtnYes");
 			host.Frames(100);
@@ -47,7 +47,7 @@ namespace HostTests
 				host.Until("BtnYes");
 				Assert.Contains("Draw a unit for 5 stones.", GameHost.Screen());
 				host.Click("BtnNo");
-				Draw(host, 1);
+				Draw(host, "TwoButton1");
 				Assert.Equal(before + 1, a.Units.Count);
 				Unit drawn = a.Units.Last();
 				Assert.Equal(57u, a.Player.Money[Player.MONEY_BILLING]);
@@ -68,7 +68,7 @@ namespace HostTests
 			using (GameHost host = Gacha()) {
 				Account a = Play.Player(host);
 				int before = a.Units.Count;
-				Draw(host, 2);
+				Draw(host, "TwoButton2");
 				Unit[] drawn = a.Units.Skip(before).ToArray();
 				Assert.Equal(10, drawn.Length);
 				Assert.Equal(100200001u, drawn[0].UnitId);
@@ -131,12 +131,13 @@ namespace HostTests
 				host.Until("GachaUI_Top(Clone)");
 				host.Frames(30);
 				Assert.Contains("label  Friend points\n  label  205", GameHost.Screen());
-				// Its draw, sent as its banner's button sends it: the banners' grid is a placeholder without the centering that picks another banner.
+				// Two swipes centre the third banner, the friend gacha; 205 points pay one draw (200).
 				int units = a.Units.Count;
-				NetworkManager.Instance.Protocol.send_gacha_run(1001, 1);
-				host.Frames(100);
-				host.Run("touch");
-				host.Frames(150);
+				for (int i = 0; i < 2; i++) {
+					host.Run("drag 300 480 240 480");
+					host.Frames(30);
+				}
+				Draw(host, "2/OneButton/OneButton1");
 				Assert.Equal(units + 1, a.Units.Count);
 				Assert.Contains("label  " + UnitDataManager.CreateUnitData(a.Units.Last().UnitId).Name, GameHost.Screen());
 				Assert.Equal(5u, a.Player.FriendPoint);
@@ -184,7 +185,7 @@ namespace HostTests
 				Account a = Play.Player(host);
 				host.Run("drag 300 480 240 480");
 				host.Frames(30);
-				Draw(host, 1, "1/TwoButton/");
+				Draw(host, "1/TwoButton/TwoButton1");
 				Assert.Equal(100200001u, a.Units.Last().UnitId);
 				Assert.Equal(55u, a.Player.Money[Player.MONEY_BILLING]);
 				Assert.Empty(host.Exceptions);
