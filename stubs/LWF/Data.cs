@@ -32,8 +32,10 @@ namespace LWF
 	/// the names, else from the game's generated "&lt;name&gt;_lwfdata" class, else it has the events Start
 	/// and End. Each label is a section of FramesPerSection frames (one section when there is none); a
 	/// section fires Start_x at its first frame and End_x at its last (x the label's suffix or a
-	/// '_'-separated part of it), then stops, or starts over when its label names a loop. Start fires at
-	/// the first frame, End at the last; any other event fires during the first section, in order.
+	/// '_'-separated part of it), then stops, or starts over when its label names a loop, or, an in section
+	/// that an out section follows, holds its last frame playing until code plays on (the out that code
+	/// plays finds the animation still there). Start fires at the first frame, End at the last; any other
+	/// event fires during the first section, in order.
 	/// </summary>
 	public class Data
 	{
@@ -79,8 +81,10 @@ namespace LWF
 						Place(first, "Start_" + part, pending);
 					}
 				}
-				// A loop section plays again from its start; a section followed by a loop section runs on into it; others stop.
-				mSectionEnds[last] = suffix != null && suffix.Contains("loop") ? first : i + 1 < labelNames.Count && labelNames[i + 1].Contains("loop") ? last + 1 : 0;
+				// A loop section plays again from its start; a section followed by a loop section runs on into it; an in section
+				// followed by its out holds; others stop.
+				string nextLabel = i + 1 < labelNames.Count ? labelNames[i + 1] : string.Empty;
+				mSectionEnds[last] = suffix != null && suffix.Contains("loop") ? first : nextLabel.Contains("loop") ? last + 1 : suffix == "in" && nextLabel == "Label_out" ? last : 0;
 				if (suffix != null) {
 					foreach (string part in Parts(suffix)) {
 						Place(last, "End_" + part, pending);
@@ -108,10 +112,17 @@ namespace LWF
 			return mFrameEvents.TryGetValue(frame, out list) ? list : Enumerable.Empty<string>();
 		}
 
-		/// <summary>Whether the frame ends a section, and the frame it goes on to (0: it stops).</summary>
+		/// <summary>Whether the frame ends a section, and the frame it goes on to (0: it stops; the frame itself: it holds).</summary>
 		internal bool EndsSection(int frame, out int next)
 		{
 			return mSectionEnds.TryGetValue(frame, out next);
+		}
+
+		/// <summary>Whether the frame ends an in section that holds there.</summary>
+		internal bool Holds(int frame)
+		{
+			int next;
+			return EndsSection(frame, out next) && next == frame;
 		}
 
 		internal int LabelFrame(string label)

@@ -50,7 +50,7 @@ namespace LWF
 			}
 			mTime += tick;
 			float step = 1f / Data.FrameRate;
-			while (rootMovie.playing && mTime >= step) {
+			while (rootMovie.playing && mTime >= step && !data.Holds(rootMovie.currentFrame)) {
 				mTime -= step;
 				rootMovie.currentFrame = rootMovie.currentFrame < data.totalFrames ? rootMovie.currentFrame + 1 : 1;
 				Enter(rootMovie.currentFrame);
@@ -66,7 +66,7 @@ namespace LWF
 			}
 		}
 
-		/// <summary>A section's end stops the movie or starts the section over before the frame's events run, so a handler may play on.</summary>
+		/// <summary>A section's end stops the movie, starts the section over or holds before the frame's events run, so a handler may play on.</summary>
 		private void Enter(int frame)
 		{
 			int next;
@@ -74,7 +74,7 @@ namespace LWF
 				if (next == 0) {
 					rootMovie.Stop();
 				}
-				else {
+				else if (next != frame) {
 					rootMovie.currentFrame = next;
 					rootMovie.jumped = true;
 				}

@@ -130,14 +130,22 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J19: the first quest's battle played on the gem board to its clear; quest_clear grants the enemies' exp and money,
-		/// the quest's player exp, the clear and the next quest from the server's state and master data.</summary>
+		/// <summary>J19: the first quest's battle played on the gem board to its clear, with a unit's special once its gauge is full (the tap on
+		/// the unit plays its cut-in, then its attack); quest_clear grants the enemies' exp and money, the quest's player exp, the clear
+		/// and the next quest from the server's state and master data.</summary>
 		[Fact]
 		public void TheBattleIsWonOnTheGemBoardAndTheServerGrantsTheClear()
 		{
 			using (GameHost host = Home()) {
 				Account a = Play.Player(host);
 				Depart(host);
+				Play.Fight(host, () => State(BattleSceneManager.BATTLE_STATE.CHARA_PART) && BattleSceneManager.Instance.CharaStates.Any(u => u != null && u.GetIsSpGaugeMax()));
+				int unit = Array.FindIndex(BattleSceneManager.Instance.CharaStates, u => u != null && u.GetIsSpGaugeMax());
+				host.Click("Characterstates_" + unit);
+				for (int i = 0; i < 300 && !State(BattleSceneManager.BATTLE_STATE.CHARACTER_SP_ACTION); i++) {
+					host.Frames(1);
+				}
+				Assert.True(State(BattleSceneManager.BATTLE_STATE.CHARACTER_SP_ACTION));
 				Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Null(a.Play);
@@ -208,7 +216,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J22: a battle left when the game closed is offered at the next login and resumes from battleinfo.dat.</summary>
+		/// <summary>J22: a battle left when the game closed is offered at the next login, resumes from battleinfo.dat and is won to the quest's clear.</summary>
 		[Fact]
 		public void ABattleLeftWhenTheGameClosedResumesAtTheNextLogin()
 		{
@@ -253,6 +261,8 @@ namespace HostTests
 					}
 					Assert.True(State(BattleSceneManager.BATTLE_STATE.CHARA_PART));
 					Assert.Equal(new uint[] { 1001, 1002 }, BattleInfoManager.Instance.BattleInfoList[0].enemy_info.Select(e => e.enemy_id));
+					Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
+					Assert.Equal(Game.QUEST_CLEAR, a.Quests.First(q => q.QuestId == 10010001).Status);
 					Assert.Empty(host.Exceptions);
 				}
 			} finally {

@@ -83,18 +83,20 @@ namespace HostTests
 			host.Frames(5);
 		}
 
-		/// <summary>The starter choice: the fourth card and its confirmation, up to the home screen's first guide message.</summary>
-		static void ChooseDorn(GameHost host)
+		/// <summary>The starter choice: the card of that number and its confirmation, up to the home screen's first guide message.</summary>
+		static void ChooseStarter(GameHost host, int card, string name)
 		{
-			host.Click("CharaObj_3/TutorialUI_CharaSelectItem/OkBtn");
-			Assert.True(UntilText(host, "Set out with Dorn?"));
+			host.Click("CharaObj_" + card + "/TutorialUI_CharaSelectItem/OkBtn");
+			Assert.True(UntilText(host, "Set out with " + name + "?"));
 			host.Click("window/ptn2/button1");
 			Assert.True(host.Until("QuestScene", 1500));
 		}
 
+		/// <summary>With Mira, a starter whose cost with the given Pip reaches the first level's limit.</summary>
 		[Fact]
 		public void ANewPlayerPlaysTheWholeTutorialToHome()
 		{
+			const uint starterId = 100100002;
 			using (GameHost host = new GameHost(output: new StringWriter())) {
 				host.Boot();
 				Play.Tester(host);
@@ -103,10 +105,10 @@ namespace HostTests
 				foreach (string name in new[] { "Aren", "Mira", "Gale", "Dorn" }) {
 					Assert.Contains("label  " + name, screen);
 				}
-				ChooseDorn(host);
+				ChooseStarter(host, 1, "Mira");
 				Account a = host.Server.Game.FindAccount(GameSaveData.GetUUIDSaveData().mUUID);
 				Assert.Equal("Hero", a.Player.Name);
-				Assert.Equal(100100004u, Game.LeaderOf(a).UnitId);
+				Assert.Equal(starterId, Game.LeaderOf(a).UnitId);
 				Assert.True(UntilText(host, "Welcome to Lordania!"));
 				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT1, TutorialManager.Instance.GetState());
 				Assert.True(TapUntilText(host, "Tap the village to travel there."));
@@ -196,7 +198,7 @@ namespace HostTests
 				Assert.Equal(TutorialManager.TUTORIAL_FLAG.UNIT, TutorialManager.Instance.tutorial_flag);
 				host.Click("Strength");
 				Assert.True(UntilText(host, "Choose the unit to strengthen."));
-				ClickUnit(host, 100100004);
+				ClickUnit(host, starterId);
 				host.Click("BtnSelect");
 				Assert.True(UntilText(host, "Strengthen: Materials"));
 				ClickUnit(host, 100300001);
@@ -220,7 +222,7 @@ namespace HostTests
 
 				host.Click("Equip");
 				Assert.True(UntilText(host, "Choose the unit to equip."));
-				ClickUnit(host, 100100004);
+				ClickUnit(host, starterId);
 				Assert.True(UntilText(host, "Choose the item to give it."));
 				host.Click("Icon_1");
 				host.Click("BtnYes");
@@ -273,7 +275,13 @@ namespace HostTests
 				Assert.True(a.Player.Money[Player.MONEY_BILLING] < stones);
 				Assert.Contains(4006u, a.Player.Flags);
 				Assert.Contains(4010u, a.Player.Flags);
-				Assert.True(TapUntilScene(host, "QuestScene"));
+				// The tutorial ends once the draw's unit detail is closed inside GachaScene.
+				host.Run("touch");
+				host.Frames(30);
+				Assert.True(TutorialManager.Instance.IsTutorial);
+				host.Click("BackBtn");
+				Assert.True(host.Until("QuestScene", 1500));
+				Assert.Null(GameHost.Find("UnitDetail(Clone)"));
 				Assert.False(TutorialManager.Instance.IsTutorial);
 				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_END, TutorialManager.Instance.GetState());
 				Assert.True(UIButtonOnClick.IsTutorialAllActive);
@@ -288,7 +296,7 @@ namespace HostTests
 			using (GameHost host = new GameHost(serverUrl: url, saveFolder: save, output: new StringWriter())) {
 				host.Boot();
 				ToStarterChoice(host);
-				ChooseDorn(host);
+				ChooseStarter(host, 3, "Dorn");
 				Assert.True(UntilText(host, "Welcome to Lordania!"));
 				Assert.Empty(host.Exceptions);
 			}

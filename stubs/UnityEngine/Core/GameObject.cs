@@ -212,6 +212,10 @@ namespace UnityEngine
 				if (!includeInactive && !go.activeInHierarchy) continue;
 				list.AddRange(go.GetComponents(type));
 			}
+			// A placeholder's renderers are there when asked for, as through GetComponent: the art it stands for draws.
+			if (list.Count == 0 && typeof(Renderer).IsAssignableFrom(type) && FindOrMakeComponent(type) != null) {
+				list.Add(FindComponent(type));
+			}
 			return list.ToArray();
 		}
 
