@@ -302,7 +302,7 @@ namespace HostTests
 					Assert.True(State(BattleSceneManager.BATTLE_STATE.CHARA_PART));
 					Assert.Equal(new uint[] { 1001, 1002 }, BattleInfoManager.Instance.BattleInfoList[0].enemy_info.Select(e => e.enemy_id));
 					Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
-					Assert.Equal(Game.QUEST_CLEAR, a.Quests.First(q => q.QuestId == 10010001).Status);
+					Assert.Equal(1, a.Quests.First(q => q.QuestId == 10010001).IsCleared);
 					Assert.Empty(host.Exceptions);
 				}
 			} finally {
