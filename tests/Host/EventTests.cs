@@ -282,12 +282,8 @@ namespace HostTests
 		static string ClearFirstQuest(GameHost host)
 		{
 			host.Frames(60);
-			host.Click("0/Btn");
-			host.Frames(60);
-			host.Click("QuestUI_HelperSelect(Clone)/ScrollView/Grid/0");
-			host.Frames(60);
-			host.Click("QuestUI_TeamSelect(Clone)/Btn");
-			Fight(host);
+			QuestTests.Depart(host);
+			Play.Fight(host, () => Application.loadedLevelName != "BattleScene", 40000);
 			string shown = string.Empty;
 			for (int f = 0; f < 3000 && Application.loadedLevelName == "BattleResultScene"; f++) {
 				host.Frames(1);

@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
-using System.Text.Json;
 using GameServer;
 using Host;
 using UnityEngine;
@@ -22,17 +19,11 @@ namespace HostTests
 		{
 			GameHost host = Play.Returning(output);
 			Game game = host.Server.Game;
-			string cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
-			Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, cookie);
-			Call(game, 5000, new { name = "Helper", initial_unit_id = 2 }, cookie);
+			string cookie = Play.Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+			Play.Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, cookie);
+			Play.Call(game, 5000, new { name = "Helper", initial_unit_id = 2 }, cookie);
 			setup?.Invoke(Play.Player(host));
 			return Play.ToHome(host);
-		}
-
-		static Game.Reply Call(Game game, int rpc, object param, string cookie)
-		{
-			var form = new Dictionary<string, string> { { "rpc", rpc.ToString() }, { "param", Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonSerializer.Serialize(param))) } };
-			return game.Handle(form, cookie);
 		}
 
 		/// <summary>The hub and its first section, as the user taps them, up to the quest list.</summary>
@@ -265,12 +256,12 @@ namespace HostTests
 			string save = Path.Combine(Path.GetTempPath(), "lordania-quest-" + Guid.NewGuid().ToString("N"));
 			try {
 				Game game = server.Game;
-				string cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
-				Call(game, 201, new { auth = new { uuid = Play.Uuid, device_type = 2 } }, cookie);
-				Call(game, 5000, new { name = "Tester", initial_unit_id = 1 }, cookie);
-				string helper = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
-				Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, helper);
-				Call(game, 5000, new { name = "Helper", initial_unit_id = 2 }, helper);
+				string cookie = Play.Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+				Play.Call(game, 201, new { auth = new { uuid = Play.Uuid, device_type = 2 } }, cookie);
+				Play.Call(game, 5000, new { name = "Tester", initial_unit_id = 1 }, cookie);
+				string helper = Play.Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+				Play.Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, helper);
+				Play.Call(game, 5000, new { name = "Helper", initial_unit_id = 2 }, helper);
 				Account a = game.FindAccount(Play.Uuid);
 				for (uint flag = 4000; flag <= 4010; flag++) {
 					a.Player.Flags.Add(flag);
