@@ -11,7 +11,8 @@ namespace Host
 {
 	/// <summary>
 	/// Boots the game as the engine would on launch and runs it frame by frame under the commands
-	/// frames, until, click, type, gui, drag, touch, load, scene, screen and quit. The program and the tests use it alike.
+	/// frames, until, click, hold, type, slide, gui, drag, touch, key, pause, resume, page, load, set, scene, screen and quit.
+	/// The program and the tests use it alike.
 	/// </summary>
 	public class GameHost : IDisposable
 	{
@@ -34,6 +35,7 @@ namespace Host
 		const int DefaultUntilFrames = 300;
 
 		static readonly Assembly sGame = typeof(AppManager).Assembly;
+		static readonly Assembly sSydeRel = typeof(SydeRel.CSydeRel).Assembly;
 
 		readonly TextWriter mOut;
 		readonly string mSaveFolder;
@@ -88,7 +90,7 @@ namespace Host
 		static unsafe void ResetStatics()
 		{
 			HashSet<Type> types = new HashSet<Type>();
-			Assembly[] code = { sGame, typeof(SydeRel.CSydeRel).Assembly, typeof(Engine).Assembly };
+			Assembly[] code = { sGame, sSydeRel, typeof(Engine).Assembly };
 			foreach (Assembly a in code) {
 				foreach (Type t in a.GetTypes()) {
 					for (Type b = t; b != null && Array.IndexOf(code, b.Assembly) >= 0; b = b.BaseType) {
@@ -124,7 +126,7 @@ namespace Host
 
 		static Type GameType(string name)
 		{
-			return sGame.GetType(name);
+			return sGame.GetType(name) ?? sSydeRel.GetType(name);
 		}
 
 		static Type[] ScriptsOf(string scene)
@@ -185,8 +187,14 @@ namespace Host
 				case "click":
 					Click(Arg(words, 1));
 					break;
+				case "hold":
+					Click(Arg(words, 1), DefaultUntilFrames, int.Parse(Arg(words, 2)));
+					break;
 				case "type":
-					Type(Arg(words, 1), words.Length > 2 ? words[2] : string.Empty);
+					Type(Arg(words, 1) == "\"\"" ? string.Empty : words[1], words.Length > 2 ? words[2] : string.Empty);
+					break;
+				case "slide":
+					Slide(Arg(words, 1), float.Parse(Arg(words, 2), System.Globalization.CultureInfo.InvariantCulture));
 					break;
 				case "gui":
 					Gui(line.Trim().Substring(3).Trim());
@@ -198,8 +206,24 @@ namespace Host
 					Engine.Tap(new Vector2(Engine.ScreenWidth / 2f, Engine.ScreenHeight / 2f));
 					Frames(2);
 					break;
+				case "key":
+					Engine.PressKey(Enum.Parse<KeyCode>(Arg(words, 1)));
+					Frames(1);
+					break;
+				case "pause":
+				case "resume":
+					Engine.Pause(words[0] == "pause");
+					Frames(1);
+					break;
+				case "page":
+					Page(Arg(words, 1), words.Length > 2 ? words[2] : string.Empty);
+					break;
 				case "load":
 					Engine.LoadScene(Arg(words, 1));
+					break;
+				case "set":
+					string[] memberValue = Arg(words, 2).Split(' ', 2);
+					Set(words[1], memberValue[0], memberValue.Length > 1 ? memberValue[1] : string.Empty);
 					break;
 				case "scene":
 					mOut.WriteLine(Application.loadedLevelName);
@@ -257,8 +281,8 @@ namespace Host
 
 		/// <summary>Waits, as a user would, until the active object of the name or path is there and its button takes input
 		/// (at most the count of frames), then presses, releases and clicks it, as NGUI delivers a tap on it, the press and release
-		/// a frame apart.</summary>
-		public void Click(string name, int maxFrames = DefaultUntilFrames)
+		/// a frame apart, or holdFrames more frames apart for a long press.</summary>
+		public void Click(string name, int maxFrames = DefaultUntilFrames, int holdFrames = 0)
 		{
 			GameObject go = FindButton(name);
 			bool ready = false;
@@ -284,6 +308,7 @@ namespace Host
 			Engine.Press(at);
 			Frames(1);
 			UICamera.Notify(go, "OnPress", true);
+			Frames(holdFrames);
 			Engine.Release(at);
 			Frames(1);
 			UICamera.Notify(go, "OnPress", false);
@@ -326,14 +351,20 @@ namespace Host
 			return false;
 		}
 
-		/// <summary>Sets the text of the input of the name or path and submits it; or retypes the GUI field showing the name.</summary>
+		/// <summary>Sets the text of the input of the name or path and submits it, or the text of its label where it has no input (the
+		/// keyboard fills the label of an input field); or retypes the GUI field showing the name (an empty name: the first empty field).</summary>
 		public void Type(string name, string text)
 		{
-			GameObject go = Find(name);
+			GameObject go = name.Length > 0 ? Find(name) : null;
 			UIInput input = go == null ? null : Own<UIInput>(go);
+			UILabel label = go == null ? null : Own<UILabel>(go);
+			if (input == null && label != null) {
+				label.text = text;
+				return;
+			}
 			if (input == null && Gui(name)) { // a GUI field showing that text: erase it and type the new one
 				Engine.TypeText(new string('\b', name.Length) + text);
-				Frames(1);
+				Frames(2); // the keys, and a pass that shows the field and what follows it as they now are
 				return;
 			}
 			if (input == null) {
@@ -342,6 +373,81 @@ namespace Host
 			}
 			input.value = text;
 			input.Submit();
+		}
+
+		/// <summary>A finger moves the slider of the name or path to the value (its onChange fires) and lets go (its onDragFinished).</summary>
+		public void Slide(string name, float value)
+		{
+			GameObject go = Find(name);
+			UIProgressBar slider = go == null ? null : Own<UIProgressBar>(go);
+			if (slider == null) {
+				mOut.WriteLine("no active slider " + name);
+				return;
+			}
+			slider.value = value;
+			slider.onDragFinished?.Invoke();
+			Frames(1);
+		}
+
+		/// <summary>The page shown in the native web view of the object sends the game a message (CallFromJS), then a frame runs.</summary>
+		public void Page(string objectName, string message)
+		{
+			Android.WebViewPlugin view = Android.WebViewPlugin.Open.Find(v => v.ObjectName == objectName && v.Visible);
+			if (view == null) {
+				mOut.WriteLine("no web view shown by " + objectName);
+				return;
+			}
+			view.CallFromPage(message);
+			Frames(1);
+		}
+
+		/// <summary>Sets a public field or property of a component of the active object of the name or path, as a scene file would:
+		/// text, a number, true or false, a list as a|b|c, an engine object as the blank asset of that name. A member named
+		/// Script.member is that script's, added first where the object does not carry it yet (a placeholder of a scene's object).</summary>
+		public void Set(string name, string member, string value)
+		{
+			GameObject go = Find(name);
+			Component[] components = go == null ? new Component[0] : go.GetComponents<Component>();
+			int dot = member.LastIndexOf('.');
+			if (go != null && dot >= 0) {
+				components = components.Where(c => c.GetType().Name == member.Substring(0, dot)).ToArray();
+				components = components.Length > 0 ? components : new[] { go.AddComponent(member.Substring(0, dot)) };
+			}
+			member = member.Substring(dot + 1);
+			foreach (Component c in components.Where(c => c != null)) {
+				FieldInfo field = c.GetType().GetField(member);
+				PropertyInfo property = field == null ? c.GetType().GetProperty(member) : null;
+				if (field != null) {
+					field.SetValue(c, Value(field.FieldType, value));
+					return;
+				}
+				if (property != null && property.CanWrite) {
+					property.SetValue(c, Value(property.PropertyType, value));
+					return;
+				}
+			}
+			mOut.WriteLine("no " + member + " on an active " + name);
+		}
+
+		static object Value(Type type, string text)
+		{
+			Type item = type.IsArray ? type.GetElementType() : type.IsGenericType && typeof(System.Collections.IList).IsAssignableFrom(type) ? type.GetGenericArguments()[0] : null;
+			if (item != null) {
+				string[] texts = text.Split('|', StringSplitOptions.RemoveEmptyEntries);
+				System.Collections.IList list = type.IsArray ? Array.CreateInstance(item, texts.Length) : (System.Collections.IList)Activator.CreateInstance(type);
+				for (int i = 0; i < texts.Length; i++) {
+					if (type.IsArray) {
+						list[i] = Value(item, texts[i]);
+					} else {
+						list.Add(Value(item, texts[i]));
+					}
+				}
+				return list;
+			}
+			if (typeof(UnityEngine.Object).IsAssignableFrom(type)) {
+				return Resources.Load(text, type);
+			}
+			return type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>The component the object has, never one a placeholder would make on request.</summary>

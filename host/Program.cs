@@ -6,7 +6,7 @@ namespace Host
 {
 	public static class Program
 	{
-		/// <summary>dotnet run --project host -- [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]...</summary>
+		/// <summary>dotnet run --project host -- [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]... (--event runs on the host's own server)</summary>
 		public static int Main(string[] args)
 		{
 			string server = null, data = null, save = null, script = null;
@@ -19,10 +19,11 @@ namespace Host
 					case "--save": save = value; i++; break;
 					case "--script": script = value; i++; break;
 					case "--event": events.Add(value); i++; break;
-					default:
-						Console.Error.WriteLine("usage: host [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]...");
-						return 2;
+					default: return Usage();
 				}
+			}
+			if (server != null && events.Count > 0) { // the events are run by the host's own server
+				return Usage();
 			}
 			using (GameHost host = new GameHost(server, data, save)) {
 				host.Boot();
@@ -32,6 +33,12 @@ namespace Host
 				}
 			}
 			return 0;
+		}
+
+		static int Usage()
+		{
+			Console.Error.WriteLine("usage: host [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]... (--event without --server)");
+			return 2;
 		}
 	}
 }

@@ -1,5 +1,6 @@
-// Stands in for the device: the local notification service behind the game's Fello classes. It keeps what is scheduled.
+// Stands in for the device: the local notification service behind the game's Fello classes. It keeps what is scheduled and logs each schedule and cancel.
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace Android
 {
@@ -24,12 +25,14 @@ namespace Android
 		public static void ScheduleLocalNotification(string text, long unixtime, string label)
 		{
 			Scheduled[label] = new KeyValuePair<string, long>(text, unixtime);
+			Debug.Log("LocalNotification.ScheduleLocalNotification: " + label + " at " + unixtime + ": " + text);
 		}
 
 		public static void CancelLocalNotification(string label)
 		{
 			Scheduled.Remove(label);
 			Cancelled.Add(label);
+			Debug.Log("LocalNotification.CancelLocalNotification: " + label);
 		}
 	}
 }

@@ -1,5 +1,6 @@
-// Stands in for the device: net.gree.unitywebview.WebViewPlugin, a native web view. It shows nothing; it keeps the page, margins and visibility it is given.
+// Stands in for the device: net.gree.unitywebview.WebViewPlugin, a native web view. It shows nothing; it keeps the page (and logs it), margins and visibility it is given.
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace Android
 {
@@ -28,6 +29,7 @@ namespace Android
 		public void LoadURL(string url)
 		{
 			Url = url;
+			Debug.Log("WebViewPlugin.LoadURL: " + url);
 		}
 
 		public void SetVisibility(bool visible)

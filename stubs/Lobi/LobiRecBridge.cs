@@ -1,4 +1,4 @@
-// Stands in for the Lobi REC SDK: the gameplay recorder and its post screen. The device records nothing; the settings and capture state are kept.
+// Stands in for the Lobi REC SDK: the gameplay recorder and its post screen. The device records nothing; the settings and capture state are kept, and each screen opened is logged.
 using System.Collections.Generic;
 using Android;
 
@@ -93,6 +93,7 @@ namespace Beltelio.Lobi.SDK
 		public static void PresentLobiPost(string title, string postDescription, long score, string category)
 		{
 			Posts.Add(new object[] { title, postDescription, score, category });
+			UnityEngine.Debug.Log("LobiRecBridge.PresentLobiPost: " + title);
 			if (sDismissObject != null) {
 				UnityPlayer.UnitySendMessage(sDismissObject, sDismissMethod, string.Empty);
 			}
@@ -102,6 +103,7 @@ namespace Beltelio.Lobi.SDK
 		public static void PresentLobiPlay()
 		{
 			Posts.Add(new object[] { "PresentLobiPlay" });
+			UnityEngine.Debug.Log("LobiRecBridge.PresentLobiPlay");
 		}
 	}
 }
@@ -122,5 +124,6 @@ public static class LobiPlugin
 	public static void LobiOpenOfficialCommunity(string gameTopId, string categoryId, string urlScheme)
 	{
 		OpenedCommunities.Add(new[] { gameTopId, categoryId, urlScheme });
+		UnityEngine.Debug.Log("LobiPlugin.LobiOpenOfficialCommunity: " + gameTopId + " " + categoryId + " " + urlScheme);
 	}
 }

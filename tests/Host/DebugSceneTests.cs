@@ -11,8 +11,9 @@ namespace HostTests
 	[Collection("Engine")]
 	public class DebugSceneTests
 	{
-		/// <summary>Boots, goes through the title's download (the masters and the sound sheets load) up to the new-game question, then loads the scene.</summary>
-		static GameHost Load(string scene, System.Action<GameObject> setup = null, StringWriter output = null)
+		/// <summary>Boots, goes through the title's download (the masters and the sound sheets load) up to the new-game question, then
+		/// loads the scene and sets on its scripts what the scene file holds (set commands).</summary>
+		static GameHost Load(string scene, StringWriter output = null, params string[] sets)
 		{
 			GameHost host = new GameHost(output: output ?? new StringWriter());
 			host.Boot();
@@ -21,7 +22,9 @@ namespace HostTests
 			host.Click("agreement_btn");
 			Assert.True(host.Until("window/ptn2/button1"));
 			host.Run("load " + scene);
-			setup?.Invoke(GameHost.Find(scene)); // what the scene file sets on its scripts
+			foreach (string set in sets) {
+				host.Run("set " + set);
+			}
 			host.Frames(2);
 			return host;
 		}
@@ -46,9 +49,9 @@ namespace HostTests
 		public void ZenrorexDebugScenePlaysTheNamedSoundsAndShowsTheSavedUuid()
 		{
 			using (GameHost host = Load("ZenrorexDebugScene")) {
-				Label("bgm").text = "bgm01_Title";
-				Label("jingle").text = "jingle_levelup";
-				Label("se").text = "se01";
+				host.Run("type bgm bgm01_Title");
+				host.Run("type jingle jingle_levelup");
+				host.Run("type se se01");
 				GameHost.Find("sebutton").GetComponent<UIButtonOnClick>().onClickSEName = null; // its own click sound would follow
 				host.Click("bgmbutton");
 				host.Click("jinglebutton");
@@ -83,7 +86,7 @@ namespace HostTests
 		[Fact]
 		public void UITestViewerPagesThroughItsTexturesByTapping()
 		{
-			using (GameHost host = Load("UITestViewer", root => root.GetComponent<UITestViewer>().texNames = new[] { "a", "b", "c" })) {
+			using (GameHost host = Load("UITestViewer", null, "UITestViewer texNames a|b|c")) {
 				Assert.Equal(("a", "1/3"), (Label("Label_TexName").text, Label("Label_Page").text));
 				Engine.Tap(new Vector2(400, 700)); // above the middle: the right half pages forward, the left back
 				host.Frames(2);
@@ -103,7 +106,7 @@ namespace HostTests
 		[Fact]
 		public void LWFTestListsTheAnimationsOfItsListAndPlaysTheOneTicked()
 		{
-			using (GameHost host = Load("LWFTest", root => root.GetComponent<LWFTest>().skin = new GUISkin())) {
+			using (GameHost host = Load("LWFTest", null, "LWFTest skin Skin")) {
 				host.Frames(2);
 				LwfObjectWrap lwf = GameObject.Find("LwfRoot").transform.FindChild("DramevioLogo").GetComponent<LwfObjectWrap>();
 				Assert.False(lwf.gameObject.activeSelf);
@@ -120,7 +123,7 @@ namespace HostTests
 		public void TheGuiDemosSaveLoadBillCountAndLink()
 		{
 			StringWriter log = new StringWriter();
-			using (GameHost host = Load("ApplicationCacheDemo", output: log)) {
+			using (GameHost host = Load("ApplicationCacheDemo", log)) {
 				TapGui(host, "Player Prefs Save");
 				TapGui(host, "Player Prefs Load");
 				TapGui(host, "User Defaults Save");
@@ -149,14 +152,14 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>The demos without a GUI: EffectTest's arrow keys, the iTween samples, the frame-rate label and overlay, the web view demo.</summary>
+		/// <summary>The other demos: EffectTest's arrow keys, the iTween samples, the frame-rate label and overlay, 003's web view demo.</summary>
 		[Fact]
 		public void TheOtherDemosPlayEffectsTweenAndShowTheFrameRate()
 		{
 			using (GameHost host = Load("EffectTest")) {
-				Engine.PressKey(KeyCode.LeftArrow);
-				Engine.PressKey(KeyCode.DownArrow);
-				host.Frames(3);
+				host.Run("key LeftArrow");
+				host.Run("key DownArrow");
+				host.Frames(1);
 				Transform effects = EffectManager.Instance.transform;
 				Assert.NotNull(effects.FindChild("1"));
 				Assert.NotNull(effects.FindChild("4"));
@@ -166,15 +169,20 @@ namespace HostTests
 				cube.AddComponent<RotateSample>();
 				FPSLabelObject fps = cube.AddComponent<FPSLabelObject>();
 				fps.SetFpsLabel(Vector3.zero);
-				FramerateCheckScript check = cube.AddComponent<FramerateCheckScript>();
-				check.guiDisible = true;
-				cube.AddComponent<WebViewDemo>();
 				host.Frames(15);
 				Assert.NotEqual(0f, cube.transform.position.x);
 				Assert.NotEqual(Quaternion.identity, cube.transform.rotation);
 				Assert.Equal(30f, float.Parse(cube.transform.FindChild("FPSLabel").GetComponent<UILabelCustom>().text), 3);
+
+				host.Run("load FramerateCheckScript");
+				host.Run("set FramerateCheckScript guiDisible true");
+				host.Frames(2);
 				Assert.True(Shows("Framerate:" + Application.targetFrameRate));
+
+				host.Run("load WebViewDemo");
+				host.Frames(2);
 				TapGui(host, "表示");
+				Assert.Contains(Android.WebViewPlugin.Open, v => v.Visible && v.ObjectName == "WebViewObject");
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -216,8 +224,8 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>The skill check: a unit loaded by its id, its leader skill triggered by Leader and Check raises its HP by the
-		/// skill's effect; unticked, the next Check takes the effect off again.</summary>
+		/// <summary>The skill check: a unit loaded by its id takes a skill typed into the Add field; its leader skill triggered by
+		/// Leader and Check raises its HP by the skill's effect; unticked, the next Check takes the effect off again.</summary>
 		[Fact]
 		public void BattleUnitSkillTestSceneChecksWhichSkillsTriggerAndAppliesTheirEffects()
 		{
@@ -225,6 +233,9 @@ namespace HostTests
 				host.Run("type 50000 100100004");
 				host.Run("gui Load Unit");
 				Assert.True(Shows("Name : Dorn"));
+				host.Run("type \"\" 2001"); // the Add field starts empty
+				host.Run("gui Add");
+				Assert.True(Shows("Skill Name : Sharp Edge"));
 				host.Run("gui Leader");
 				host.Run("gui Check");
 				Assert.True(Shows("Skill Effect Type : HP_RATE"));
@@ -241,7 +252,7 @@ namespace HostTests
 		[Fact]
 		public void StoryCheckScenePlaysTheChosenStoryAndLogsItsCommands()
 		{
-			using (GameHost host = Load("StoryCheckScene", root => (root.GetComponent<StoryCheckScene>().storyID, root.GetComponent<StoryCheckScene>().log) = (1002000201, true))) {
+			using (GameHost host = Load("StoryCheckScene", null, "StoryCheckScene storyID 1002000201", "StoryCheckScene log true")) {
 				host.Frames(90);
 				Assert.Contains("The village was quiet the night we left.", GameHost.Screen());
 				host.Run("touch");
@@ -277,11 +288,12 @@ namespace HostTests
 
 		/// <summary>The model viewer: its list files load into its menus; the chosen model comes with its motion menu, whose
 		/// button plays that motion on the model and, with CameraMove ticked, moves the model camera along the motion's camera
-		/// path; the effect menu plays the chosen effect. The map viewer places the chosen map; the bundle viewer loads its model.</summary>
+		/// path; the effect menu plays the chosen effect. The map viewer places the chosen map; the bundle viewer loads its model;
+		/// the unit motion viewer lists the units.</summary>
 		[Fact]
 		public void TheModelViewerShowsTheChosenModelMotionCameraEffectAndMap()
 		{
-			using (GameHost host = Load("MV_Model_DS", root => new GameObject("ModelControl").AddComponent<ModelViewer.ModelControl>().loadPathList = new string[0])) {
+			using (GameHost host = Load("MV_Model_DS", null, "ModelControl ModelControl.loadPathList")) { // no model folders: its list stays empty
 				host.Run("gui c001");
 				Animator model = GameObject.Find("c001(Clone)").GetComponent<Animator>();
 				host.Run("gui CameraMove");
@@ -301,6 +313,10 @@ namespace HostTests
 
 				host.Run("load MV_Model_DS2"); // the bundle list, then the model it names
 				Assert.True(host.Until("natsu00(Clone)", 30));
+
+				host.Run("load MV_Model_PL"); // the unit list as "unit id:model id"
+				host.Frames(2);
+				Assert.Contains("label  100100004:100100004", GameHost.Screen());
 				Assert.Empty(host.Exceptions);
 			}
 		}

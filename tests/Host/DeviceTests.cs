@@ -7,7 +7,6 @@ using Beltelio.Lobi.SDK;
 using Host;
 using SydeRel;
 using UnityEngine;
-using UnityEngine.Hosting;
 using Xunit;
 
 namespace HostTests
@@ -25,13 +24,13 @@ namespace HostTests
 				p.StaminaUpdateTime = GameServer.Game.Now - 100;
 				host.Click("title_bg_sprite");
 				Assert.True(host.Until("QuestScene", 1500));
-				Engine.Pause(true);
+				host.Run("pause");
 				// 16 points short of 20, 100 s into the first: full 16 * 300 - 100 s after the last update.
 				long full = p.StaminaUpdateTime + 16 * 300;
 				Assert.Equal("Your stamina is full.", LocalNotification.Scheduled["NotifyLabel1"].Key);
 				Assert.InRange(LocalNotification.Scheduled["NotifyLabel1"].Value, full - 15, full + 15);
 				Assert.Equal("Your companions are waiting for you.", LocalNotification.Scheduled["NotifyLabel2"].Key);
-				Engine.Pause(false);
+				host.Run("resume");
 				Assert.Empty(LocalNotification.Scheduled);
 				Assert.Equal(new[] { "NotifyLabel1", "NotifyLabel2" }, LocalNotification.Cancelled);
 				Assert.Empty(host.Exceptions);
@@ -100,10 +99,8 @@ namespace HostTests
 				host.Frames(30);
 				host.Click("BattleMenuUI(Clone)/Btn2");
 				Assert.True(host.Until("SubMenuOptionUI(Clone)/BackBtn"));
-				GameObject options = GameHost.Find("SubMenuOptionUI(Clone)");
-				Assert.False(FTBSUtility.FindObject(options, "Rec").activeSelf);
-				GameObject bgm = FTBSUtility.FindObject(FTBSUtility.FindObject(options, "Bgm"), "BarFrame");
-				bgm.GetComponent<UISlider>().value = 0.4f;
+				Assert.False(FTBSUtility.FindObject(GameHost.Find("SubMenuOptionUI(Clone)"), "Rec").activeSelf);
+				host.Run("slide Bgm/BarFrame 0.4");
 				Assert.Equal(0.4f, CSoundManager.Instance.BgmVolume);
 				host.Frames(30);
 				host.Click("SubMenuOptionUI(Clone)/BackBtn");

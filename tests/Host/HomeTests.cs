@@ -119,10 +119,7 @@ namespace HostTests
 				host.Click("Button_Shop");
 				host.Frames(60);
 				Assert.Equal("ShopScene", Application.loadedLevelName);
-				GameObject icon = GameHost.Find("PlayerTopUI(Clone)/PlayerTopUI_bg_chara");
-				UICamera.Notify(icon, "OnPress", true);
-				host.Frames(20);
-				UICamera.Notify(icon, "OnPress", false);
+				host.Run("hold PlayerTopUI(Clone)/PlayerTopUI_bg_chara 20");
 				Assert.True(host.Until("UnitDetail(Clone)"));
 			}
 		}

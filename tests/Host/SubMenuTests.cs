@@ -64,9 +64,9 @@ namespace HostTests
 			using (GameHost host = Menu()) {
 				host.Click("ItemOPTION");
 				Assert.True(host.Until("BtnRecSetting"));
-				Obj("SubMenuOptionUI(Clone)", "Bgm", "BarFrame").GetComponent<UISlider>().value = 0.25f;
-				Obj("SubMenuOptionUI(Clone)", "Se", "BarFrame").GetComponent<UISlider>().value = 0.5f;
-				Obj("SubMenuOptionUI(Clone)", "Voice", "BarFrame").GetComponent<UISlider>().value = 0.75f;
+				host.Run("slide Bgm/BarFrame 0.25");
+				host.Run("slide Se/BarFrame 0.5");
+				host.Run("slide Voice/BarFrame 0.75");
 				Assert.Equal(0.25f, CSoundManager.Instance.BgmVolume);
 				Assert.Equal(0.5f, CSoundManager.Instance.SeVolume);
 				Assert.Equal(0.75f, CSoundManager.Instance.VoiceVolume);
@@ -236,8 +236,7 @@ namespace HostTests
 				WebViewPlugin help = WebViewPlugin.Open.Single(v => v.ObjectName == "SubMenuHelpWebViewObject");
 				Assert.Equal(Config.mResUrl + "/Help/ftbs_help_main.html", help.Url);
 				Assert.True(help.Visible);
-				help.CallFromPage("mailto");
-				host.Frames(1);
+				host.Run("page SubMenuHelpWebViewObject mailto");
 				Assert.StartsWith("mailto:support%40example.com?subject=Inquiry&body=Player%20ID%3a%20" + PlayerData.Instance.PlayerInfoData.player_id, Engine.OpenedUrls.Last());
 				host.Click("SubMenuHelpUI(Clone)/PageTitle/BackBtn");
 				Assert.True(host.Until("ItemAGREEMENT"));

@@ -53,12 +53,6 @@ namespace HostTests
 			return GameHost.Screen().Contains(text);
 		}
 
-		/// <summary>The keyboard writes the invite code into the field's label, which the game reads.</summary>
-		static void TypeInviteCode(string code)
-		{
-			GameHost.Find("invite_input_label_bmpfont").GetComponent<UILabelCustom>().text = code;
-		}
-
 		[Fact]
 		public void TheTermsOpenOnTheFirstTapAndOnlyAgreeingSavesIt()
 		{
@@ -176,14 +170,14 @@ namespace HostTests
 				ToNewGameQuestion(host);
 				host.Click("window/ptn2/button1");
 				Assert.True(host.Until("invite_button_sprite"));
-				TypeInviteCode("NOSUCHCODE");
+				host.Run("type invite_input_label_bmpfont NOSUCHCODE"); // the keyboard fills the field's label, which the game reads
 				host.Click("invite_button_sprite");
 				Assert.True(UntilText(host, "That invite code is not valid."));
 				string uuid = GameSaveData.GetUUIDSaveData().mUUID;
 				Assert.Null(host.Server.Game.FindAccount(uuid));
 				host.Click("window/ptn1/button1");
 
-				TypeInviteCode(inviter.InviteCode);
+				host.Run("type invite_input_label_bmpfont " + inviter.InviteCode);
 				host.Click("invite_button_sprite");
 				Assert.True(host.Until("create_player_panel/ok_button_sprite"));
 				Assert.Equal("CreatePlayerScene", Application.loadedLevelName);
