@@ -6,7 +6,8 @@ namespace Host
 {
 	public static class Program
 	{
-		/// <summary>dotnet run --project host -- [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]... [--serial CODE=ITEMSET]...</summary>
+		/// <summary>dotnet run --project host -- [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]... [--serial CODE=ITEMSET]...
+		/// (--event and --serial run on the host's own server)</summary>
 		public static int Main(string[] args)
 		{
 			string server = null, data = null, save = null, script = null;
@@ -21,10 +22,11 @@ namespace Host
 					case "--script": script = value; i++; break;
 					case "--event": events.Add(value); i++; break;
 					case "--serial": serials.Add(value); i++; break;
-					default:
-						Console.Error.WriteLine("usage: host [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]... [--serial CODE=ITEMSET]...");
-						return 2;
+					default: return Usage();
 				}
+			}
+			if (server != null && events.Count + serials.Count > 0) { // the events and codes are the host's own server's
+				return Usage();
 			}
 			using (GameHost host = new GameHost(server, data, save)) {
 				host.Boot();
@@ -35,6 +37,12 @@ namespace Host
 				}
 			}
 			return 0;
+		}
+
+		static int Usage()
+		{
+			Console.Error.WriteLine("usage: host [--server URL] [--data DIR] [--save DIR] [--script FILE] [--event TYPE]... [--serial CODE=ITEMSET]... (--event and --serial without --server)");
+			return 2;
 		}
 	}
 }
