@@ -92,7 +92,7 @@ namespace HostTests
 			using (GameHost host = Play.Returning()) {
 				Game game = host.Server.Game;
 				Account a = Play.Player(host);
-				Other(host, "helper", "Helper");
+				Play.NewPlayer(host.Server.Game, "helper", "Helper", 2);
 				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
 				game.QuestRandom = new Hit();
 				a.Player.RaidPoint = 0;
@@ -172,7 +172,7 @@ namespace HostTests
 			using (GameHost host = Play.Returning()) {
 				Game game = host.Server.Game;
 				Account a = Play.Player(host);
-				Other(host, "helper", "Helper");
+				Play.NewPlayer(host.Server.Game, "helper", "Helper", 2);
 				game.ScheduleEvent("COLLECTION");
 				Play.ToHome(host);
 				ToCollectionTop(host);
@@ -215,7 +215,7 @@ namespace HostTests
 			using (GameHost host = Play.Returning()) {
 				Game game = host.Server.Game;
 				Account a = Play.Player(host);
-				string helper = Other(host, "helper", "Helper");
+				string helper = Play.NewPlayer(host.Server.Game, "helper", "Helper", 2);
 				game.ScheduleEvent("COLLECTION");
 				Play.ToHome(host);
 				ToCollectionTop(host);
@@ -256,16 +256,6 @@ namespace HostTests
 				Assert.Equal(QuestScene.QUEST_STATE.QUEST_SELECT, QuestScene.Instance.GetQuestState());
 				Assert.Empty(host.Exceptions);
 			}
-		}
-
-		/// <summary>Another player on the server, made through the server's own functions (user_create, player_create); gives its session.</summary>
-		static string Other(GameHost host, string uuid, string name)
-		{
-			Game game = host.Server.Game;
-			string cookie = Play.Call(game, 120, new { }, null).SetCookie.Split(';')[0];
-			Play.Call(game, 201, new { auth = new { uuid, device_type = 2 } }, cookie);
-			Play.Call(game, 5000, new { name, initial_unit_id = 2 }, cookie);
-			return cookie;
 		}
 
 		/// <summary>From the home's hubs: the event square and its first event, up to the collection event's top.</summary>

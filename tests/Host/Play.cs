@@ -34,9 +34,7 @@ namespace HostTests
 		public static Account Tester(GameHost host)
 		{
 			Game game = host.Server.Game;
-			string cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
-			Call(game, 201, new { auth = new { uuid = Uuid, device_type = 2, invite_code = (string)null } }, cookie);
-			Call(game, 5000, new { name = "Tester", initial_unit_id = 1 }, cookie);
+			NewPlayer(game, Uuid, "Tester", 1);
 			Account a = Player(host);
 			for (uint id = 100100002; id <= 100100003; id++) {
 				Unit unit = new Unit { Uniqid = game.NewId(), UnitId = id };
@@ -137,6 +135,16 @@ namespace HostTests
 		public static bool Usable(LacrymaObject g)
 		{
 			return !g.IsBreak && !g.IsDel && g.IsTouchActive;
+		}
+
+		/// <summary>Makes a player on the server through its own functions: a session, an account and a named player with the
+		/// starter unit; gives the session's cookie.</summary>
+		public static string NewPlayer(Game game, string uuid, string name, int starter)
+		{
+			string cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
+			Call(game, 201, new { auth = new { uuid, device_type = 2, invite_code = (string)null } }, cookie);
+			Call(game, 5000, new { name, initial_unit_id = starter }, cookie);
+			return cookie;
 		}
 
 		public static Game.Reply Call(Game game, int rpc, object param, string cookie)

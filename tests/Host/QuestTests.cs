@@ -18,10 +18,7 @@ namespace HostTests
 		internal static GameHost Home(Action<Account> setup = null, TextWriter output = null)
 		{
 			GameHost host = Play.Returning(output);
-			Game game = host.Server.Game;
-			string cookie = Play.Call(game, 120, new { }, null).SetCookie.Split(';')[0];
-			Play.Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, cookie);
-			Play.Call(game, 5000, new { name = "Helper", initial_unit_id = 2 }, cookie);
+			Play.NewPlayer(host.Server.Game, "helper", "Helper", 2);
 			setup?.Invoke(Play.Player(host));
 			return Play.ToHome(host);
 		}
@@ -256,12 +253,8 @@ namespace HostTests
 			string save = Path.Combine(Path.GetTempPath(), "lordania-quest-" + Guid.NewGuid().ToString("N"));
 			try {
 				Game game = server.Game;
-				string cookie = Play.Call(game, 120, new { }, null).SetCookie.Split(';')[0];
-				Play.Call(game, 201, new { auth = new { uuid = Play.Uuid, device_type = 2 } }, cookie);
-				Play.Call(game, 5000, new { name = "Tester", initial_unit_id = 1 }, cookie);
-				string helper = Play.Call(game, 120, new { }, null).SetCookie.Split(';')[0];
-				Play.Call(game, 201, new { auth = new { uuid = "helper", device_type = 2 } }, helper);
-				Play.Call(game, 5000, new { name = "Helper", initial_unit_id = 2 }, helper);
+				Play.NewPlayer(game, Play.Uuid, "Tester", 1);
+				Play.NewPlayer(game, "helper", "Helper", 2);
 				Account a = game.FindAccount(Play.Uuid);
 				for (uint flag = 4000; flag <= 4010; flag++) {
 					a.Player.Flags.Add(flag);

@@ -15,17 +15,9 @@ namespace HostTests
 		internal static Account Other(GameHost host, string name)
 		{
 			Game game = host.Server.Game;
-			string uuid = Guid.NewGuid().ToString(), cookie = Call(game, 120, new { }, null).SetCookie.Split(';')[0];
-			Call(game, 201, new { auth = new { uuid, device_type = 2, invite_code = (string)null } }, cookie);
-			Call(game, 5000, new { name, initial_unit_id = 2 }, cookie);
+			string uuid = Guid.NewGuid().ToString();
+			Play.NewPlayer(game, uuid, name, 2);
 			return game.FindAccount(uuid);
-		}
-
-		static Game.Reply Call(Game game, int rpc, object param, string cookie)
-		{
-			return game.Handle(new System.Collections.Generic.Dictionary<string, string> {
-				{ "rpc", rpc.ToString() }, { "param", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(System.Text.Json.JsonSerializer.Serialize(param))) },
-			}, cookie);
 		}
 
 		/// <summary>The home screen with presents in the box (an item set first), then the present box.</summary>

@@ -103,6 +103,12 @@ namespace GameServer
 			return Master.Rows("cl_item_set").Where(r => r[0] == itemSetId.ToString());
 		}
 
+		/// <summary>Reward rows (id, kind, product id, amount: cl_item_set's, cl_mission_reward's) as the client reads a reward.</summary>
+		public static object[] RewardInfo(IEnumerable<string[]> rows)
+		{
+			return rows.Select(r => (object)new { reward_type = Array.IndexOf(REWARD_TYPES, r[1]), reward_id = Master.U(r, 2), reward_amount = Master.U(r, 3) }).ToArray();
+		}
+
 		public void EventGrantItemSet(Call c, uint itemSetId)
 		{
 			foreach (string[] row in ItemSet(itemSetId)) {

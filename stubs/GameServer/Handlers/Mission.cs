@@ -7,9 +7,8 @@ namespace GameServer
 {
 	public partial class Game
 	{
-		/// <summary>MISSION_STATUS 3 CLEAR; REWARD_TYPE by its index, as the client reads a reward's type.</summary>
+		/// <summary>MISSION_STATUS 3 CLEAR.</summary>
 		public const int MISSION_CLEAR = 3;
-		public static readonly string[] RewardTypes = { "NONE", "UNIT", "ITEM", "MONEY", "BILLING", "RANDOM", "POINT" };
 
 		/// <summary>The mission board holds three (Mission0-2 of the client's MissionUI).</summary>
 		public const int MISSION_BOARD = 3;
@@ -56,7 +55,7 @@ namespace GameServer
 					}
 					cleared.Add(new {
 						mission_id = m.MissionId,
-						reward_data = rewards.Select(r => new { reward_type = Array.IndexOf(RewardTypes, r[1]), reward_id = Master.U(r, 2), reward_amount = Master.U(r, 3) }).ToArray(),
+						reward_data = RewardInfo(rewards),
 					});
 				}
 			}

@@ -202,7 +202,7 @@ namespace GameServer
 			uint itemSetId = Master.U(Master.Row("cl_raid_boss_info", boss.RaidBossId), 6);
 			EventGrantItemSet(c, itemSetId);
 			c.Push(16202, new {
-				reward_info = ItemSet(itemSetId).Select(r => new { reward_type = Array.IndexOf(REWARD_TYPES, r[1]), reward_id = Master.U(r, 2), reward_amount = Master.U(r, 3) }).ToArray(),
+				reward_info = RewardInfo(ItemSet(itemSetId)),
 			});
 			c.Result(0);
 		}
