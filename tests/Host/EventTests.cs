@@ -242,6 +242,7 @@ namespace HostTests
 				host.Click("RewardBtn");
 				Assert.True(host.Until("NormBtn"));
 				Assert.Contains("Magic Stones x5", GameHost.Screen());
+				Assert.Contains("1 - 10", GameHost.Screen());
 				uint coins = a.Player.Money[Player.MONEY_FREE];
 				host.Click("NormBtn");
 				host.Click("RecvBtn");
