@@ -158,6 +158,7 @@ namespace HostTests
 				Assert.Equal(Game.FRIEND_FRIEND, me.Friends[bram]);
 				Assert.Equal(Game.FRIEND_FRIEND, bram.Friends[me]);
 				host.Click("window/ptn1/button1");
+				Assert.Contains("Friends 2/" + me.Player.MaxFriend, GameHost.Screen());
 				host.Click("FriendRequest/RequestRejectBtn");
 				host.Frames(30);
 				Assert.False(me.Friends.ContainsKey(cleo));
@@ -198,7 +199,8 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J39: the mission board with progress and rewards; the quest mission reached is cleared and its reward given.</summary>
+		/// <summary>J39: the mission board with progress; the quest mission reached at home is cleared and its reward given, and the mission
+		/// screen's check takes it off the board for the next mission of cl_mission.</summary>
 		[Fact]
 		public void TheMissionBoardShowsProgressAndClaimsAReachedMission()
 		{
@@ -211,17 +213,13 @@ namespace HostTests
 				Assert.True(host.Until("Mission0/MissionLabel"));
 				host.Frames(10);
 				string screen = GameHost.Screen();
-				Assert.Contains("Clear 3 quests", screen);
-				Assert.Contains("3/3 quests", screen);
-				Assert.Contains("Stamina Potion x1", screen);
+				Assert.DoesNotContain("Clear 3 quests", screen);
+				Assert.Contains("Collect 5000 coins", screen);
 				Assert.Contains("0/30 enemies", screen);
 				Account a = Play.Player(host);
-				Assert.Equal(3, a.Missions.Count);
-				Assert.Equal(Game.MISSION_CLEAR, a.Missions.Single(m => m.MissionId == 1).Status);
-				Assert.Equal(1, a.Missions.Count(m => m.Status == Game.MISSION_CLEAR));
-				Assert.Equal(Game.MISSION_CLEAR, MissionManager.Instance.mission_info[1].status);
+				Assert.Equal(new uint[] { 2, 3, 4 }, a.Missions.Select(m => m.MissionId));
+				Assert.Equal(new uint[] { 2, 3, 4 }, MissionManager.Instance.mission_info.Keys.OrderBy(id => id));
 				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100001).Amount);
-				Assert.NotNull(GameHost.Find("Mission0/ClearBase"));
 				Assert.Empty(host.Exceptions);
 			}
 		}

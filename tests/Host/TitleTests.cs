@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Android;
 using Host;
 using Tests.Network;
@@ -158,6 +159,8 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>J07: a wrong invite code shows the game's message; a right one, during the invite event, creates the account and
+		/// puts the event's rewards in the present boxes of both players.</summary>
 		[Fact]
 		public void AWrongInviteCodeShowsTheMessageAndARightOneCreatesTheAccount()
 		{
@@ -167,6 +170,7 @@ namespace HostTests
 					friend.Send(201, "{\"auth\":{\"uuid\":\"friend\",\"device_type\":2,\"invite_code\":null}}");
 				}
 				GameServer.Account inviter = host.Server.Game.FindAccount("friend");
+				host.Server.Game.ScheduleEvent("INVITE");
 				ToNewGameQuestion(host);
 				host.Click("window/ptn2/button1");
 				Assert.True(host.Until("invite_button_sprite"));
@@ -182,6 +186,8 @@ namespace HostTests
 				Assert.True(host.Until("create_player_panel/ok_button_sprite"));
 				Assert.Equal("CreatePlayerScene", Application.loadedLevelName);
 				Assert.Same(inviter, host.Server.Game.FindAccount(uuid).InvitedBy);
+				Assert.Equal("Stamina Elixir x1", host.Server.Game.FindAccount(uuid).Presents.Single().Body);
+				Assert.Equal("Magic Stone x5", inviter.Presents.Single().Body);
 				Assert.True(NetworkManager.Instance.mIsLogin);
 				Assert.Empty(host.Exceptions);
 			}

@@ -153,7 +153,7 @@ namespace GameServer
 		private List<(Account a, double point, uint rank)> EventRanking(Account self, int type, Func<Account, double?> points, int size = 20)
 		{
 			bool friends = type == RANKING_FRIEND_TOP || type == RANKING_FRIEND_NEAR;
-			var ranked = Accounts.Where(a => !friends || a == self || self.Friends.TryGetValue(a, out int status) && status == FRIEND_FRIEND)
+			var ranked = Accounts.Where(a => !friends || a == self || IsFriend(self, a))
 				.Select(a => (a, p: points(a))).Where(x => x.p.HasValue).OrderByDescending(x => x.p.Value).ThenBy(x => x.a.Player.Uniqid)
 				.Select((x, i) => (x.a, point: x.p.Value, rank: (uint)i + 1)).ToList();
 			if (type == RANKING_SELF) {

@@ -98,7 +98,7 @@ namespace GameServer
 			c.Result(result);
 		}
 
-		/// <summary>Accepts a request received: both become friends, unless a friend list is full (62/63).</summary>
+		/// <summary>Accepts a request received: both become friends, unless a friend list is full (62/63). No list follows: the client adds the friend to its count itself.</summary>
 		[Rpc(5540)]
 		private void friend_request_apply(Call c)
 		{
@@ -109,7 +109,6 @@ namespace GameServer
 				me.Friends[other] = FRIEND_FRIEND;
 				other.Friends[me] = FRIEND_FRIEND;
 			}
-			PushFriends(c);
 			c.Result(result);
 		}
 

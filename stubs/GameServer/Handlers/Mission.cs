@@ -5,6 +5,12 @@ using System.Linq;
 
 namespace GameServer
 {
+	public partial class Account
+	{
+		/// <summary>The missions cleared and taken off the board; they do not occur again.</summary>
+		public SortedSet<uint> MissionsDone = new SortedSet<uint>();
+	}
+
 	public partial class Game
 	{
 		/// <summary>MISSION_STATUS 3 CLEAR.</summary>
@@ -13,13 +19,19 @@ namespace GameServer
 		/// <summary>The mission board holds three (Mission0-2 of the client's MissionUI).</summary>
 		public const int MISSION_BOARD = 3;
 
-		/// <summary>Missions of cl_mission the player has not had occur while the board has room; then their progress and claims.</summary>
+		/// <summary>Takes the missions cleared by an earlier call off the board (MISSION_REMOVE); missions of cl_mission the player has not had
+		/// occur while the board has room; then their progress and claims.</summary>
 		[Rpc(13100)]
 		private void mission_check(Call c)
 		{
+			foreach (Mission m in c.Account.Missions.Where(m => m.Status == MISSION_CLEAR).ToList()) {
+				c.Account.Missions.Remove(m);
+				c.Account.MissionsDone.Add(m.MissionId);
+				c.Push(13001, new { mission_id = m.MissionId });
+			}
 			foreach (string[] row in Master.Rows("cl_mission")) {
 				uint id = Master.U(row, 0);
-				if (c.Account.Missions.Count < MISSION_BOARD && !c.Account.Missions.Any(m => m.MissionId == id)) {
+				if (c.Account.Missions.Count < MISSION_BOARD && !c.Account.Missions.Any(m => m.MissionId == id) && !c.Account.MissionsDone.Contains(id)) {
 					var mission = new Mission { MissionId = id, OccurDate = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") };
 					c.Account.Missions.Add(mission);
 					c.Push(13000, new { mission_info = mission.Info });

@@ -56,6 +56,8 @@ namespace GameServer
 			c.Result(new { result = 0, server_utc = Now.ToString() });
 		}
 
+		/// <summary>Makes the account; one made with an invite code while an invite event (cl_invite) runs gets the event's "to" item set
+		/// in its present box, and its inviter the "from" set for each invitee up to the set's count (0: no limit).</summary>
 		[Rpc(201)]
 		private void user_create(Call c)
 		{
@@ -83,6 +85,13 @@ namespace GameServer
 			p.MaxFriend = Master.U(level, 6);
 			AddAccount(account);
 			c.Session.Account = account;
+			foreach (string[] row in Master.Rows("cl_invite").Where(r => inviter != null && Running(Master.U(r, 0)))) {
+				string[] from = Master.Row("cl_invite_reward_from", Master.U(row, 1));
+				GivePresents(account, Master.U(Master.Row("cl_invite_reward_to", Master.U(row, 1)), 1), "Invite reward");
+				if (Master.U(from, 1) == 0 || Accounts.Count(a => a.InvitedBy == inviter) <= Master.U(from, 1)) {
+					GivePresents(inviter, Master.U(from, 2), "Invite reward");
+				}
+			}
 			c.Result(0);
 		}
 
