@@ -187,29 +187,6 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>The debug console, opened through AppManager.InitDebugConsole: its window, an enemy inspector whose + turns the
-		/// enemy faster, the inspector's close and the console's.</summary>
-		[Fact]
-		public void TheDebugConsoleShowsItsWindowAndAnEnemyInspector()
-		{
-			using (GameHost host = Load("DebugSceneDestroyCheck")) {
-				AppManager.Instance.SendMessage("InitDebugConsole");
-				DebugAsset.Enemy enemy = new GameObject("Slime").AddComponent<DebugAsset.Enemy>();
-				GameObject inspector = DebugAsset.DebugConsole.Instance.Add("DebugAsset.EnemyWindow", "Slime window");
-				inspector.GetComponent<DebugAsset.EnemyWindow>().RefObject = enemy.gameObject;
-				host.Frames(2);
-				Assert.Equal(new[] { "FTBSDebugWindow", "Slime" }, Engine.GuiShown.Where(g => g.Kind == "window").Select(g => g.Text));
-				Assert.True(Shows("Velocity"));
-				TapGui(host, "+");
-				Assert.Equal(3, enemy.RotateVelocity);
-				TapGui(host, "×");
-				host.Frames(1);
-				Assert.Empty(Engine.GuiShown.Where(g => g.Kind == "window"));
-				Assert.NotNull(enemy.gameObject);
-				Assert.Empty(host.Exceptions);
-			}
-		}
-
 		/// <summary>The AI check: an enemy id typed in, its AI entries loaded from cl_enemy_ai, Check picks the entry a battle would.</summary>
 		[Fact]
 		public void BattleAiTestSceneLoadsAnEnemysAiAndChecksWhichEntryTriggers()

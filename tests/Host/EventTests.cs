@@ -85,16 +85,21 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J41: a quest cleared while the raid event runs makes a boss appear (the rolls made to hit), whose window leads to the raid: the boss list, its info and joiners, the team select with no raid points (refilled for stones), the battle whose damage fells the boss; then the raid ranking lists the damage, the rank rewards show and the boss's reward (its item set) is received once. Points spent elsewhere meanwhile (result 15) show the game's message.</summary>
+		/// <summary>J41: a quest cleared while the raid event runs makes a boss appear (the rolls made to hit), whose window leads to the raid: the boss list, its info and joiners, the team select with no raid points (refilled for stones), the battle whose damage fells the boss; then the raid ranking lists the damage, the rank rewards show and the boss's reward (its item set) is received once. Points spent elsewhere meanwhile (result 15) show the game's message. The helper, still in its tutorial, finds no boss.</summary>
 		[Fact]
 		public void ARaidBossAppearsAfterAQuestAndIsFoughtToItsRewards()
 		{
 			using (GameHost host = Play.Returning()) {
 				Game game = host.Server.Game;
 				Account a = Play.Player(host);
-				Play.NewPlayer(host.Server.Game, "helper", "Helper", 2);
+				string helper = Play.NewPlayer(host.Server.Game, "helper", "Helper", 2);
 				GameEvent raid = game.ScheduleEvent("RAID_BOSS");
 				game.QuestRandom = new Hit();
+				// The helper clears the quest through the server's functions, as its game would.
+				Play.Call(game, 4020, new { quest_id = 10010001, team_idx = 0 }, helper);
+				Play.Call(game, 4040, new { quest_id = 10010001, score = 0 }, helper);
+				Assert.Equal(1, game.FindAccount("helper").Quests.First(q => q.QuestId == 10010001).IsCleared);
+				Assert.Empty(game.RaidBosses);
 				a.Player.RaidPoint = 0;
 				a.Player.RaidPointUpdateTime = Game.Now;
 				a.Player.Money[Player.MONEY_BILLING] = 3;
@@ -208,7 +213,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J16: the collection event's quest clear earns its score as event points; the ranking lists them, the friends' ranking holds the player and the helper who took the result's friend request (and cleared the quest too), the rewards list the rank prizes and a reached milestone's reward is claimed.</summary>
+		/// <summary>J16: the collection event's quest clear earns its score as event points; the ranking lists them, the friends' ranking holds the player and the helper who took the result's friend request (and cleared the quest too), not a stranger, the rewards list the rank prizes and a reached milestone's reward is claimed.</summary>
 		[Fact]
 		public void EventQuestPointsRankingFriendsAndAchievementReward()
 		{
@@ -228,6 +233,8 @@ namespace HostTests
 				Play.Call(game, 14500, new { }, helper);
 				Play.Call(game, 4020, new { quest_id = 50010001, team_idx = 0 }, helper);
 				Play.Call(game, 4040, new { quest_id = 50010001, score = 700 }, helper);
+				Play.NewPlayer(game, "stranger", "Stranger", 1);
+				game.AddEventPoints(game.FindAccount("stranger"), 5001, 900);
 				UntilHub(host);
 				ToCollectionTop(host);
 				host.Click("RankingBtn");
@@ -274,14 +281,7 @@ namespace HostTests
 			host.Frames(60);
 			QuestTests.Depart(host);
 			Play.Fight(host, () => Application.loadedLevelName != "BattleScene", 40000);
-			string shown = string.Empty;
-			for (int f = 0; f < 3000 && Application.loadedLevelName == "BattleResultScene"; f++) {
-				host.Frames(1);
-				if (f % 90 == 45) {
-					shown += GameHost.Screen();
-					Play.Advance(host, "RequestBtn", "OkBtn", "EnterButton");
-				}
-			}
+			string shown = string.Concat(Play.ThroughResult(host, "RequestBtn", "OkBtn", "EnterButton"));
 			Assert.True(host.Until("QuestScene", 600));
 			return shown;
 		}

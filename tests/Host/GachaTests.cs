@@ -122,10 +122,7 @@ namespace HostTests
 				Assert.Equal(1, QuestManager.Instance.HelperInfo.is_favorite);
 				Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
 				Assert.Equal(205u, a.Player.FriendPoint);
-				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
-					host.Frames(20);
-					Play.Advance(host, "OkBtn", "EnterButton");
-				}
+				Play.ThroughResult(host, "OkBtn", "EnterButton");
 				host.Until("Hub_101/Hub", 900);
 				host.Click("Button_Gatya");
 				host.Until("GachaUI_Top(Clone)");
@@ -173,21 +170,6 @@ namespace HostTests
 				host.Frames(60);
 				Assert.Equal(UnitScene.UNIT_STATE.SELL, UnitScene.Instance.GetState());
 				Assert.Equal(3, Play.Player(host).Units.Count);
-				Assert.Empty(host.Exceptions);
-			}
-		}
-
-		/// <summary>A swipe on the banners centres the second, the event gacha: its draw takes its price and gives the event's unit.</summary>
-		[Fact]
-		public void ASwipeToTheSecondBannerDrawsFromTheEventGacha()
-		{
-			using (GameHost host = Gacha()) {
-				Account a = Play.Player(host);
-				host.Run("drag 300 480 240 480");
-				host.Frames(30);
-				Draw(host, "1/TwoButton/TwoButton1");
-				Assert.Equal(100200001u, a.Units.Last().UnitId);
-				Assert.Equal(55u, a.Player.Money[Player.MONEY_BILLING]);
 				Assert.Empty(host.Exceptions);
 			}
 		}

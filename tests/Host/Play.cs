@@ -132,6 +132,18 @@ namespace HostTests
 			host.Frames(2);
 		}
 
+		/// <summary>Steps through a battle's result up to the quest scene, each 20 frames an Advance with the buttons; gives the screens shown before each step.</summary>
+		public static List<string> ThroughResult(GameHost host, params string[] names)
+		{
+			List<string> shown = new List<string>();
+			for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
+				host.Frames(20);
+				shown.Add(GameHost.Screen());
+				Advance(host, names);
+			}
+			return shown;
+		}
+
 		public static bool Usable(LacrymaObject g)
 		{
 			return !g.IsBreak && !g.IsDel && g.IsTouchActive;

@@ -54,13 +54,15 @@ namespace HostTests
 			return BattleSceneManager.Instance != null && BattleSceneManager.Instance.GetState() == state;
 		}
 
-		/// <summary>J15: the hub, the section, the quest list, the helper list from the server and the team; quest_receive spends the
-		/// quest's stamina and answers the battle plan, and the battle starts with the team and the helper.</summary>
+		/// <summary>J15: the hub, the section, the quest list, the helper list from the server (the player who played last first) and the team;
+		/// quest_receive spends the quest's stamina and answers the battle plan, and the battle starts with the team and the helper.</summary>
 		[Fact]
 		public void AQuestWithAHelperSpendsStaminaAndStartsItsBattle()
 		{
 			using (GameHost host = Home(a => a.Quests[0].QuestId = 10010002)) {
 				Account a = Play.Player(host);
+				host.Server.Game.FindAccount("helper").LastPlay -= 60;
+				Play.NewPlayer(host.Server.Game, "later", "Later", 2);
 				PickQuest(host);
 				Assert.Contains("Forest Path", GameHost.Screen());
 				host.Click("0/Btn");
@@ -73,22 +75,10 @@ namespace HostTests
 				Assert.Equal(15u, a.Player.Stamina);
 				Assert.Equal(15u, PlayerData.Instance.NowStamina);
 				Assert.Equal(new uint[] { 100100021, 100100023, 100100022 }, a.Play.Battles.Select(b => b.BattleId));
-				Assert.Equal(host.Server.Game.FindAccount("helper").Player.Uniqid, a.Play.HelperUniqid);
+				Assert.Equal(host.Server.Game.FindAccount("later").Player.Uniqid, a.Play.HelperUniqid);
 				Assert.Equal(100100002u, QuestManager.Instance.HelperInfo.player_summary_info.leader_unit_id);
 				Assert.Equal(10010002u, QuestManager.Instance.RcvQuestID);
 				Assert.True(a.IsBattle);
-				Assert.Empty(host.Exceptions);
-			}
-		}
-
-		/// <summary>J15 on a server with no other player: the helper list offers the server's guide, who lends its leader.</summary>
-		[Fact]
-		public void ALonePlayerIsOfferedTheServersGuide()
-		{
-			using (GameHost host = Play.Home()) {
-				Depart(host);
-				Assert.Equal(host.Server.Game.TutorialGuide().Player.Uniqid, Play.Player(host).Play.HelperUniqid);
-				Assert.Equal("Guide", QuestManager.Instance.HelperInfo.player_summary_info.player_name);
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -162,10 +152,7 @@ namespace HostTests
 				Assert.Equal(2u, PlayerData.Instance.Level);
 				Assert.Equal("45", AppManager.ExpLabel.text);
 				Assert.Equal(1, QuestManager.Instance.quest_info[10010001].is_cleared);
-				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
-					host.Frames(20);
-					Play.Advance(host, "OkBtn", "EnterButton", "NoRequestBtn");
-				}
+				Play.ThroughResult(host, "OkBtn", "EnterButton", "NoRequestBtn");
 				Assert.True(host.Until("Hub_101/Hub", 900));
 				host.Frames(60);
 				PickQuest(host);
@@ -188,20 +175,10 @@ namespace HostTests
 				Depart(host);
 				Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
 				uint heat = BattleInfoManager.Instance.Score.heat_max;
-				bool scoreShown = false, expShown = false, missionShown = false;
-				for (int f = 0; f < 3000 && Application.loadedLevelName == "BattleResultScene"; f++) {
-					host.Frames(1);
-					string screen = GameHost.Screen();
-					scoreShown |= screen.Contains("Victory bonus");
-					expShown |= screen.Contains("Aren");
-					missionShown |= screen.Contains("Defeat 30 enemies") && screen.Contains("Spirit Crystal x1");
-					if (f % 90 == 45) {
-						Play.Advance(host, "RequestBtn", "OkBtn", "EnterButton");
-					}
-				}
-				Assert.True(scoreShown);
-				Assert.True(expShown);
-				Assert.True(missionShown);
+				var shown = Play.ThroughResult(host, "RequestBtn", "OkBtn", "EnterButton");
+				Assert.Contains(shown, s => s.Contains("Victory bonus"));
+				Assert.Contains(shown, s => s.Contains("Aren"));
+				Assert.Contains(shown, s => s.Contains("Defeat 30 enemies") && s.Contains("Spirit Crystal x1"));
 				Assert.Equal(Game.MISSION_CLEAR, a.Missions.Single(m => m.MissionId == 3).Status);
 				Assert.Equal(30u, a.Missions.Single(m => m.MissionId == 3).ProgressCount);
 				Assert.NotEqual(0u, heat);

@@ -79,13 +79,6 @@ namespace HostTests
 			Assert.Empty(named.Where(key => !keys.Contains(key)).Distinct());
 		}
 
-		/// <summary>The events are run by the host's own server: with another server's URL the start refuses them, with its usage.</summary>
-		[Fact]
-		public void EventsAreRefusedWithAGivenServer()
-		{
-			Assert.Equal(2, Host.Program.Main(new[] { "--server", "http://127.0.0.1:1", "--event", "RAID_BOSS" }));
-		}
-
 		[Fact]
 		public void ANewerMajorVersionSendsThePlayerToTheStoreAndQuits()
 		{

@@ -150,10 +150,7 @@ namespace HostTests
 					FightThrough(host).OrderBy(x => x));
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Contains(4000u, a.Player.Flags);
-				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
-					host.Frames(20);
-					Play.Advance(host, "OkBtn", "EnterButton", "BackBtn");
-				}
+				Play.ThroughResult(host, "OkBtn", "EnterButton", "BackBtn");
 				Assert.True(UntilText(host, "Well fought! The road leads on into the forest."));
 				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT2, TutorialManager.Instance.GetState());
 				// The second quest: a helper from the other players (player_get_rental), then two stages to a boss. The drop rolls
@@ -177,10 +174,7 @@ namespace HostTests
 				FightThrough(host);
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Contains(4001u, a.Player.Flags);
-				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
-					host.Frames(20);
-					Play.Advance(host, "OkBtn", "EnterButton", "BackBtn", "NoRequestBtn");
-				}
+				Play.ThroughResult(host, "OkBtn", "EnterButton", "BackBtn", "NoRequestBtn");
 				// The result shows the drops (the Ogre's two Pips and Iron Sword), declines the helper's friend request and leads home
 				// to the unit steps.
 				Assert.Contains(a.Units, u => u.UnitId == 100100002);
@@ -255,10 +249,7 @@ namespace HostTests
 				Assert.Contains(4005u, a.Player.Flags);
 				Assert.Equal(5u, QuestManager.Instance.QuestResultInfo.reward_info.Single(r => r.reward_type == (int)REWARD_TYPE.BILLING).reward_amount);
 				uint stones = a.Player.Money[Player.MONEY_BILLING];
-				for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
-					host.Frames(20);
-					Play.Advance(host, "OkBtn", "EnterButton", "BackBtn", "NoRequestBtn");
-				}
+				Play.ThroughResult(host, "OkBtn", "EnterButton", "BackBtn", "NoRequestBtn");
 
 				// The tutorial's draw: only the single premium draw is offered; its result ends the tutorial (tutorial_clear).
 				Assert.True(UntilText(host, "the summoning gate is open to you"));

@@ -69,11 +69,11 @@ namespace Tests.Network
 		}
 
 		/// <summary>A new session and account for the uuid; the result of user_create.</summary>
-		public int NewAccount(string uuid, string invite = null)
+		public int NewAccount(string uuid)
 		{
 			Cookie = null;
 			Send(120, "{}");
-			return Result(201, "{\"auth\":{\"uuid\":\"" + uuid + "\",\"device_type\":2,\"invite_code\":" + (invite == null ? "null" : "\"" + invite + "\"") + "}}");
+			return Result(201, "{\"auth\":{\"uuid\":\"" + uuid + "\",\"device_type\":2,\"invite_code\":null}}");
 		}
 
 		public void Dispose()

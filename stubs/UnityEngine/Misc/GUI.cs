@@ -148,6 +148,7 @@ namespace UnityEngine.Hosting
 		{
 			s_shown.Clear();
 			s_focus = null;
+			GUI.skin = null;
 		}
 
 		internal static void Begin()
