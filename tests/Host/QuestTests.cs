@@ -165,22 +165,23 @@ namespace HostTests
 		}
 
 		/// <summary>J23: after the clear, the score with its stars and star reward, the drops, the units' exp, the mission the battle cleared
-		/// (quest_clear counts the enemies and the log's heat gauges) with its reward, then the friend request to the helper (friend_request)
+		/// (quest_clear counts the enemies, the log's heat gauges and the coins) with its reward, then the friend request to the helper (friend_request)
 		/// and back home; the buttons and touches advance it. The helper, another player, paid its friend points.</summary>
 		[Fact]
 		public void TheResultShowsScoreAndRewardsAndSendsTheHelperAFriendRequest()
 		{
-			using (GameHost host = Home(a => a.Missions.Add(new Mission { MissionId = 3, ProgressCount = 28 }))) {
+			using (GameHost host = Home(a => a.Missions.AddRange(new[] { new Mission { MissionId = 3, ProgressCount = 28 }, new Mission { MissionId = 2 }, new Mission { MissionId = 4 } }))) {
 				Account a = Play.Player(host);
 				Depart(host);
 				Play.Fight(host, () => Application.loadedLevelName == "BattleResultScene");
 				uint heat = BattleInfoManager.Instance.Score.heat_max;
+				Assert.Equal(Game.MISSION_CLEAR, a.Missions.Single(m => m.MissionId == 3).Status);
+				Assert.Equal(30u, a.Missions.Single(m => m.MissionId == 3).ProgressCount);
+				Assert.NotEqual(0u, a.Missions.Single(m => m.MissionId == 4).ProgressCount);
 				var shown = Play.ThroughResult(host, "RequestBtn", "OkBtn", "EnterButton");
 				Assert.Contains(shown, s => s.Contains("Victory bonus"));
 				Assert.Contains(shown, s => s.Contains("Aren"));
 				Assert.Contains(shown, s => s.Contains("Defeat 30 enemies") && s.Contains("Spirit Crystal x1"));
-				Assert.Equal(Game.MISSION_CLEAR, a.Missions.Single(m => m.MissionId == 3).Status);
-				Assert.Equal(30u, a.Missions.Single(m => m.MissionId == 3).ProgressCount);
 				Assert.NotEqual(0u, heat);
 				Assert.Equal(heat, a.Missions.Single(m => m.MissionId == 2).ProgressCount);
 				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 200001).Amount);
