@@ -289,16 +289,15 @@ namespace Host
 			return false;
 		}
 
-		/// <summary>Waits, as a user would, until the active object of the name or path is there and its button takes input
-		/// (at most the count of frames), then presses, releases and clicks it, as NGUI delivers a tap on it, the press and release
-		/// a frame apart, or holdFrames more frames apart for a long press.</summary>
+		/// <summary>Waits, as a user would, until the active object of the name or path is there and takes input (at most the count
+		/// of frames), then presses, releases and clicks it, as NGUI delivers a tap on it, the press and release a frame apart, or
+		/// holdFrames more frames apart for a long press. One that never takes input is reported and not pressed.</summary>
 		public void Click(string name, int maxFrames = DefaultUntilFrames, int holdFrames = 0)
 		{
 			GameObject go = FindButton(name);
 			bool ready = false;
 			for (int i = 0; i <= maxFrames && !Engine.QuitRequested; i++) {
-				UIButtonOnClick b = go == null ? null : Own<UIButtonOnClick>(go);
-				ready = b != null ? b.IsActive() && b.IsOnClickActive : go != null;
+				ready = go != null && TakesInput(go);
 				if (ready || i == maxFrames) {
 					break;
 				}
@@ -311,6 +310,7 @@ namespace Host
 			}
 			if (!ready) {
 				mOut.WriteLine(name + " does not take input");
+				return;
 			}
 			// The finger goes down on the object in one frame and up in the next, through the input the game reads too.
 			Camera cam = NGUITools.FindCameraForLayer(go.layer);
@@ -406,11 +406,19 @@ namespace Host
 			input.Submit();
 		}
 
-		/// <summary>A finger moves the slider of the name or path to the value (its onChange fires) and lets go (its onDragFinished).</summary>
+		/// <summary>A finger moves the slider of the name or path to the value (its onChange fires) and lets go (its onDragFinished);
+		/// or taps the GUI slider showing the name (its value) where its thumb's middle stands at the value (0 the left end, 1 the right).</summary>
 		public void Slide(string name, float value)
 		{
 			GameObject go = Find(name);
 			UIProgressBar slider = go == null ? null : Own<UIProgressBar>(go);
+			GuiControl[] shown = Engine.GuiShown.Where(c => c.Kind == "slider" && c.Text == name).ToArray();
+			if (slider == null && shown.Length > 0) {
+				Rect r = shown[0].Screen;
+				Engine.Tap(new Vector2(r.x + r.height / 2f + value * (r.width - r.height), UnityEngine.Screen.height - (r.y + r.height / 2f)));
+				Frames(3); // as Gui
+				return;
+			}
 			if (slider == null) {
 				mOut.WriteLine("no active slider " + name);
 				return;
@@ -499,7 +507,14 @@ namespace Host
 		{
 			GameObject[] buttons = Matches(path).Where(go => go.GetComponents<UIButtonOnClick>().Length + go.GetComponents<UIButton>().Length
 				+ go.GetComponents<UIButtonMessage>().Length + go.GetComponents<UIEventListener>().Length > 0).ToArray();
-			return buttons.FirstOrDefault(go => Own<UIButtonOnClick>(go) is UIButtonOnClick b && b.IsActive() && b.IsOnClickActive) ?? buttons.FirstOrDefault() ?? Find(path);
+			return buttons.FirstOrDefault(go => Own<UIButtonOnClick>(go) != null && TakesInput(go)) ?? buttons.FirstOrDefault() ?? Find(path);
+		}
+
+		/// <summary>A tap reaches the object as NGUI's would: its collider (where it has one) on; a UIButtonOnClick takes it while active.</summary>
+		static bool TakesInput(GameObject go)
+		{
+			UIButtonOnClick b = Own<UIButtonOnClick>(go);
+			return (b == null || b.IsActive() && b.IsOnClickActive) && Own<Collider>(go)?.enabled != false;
 		}
 
 		static IEnumerable<GameObject> Matches(string path)

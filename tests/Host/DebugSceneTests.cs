@@ -65,6 +65,8 @@ namespace HostTests
 				GameSaveData.GetUUIDSaveData().mUUID = "saved-uuid";
 				host.Run("touch");
 				Assert.Equal("saved-uuid", Label("Panel2/Label").text);
+				host.Run("key Mouse1"); // a right click stores this run's UUID
+				Assert.Equal("set:" + GameSaveData.GetUUIDSaveData().mUUID, Label("Panel1/Label").text);
 				Assert.Empty(host.Exceptions);
 			}
 		}
@@ -225,7 +227,8 @@ namespace HostTests
 		}
 
 		/// <summary>The skill check: a unit loaded by its id takes a skill typed into the Add field; its leader skill triggered by
-		/// Leader and Check raises its HP by the skill's effect; unticked, the next Check takes the effect off again.</summary>
+		/// Leader and Check raises its HP by the skill's effect; unticked, the next Check takes the effect off again, and the added
+		/// skill triggers once the HP slider is moved down to its threshold.</summary>
 		[Fact]
 		public void BattleUnitSkillTestSceneChecksWhichSkillsTriggerAndAppliesTheirEffects()
 		{
@@ -233,16 +236,19 @@ namespace HostTests
 				host.Run("type 50000 100100004");
 				host.Run("gui Load Unit");
 				Assert.True(Shows("Name : Dorn"));
-				host.Run("type \"\" 2001"); // the Add field starts empty
+				host.Run("type \"\" 2002"); // the Add field starts empty
 				host.Run("gui Add");
-				Assert.True(Shows("Skill Name : Sharp Edge"));
+				Assert.True(Shows("Skill Name : Last Stand"));
 				host.Run("gui Leader");
 				host.Run("gui Check");
 				Assert.True(Shows("Skill Effect Type : HP_RATE"));
 				Assert.True(Shows("Hp : 770"));
+				Assert.False(Shows("Trigger 0 : HP_DOWN_RATE")); // Last Stand waits for HP 30% or less
 				host.Run("gui Leader");
+				host.Run("slide 100 0.25");
 				host.Run("gui Check");
 				Assert.False(Shows("Hp : 770"));
+				Assert.True(Shows("Hp 25 %") && Shows("Trigger 0 : HP_DOWN_RATE") && Shows("Atk 0 : 130"));
 				Assert.Empty(host.Exceptions);
 			}
 		}

@@ -165,7 +165,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J17: the event square lists the collection event; its quest's clear earns the stamps of the event's data (shown in the result's drops), which trade for a potion and for coins; a third trade without the stamps shows the game's message.</summary>
+		/// <summary>J17: the event square lists the collection event; its quest's clear earns the stamps of the event's data (shown in the result's drops), which trade for a potion and for coins; without the stamps the trade's button takes no tap.</summary>
 		[Fact]
 		public void CollectionEventQuestEarnsStampsThatExchangeForPrizes()
 		{
@@ -197,11 +197,7 @@ namespace HostTests
 				Assert.Equal(1u, a.Items.Single(i => i.ItemId == 100001).Amount);
 				Assert.Equal(coins + 1000, a.Player.Money[Player.MONEY_FREE]);
 				Assert.Contains("Stamps: 0", GameHost.Screen());
-				host.Click("ScrollView/Grid/0/ExchangeBtn");
-				host.Click("window/ptn2/button1");
-				Assert.True(host.Until("window/ptn1/button1"));
-				Assert.Contains("You do not have enough stamps.", GameHost.Screen());
-				host.Click("window/ptn1/button1");
+				Assert.False(GameHost.Find("ScrollView/Grid/0/ExchangeBtn").GetComponent<BoxCollider>().enabled); // too few stamps
 				host.Click("BackBtn");
 				Assert.True(host.Until("MenuItemTop/ShopBtn"));
 				Assert.Empty(host.Exceptions);

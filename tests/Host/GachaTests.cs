@@ -177,12 +177,14 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>A swipe on the banners centres the second, the event gacha: its draw takes its price and gives the event's unit.</summary>
+		/// <summary>A swipe on the banners centres the second, the event gacha: its draw takes its price and gives the event's unit.
+		/// The ticket draw's button takes no tap without a ticket.</summary>
 		[Fact]
 		public void ASwipeToTheSecondBannerDrawsFromTheEventGacha()
 		{
 			using (GameHost host = Gacha()) {
 				Account a = Play.Player(host);
+				host.Click("3/OneButton/OneButton1");
 				host.Run("drag 300 480 240 480");
 				host.Frames(30);
 				Draw(host, "1/TwoButton/TwoButton1");

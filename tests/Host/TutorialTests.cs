@@ -236,6 +236,7 @@ namespace HostTests
 				Assert.Equal(2, a.Teams[0].Units.Count(u => u != 0));
 
 				// The third quest: two stages, then the shrine's guardian; its clear reward is the stones of the tutorial's draw.
+				host.Frames(60); // the guide's message is written out before a tap goes on
 				host.Run("touch");
 				host.Frames(30);
 				host.Click("Hub_101/Hub");

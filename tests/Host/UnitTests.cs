@@ -233,7 +233,7 @@ namespace HostTests
 			using (GameHost host = Units((a, g) => {
 				SpareUnits(a, g);
 				a.Player.Money[Player.MONEY_FREE] = 5000;
-				a.Units.Add(new Unit { Uniqid = g.NewId(), UnitId = 100300001 });
+				a.Units.Add(new Unit { Uniqid = g.NewId(), UnitId = 100300001, Level = 10 }); // at its max level
 				a.Items.Add(new Item { Uniqid = g.NewId(), ItemId = 200001, Amount = 3 });
 			})) {
 				Account a = Play.Player(host);

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: touch, mouse and key input, fed by the host through Engine (two fingers, the first mirrored as mouse button 0).
+// Stands in for the Unity engine: touch, mouse and key input, fed by the host through Engine (two fingers, the first mirrored as mouse button 0; the other mouse buttons are keys).
 using System;
 using System.Collections.Generic;
 
@@ -20,6 +20,9 @@ namespace UnityEngine
 		DownArrow = 274,
 		RightArrow = 275,
 		LeftArrow = 276,
+		Mouse0 = 323,
+		Mouse1 = 324,
+		Mouse2 = 325,
 	}
 
 	public struct Touch
@@ -153,8 +156,9 @@ namespace UnityEngine
 		}
 
 		public static Vector3 mousePosition { get { return new Vector3(s_fingers[0].position.x, s_fingers[0].position.y, 0f); } }
-		public static bool GetMouseButton(int button) { return button == 0 && s_fingers[0].down; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && s_fingers[0].pressed; }
+		/// <summary>Mouse button N is also the key Mouse0+N (the host's key Mouse1 is a right click).</summary>
+		public static bool GetMouseButton(int button) { return button == 0 && s_fingers[0].down || GetKeyDown(KeyCode.Mouse0 + button); }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && s_fingers[0].pressed || GetKeyDown(KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && s_fingers[0].released; }
 
 		public static bool GetKeyDown(KeyCode key) { return Array.IndexOf(s_keys, key) >= 0; }

@@ -99,7 +99,7 @@ namespace UnityEngine
 		public static bool Button(string text) { Rect r = Next(text, GUI.skin.button); return GuiPass.Show("button", text, r) && GuiPass.Click(r); }
 		public static bool Toggle(bool value, string text) { Rect r = Next(text, GUI.skin.toggle); return GuiPass.Show("toggle", text, r) && GuiPass.Click(r) ? !value : value; }
 		public static string TextField(string text) { return GuiPass.Field(text, Next(text, GUI.skin.label)); }
-		public static float HorizontalSlider(float value, float leftValue, float rightValue) { GuiPass.Place(100f, 12f); return value; }
+		public static float HorizontalSlider(float value, float leftValue, float rightValue) { return GuiPass.Slider(value, leftValue, rightValue, GuiPass.Place(100f, 12f)); }
 		public static void BeginHorizontal() { GuiPass.BeginGroup(true, Vector2.zero); }
 		public static void EndHorizontal() { GuiPass.EndGroup(); }
 		public static void BeginVertical() { GuiPass.BeginGroup(false, Vector2.zero); }
@@ -112,7 +112,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Hosting
 {
-	/// <summary>A control one GUI pass showed: its kind (button, toggle, label, box, field, window), its text and where it is on the screen, from the top left.</summary>
+	/// <summary>A control one GUI pass showed: its kind (button, toggle, label, box, field, slider, window), its text and where it is on the screen, from the top left.</summary>
 	public struct GuiControl
 	{
 		public string Kind;
@@ -197,6 +197,15 @@ namespace UnityEngine.Hosting
 			if (!s_tapped || !OnScreen(r).Contains(s_tap) || !Current.clip.Contains(s_tap)) return false;
 			s_tapped = false;
 			return true;
+		}
+
+		/// <summary>A slider, shown with its value as its text: a tap released on it puts the middle of its thumb (as wide as the
+		/// slider is high) there, and the value follows, from the left end's value to the right end's.</summary>
+		internal static float Slider(float value, float left, float right, Rect r)
+		{
+			Rect at = OnScreen(r);
+			if (Show("slider", value.ToString(), r) && Click(r)) value = Mathf.Lerp(left, right, (s_tap.x - at.x - at.height / 2f) / (at.width - at.height));
+			return value;
 		}
 
 		/// <summary>A text field takes the keys typed (Input.inputString, '\b' erasing) once a tap has put the focus on it.</summary>
