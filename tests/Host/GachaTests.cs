@@ -104,7 +104,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>A friend lends its leader (shown as a friend, for its friend points); the clear pays them, and they pay a friend draw.</summary>
+		/// <summary>A friend lends its leader (shown as a friend, for its friend points); the clear pays them, and they pay a friend draw. The ticket draw's button takes no tap without a ticket.</summary>
 		[Fact]
 		public void AFriendsHelpPaysTheFriendPointsOfAFriendDraw()
 		{
@@ -128,6 +128,7 @@ namespace HostTests
 				host.Until("GachaUI_Top(Clone)");
 				host.Frames(30);
 				Assert.Contains("label  Friend points\n  label  205", GameHost.Screen());
+				host.Click("3/OneButton/OneButton1");
 				// Two swipes centre the third banner, the friend gacha; 205 points pay one draw (200).
 				int units = a.Units.Count;
 				for (int i = 0; i < 2; i++) {
