@@ -637,7 +637,9 @@ public class ScrollView : MonoBehaviour {
 		//前のアイテムを破棄
 		for (int i = 0; i < mItemsPool.Count; i++) {
 			// Old pool items are destroyed, so any ScrollItem reference held by callers is invalid
-			// after a refresh.
+			// after a refresh. Taken off the grid first: Destroy waits for the frame's end, and JumpIndex
+			// lays out and measures the grid in this frame.
+			mItemsPool[i].transform.parent = null;
 			Destroy(mItemsPool[i].gameObject);
 		}
 		

@@ -142,6 +142,12 @@ namespace HostTests
 				Assert.Contains("label  " + UnitDataManager.CreateUnitData(a.Units.Last().UnitId).Name, GameHost.Screen());
 				Assert.Equal(5u, a.Player.FriendPoint);
 				Assert.Equal(5u, PlayerData.Instance.GetPoint(Player.POINT_FRIEND));
+				// Back on the rebuilt list the friend banner is centred again: a swipe back moves one banner, to the second (J33).
+				host.Click("BackBtn");
+				host.Frames(60);
+				host.Run("drag 300 480 360 480");
+				host.Frames(30);
+				Assert.Equal(1, GameHost.Find("ScrollView").GetComponent<ScrollView>().CurrentIdx);
 				Assert.Empty(host.Exceptions);
 			}
 		}
