@@ -291,7 +291,7 @@ namespace Host
 
 		/// <summary>Waits, as a user would, until the active object of the name or path is there and takes input (at most the count
 		/// of frames), then presses, releases and clicks it, as NGUI delivers a tap on it, the press and release a frame apart, or
-		/// holdFrames more frames apart for a long press. One that never takes input is reported and not pressed.</summary>
+		/// holdFrames more frames apart for a long press. One that never takes input is reported, and not pressed while its collider is off.</summary>
 		public void Click(string name, int maxFrames = DefaultUntilFrames, int holdFrames = 0)
 		{
 			GameObject go = FindButton(name);
@@ -310,7 +310,9 @@ namespace Host
 			}
 			if (!ready) {
 				mOut.WriteLine(name + " does not take input");
-				return;
+				if (Own<Collider>(go)?.enabled == false) {
+					return; // NGUI sends no tap to an object whose collider is off; a locked button takes it and its own code ignores it
+				}
 			}
 			// The finger goes down on the object in one frame and up in the next, through the input the game reads too.
 			Camera cam = NGUITools.FindCameraForLayer(go.layer);
