@@ -374,14 +374,19 @@ namespace Host
 		{
 			foreach (GuiControl c in Engine.GuiShown) {
 				if (c.Text == text && c.Kind != "label") {
-					float x = (Mathf.Max(c.Screen.xMin, 0f) + Mathf.Min(c.Screen.xMax, UnityEngine.Screen.width)) / 2f;
-					Engine.Tap(new Vector2(x, UnityEngine.Screen.height - (c.Screen.y + c.Screen.height / 2f)));
-					Frames(3); // the press, the release and a pass that shows what the tap changed
+					TapGui(c.Screen, (Mathf.Max(c.Screen.xMin, 0f) + Mathf.Min(c.Screen.xMax, UnityEngine.Screen.width)) / 2f);
 					return true;
 				}
 			}
 			mOut.WriteLine("no GUI control " + text);
 			return false;
+		}
+
+		/// <summary>Taps a GUI control's part on the screen at x, half way down it, then runs three frames.</summary>
+		void TapGui(Rect r, float x)
+		{
+			Engine.Tap(new Vector2(x, UnityEngine.Screen.height - (r.y + r.height / 2f)));
+			Frames(3); // the press, the release and a pass that shows what the tap changed
 		}
 
 		/// <summary>Sets the text of the input of the name or path and submits it, or the text of its label where it has no input (the
@@ -417,8 +422,7 @@ namespace Host
 			GuiControl[] shown = Engine.GuiShown.Where(c => c.Kind == "slider" && c.Text == name).ToArray();
 			if (slider == null && shown.Length > 0) {
 				Rect r = shown[0].Screen;
-				Engine.Tap(new Vector2(r.x + r.height / 2f + value * (r.width - r.height), UnityEngine.Screen.height - (r.y + r.height / 2f)));
-				Frames(3); // as Gui
+				TapGui(r, r.x + r.height / 2f + value * (r.width - r.height));
 				return;
 			}
 			if (slider == null) {
