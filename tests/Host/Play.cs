@@ -132,14 +132,15 @@ namespace HostTests
 			host.Frames(2);
 		}
 
-		/// <summary>Steps through a battle's result up to the quest scene, each 20 frames an Advance with the buttons; gives the screens shown before each step.</summary>
+		/// <summary>Steps through a battle's result up to the quest scene, each 20 frames an Advance with the buttons, then BackBtn (the
+		/// detail a newly met unit's drop opens); gives the screens shown before each step.</summary>
 		public static List<string> ThroughResult(GameHost host, params string[] names)
 		{
 			List<string> shown = new List<string>();
 			for (int i = 0; i < 150 && Application.loadedLevelName != "QuestScene"; i++) {
 				host.Frames(20);
 				shown.Add(GameHost.Screen());
-				Advance(host, names);
+				Advance(host, names.Append("BackBtn").ToArray());
 			}
 			return shown;
 		}

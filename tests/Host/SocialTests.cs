@@ -215,6 +215,7 @@ namespace HostTests
 				string screen = GameHost.Screen();
 				Assert.DoesNotContain("Clear 3 quests", screen);
 				Assert.Contains("Collect 5000 coins", screen);
+				Assert.Contains("Stamina Elixir x1", screen);
 				Assert.Contains("0/30 enemies", screen);
 				Account a = Play.Player(host);
 				Assert.Equal(new uint[] { 2, 3, 4 }, a.Missions.Select(m => m.MissionId));

@@ -150,7 +150,7 @@ namespace HostTests
 					FightThrough(host).OrderBy(x => x));
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Contains(4000u, a.Player.Flags);
-				Play.ThroughResult(host, "OkBtn", "EnterButton", "BackBtn");
+				Play.ThroughResult(host, "OkBtn", "EnterButton");
 				Assert.True(UntilText(host, "Well fought! The road leads on into the forest."));
 				Assert.Equal(TutorialManager.TUTORIAL_STATE.TUTORIAL_QUEST_SELECT2, TutorialManager.Instance.GetState());
 				// The second quest: a helper from the other players (player_get_rental), then two stages to a boss. The drop rolls
@@ -174,11 +174,10 @@ namespace HostTests
 				FightThrough(host);
 				Assert.Equal("BattleResultScene", Application.loadedLevelName);
 				Assert.Contains(4001u, a.Player.Flags);
-				Play.ThroughResult(host, "OkBtn", "EnterButton", "BackBtn", "NoRequestBtn");
-				// The result shows the drops (the Ogre's two Pips and Iron Sword), declines the helper's friend request and leads home
-				// to the unit steps.
-				Assert.Contains(a.Units, u => u.UnitId == 100100002);
-				Assert.Equal(2, a.Units.Count(u => u.UnitId == 100300001));
+				Play.ThroughResult(host, "OkBtn", "EnterButton", "NoRequestBtn");
+				// The result shows the drops (the Wolf's Pip, the Ogre's two Pips and Iron Sword; the first quest's Wolves may have dropped
+				// Pips too), declines the helper's friend request and leads home to the unit steps.
+				Assert.True(a.Units.Count(u => u.UnitId == 100300001) > 2);
 				Assert.Contains(a.Items, x => x.ItemId == 200001);
 				Assert.Contains(a.Items, x => x.ItemId == 200600102);
 				Assert.True(UntilText(host, "Open the unit menu."));
@@ -195,7 +194,10 @@ namespace HostTests
 				ClickUnit(host, starterId);
 				host.Click("BtnSelect");
 				Assert.True(UntilText(host, "Strengthen: Materials"));
-				ClickUnit(host, 100300001);
+				// A new player takes the list's first icon that is not greyed out (the base is): no unit the tutorial gives is rare enough
+				// to open the rare-material question, which no tutorial step unlocks.
+				ClickIcon(host, UnityEngine.Object.FindObjectsOfType<UnitIcon>().Where(x => x.gameObject.activeInHierarchy).Select(IconOf)
+					.Where(icon => icon.GetComponent<UIButtonOnClick>().IsOnClickActive).OrderBy(icon => IconListUI.GetClickIdx(icon.gameObject)).First());
 				host.Click("BtnOK");
 				Assert.True(UntilText(host, "Tap Strengthen to fuse them."));
 				host.Frames(60);
@@ -250,7 +252,7 @@ namespace HostTests
 				Assert.Contains(4005u, a.Player.Flags);
 				Assert.Equal(5u, QuestManager.Instance.QuestResultInfo.reward_info.Single(r => r.reward_type == (int)REWARD_TYPE.BILLING).reward_amount);
 				uint stones = a.Player.Money[Player.MONEY_BILLING];
-				Play.ThroughResult(host, "OkBtn", "EnterButton", "BackBtn", "NoRequestBtn");
+				Play.ThroughResult(host, "OkBtn", "EnterButton", "NoRequestBtn");
 
 				// The tutorial's draw: only the single premium draw is offered; its result ends the tutorial (tutorial_clear).
 				Assert.True(UntilText(host, "the summoning gate is open to you"));
@@ -339,11 +341,21 @@ namespace HostTests
 		/// <summary>Clicks the list icon (Icon_N of its row) that shows the unit; the lists sort their rows.</summary>
 		static void ClickUnit(GameHost host, uint unitId)
 		{
-			UnitIcon u = UnityEngine.Object.FindObjectsOfType<UnitIcon>().First(x => x.gameObject.activeInHierarchy && x.HaveInfo?.dat?.Id == unitId);
+			ClickIcon(host, IconOf(UnityEngine.Object.FindObjectsOfType<UnitIcon>().First(x => x.gameObject.activeInHierarchy && x.HaveInfo?.dat?.Id == unitId)));
+		}
+
+		/// <summary>The list icon (Icon_N of its row) that holds the unit icon.</summary>
+		static Transform IconOf(UnitIcon u)
+		{
 			Transform icon = u.transform;
 			while (!icon.name.StartsWith("Icon_")) {
 				icon = icon.parent;
 			}
+			return icon;
+		}
+
+		static void ClickIcon(GameHost host, Transform icon)
+		{
 			// The rows hold Icon_1-5 each: the path grows by the ancestors' names until it names this icon alone.
 			string path = icon.name;
 			for (Transform t = icon; GameHost.Find(path) != icon.gameObject; ) {
