@@ -168,11 +168,14 @@ public class AchievementUnclaimed : MonoBehaviour
 
         //②受け取り完了配列に格納する
         int removeNum = AchievementRecvData.Instance.mCommissionInfoIncomplete.IndexOf(commissionInfoData);
-        // The index is taken before the add, and the entry is removed by that index right after.
-        AchievementRecvData.Instance.mCommissionInfoComplete.Add(commissionInfoData);
+        if (removeNum >= 0)
+        {
+            // The index is taken before the add, and the entry is removed by that index right after.
+            AchievementRecvData.Instance.mCommissionInfoComplete.Add(commissionInfoData);
 
-        //③受け取りが可能だった配数を削除
-        AchievementRecvData.Instance.mCommissionInfoIncomplete.RemoveAt(removeNum);
+            //③受け取りが可能だった配数を削除
+            AchievementRecvData.Instance.mCommissionInfoIncomplete.RemoveAt(removeNum);
+        }
 
         //受け取りできる数の値を変更させる
         AchievementScene.Instance.mAchievementTop.SetNotReceiveNum();
