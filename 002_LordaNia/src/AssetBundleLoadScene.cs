@@ -183,6 +183,12 @@ public class AssetBundleLoadScene : CSingletonMonoBehaviour<AssetBundleLoadScene
 					yield return null;
 				}
 				
+				if( string.IsNullOrEmpty(www.error) == false )
+				{
+					Debug.LogError(www.error);
+					yield break;
+				}
+				
 				this.mScene.mCsvData = CUtility.parseCsvData(www.text);
 				
 				this.mIsLoading	= false;
