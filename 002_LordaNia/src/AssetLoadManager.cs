@@ -492,7 +492,7 @@ public class AssetLoadManager : CSingletonMonoBehaviour<AssetLoadManager> {
 		/// </summary>
 		public IEnumerator AssetDownload(string assetBundlePath,int assetVersion) {	
 			
-			string _assetUrl = string.Format("{0}/{1}",Config.mResUrl, Config.mResDLAssetBundleDirectory);
+			string _assetUrl = string.Format("{0}/{1}{2}",Config.mResUrl, Config.mResDLAssetBundleDirectory, assetBundlePath);
 			
 			while (!Caching.ready){
 				yield return null;
