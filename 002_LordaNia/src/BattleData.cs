@@ -126,10 +126,8 @@ public class BattleData
 
         // ここから敵のデータ作成.
         mEnemyData = new EnemyData[info.enemy_info.Length];
-        // Rows are sized by the master monster count, but the loop runs over the server enemy
-        // count. If the server sends more enemies than the master lists, the index goes out of
-        // range.
-        mDropInfo = new EnemyDropInfo[mMstrData.mMonsterId.Length][];
+        // Rows are sized by the server enemy count, the same count the loop runs over.
+        mDropInfo = new EnemyDropInfo[mEnemyData.Length][];
         for (int i = 0; i < mEnemyData.Length; ++i) {
             // The drops are copied so that later changes to the protocol object do not reach this
             // data.
