@@ -300,7 +300,6 @@ public class BattleInfoManager : SingletonTemplate<BattleInfoManager>
                 mQuestInfo = null;
                 mHelperInfo = null;
                 mHelperUnitInfo = null;
-                mMpfBattleResultInfo = null;
 
                 mBattleLog.SetTeamLog(mUnitInfo.ToArray(), mHelperUnitInfo);
                 mBattleLog.SetRoundData(mBattleInfoList.ToArray());
