@@ -279,9 +279,9 @@ public class BattleResult_ScoreView : IState<BattleResultScene>
                                  0.25f,
                                  FadeManager.FADE_DISP_TYPE.FULL_SCREEN);
 
-        // One window slot is filled for each reward entry. The window has two slots, so a list
-        // with more than two entries runs past mRewardWinUnitIcon.
-        for (int i = 0; i < mRewardInfo.Count; ++i)
+        // One window slot is filled for each reward entry. The window has two slots, so only the
+        // first REWARD_CHILD_COUNT entries are shown.
+        for (int i = 0; i < mRewardInfo.Count && i < REWARD_CHILD_COUNT; ++i)
         {
             GameObject child = FTBSUtility.FindObject(mScoreRewardWindowObj, BattleResultUI_ScoreRewardWindowObjName.Get_RewardObj_X(i));
             UILabelCustom bonusLabel = FTBSUtility.FindObject(child, "RewardLabel").GetComponent<UILabelCustom>();
@@ -662,9 +662,9 @@ public class BattleResult_ScoreView : IState<BattleResultScene>
         {
             mScoreTotalLabelObj.text = scoreLabel.ToString();
             mScoreSlider.value = Mathf.Clamp01(scoreLabel / (float)mBattleResultScene.ScoreMax);
-            // The expression simplifies to scoreLabel. The current row label becomes the threshold
-            // value, so the next sum of the row labels starts at the threshold.
-            mScoreLabelObj[index].text = (mScoreLabelObj[index].text.ToUInt() - (mScoreLabelObj[index].text.ToUInt() - scoreLabel)).ToString();
+            // The current row label is reduced by the amount the total exceeds the threshold, so the
+            // next sum of the row labels starts at the threshold.
+            mScoreLabelObj[index].text = (mScoreLabelObj[index].text.ToUInt() - (totalScore - scoreLabel)).ToString();
         }
 
         return ret;
@@ -861,7 +861,7 @@ public class BattleResult_ScoreView : IState<BattleResultScene>
 
         OptionData optionData = GameSaveData.GetOptionData();
         // With Lobi recording on, the next result step runs as the post callback. If
-        // LobiManager.Instance is absent, ac never runs and the screen stays.
+        // LobiManager.Instance is absent, ac runs directly.
         if (optionData.mLobiRec)
         {
             //LОBI 投稿
@@ -874,6 +874,7 @@ public class BattleResult_ScoreView : IState<BattleResultScene>
             string dataId = quesInfo.id.ToString();
 
             if (LobiManager.Instance) { LobiManager.PresentLobiPost(quesInfo.name, message, score, dataId, ac); }
+            else { ac(); }
         }
         else
         {

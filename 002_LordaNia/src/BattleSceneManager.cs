@@ -656,8 +656,8 @@ public partial class BattleSceneManager : MonoBehaviour
             LobiManager.StopRecoding();
 
         OptionData optionData = GameSaveData.GetOptionData();
-        // With Lobi recording on, the scene change happens inside the post callback, and only when
-        // LobiManager.Instance exists.
+        // With Lobi recording on, the scene change happens inside the post callback; if
+        // LobiManager.Instance is absent, it happens at once.
         if (optionData.mLobiRec)
         {
             string template = StringManager.Instance.GetString("LOBI_REC_POST_COMMENT");
@@ -677,6 +677,11 @@ public partial class BattleSceneManager : MonoBehaviour
                         LoadingScene.mNextSceneName = "QuestScene";
                         AppManager.LoadLevel("LoadingScene", null, true);
                     });
+            }
+            else
+            {
+                LoadingScene.mNextSceneName = "QuestScene";
+                AppManager.LoadLevel("LoadingScene", null, true);
             }
         }
         else
