@@ -884,7 +884,10 @@ public partial class BattleSceneManager : MonoBehaviour {
 					
 				}
 
-				// If no rule matched, dataList is empty and this index throws.
+				// If no rule matched, dataList is empty and this enemy keeps its current action.
+				if(dataList.Count == 0){
+					continue;
+				}
 				int count = dataList[select].GetTriggerCount();
 				count++;
 				dataList[select].SetTriggerCount(count);
