@@ -357,7 +357,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 		SingletonTemplate<PlayerData>.Instance.IsBattleFlg = false;
 
 		//　結果が0でなければ.
-		if (param.result != 0)
+		if (param == null || param.result != 0)
 		{
 			if (LobiManager.Instance)
 			{
