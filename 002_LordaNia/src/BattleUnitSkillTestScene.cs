@@ -304,9 +304,9 @@ public class BattleUnitSkillTestScene : MonoBehaviour
 
             GUILayout.EndHorizontal();
 
-            // The timer advances by TimeManager.deltaTime on each OnGUI call. OnGUI can run
-            // several times per frame, once per GUI event.
-            if (mIsTimeStart)
+            // The timer advances by TimeManager.deltaTime only on the repaint event, so it moves
+            // once per frame although OnGUI can run several times per frame.
+            if (mIsTimeStart && Event.current.type == EventType.Repaint)
             {
                 // The clamp holds the count at exactly ACTION_TIME, so the equality check below is
                 // reliable and stops the timer.
@@ -399,7 +399,8 @@ public class BattleUnitSkillTestScene : MonoBehaviour
                 GUILayout.Label("Atk " + i + " : " + tmpAtks[i]);
             }
 
-			// This list reads mUnitData.Skill without the null check used above.
+			// This list reads mUnitData.Skill with the same null check used above.
+			if (mUnitData.Skill != null)
 			mUnitData.Skill.ForEach((n) =>
 			{
 				if (n.GetIsTrigger())

@@ -37,6 +37,19 @@ namespace UnityEngine
 		public GUIStyle label { get { return m_label ?? (m_label = new GUIStyle()); } set { m_label = value; } }
 	}
 
+	public enum EventType
+	{
+		Repaint = 7,
+	}
+
+	/// <summary>The GUI event OnGUI is running for. Here each frame's one GUI pass is its repaint.</summary>
+	public class Event
+	{
+		public static Event current { get; } = new Event();
+
+		public EventType type { get { return EventType.Repaint; } }
+	}
+
 	public static class GUI
 	{
 		public delegate void WindowFunction(int id);
