@@ -25,6 +25,11 @@ public class Billboard : MonoBehaviour
 				bActive = this.isActiveAndEnabled;
 		}
 		
+		void OnDisable ()
+		{
+				bActive = false;
+		}
+
 		private void SetBillboard ()
 		{
 				var camera = Camera.main;
