@@ -124,6 +124,7 @@ public class CameraManagerFromLegacy : CSingletonMonoBehaviour<CameraManagerFrom
 			// With zero duration the rate stays 1, so the camera goes straight to the end point,
 			// and LateUpdate ends the move in the same frame because the counter is already at
 			// least 0.
+			mTimeCounter += TimeManager.deltaTime;
 			float rate = 1.0f;
 			// ゼロ除算対策
 			if(mMoveTime != 0) {
@@ -139,10 +140,8 @@ public class CameraManagerFromLegacy : CSingletonMonoBehaviour<CameraManagerFrom
 				pos = mTargetObj.position;
 			}
 			
-			// The rate was taken before this increment, so the first frame shows the start point.
-			// For a positive time the rate stays below 1, since LateUpdate ends the move once the
-			// counter reaches mMoveTime; e.g. 2 s at 0.5 s steps gives rates 0, 0.25, 0.5, 0.75.
-			mTimeCounter += TimeManager.deltaTime;
+			// The rate is taken after the counter advances, so the frame in which LateUpdate ends
+			// the move reaches rate 1; e.g. 2 s at 0.5 s steps gives rates 0.25, 0.5, 0.75, 1.
 			Vector3 ep	= Vector3.Lerp(mCameraStartPos, mCameraEndPos, rate);	// リニア補完
 			mCamera.transform.position = ep + pos;
 			if (mMoveType == MOVE_TYPE.POS_TO_POS_LOOK_AT)
@@ -221,11 +220,16 @@ public class CameraManagerFromLegacy : CSingletonMonoBehaviour<CameraManagerFrom
 		}
 		else if(mMoveType == MOVE_TYPE.PREFAB)
 		{
-			// A prefab move ends as soon as its clip stops playing.
+			// A looping prefab replays its clip; otherwise the move ends as soon as its clip stops playing.
 			if(mPrefabClone.animation.isPlaying == false)
 			{
-				// 破棄
-				Destroy_Prefab();
+				if(isLoop == true) {
+					mPrefabClone.animation.Play(mPlayClip.name);
+				}
+				else {
+					// 破棄
+					Destroy_Prefab();
+				}
 			}
 		}
 	}
@@ -262,6 +266,8 @@ public class CameraManagerFromLegacy : CSingletonMonoBehaviour<CameraManagerFrom
 	/// </summary>
 	private void Destroy_PosToPos()
 	{
+		mTargetObj		= null;
+
 		Destroy_Common();
 	}
 	
@@ -348,6 +354,7 @@ public class CameraManagerFromLegacy : CSingletonMonoBehaviour<CameraManagerFrom
 		
 		// ゲーム用カメラを指定
 		mCamera = camera;
+		mTargetObj = null;
 		// The camera is placed at once, so it does not show its old position before the first
 		// Update.
 		camera.transform.position = startPoint;
