@@ -134,7 +134,13 @@ public class Chara : CharaBase
 	public override void dead(System.Action endAct = null)
 	{
 		mMotion.SetBool("isDead", true);
-		playMotion("down");
+		playMotion("down", delegate() {
+			if (endAct != null) {
+				System.Action act = endAct;
+				endAct = null;
+				act();
+			}
+		});
 	}
 
 	public override void win()
