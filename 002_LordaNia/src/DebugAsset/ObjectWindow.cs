@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 
 namespace DebugAsset
 {
@@ -57,6 +58,9 @@ namespace DebugAsset
 
         // 次の部分の高さ
         protected int paramY;
+
+        // float用テキストフィールドの入力中文字列（高さごと）
+        private Dictionary<int, KeyValuePair<string, float>> floatTextCache = new Dictionary<int, KeyValuePair<string, float>>();
 
         #endregion
 
@@ -205,14 +209,18 @@ namespace DebugAsset
         // float型に変換
         protected float GetTextFieldValue(float current)
         {
-            string strValue = CreateTextField(current.ToString());
+            KeyValuePair<string, float> cache;
+            string shown = (floatTextCache.TryGetValue(this.paramY, out cache) && cache.Value == current) ? cache.Key : current.ToString();
+            string strValue = CreateTextField(shown);
 
             float value = 0.0f;
 
             // float型に変更して成功すればTrue
             bool res = float.TryParse(strValue, out value);
 
-            return res ? value : 0f;
+            float result = res ? value : 0f;
+            floatTextCache[this.paramY] = new KeyValuePair<string, float>(strValue, result);
+            return result;
         }
 
         protected void NextParam()
