@@ -82,6 +82,9 @@ public class EffectFBXUVAnimation : MonoBehaviour
 
             // index
             mSheetData.index ++;
+            if (mIsLoop && mSheetData.index >= mMaxSize) {
+                mSheetData.index = 0;
+            }
 
             // update
             mSheetData.offset = UVAnimation.OffsetForIndex (mSheetData.index, mSheetData.scale, mSheetData.uv);
@@ -89,7 +92,7 @@ public class EffectFBXUVAnimation : MonoBehaviour
         }
 
         // Once the index passes the last frame, a looping sheet restarts at 0; otherwise the mesh
-        // is destroyed. The offset for the out-of-range index has already been set this frame.
+        // is destroyed. For a non-looping sheet, the offset for the out-of-range index has already been set this frame.
         if(mSheetData.index >= mMaxSize)
         {
             if (mIsLoop) {
