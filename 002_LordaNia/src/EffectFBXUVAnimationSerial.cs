@@ -115,12 +115,11 @@ public class EffectFBXUVAnimationSerial : MonoBehaviour
         }
 
         if (mAlphaObject != null) {
-            // Unlike the other animators, this one reads the world position rather than the local
-            // one.
+            // Like the other animators, this one reads the local position.
             Vector3 col = new Vector3(
-                -mAlphaObject.position.x,
-                -mAlphaObject.position.y,
-                mAlphaObject.position.z
+                -mAlphaObject.localPosition.x,
+                -mAlphaObject.localPosition.y,
+                mAlphaObject.localPosition.z
             );
 
             Color mainTexColor = mat.GetColor("_MainTexColor");
