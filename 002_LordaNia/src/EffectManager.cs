@@ -95,8 +95,8 @@ public class EffectManager : SydeRel.CSingletonMonoBehaviour<EffectManager>
 
     public void Play(string effectID, System.Action<GameObject> onGetEff = null)
     {
-        // An all-zero quaternion is not a valid rotation; it is passed as given.
-        this.Play(effectID, Vector3.zero, new Quaternion(0.0f, 0.0f, 0.0f, 0.0f), onGetEff);
+        // The effect is spawned at the origin with the identity rotation.
+        this.Play(effectID, Vector3.zero, Quaternion.identity, onGetEff);
     }
 
     /// <summary>
