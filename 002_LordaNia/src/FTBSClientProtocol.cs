@@ -1207,6 +1207,10 @@ public class FTBSClientProtocol : LordaNia.CGameClientProtocol
 		{
 			SingletonTemplate<ErrorManager>.Instance.CreateErrorWindow(ErrorManager.ERROR_TYPE.ERROR_NO_HANDLING_RPC, string.Empty, string.Empty);
 			NetworkManager.Instance.NetworkEngine.cancelSend();
+			if(rpc != (int)CGameClientProtocol.PROTOCOL_ID.PID_KEEP_ALIVE)
+			{
+				NetworkManager.Instance.DeleteFilter();
+			}
 			
 			return;
 		}
@@ -1313,7 +1317,7 @@ public class FTBSClientProtocol : LordaNia.CGameClientProtocol
 	/// <summary>
 	/// Every request except keep-alive puts up the network busy filter before sending, so
 	/// background keep-alives do not block input. The filter is removed again in onConnectSuccess,
-	/// or by the retry dialog's No handler.
+	/// by the retry dialog's No handler, or by the unlisted-error branch of onRetryWait.
 	/// </summary>
 	protected override bool send(CWWWNetworkParameter param)
 	{
