@@ -27,7 +27,7 @@ public class GachaLineupManager : SingletonTemplate<GachaLineupManager>
 	}
 	
 	/// <summary>
-	/// Without a loaded-check, calling Load twice appends every unit id again to existing lineups.
+	/// Calling Load again replaces the existing lineups with the file's contents.
 	/// </summary>
 	public void Load()
 	{
@@ -38,6 +38,7 @@ public class GachaLineupManager : SingletonTemplate<GachaLineupManager>
 		}
 		
 		string text = csvObject.ToString();
+		mGachaLineupDataList.Clear();
 		
 		string[][] csvDataArray = CUtility.parseCsvData(text);
 		for(int line = 0; line < csvDataArray.Length; line++) {
