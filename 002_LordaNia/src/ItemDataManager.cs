@@ -93,7 +93,7 @@ public class ItemDataManager : SingletonTemplate<ItemDataManager>
                 if (kvp.Value == null) continue; //0byte defaultを除外
 
                 var info = CreateItemData(kvp.Value);
-                if (info.ItemType != item_kind) continue;
+                if (info == null || info.ItemType != item_kind) continue;
 
                 HaveInfo hinfo = new HaveInfo();
                 hinfo.inf = kvp.Value;
