@@ -315,10 +315,8 @@ public class ItemWindow : SydeRel.SingletonTemplate<ItemWindow>
         PopupObject po = mUIWinObject.SafeGetComponent<PopupObject>();
         po.Close(()=>
             {
-                // The caller's callback runs before the window is hidden and the state goes back
+                // The caller's callback runs after the window is hidden and the state goes back
                 // to NONE.
-                OnCloseEnd.Call();          // 閉じる終わった
-
                 AppManager.FadeBgOff(
                     mFadeBg, null
                 );
@@ -326,6 +324,8 @@ public class ItemWindow : SydeRel.SingletonTemplate<ItemWindow>
                 UIButtonOnClick.SetAllActive(true);         // タッチ有効
                 mUIWinRootObject.SetActive(false);
                 SetState(STATE.NONE);       // 終わる
+
+                OnCloseEnd.Call();          // 閉じる終わった
             }
             , 0.15f
         );
@@ -416,8 +416,7 @@ public class ItemWindow : SydeRel.SingletonTemplate<ItemWindow>
         {
 
             // Offline, the receive handler is called straight away so LOOKED still moves on to
-            // MAIN on its next update. That handler writes mHaveInfo.inf.is_new, so this path
-            // expects inf to be set.
+            // MAIN on its next update. That handler clears mHaveInfo.inf.is_new when inf is set.
             if (AppManager.IsNetOffline)        // オフライン
             {
                 that.recv_item_view_detail_r(null);     // 通信したことにして終わり
@@ -467,7 +466,7 @@ public class ItemWindow : SydeRel.SingletonTemplate<ItemWindow>
     {
         isDone_recv_item_view_detail_r = true;
         // Clears the local new flag so the item is not reported again.
-        mHaveInfo.inf.is_new = 0;           // 更新
+        if (mHaveInfo.inf != null) mHaveInfo.inf.is_new = 0;           // 更新
     }
     #endregion
 }
