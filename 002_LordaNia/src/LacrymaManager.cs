@@ -727,16 +727,15 @@ public class LacrymaManager : MonoBehaviour
         mLacrymaHistory.Clear();
     }
     /// <summary>
-    /// After adding a record, the whole history is walked again, and mTotalLacrymaPoint adds every
-    /// record's points each time. Records added earlier are therefore counted again on each later
-    /// call. Example: records of 3 and 4 give a total of 3 + (3 + 4) = 10.
+    /// After adding a record, mTotalLacrymaPoint adds only that record's points, and the whole
+    /// history is walked again for the max chain. Example: records of 3 and 4 give a total of 7.
     /// </summary>
     public void AddLacrymaHistory(LacrymaHistory item)
     {
         mLacrymaHistory.Add(item);
+        mTotalLacrymaPoint += item.mPointNum;
         mLacrymaHistory.ForEach(n => {
             if (mMaxChainNum < n.mChainNum) { mMaxChainNum = n.mChainNum; }
-            mTotalLacrymaPoint += n.mPointNum;
 
         });
     }
