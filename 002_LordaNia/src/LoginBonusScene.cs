@@ -609,6 +609,13 @@ public class LoginBonusScene : MonoBehaviour
     //---------------------------------------------------------------------
     public bool recv_daily_bonus_check_r(CJsonRecvParamDailyBonusCheckR param)
     {
+        // Offline mode has no daily events to walk, so the flow goes straight to the login bonus check.
+        if (AppManager.IsNetOffline)
+        {
+            mEventIdIndex = 0;
+            SetState(STATE.LOGIN_BONUS_CHECK_RECV_WAIT);
+            return true;
+        }
         // Going back into the daily check state starts its begin again, which sends the next
         // active daily event or hands over to the login bonus check.
         SetState(STATE.LOGIN_DAILY_BONUS_CHECK_RECV_WAIT);
@@ -623,7 +630,16 @@ public class LoginBonusScene : MonoBehaviour
     //---------------------------------------------------------------------
     public bool recv_comeback_bonus_info_r(CJsonRecvParamComebackBonusInfoR param)
     {
-        mComebackBonusInfo = param.comeback_bonus_info;
+        //offline
+        if (AppManager.IsNetOffline)
+        {
+            mComebackBonusInfo = new LordaNia.CGameClientProtocol.ComebackBonusInfo();
+            mComebackBonusInfo.is_exists = 0;
+        }
+        else
+        {
+            mComebackBonusInfo = param.comeback_bonus_info;
+        }
         // The comeback screen is opened here only when is_exists is not 1. When it is 1, the
         // content info reply opens it after the item set ids have been stored.
         if (mComebackBonusInfo.is_exists != ((byte)1))
