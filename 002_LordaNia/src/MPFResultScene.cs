@@ -197,12 +197,17 @@ public class MPFResultScene : MonoBehaviour
 				string TitleStr = SingletonTemplate<StringManager>.Instance.GetString( "LOBI_REC_POST_MPF_TITLE" );
 				
 				if(LobiManager.Instance) {
-					// With posting enabled, the scene change happens only in this callback; if
-					// LobiManager.Instance is missing, no scene change is triggered here.
+					// With posting enabled, the scene change happens in this callback; if
+					// LobiManager.Instance is missing, the scene changes at once below.
 					LobiManager.PresentLobiPost( TitleStr, message, mScore, RankId, delegate() {
 						LoadingScene.mNextSceneName = "QuestScene";
 						AppManager.LoadLevel("LoadingScene");
 					});
+				}
+				else
+				{
+					LoadingScene.mNextSceneName = "QuestScene";
+					AppManager.LoadLevel("LoadingScene");
 				}
 			}
 			else
