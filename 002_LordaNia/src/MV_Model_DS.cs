@@ -403,7 +403,8 @@ public class MV_Model_DS : MonoBehaviour {
 		// When no override controller exists for this model, the default one is used.
 		if( animator == null ){
 			// 対応するmoc3jの記述がなかったらデフォルトのを取ってくる
-			animator = FTBSUtility.getResource( "AssetBundleData/Common/Async/Battle/3D/motion/default/defaultCharaAnimCtrl.controller", typeof( AnimatorOverrideController ) ) as AnimatorOverrideController;
+			animator = new AnimatorOverrideController();
+			animator.runtimeAnimatorController = FTBSUtility.getResource( "AssetBundleData/Common/Async/Battle/3D/motion/default/defaultCharaAnimCtrl.controller", typeof( RuntimeAnimatorController ) ) as RuntimeAnimatorController;
 		}
 		
 		//「Model」になっているので使い回しができない

@@ -332,8 +332,10 @@ public class MV_Model_DS2 : MonoBehaviour
 		// controller.
 		if (controller == null)
 		{
-			controller	= FTBSUtility.getResource("AssetBundleData/Common/Async/Battle/3D/motion/default/defaultCharaAnimCtrl.controller", 
-				typeof(AnimatorOverrideController)) as AnimatorOverrideController;
+			RuntimeAnimatorController baseCtrl = FTBSUtility.getResource("AssetBundleData/Common/Async/Battle/3D/motion/default/defaultCharaAnimCtrl.controller", 
+				typeof(RuntimeAnimatorController)) as RuntimeAnimatorController;
+			controller = new AnimatorOverrideController();
+			controller.runtimeAnimatorController = baseCtrl;
 		}
 		charaSetting(obj, set, controller);
 		// dispModel is set only after setup, so DestroyChild removes the fully set model.

@@ -453,7 +453,8 @@ public class MV_Model_PL : UnityEngine.MonoBehaviour
         {
             // Models without their own override controller fall back to the shared default
             // character controller.
-            aoc = (FTBSUtility.getResource("AssetBundleData/Common/Async/Battle/3D/motion/default/defaultCharaAnimCtrl.controller", typeof(UnityEngine.AnimatorOverrideController)) as UnityEngine.AnimatorOverrideController);
+            aoc = new UnityEngine.AnimatorOverrideController();
+            aoc.runtimeAnimatorController = FTBSUtility.getResource("AssetBundleData/Common/Async/Battle/3D/motion/default/defaultCharaAnimCtrl.controller", typeof(UnityEngine.RuntimeAnimatorController)) as UnityEngine.RuntimeAnimatorController;
         }
 
         this.charaSetting(modelFromModelName, data, aoc);
@@ -469,7 +470,8 @@ public class MV_Model_PL : UnityEngine.MonoBehaviour
         UnityEngine.AnimatorOverrideController aoc = FTBSUtility.GetOverrideControllerFromModelName(data2.mModelId);
         if (aoc == null)
         {
-            aoc = (FTBSUtility.getResource("AssetBundleData/Common/Async/Battle/3D/motion/default/defaultCharaAnimCtrl.controller", typeof(UnityEngine.AnimatorOverrideController)) as UnityEngine.AnimatorOverrideController);
+            aoc = new UnityEngine.AnimatorOverrideController();
+            aoc.runtimeAnimatorController = FTBSUtility.getResource("AssetBundleData/Common/Async/Battle/3D/motion/default/defaultCharaAnimCtrl.controller", typeof(UnityEngine.RuntimeAnimatorController)) as UnityEngine.RuntimeAnimatorController;
         }
 
         SydeRel.GameObjectExtensions.SetPosition(modelFromModelName, pos);

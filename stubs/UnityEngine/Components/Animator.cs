@@ -22,6 +22,14 @@ namespace UnityEngine
 
 	public class AnimatorOverrideController : RuntimeAnimatorController
 	{
+		RuntimeAnimatorController m_base;
+
+		/// <summary>The controller it overrides; its states' events are the override's.</summary>
+		public RuntimeAnimatorController runtimeAnimatorController
+		{
+			get { return m_base; }
+			set { m_base = value; Events.Clear(); if (value != null) Events.AddRange(value.Events); }
+		}
 	}
 
 	public enum AnimatorCullingMode
