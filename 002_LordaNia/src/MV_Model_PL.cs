@@ -557,9 +557,14 @@ public class MV_Model_PL : UnityEngine.MonoBehaviour
 
     private void EndPlayMotion()
     {
-        Chara component = this.dispModel.GetComponent<Chara>();
-        component.setWait();
-        component.setInitPos();
+        Chara component;
+        if (this.dispModel != null)
+        {
+            component = this.dispModel.GetComponent<Chara>();
+            component.setWait();
+            component.setInitPos();
+        }
+
         component = this.dispModelEnemy.GetComponent<Chara>();
         component.setWait();
         component.setInitPos();
