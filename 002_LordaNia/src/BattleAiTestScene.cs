@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Debug scene. It loads one enemy's AI entries, sets HP % and turn by hand, and lets Check pick an
@@ -271,7 +272,7 @@ public class BattleAiTestScene : MonoBehaviour {
 					//HPの減った％でトリガー
 				case AI_TRIGGER_TYPE.HP_DOWN_RATE:
 					// Triggers while the HP % is at or below the entry value.
-					if(mHpPar <= float.Parse(trigger[cnt2]))
+					if(mHpPar <= float.Parse(trigger[cnt2], CultureInfo.InvariantCulture))
 					{
 						datas[cnt].SetTrigger(cnt2);
 					}

@@ -4,6 +4,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System;
 using SydeRel;
+using System.Globalization;
 
 public partial class BattleSceneManager : MonoBehaviour {
 
@@ -761,7 +762,7 @@ public partial class BattleSceneManager : MonoBehaviour {
 							//HP
 							
 							//値を数値にして比較
-							if(charaData.Hp <= charaData.MaxHp * (float.Parse(value[k])/100.0f)){
+							if(charaData.Hp <= charaData.MaxHp * (float.Parse(value[k], CultureInfo.InvariantCulture)/100.0f)){
 								aiData[j].SetTrigger(k);
 							}
 							else{

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using System.Globalization;
 
 public partial class BattleSceneManager : MonoBehaviour
 {
@@ -63,7 +64,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     // with MaxHp 1000 gives 300, and the trigger is set while Hp
                                     // <= 300. float.Parse throws on text that is not a number and
                                     // reads it with the current culture.
-                                    if (this.mBattlePlayerData.Hp <= this.mBattlePlayerData.MaxHp * (float.Parse(values[row][col]) / 100f))
+                                    if (this.mBattlePlayerData.Hp <= this.mBattlePlayerData.MaxHp * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -76,7 +77,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     // Same threshold as above with the comparison reversed. Value
                                     // "80" with MaxHp 1000 is set while Hp >= 800. Equality
                                     // satisfies both directions.
-                                    if (this.mBattlePlayerData.Hp >= this.mBattlePlayerData.MaxHp * (float.Parse(values[row][col]) / 100f))
+                                    if (this.mBattlePlayerData.Hp >= this.mBattlePlayerData.MaxHp * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -190,7 +191,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     // Remaining action time as a percentage of the full action
                                     // time. With value 25 and an action time of 10, the trigger is
                                     // set while 2.5 or less remains.
-                                    if (this.mLacrymaManager.GetRestActionTime() <= this.mLacrymaManager.GetActionTime() * (float.Parse(values[row][col]) / 100f))
+                                    if (this.mLacrymaManager.GetRestActionTime() <= this.mLacrymaManager.GetActionTime() * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -200,7 +201,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     }
                                     break;
                                 case SKILL_TRIGGER_TYPE.TIME_UP_RATE:
-                                    if (this.mLacrymaManager.GetRestActionTime() >= this.mLacrymaManager.GetActionTime() * (float.Parse(values[row][col]) / 100f))
+                                    if (this.mLacrymaManager.GetRestActionTime() >= this.mLacrymaManager.GetActionTime() * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -213,7 +214,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     // Heat is measured as a percentage of BattleSetting's
                                     // HEAT_GAGE_MAX. With value 50 and a max of 200, the trigger
                                     // is set at heat <= 100.
-                                    if (this.mLacrymaManager.GetHeatValue() <= BattleSetting.Instance.HEAT_GAGE_MAX * (float.Parse(values[row][col]) / 100f))
+                                    if (this.mLacrymaManager.GetHeatValue() <= BattleSetting.Instance.HEAT_GAGE_MAX * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -223,7 +224,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     }
                                     break;
                                 case SKILL_TRIGGER_TYPE.HEAT_UP_RATE:
-                                    if (this.mLacrymaManager.GetHeatValue() >= BattleSetting.Instance.HEAT_GAGE_MAX * (float.Parse(values[row][col]) / 100f))
+                                    if (this.mLacrymaManager.GetHeatValue() >= BattleSetting.Instance.HEAT_GAGE_MAX * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -414,7 +415,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     break;
 
                                 case SKILL_TRIGGER_TYPE.HP_DOWN_RATE:
-                                    if (enemyData.Hp <= enemyData.MaxHp * (float.Parse(values[row][col]) / 100f))
+                                    if (enemyData.Hp <= enemyData.MaxHp * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -424,7 +425,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     }
                                     break;
                                 case SKILL_TRIGGER_TYPE.HP_UP_RATE:
-                                    if (enemyData.Hp >= enemyData.MaxHp * (float.Parse(values[row][col]) / 100f))
+                                    if (enemyData.Hp >= enemyData.MaxHp * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -498,7 +499,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     }
                                     break;
                                 case SKILL_TRIGGER_TYPE.TIME_DOWN_RATE:
-                                    if (this.mLacrymaManager.GetRestActionTime() <= this.mLacrymaManager.GetActionTime() * (float.Parse(values[row][col]) / 100f))
+                                    if (this.mLacrymaManager.GetRestActionTime() <= this.mLacrymaManager.GetActionTime() * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -508,7 +509,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     }
                                     break;
                                 case SKILL_TRIGGER_TYPE.TIME_UP_RATE:
-                                    if (this.mLacrymaManager.GetRestActionTime() >= this.mLacrymaManager.GetActionTime() * (float.Parse(values[row][col]) / 100f))
+                                    if (this.mLacrymaManager.GetRestActionTime() >= this.mLacrymaManager.GetActionTime() * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -518,7 +519,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     }
                                     break;
                                 case SKILL_TRIGGER_TYPE.HEAT_DOWN_RATE:
-                                    if (this.mLacrymaManager.GetHeatValue() <= BattleSetting.Instance.HEAT_GAGE_MAX * (float.Parse(values[row][col]) / 100f))
+                                    if (this.mLacrymaManager.GetHeatValue() <= BattleSetting.Instance.HEAT_GAGE_MAX * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }
@@ -528,7 +529,7 @@ public partial class BattleSceneManager : MonoBehaviour
                                     }
                                     break;
                                 case SKILL_TRIGGER_TYPE.HEAT_UP_RATE:
-                                    if (this.mLacrymaManager.GetHeatValue() >= BattleSetting.Instance.HEAT_GAGE_MAX * (float.Parse(values[row][col]) / 100f))
+                                    if (this.mLacrymaManager.GetHeatValue() >= BattleSetting.Instance.HEAT_GAGE_MAX * (float.Parse(values[row][col], CultureInfo.InvariantCulture) / 100f))
                                     {
                                         skillDatas[n].SetTrigger(row, col);
                                     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SydeRel;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Developer screen for trying one fighter's skills by hand. Every value the battle would supply
@@ -511,7 +512,7 @@ public class BattleUnitSkillTestScene : MonoBehaviour
                             case SKILL_TRIGGER_TYPE.HP_DOWN_RATE:
                                 // float.Parse and int.Parse throw on a trigger value that is not a
                                 // number. A row with a missing value fails the same way.
-                                if (mHpPar <= float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX]))
+                                if (mHpPar <= float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX], CultureInfo.InvariantCulture))
                                 {
                                     tmpSkill[index].SetTrigger(triggerIndexY, triggerIndexX);
                                 }
@@ -521,7 +522,7 @@ public class BattleUnitSkillTestScene : MonoBehaviour
                                 }
                                 break;
                             case SKILL_TRIGGER_TYPE.HP_UP_RATE:
-                                if (mHpPar >= float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX]))
+                                if (mHpPar >= float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX], CultureInfo.InvariantCulture))
                                 {
                                     tmpSkill[index].SetTrigger(triggerIndexY, triggerIndexX);
                                 }
@@ -596,7 +597,7 @@ public class BattleUnitSkillTestScene : MonoBehaviour
                                 // Compares the time remaining, not the time elapsed. For example,
                                 // with ACTION_TIME 10 and a value of 30, the limit is 3, so the
                                 // trigger holds once 7 or more seconds have passed.
-                                if (SingletonTemplate<BattleSetting>.Instance.ACTION_TIME - mTimeCount <= SingletonTemplate<BattleSetting>.Instance.ACTION_TIME * (float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX]) / 100.0f))
+                                if (SingletonTemplate<BattleSetting>.Instance.ACTION_TIME - mTimeCount <= SingletonTemplate<BattleSetting>.Instance.ACTION_TIME * (float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX], CultureInfo.InvariantCulture) / 100.0f))
                                 {
                                     tmpSkill[index].SetTrigger(triggerIndexY, triggerIndexX);
                                 }
@@ -609,7 +610,7 @@ public class BattleUnitSkillTestScene : MonoBehaviour
                                 // The mirror case holds while the time remaining is at least the
                                 // percentage of ACTION_TIME. With ACTION_TIME 10 and a value of
                                 // 30, it holds until 7 seconds have passed.
-                                if (SingletonTemplate<BattleSetting>.Instance.ACTION_TIME - mTimeCount >= SingletonTemplate<BattleSetting>.Instance.ACTION_TIME * (float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX]) / 100.0f))
+                                if (SingletonTemplate<BattleSetting>.Instance.ACTION_TIME - mTimeCount >= SingletonTemplate<BattleSetting>.Instance.ACTION_TIME * (float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX], CultureInfo.InvariantCulture) / 100.0f))
                                 {
                                     tmpSkill[index].SetTrigger(triggerIndexY, triggerIndexX);
                                 }
@@ -619,7 +620,7 @@ public class BattleUnitSkillTestScene : MonoBehaviour
                                 }
                                 break;
                             case SKILL_TRIGGER_TYPE.HEAT_DOWN_RATE:
-                                if (mHeatPar <= float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX]))
+                                if (mHeatPar <= float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX], CultureInfo.InvariantCulture))
                                 {
                                     tmpSkill[index].SetTrigger(triggerIndexY, triggerIndexX);
                                 }
@@ -629,7 +630,7 @@ public class BattleUnitSkillTestScene : MonoBehaviour
                                 }
                                 break;
                             case SKILL_TRIGGER_TYPE.HEAT_UP_RATE:
-                                if (mHeatPar >= float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX]))
+                                if (mHeatPar >= float.Parse(tmpTriggerValue[triggerIndexY][triggerIndexX], CultureInfo.InvariantCulture))
                                 {
                                     tmpSkill[index].SetTrigger(triggerIndexY, triggerIndexX);
                                 }

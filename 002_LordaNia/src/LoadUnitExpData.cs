@@ -1,6 +1,7 @@
 using UnityEngine;
 using SydeRel;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Loads cl_unit_exp.csv, one row per (table ID, level). Rows with the same ID are merged into one
@@ -50,7 +51,7 @@ public class LoadUnitExpData
 					if (!mDataList[id].mUnitExpData.ContainsKey(lv))
 					{
 						// Merged rows use double.Parse, which throws on an empty cell.
-						double exp = double.Parse(csvData[i][(int)COLUMN_INDEX.EXP]);
+						double exp = double.Parse(csvData[i][(int)COLUMN_INDEX.EXP], CultureInfo.InvariantCulture);
 						mDataList[id].mUnitExpData.Add(lv, exp);
 					}
 				}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SydeRel;
+using System.Globalization;
 /// <summary>
 /// 編成強化時に必要とする経験値
 /// </summary>
@@ -104,7 +105,7 @@ public class LoadUnitStrengthExpData
                     {
                         // Here the exp cell is parsed as a double and throws on a bad value, while
                         // the first row of an id goes through integer parsing with a default of 0.
-                        double exp = double.Parse(record[i][(int)COLUMN_INDEX.EXP]);
+                        double exp = double.Parse(record[i][(int)COLUMN_INDEX.EXP], CultureInfo.InvariantCulture);
                         mDataList[id].mUnitStrengthExpData.Add(unitLv, exp);
                     }
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using SydeRel;
 using UnityEngine;
 /// <summary>
@@ -85,9 +86,9 @@ public class ModelSettingDataManager
         {
             ModelSettingData data = new ModelSettingData();
             data.mId = record[i][(int)COLUMN_INDEX.ID];
-            // Offsets are parsed with float.Parse, which follows the current culture's decimal
-            // separator, so "0.5" may fail where the separator is a comma.
-            data.mOffset = new Vector3(float.Parse(record[i][(int)COLUMN_INDEX.OFFSET_X]), float.Parse(record[i][(int)COLUMN_INDEX.OFFSET_Y]), float.Parse(record[i][(int)COLUMN_INDEX.OFFSET_Z]));
+            // Offsets are parsed with the invariant culture, so "0.5" reads the same under any
+            // locale's decimal separator.
+            data.mOffset = new Vector3(float.Parse(record[i][(int)COLUMN_INDEX.OFFSET_X], CultureInfo.InvariantCulture), float.Parse(record[i][(int)COLUMN_INDEX.OFFSET_Y], CultureInfo.InvariantCulture), float.Parse(record[i][(int)COLUMN_INDEX.OFFSET_Z], CultureInfo.InvariantCulture));
 
             // Duplicate ids throw, so each model id may appear only once.
             mDataList.Add(data.mId, data);
