@@ -37,16 +37,16 @@ namespace ModelViewer{
 						if ( extension == ".fbx" )
 						{
 							//階層に分けた状態の名称をスプリットで分解
-							string[] modelFileName = file.Split ( '\\' );
+							string[] modelFileName = file.Split ( new char[]{ '\\', '/' } );
 							//拡張子を除いたファイル名を分解
-							string[] fileElements = modelFileName[ 2 ].Split( '.' );
+							string[] fileElements = modelFileName[ modelFileName.Length - 1 ].Split( '.' );
 
 							//背景用情報を格納
 							BackgroundInfo bgInfo = new BackgroundInfo();
 							bgInfo.path			 = path;
 							// The result is "folder/name" with no extension, for example
 							// "forest/forest". OnGUI splits it on '/' again to label the button.
-							bgInfo.fileName	 = modelFileName[ 1 ] + "/" + fileElements[ 0 ];
+							bgInfo.fileName	 = modelFileName[ modelFileName.Length - 2 ] + "/" + fileElements[ 0 ];
 
 							mBackgroundList.Add( bgInfo );
 						}

@@ -51,11 +51,10 @@ namespace ModelViewer
 			
 			foreach( string temp in EffectFolder ) {
 				
-				// basePath uses '/', and GetDirectories appends '\' before the folder. For
-				// ".../effect\\fire" index 1 is "fire". A '\' inside basePath would shift that
-				// index.
-				string[] fPath				= temp.Split( '\\' );
-				string[] fName				= fPath[ 1 ].Split( '.' );
+				// GetDirectories appends '\' (Windows) or '/' before the folder; split on either,
+				// the last element is the folder, e.g. "fire" for ".../effect\\fire".
+				string[] fPath				= temp.Split( new char[]{ '\\', '/' } );
+				string[] fName				= fPath[ fPath.Length - 1 ].Split( '.' );
 				string folderName				= fName[ 0 ];					//フォルダ名
 
 				EffectInfo effectInfo		= new EffectInfo();				//エフェクト情報を作る

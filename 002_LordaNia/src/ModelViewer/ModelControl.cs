@@ -75,13 +75,12 @@ namespace ModelViewer
             string[] directorys = Directory.GetDirectories( path );
             foreach( string t in directorys )
             {
-                // Only a backslash is split on, and element 1 is taken, so the folder name is
-                // found only when the path has exactly one backslash, right after the load path.
-                string[] buf = t.Split( '\\' );
+                // Split on either separator; the folder name is the last element.
+                string[] buf = t.Split( new char[]{ '\\', '/' } );
 
                 ModelInfo modelInfo = new ModelInfo( );
                 modelInfo.path = loadPath;
-                modelInfo.fileName = buf[ 1 ];
+                modelInfo.fileName = buf[ buf.Length - 1 ];
                 modelPathList.Add( modelInfo );
             }
         }
@@ -144,10 +143,9 @@ namespace ModelViewer
 
         private string RemovePath(string fileName)
         {
-            // Element 1 is taken after splitting on backslashes, so this depends on the same
-            // single backslash layout as the folder names.
-            string[] buf = fileName.Split('\\');
-            return buf[1];
+            // The file name is the last element after splitting on either separator.
+            string[] buf = fileName.Split(new char[]{ '\\', '/' });
+            return buf[buf.Length - 1];
         }
 
         private string RemoveExtension( string fileName )
