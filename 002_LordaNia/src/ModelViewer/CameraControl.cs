@@ -85,9 +85,8 @@ namespace ModelViewer{
 				//*-- ピンチ操作
 				if ( Input.touches[ 0 ].phase == TouchPhase.Began ||
 				     Input.touches[ 1 ].phase == TouchPhase.Began ) {
-					// The baseline spread is taken only when a finger lands. Each frame the full
-					// difference from it is applied again, so zoom keeps moving while the fingers
-					// stay apart.
+					// The baseline spread is taken when a finger lands. It then follows the
+					// current spread each frame, so zoom stops while the fingers stay still.
 					interval = Vector2.Distance ( Input.touches[ 0 ].position, Input.touches[ 1 ].position );
 				}
 
@@ -95,6 +94,7 @@ namespace ModelViewer{
 				// For example, a spread grown from 200 to 400 px gives (400-200)/200 = 1, so
 				// Zoom(1) moves the camera 1*zoomVolume closer.
 				Zoom ( ( ( distance_a - interval ) / ZOOM_SPEED ) );
+				interval = distance_a;
 
 				isPinched = true;
 			}
