@@ -80,9 +80,9 @@ public class PopupObject : MonoBehaviour
 		}
 		
 		//スケール変え
-		TweenScale tween = UITweener.Begin<TweenScale>(gameObject,CLOSE_TIME);
+		TweenScale tween = UITweener.Begin<TweenScale>(gameObject,close_time);
 		tween.from = tween.scale;
-		tween.to = Vector3.one;
+		tween.to = Vector3.zero;
 		tween.method = UITweener.Method.EaseInOut;
 		tween.onFinished.Clear();
 		EventDelegate ev = new EventDelegate(()=>{
