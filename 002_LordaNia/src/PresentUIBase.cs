@@ -621,21 +621,26 @@ public class PresentUIBase : MonoBehaviour
     }
 
     /// <summary>
-    /// A non-zero server code shows its dialog and returns without changing the list. On a success
-    /// where some gifts were left out, the "over" message is shown and isItemFull is reset.
+    /// A non-zero server code shows its dialog and returns without changing the list; the sent ids are
+    /// forgotten, except on 34, whose delete dialog still sends them. On a success where some gifts
+    /// were left out, the "over" message is shown, isItemFull is reset and the received ones are
+    /// still dropped.
     /// </summary>
     public void RefreshItemList(int errorCode)
     {
         if (errorCode != 0)
         {
             OpenErrorWindow(errorCode);
+            if (errorCode != (int)RESULT_CODE.ERROR_ITEM_STACK_IS_MAX)
+            {
+                mRecvPresentList.Clear();
+            }
             return;
         }
         else if (isItemFull == true)
         {
             OpenErrorWindow(-1);
             isItemFull = false;
-            return;
         }
 
         if (presentInfo != null)
