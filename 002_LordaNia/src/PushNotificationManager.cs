@@ -71,11 +71,12 @@ public class PushNotificationManager : CSingletonMonoBehaviour<PushNotificationM
     {
 
         // Reusing a label replaces the earlier reminder with that label. Cancel removes the label
-        // from the list, so the label is not re-added and the new reminder is no longer tracked
+        // from the list, so the label is added again and the new reminder stays tracked
         // for the next cancel.
         if (mLabelList.Contains(label))
         {
             CancelLocalNotification(label);
+            mLabelList.Add(label);
         }
         else
         {
