@@ -121,8 +121,8 @@ public class QuestBannerRoot : MonoBehaviour
 				continue;
 			}
 
-			// Two banners with the same image URL would make Add throw on the second one.
-			textures.Add(bParams[i].image_url, www.texture);
+			// Two banners with the same image URL share one entry, and the later download replaces it.
+			textures[bParams[i].image_url] = www.texture;
 		}
 		
 		QuestEventBannerManager.Instance.SetLoadedTexture(textures);
