@@ -1996,9 +1996,9 @@ public class QuestScene : MonoBehaviour
 	
 		_tmp = FTBSUtility.FindObject(TeamSelectUI, "Btn");
 		UIButtonOnClick btnOK = _tmp.gameObject.GetComponent<UIButtonOnClick>();
-		// "+=" adds a handler on each visit, while Init_TeamSelect runs on every TEAM_SELECT
+		// "=" replaces the handler on each visit, since Init_TeamSelect runs on every TEAM_SELECT
 		// entry.
-		btnOK.onClickEvent += ClickEvent_TeamDecide;
+		btnOK.onClickEvent = ClickEvent_TeamDecide;
 	
 		// チーム表示
 		{
@@ -2490,7 +2490,7 @@ public class QuestScene : MonoBehaviour
 			(raid_boss_info) =>
 			{
 				//ボタンの画像を設定する
-				mRaidBossBtn[mRaidCheckCount].SetActive(true);
+				mRaidBossBtn[0].SetActive(true);
 				UISprite buttonSpr = FTBSUtility.FindObject (mUIRootObject, "RaidEvent_0").GetComponent<UISprite>();
 				uint raid_boss_id = SydeRel.SingletonTemplate<RaidManager>.Instance.raid_advance_event_id[mRaidCheckCount];
 				string spriteName = SydeRel.SingletonTemplate<RaidManager>.Instance.GetRaidBossMasterData(raid_boss_id).mButtonID;
@@ -2505,7 +2505,7 @@ public class QuestScene : MonoBehaviour
 				);
 
 				//コールバックの登録
-				UIButtonOnClick btn_cont = mRaidBossBtn[mRaidCheckCount].GetComponent<UIButtonOnClick>();
+				UIButtonOnClick btn_cont = mRaidBossBtn[0].GetComponent<UIButtonOnClick>();
 				btn_cont.onClickEvent = (GameObject obj) => {
 					//イベントIDを取って来てレイド一覧へ
 					SydeRel.SingletonTemplate<RaidManager>.Instance.select_event_id = 
@@ -2514,7 +2514,7 @@ public class QuestScene : MonoBehaviour
 				};
 
 				//通知数の設定
-				NotifyNumber notifyNumber = FTBSUtility.FindObject(mRaidBossBtn[mRaidCheckCount], "NotifyNumber").GetComponent<NotifyNumber>();
+				NotifyNumber notifyNumber = FTBSUtility.FindObject(mRaidBossBtn[0], "NotifyNumber").GetComponent<NotifyNumber>();
 				notifyNumber.SetValue(0);	//初期化
 				if(raid_boss_info.Length > 0) {
 					int cnt = 0;
@@ -3122,7 +3122,8 @@ public class QuestScene : MonoBehaviour
 					MapCamera.getScrl().setScrlTgtPos(that.HubSelectCamPos);
 					MapCamera.getScrl().setScrlPos(that.HubSelectCamPos);
 					// The first entry puts the camera on the focus point at once, at zoom 1.25.
-					MapCamera.getZoom().setVal(1.25f, true);
+					that.HubSelectCamZoom = 1.25f;
+					MapCamera.getZoom().setVal(that.HubSelectCamZoom, true);
 				}
 				else
 				{
