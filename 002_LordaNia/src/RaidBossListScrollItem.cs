@@ -145,6 +145,8 @@ public class RaidBossListScrollItem : MonoBehaviour {
 			}
 		} else {
 			mRewardLabel.SetActive(false);
+			mTimeNumLabel.SetActive(true);
+			FTBSUtility.FindObject(gameObject, "TimeLabel").SetActive(true);
 			mTimeNumLabel.text = span.ToString();
 
 		}
