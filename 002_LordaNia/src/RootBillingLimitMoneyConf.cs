@@ -56,7 +56,7 @@ public class RootBillingLimitMoneyConf : MonoBehaviour
 
 		// Expects "YYYY-MM". A value with no "-" makes yearMonth[1] throw an index error.
 		string yearMonthCur =  SingletonTemplate<PlayerData>.Instance.BirthYearMonth;
-		string[] yearMonth = yearMonthCur.Split("-");
+		string[] yearMonth = yearMonthCur.Split('-');
 		year = yearMonth[0];
 		month = yearMonth[1];
 

@@ -780,7 +780,7 @@ public class TitleScene : CSingletonMonoBehaviour<TitleScene>
 
 	private void VersionCheck(string version)
 	{
-		string[] versionList = version.Split(".");
+		string[] versionList = version.Split('.');
 
 		// The previous clean-cache value is read before the new one is saved. Without this the
 		// comparison below would always see them equal.
