@@ -219,10 +219,10 @@ public class ScrollView : MonoBehaviour {
 				Vector4 clip = mScrollView.panel.finalClipRegion;
 				// Pixels the content overhangs the clip, e.g. 20 items of 100px in a 500px clip:
 				// (20 - 5) * 100 = 1500, the full scroll distance.
-				scrollBarClip.x -= ((dataList.Count) - clip.z / mCellWidth) * mCellWidth; // 表示枠を超えたアイテム分のピクセルを引く
-				// Clip offset moves negative as the list scrolls, as does the denominator, so
+				scrollBarClip.x += ((dataList.Count) - clip.z / mCellWidth) * mCellWidth; // 表示枠を超えたアイテム分のピクセルを足す
+				// Clip offset moves positive as the list scrolls, as does the denominator, so
 				// progress runs 0..1.
-				float progress = (clip.x - mInitClip.x) / (scrollBarClip.x - mInitClip.x); // マイナスの値
+				float progress = (clip.x - mInitClip.x) / (scrollBarClip.x - mInitClip.x);
 				
 				scrollBar.value = progress;
 			}
@@ -287,9 +287,9 @@ public class ScrollView : MonoBehaviour {
 		originalData = new ArrayList(inDataList);
 		dataList = new ArrayList(inDataList);
 		int poolIndex = 0;
-		// Fills at most mPoolSize items from the start index; data past the pool is bound later by
-		// recycling.
-		for (int i = mStartIndex; i < dataList.Count; i++) {
+		// Fills at most mPoolSize items from the start index, or the last mPoolSize entries near
+		// the end; data past the pool is bound later by recycling.
+		for (int i = Math.Min(mStartIndex, dataList.Count - mPoolSize); i < dataList.Count; i++) {
 			ScrollItem unit = GetItemFromPool_ScrollItem(poolIndex);
 			if (unit != null) {
 				InitListItemWithIndex(unit, i, poolIndex);
