@@ -45,6 +45,11 @@ namespace SnsLibrary.Facebook
 
 		public FacebookAndroid()
 		{
+		}
+
+		protected override void Awake()
+		{
+			base.Awake();
 			// AndroidのFacebook機能を提供する為のJava製のクラスオブジェクトを初期化する。
 			mUnityPlayer = new AndroidJavaClass( "com.unity3d.player.UnityPlayer" );
 			// The helper reports feed results as messages sent to this object's name, calling

@@ -22,7 +22,7 @@ namespace SnsLibrary.Facebook
 		/// <summary>
 		/// Keeping the object across scene loads means messages sent to its name still arrive.
 		/// </summary>
-		void Awake()
+		protected virtual void Awake()
 		{
 			// 先に生成しているパネルが消えてしまう対策。
 			DontDestroyOnLoad( gameObject );
