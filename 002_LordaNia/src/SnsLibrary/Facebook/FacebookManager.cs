@@ -53,8 +53,12 @@ namespace SnsLibrary.Facebook
 			// 処理を既にinit済なら初期化処理は行わない。
 			if( IsInitCalled )
 			{
-				// onInit is not called on this path, so callers waiting on it never hear back.
+				// onInit is still called on this path, so callers waiting on it can continue.
 				Debug.Log( "FacebookSDKは既に初期化されています。" );
+				if( onInit != null )
+				{
+					onInit();
+				}
 				return;
 			}
 
