@@ -28,7 +28,11 @@ namespace Talvorix.Application.Cache
         public AndroidAppCache()
         {
             mSharedPreferences = new AndroidJavaClass("com.talvorix.shared.SharedPreferencesCommon");
+        }
 
+        protected override void Awake()
+        {
+            base.Awake();
             this.mSharedPreferences.CallStatic("Init", this.gameObject.name);
         }
 

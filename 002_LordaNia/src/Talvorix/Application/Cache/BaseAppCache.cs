@@ -19,7 +19,7 @@ namespace Talvorix.Application.Cache
 
         #region クラスイベント
 
-        void Awake()
+        protected virtual void Awake()
         {
             DontDestroyOnLoad(this.gameObject);
         }
