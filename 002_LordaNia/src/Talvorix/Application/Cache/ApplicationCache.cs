@@ -40,6 +40,11 @@ namespace Talvorix.Application.Cache
         /// </summary>
         private static IAppCache CreateInstance()
         {
+            if (UnityEngine.Application.platform != RuntimePlatform.Android)
+            {
+                return null;
+            }
+
             // String格納用のGameObject
             var obj = new GameObject("ApplicationCache");
 
