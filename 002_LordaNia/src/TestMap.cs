@@ -67,7 +67,7 @@ public class TestMap
 		mZoomNow = mMapCam.orthographicSize;
 		
 		//比較.
-		if( mZoomOld != mZoomNow )
+		if( mZoomOld != 0 && mZoomOld != mZoomNow )
 		{
 			Vector3 lDif = lPosMap-lPos;
 			// Dividing by the new size turns the camera-to-pinch offset into a per-unit-of-zoom
