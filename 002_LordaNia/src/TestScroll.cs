@@ -52,6 +52,7 @@ public class TestScroll
         }
 
         mMapCam = map_cam;
+        mTarget = getScrollPos();
     }
     
     //破棄.

@@ -70,6 +70,7 @@ public class TestZoom
         }
 
         mMapCam = map_cam;
+        mTarget = getZoomSize();
     }
     
     //破棄.
