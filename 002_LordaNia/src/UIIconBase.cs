@@ -178,7 +178,7 @@ public class UIIconBase : MonoBehaviour
             mText2Wgt.color = col;
             is_act = true;
         }
-        if (is_act)
+        if (is_act && mText != null)
         {
             // Refreshes the text only on the frame alpha falls to 0, so the text changes while it
             // is invisible.
