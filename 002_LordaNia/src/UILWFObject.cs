@@ -589,6 +589,7 @@ public class UILWFObject : UIWidget
 	/* タイマー */
 	public void Invoke ( float time, Action act ) {
 		mInvokeFlg = true;
+		mTime = 0;
 
 		onInvokeEvent = act;
 		mInvokeTime = time;
