@@ -146,6 +146,12 @@ public class UISpriteNumber : UIWidget{
 		// リストがなければ生成
 		if( mSprObjList == null ){
 			mSprObjList = new List<UISprite>();
+			// Digit children kept from an earlier session are taken back in index order.
+			Transform child = transform.Find( "SprNumber0" );
+			while( child != null && child.GetComponent<UISprite>() != null ){
+				mSprObjList.Add( child.GetComponent<UISprite>() );
+				child = transform.Find( "SprNumber" + mSprObjList.Count );
+			}
 		}
 		
 		// Digits draw one layer above this widget so they are not hidden behind it.
@@ -156,13 +162,19 @@ public class UISpriteNumber : UIWidget{
             // Digits are taken from the right, so index 0 is the ones place; a value with more
             // digits than mLength shows only its last mLength digits, e.g. 12345 with length 3
             // shows 345.
-            string numStr = mNumber.ToString();                
+            string numStr = Mathf.Abs(mNumber).ToString();
+            // A negative value gets a minus sprite left of the padded digits unless the sign
+            // style hides it, as in the unpadded form.
+            bool showMinus = 0 > mNumber && !( SIGN_STYLE.NONE == mSignStyle || SIGN_STYLE.PLUS == mSignStyle );
+            int drawCount = showMinus ? mLength + 1 : mLength;
 			// 桁数分
-			for( int i = 0; i < mLength; ++i){	
+			for( int i = 0; i < drawCount; ++i){	
                 string keyStr = string.Empty;
                 // Positions past the value's own digits are filled with "0"; 42 with length 4
                 // gives sprites 2,4,0,0.
-                if (numStr.Length <= i){
+                if (mLength <= i){
+                    keyStr = "m";
+                }else if (numStr.Length <= i){
                     keyStr = "0";
                 }else{
                     keyStr = numStr.Substring(numStr.Length - 1 - i, 1);
@@ -186,6 +198,11 @@ public class UISpriteNumber : UIWidget{
                 spr.spriteName = mSpriteBaseName + keyStr;
 				spr.depth     = depth;
 				spr.MakePixelPerfect();
+			}
+
+			// Sprites beyond the drawn count are hidden so earlier, longer draws do not remain.
+			for( int i = drawCount; i < mSprObjList.Count; ++i ){
+				mSprObjList[i].gameObject.SetActive(false);
 			}
 		}else{
 			
