@@ -203,7 +203,7 @@ public class UnitStateStrengthResult : IState<UnitScene> {
             add_lv++;
             // Reaching MaxLv stops the loop, hides the next-exp label, stops the sound and pins
             // the gauge full at next_exp 0.
-            if (LeaderHinf.dat.MaxLv <= next_lv + add_lv)
+            if (LeaderHinf.dat.MaxLv <= LeaderHinf.inf.level + add_lv)
             {
                 mExpLabel.SetActive(false);
                 CSoundManager.StopSe();
