@@ -226,9 +226,9 @@ public class UnitStateStrengthSelectFabric : IState<UnitScene> {
             // クリックユニットを知らべる
             for (int i = 0; i < hinfs.Count; i++)
             {
-                // After the list is built the remembered base unit is found by unique id, since
-                // its index may have changed.
-                if (UnitScene.UnitClickUniqId == hinfs[i].inf.unit_uniqid)
+                // After the list is built or sorted the base unit is found by its unique id, since
+                // its index may have changed; UnitClickUniqId is cleared once a material is clicked.
+                if (crr_hinf.inf.unit_uniqid == hinfs[i].inf.unit_uniqid)
                 {
                     CSingletonMonoBehaviour<UnitScene>.Instance.UnitClickIdx = i;
                     break;
