@@ -918,7 +918,7 @@ using SydeRel;
 		/// </summary>
 		public CriFsInstallRequest Install(string fileName)
 		{
-			string pathSource = System.IO.Path.Combine (mSourceDir, fileName);
+			string pathSource = string.Format ("{0}/{1}", mSourceDir, fileName);
 			string pathTarget = System.IO.Path.Combine (mTargetDir, fileName);
 
 			return CriFsUtility.Install (pathSource, pathTarget);
@@ -975,7 +975,7 @@ using SydeRel;
 				// The target keeps the plain name, so IsLoaded, CheckFile, DeleteFile and
 				// InitCriware find it under the constant file names.
 				string fileName2 = fileName + "?version=" + mSoundVersion;
-				string pathSource = System.IO.Path.Combine (mSourceDir, fileName2);
+				string pathSource = string.Format ("{0}/{1}", mSourceDir, fileName2);
 				string pathTarget = System.IO.Path.Combine (mTargetDir, fileName);
 
 				installRequest = CriFsUtility.Install (pathSource, pathTarget);
