@@ -28,22 +28,22 @@ namespace SydeRel
 				return 0;
 			}
 
-			int? numX = null;
-			int? numY = null;
+			string numX = null;
+			string numY = null;
 
 			var match = _regex.Match(xx);
 			if(match.Success)
 			{
 				xx = match.Groups[1].Value;
-				// A digit run too long for int makes Convert.ToInt32 throw OverflowException.
-				numX = Convert.ToInt32(match.Groups[2].Value);
+				// The digit run is kept as text without leading zeros, so a run of any length can be compared.
+				numX = match.Groups[2].Value.TrimStart('0');
 			}
 
 			match = _regex.Match(yy);
 			if(match.Success)
 			{
 				yy = match.Groups[1].Value;
-				numY = Convert.ToInt32(match.Groups[2].Value);
+				numY = match.Groups[2].Value.TrimStart('0');
 			}
 
 			// Prefixes are compared first; the numbers only matter when the prefixes are equal, so
@@ -72,7 +72,7 @@ namespace SydeRel
 
 					if(numX != null && numY != null)
 					{
-						num = numX - numY;
+						num = numX.Length != numY.Length ? numX.Length - numY.Length : string.CompareOrdinal(numX, numY);
 					}
 					else
 					{
