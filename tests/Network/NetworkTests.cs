@@ -101,7 +101,7 @@ namespace Tests.Network
 		}
 
 		/// <summary>recvPrepare's allow-list: user_create's 44 reaches TitleScene's handler; its 36, off the list, is refused
-		/// before the handler and the engine's onRetryWait opens the error window, which blanks the session; after its OK
+		/// before the handler and the engine's onRetryWait opens the error window, which blanks the session, and takes down the busy filter; after its OK
 		/// loads the title anew, a request gets ERROR_NOTIFY 7, which passes to the session-timeout window.</summary>
 		[Fact]
 		public void AResultOnTheAllowListReachesItsHandlerOneOffItOpensTheErrorWindow()
@@ -127,6 +127,8 @@ namespace Tests.Network
 					host.Frames(1);
 				}
 				Assert.True(host.Until("TOUCH_SCREEN"));
+				host.Frames(30);
+				Assert.Null(GameHost.Find("LoadingAnimation(Clone)"));
 
 				NetworkManager.Instance.Protocol.send_load();
 				Assert.True(Shows(host, "Your session has expired."));
