@@ -80,7 +80,7 @@ namespace HostTests
 		}
 
 		/// <summary>J32: the magic book list, the evolve materials and the event materials' list, then selling the sword the leader wears
-		/// for its price, with the game's warning; the sale takes it off the leader first.</summary>
+		/// for its price, with the game's warning; the sale takes it off the leader first. An item the client's master lacks is left out.</summary>
 		[Fact]
 		public void TheListsShowTheItemsAndSellingPaysTheirPrice()
 		{
@@ -88,6 +88,7 @@ namespace HostTests
 				Unit leader = Game.LeaderOf(a);
 				leader.Equip = a.Items.Single(i => i.Uniqid == 9003);
 				leader.Equip.EquipUnit = leader.Uniqid;
+				a.Items.Add(new Item { Uniqid = 9004, ItemId = 999999, Amount = 1 });
 			})) {
 				host.Click("ItemButton1");
 				host.Frames(20);
