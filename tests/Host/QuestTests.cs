@@ -132,6 +132,10 @@ namespace HostTests
 			using (GameHost host = Home(a => a.Player.Exp = 25)) {
 				Account a = Play.Player(host);
 				Depart(host);
+				// Two breaks into the first turn, the board's total link points are the two breaks' points, each counted once.
+				LacrymaManager board = LacrymaManager.Instance;
+				Play.Fight(host, () => board.GetLacrymaHistory().Count >= 2);
+				Assert.Equal(board.GetLacrymaHistory().Sum(h => h.mPointNum), board.GetTotalLacrymaPoint());
 				Play.Fight(host, () => State(BattleSceneManager.BATTLE_STATE.CHARA_PART) && BattleSceneManager.Instance.CharaStates.Any(u => u != null && u.GetIsSpGaugeMax()));
 				int unit = Array.FindIndex(BattleSceneManager.Instance.CharaStates, u => u != null && u.GetIsSpGaugeMax());
 				host.Click("Characterstates_" + unit);
