@@ -124,11 +124,14 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J18: the server's shipped banners load their images through WWW and a click follows the banner's link; the information button opens the news list.</summary>
+		/// <summary>J18: the server's shipped banners load their images through WWW (a third banner sharing the first's image too) and a click follows the banner's link; the information button opens the news list.</summary>
 		[Fact]
 		public void ABannerLeadsToItsSceneAndInformationOpensTheNews()
 		{
-			using (GameHost host = Play.Home()) {
+			using (GameHost host = Play.Returning()) {
+				host.Server.Game.Banners.Add(new Banner { ImageUrl = host.Server.Game.Banners[0].ImageUrl, LinkValue = "SHOP" });
+				Play.ToHome(host);
+				Assert.Equal(QuestScene.QUEST_STATE.HUB_SELECT, QuestScene.Instance.GetQuestState());
 				foreach (string image in new[] { "banner_gacha.png", "banner_shop.png" }) {
 					Assert.NotNull(QuestEventBannerManager.Instance.GetLoadedTexture(host.ServerUrl + "/FtbsData/Android/AssetBundle/Banner/" + image));
 				}
