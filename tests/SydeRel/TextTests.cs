@@ -44,7 +44,7 @@ namespace SydeRelTests
 				Assert.Equal(1, cmp.Compare("a1", "a01"));
 				Assert.Equal(0, cmp.Compare(null, ""));
 				Assert.True(cmp.Compare(null, "a") < 0);
-				Assert.Throws<OverflowException>(() => cmp.Compare("a99999999999", "a1"));
+				Assert.True(cmp.Compare("a99999999999", "a1") > 0);
 			}
 			finally
 			{
