@@ -109,6 +109,15 @@ namespace HostTests
 				Unit aren = a.Units[0], mira = Spare(host, 100100002);
 				ChooseStrengthen(host, aren, mira);
 				Assert.Equal(100, UnitScene.Instance.StrengthMoney);
+				host.Click("BtnSelect"); // back to the materials, the list sorted again: the base stays Aren
+				host.Frames(30);
+				host.Click("Sort");
+				host.Frames(30);
+				host.Click("Sort_1");
+				host.Frames(30);
+				host.Click("BtnOK");
+				host.Frames(30);
+				Assert.Equal(aren.Uniqid, UnitScene.Instance.GetUnitCrrHaveInfo().inf.unit_uniqid);
 				host.Click("BtnOK");
 				host.Until("BtnYes");
 				Assert.Contains("Rare units are among the materials.", GameHost.Screen());
