@@ -256,6 +256,7 @@ namespace HostTests
 				Assert.NotNull(TestCamera.getMap());
 				Assert.NotNull(TestCamera.getScroll());
 				Assert.NotNull(TestCamera.getZoom());
+				Assert.Equal(1f, camera.orthographicSize); // no zoom before a pinch
 				Vector3 before = camera.transform.position;
 				Engine.Press(new Vector2(270, 480));
 				for (int x = 250; x >= 150; x -= 20) {
