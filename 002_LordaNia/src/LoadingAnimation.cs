@@ -188,7 +188,7 @@ public class LoadingAnimation : SingletonTemplate<LoadingAnimation>
     //状態：開始アニメーション中
     private class StateInDoing : IState<LoadingAnimation>
     {
-		private float hoge;
+		private float mLastDeltaTime;
 		
         public void begin( LoadingAnimation that )
         {
@@ -207,7 +207,7 @@ public class LoadingAnimation : SingletonTemplate<LoadingAnimation>
 
         public  void update( LoadingAnimation that )
         {
-			hoge = Time.deltaTime;
+			mLastDeltaTime = Time.deltaTime;
         }
 
         public void end( LoadingAnimation that )
@@ -250,7 +250,7 @@ public class LoadingAnimation : SingletonTemplate<LoadingAnimation>
     //状態：終了
     private class StateOutDoing : IState<LoadingAnimation>
     {
-		private float hoge;
+		private float mLastDeltaTime;
 		
         public void begin( LoadingAnimation that )
         {
@@ -266,7 +266,7 @@ public class LoadingAnimation : SingletonTemplate<LoadingAnimation>
 
         public  void update( LoadingAnimation that )
         {
-			hoge = Time.deltaTime;
+			mLastDeltaTime = Time.deltaTime;
         }
 
         public void end( LoadingAnimation that )

@@ -156,10 +156,10 @@ public class MV_Model_DS2 : MonoBehaviour
 				Debug.Log("runtime:" + natsu.runtimeAnimatorController);
 				LoadGajeel = null;
 				
-				Object hoge = mGajeel.Load("AssetBundleData/Common/Async/Battle/3D/chara/chara_natsu00/natsu00_ORCtrl.overrideController");
+				Object loadedController = mGajeel.Load("AssetBundleData/Common/Async/Battle/3D/chara/chara_natsu00/natsu00_ORCtrl.overrideController");
 				// A direct cast, so it throws if the loaded object is not a
 				// RuntimeAnimatorController; a null load passes through and is logged as null.
-				RuntimeAnimatorController ao = (RuntimeAnimatorController)hoge;
+				RuntimeAnimatorController ao = (RuntimeAnimatorController)loadedController;
 				Debug.Log("runtime:"+ao);
 	
 			}

@@ -23,7 +23,7 @@ namespace SydeRelTests
 			}
 		}
 
-		class Engine2 : CFileAccessEngine
+		class RecordingFileAccessEngine : CFileAccessEngine
 		{
 			public List<string> Events = new List<string>();
 			public override void onConnectRetry(int count) { Events.Add("retry" + count); }
@@ -57,7 +57,7 @@ namespace SydeRelTests
 			Engine.Reset();
 			using (var http = new LocalHttp())
 			{
-				var engine = new Engine2();
+				var engine = new RecordingFileAccessEngine();
 				int answers = 0;
 				engine.access(http.Url + "none.txt", fa => { answers++; return true; });
 				Frames(20, engine.heartbeat);
