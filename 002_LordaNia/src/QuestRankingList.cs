@@ -274,7 +274,7 @@ public class QuestRankingList : IState<QuestScene>
 						obj = FTBSUtility.FindObject(setobj, "CharaIconSmall");
 						UnitInfo unit_info = UnitDataManager.GetInfo_PlayerSummaryToUnit(player_info);
 						UnitIcon unit_icon = UnitDataManager.SetupIcon(unit_info, obj);
-						unit_icon.SetLv((uint)player_info.leader_unit_level);
+						unit_icon.SetLv(player_info.leader_unit_level);
 						
 						//順位
 						obj = FTBSUtility.FindObject(setobj, "Rank");

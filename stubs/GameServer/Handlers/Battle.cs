@@ -70,12 +70,12 @@ namespace GameServer
 			foreach (Unit u in a.Teams[play.TeamIdx].Units.Select(id => a.Units.FirstOrDefault(x => x.Uniqid == id)).Where(u => u != null)) {
 				string[] master = Master.Row("cl_unit", u.UnitId);
 				u.Exp += unitExp;
-				uint level = Math.Min(Math.Max(1, Master.U(master, 8)), (uint)Master.Rows("cl_unit_exp")
+				uint level = Math.Min(Math.Max(1, Master.U(master, 8)), Master.Rows("cl_unit_exp")
 					.Where(r => r[0] == Master.U(master, 14).ToString() && double.Parse(r[2]) <= u.Exp).Select(r => Master.U(r, 1)).DefaultIfEmpty(1u).Max());
-				c.Push(2102, new { unit_uniqid = u.Uniqid.ToString(), exp = u.Exp });
+				c.Push(UnitCode.UNIT_EXP_UPDATE_R, new { unit_uniqid = u.Uniqid.ToString(), exp = u.Exp });
 				if (level != u.Level) {
 					u.Level = level;
-					c.Push(2101, new { unit_uniqid = u.Uniqid.ToString(), level });
+					c.Push(UnitCode.UNIT_LEVEL_UPDATE_R, new { unit_uniqid = u.Uniqid.ToString(), level });
 				}
 			}
 
@@ -108,16 +108,16 @@ namespace GameServer
 			}
 			if (newUnits.Count > 0) {
 				a.Units.AddRange(newUnits);
-				c.Push(2000, new { unit_info = newUnits.Select(u => u.Info).ToArray() });
+				c.Push(UnitCode.UNIT_INSERT_R, new { unit_info = newUnits.Select(u => u.Info).ToArray() });
 			}
 			if (newBook.Count > 0) {
-				c.Push(2500, new { unit_id = newBook.ToArray() });
+				c.Push(UnitCode.UNIT_BOOK_INSERT_R, new { unit_id = newBook.ToArray() });
 			}
 			foreach (var d in drops.Where(d => d.Type == DROP_ITEM)) {
 				Item have = a.Items.FirstOrDefault(i => i.ItemId == d.Id);
 				if (have != null && Master.Row("cl_item", d.Id)?[4] == "MAX") {
 					have.Amount += d.Amount;
-					c.Push(7010, new { item_uniqid = have.Uniqid.ToString(), amount = have.Amount });
+					c.Push(UnitCode.ITEM_AMOUNT_UPDATE_R, new { item_uniqid = have.Uniqid.ToString(), amount = have.Amount });
 				} else {
 					var item = new Item { Uniqid = NewId(), ItemId = d.Id, Amount = d.Amount };
 					a.Items.Add(item);
@@ -158,7 +158,7 @@ namespace GameServer
 			int tutorial = Array.FindIndex(Master.Rows("cl_quest").Take(TutorialQuestFlags.Length).ToArray(), r => Master.U(r, 0) == play.QuestId);
 			var clearRewards = new List<object>();
 			if (tutorial >= 0 && !p.Flags.Contains(FLAG_TUTORIAL_CLEAR) && p.Flags.Add(TutorialQuestFlags[tutorial])) {
-				c.Push(5111, new { flag_id = TutorialQuestFlags[tutorial], value = (byte)1 });
+				c.Push(PLAYER_FLAG_UPDATE_R, new { flag_id = TutorialQuestFlags[tutorial], value = (byte)1 });
 				// The last tutorial quest's clear reward is the stones of the tutorial's draw, cl_gacha's single PREMIUM row.
 				if (tutorial == TutorialQuestFlags.Length - 1) {
 					uint stones = Master.U(Master.Rows("cl_gacha").First(r => r[4] == "PREMIUM" && r[6] == "1"), 10);

@@ -69,7 +69,7 @@ namespace GameServer
 				Item stack = c.Account.Items.FirstOrDefault(i => i.ItemId == id && i.EquipUnit == 0 && Master.Row("cl_item", id)?[3] != "EQUIP");
 				if (stack != null) {
 					stack.Amount += amount;
-					c.Push(7010, new { item_uniqid = stack.Uniqid.ToString(), amount = stack.Amount });
+					c.Push(UnitCode.ITEM_AMOUNT_UPDATE_R, new { item_uniqid = stack.Uniqid.ToString(), amount = stack.Amount });
 				} else {
 					var item = new Item { Uniqid = NewId(), ItemId = id, Amount = amount };
 					c.Account.Items.Add(item);
@@ -79,9 +79,9 @@ namespace GameServer
 			case "UNIT":
 				var units = Enumerable.Range(0, (int)amount).Select(i => new Unit { Uniqid = NewId(), UnitId = id }).ToArray();
 				c.Account.Units.AddRange(units);
-				c.Push(2000, new { unit_info = units.Select(u => u.Info).ToArray() });
+				c.Push(UnitCode.UNIT_INSERT_R, new { unit_info = units.Select(u => u.Info).ToArray() });
 				if (c.Account.UnitBook.Add(id)) {
-					c.Push(2500, new { unit_id = new[] { id } });
+					c.Push(UnitCode.UNIT_BOOK_INSERT_R, new { unit_id = new[] { id } });
 				}
 				break;
 			case "MONEY":
@@ -92,7 +92,7 @@ namespace GameServer
 				break;
 			case "POINT":
 				p.FriendPoint += amount;
-				c.Push(5107, new { point_type = Player.POINT_FRIEND, amount = p.FriendPoint });
+				c.Push(GachaCode.PLAYER_POINT_UPDATE_R, new { point_type = Player.POINT_FRIEND, amount = p.FriendPoint });
 				break;
 			}
 		}
@@ -126,9 +126,9 @@ namespace GameServer
 			stack.Amount -= amount;
 			if (stack.Amount == 0) {
 				c.Account.Items.Remove(stack);
-				c.Push(7001, new { item_uniqid = new[] { stack.Uniqid.ToString() } });
+				c.Push(UnitCode.ITEM_REMOVE_R, new { item_uniqid = new[] { stack.Uniqid.ToString() } });
 			} else {
-				c.Push(7010, new { item_uniqid = stack.Uniqid.ToString(), amount = stack.Amount });
+				c.Push(UnitCode.ITEM_AMOUNT_UPDATE_R, new { item_uniqid = stack.Uniqid.ToString(), amount = stack.Amount });
 			}
 			return true;
 		}

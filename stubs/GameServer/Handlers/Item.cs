@@ -32,9 +32,9 @@ namespace GameServer
 			item.Amount -= Math.Min(amount, item.Amount);
 			if (item.Amount == 0) {
 				c.Account.Items.Remove(item);
-				c.Push(7001, new { item_uniqid = new[] { item.Uniqid.ToString() } });
+				c.Push(UnitCode.ITEM_REMOVE_R, new { item_uniqid = new[] { item.Uniqid.ToString() } });
 			} else {
-				c.Push(7010, new { item_uniqid = item.Uniqid.ToString(), amount = item.Amount });
+				c.Push(UnitCode.ITEM_AMOUNT_UPDATE_R, new { item_uniqid = item.Uniqid.ToString(), amount = item.Amount });
 			}
 		}
 

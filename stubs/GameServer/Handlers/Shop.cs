@@ -129,7 +129,7 @@ namespace GameServer
 				return;
 			}
 			a.ItemShopBought.TryGetValue(id, out uint bought);
-			uint held = (uint)a.Items.Where(i => i.ItemId == Master.U(set, 2)).Sum(i => (long)i.Amount);
+			uint held = (uint)a.Items.Where(i => i.ItemId == Master.U(set, 2)).Sum(i => i.Amount);
 			if (limit != 0 && bought + amount > limit) {
 				c.Result(ERROR_ITEM_SHOP_LIMIT_AMOUNT);
 				return;
