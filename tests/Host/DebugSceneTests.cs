@@ -7,7 +7,7 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>The debug and test scenes (J53-J63), loaded with the host's load after the start reached the title.</summary>
+	/// <summary>The debug and test scenes, loaded with the host's load after the start reached the title.</summary>
 	[Collection("Engine")]
 	public class DebugSceneTests
 	{

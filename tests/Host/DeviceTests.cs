@@ -11,7 +11,7 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>The device's side of the game: local notifications on suspend and resume (J51) and battle recording (J52), on the device's and Lobi's stand-ins.</summary>
+	/// <summary>The device's side of the game: local notifications on suspend and resume and battle recording, on the device's and Lobi's stand-ins.</summary>
 	[Collection("Engine")]
 	public class DeviceTests
 	{
@@ -88,7 +88,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J43 from the battle: the menu's option button opens the options panel without the recording row; a volume set there
+		/// <summary>From the battle: the menu's option button opens the options panel without the recording row; a volume set there
 		/// is saved and the back button returns to the battle menu.</summary>
 		[Fact]
 		public void TheBattleMenuOpensTheOptionsWithoutRecording()

@@ -12,11 +12,11 @@ namespace HostTests
 		public override int Next(int maxValue) => 0;
 	}
 
-	/// <summary>The events: event quests and rankings, the collection exchange, raid and MPF (J16, J17, J41, J42).</summary>
+	/// <summary>The events: event quests and rankings, the collection exchange, raid and MPF.</summary>
 	[Collection("Engine")]
 	public class EventTests
 	{
-		/// <summary>J42: the week's top (its image from the week's data), its ranking and rewards, the team select with no magic points (refilled for stones), then the battle, its result (score, high score, the rank-up past a rival) and home; a week that ends meanwhile shows the game's message.</summary>
+		/// <summary>The week's top (its image from the week's data), its ranking and rewards, the team select with no magic points (refilled for stones), then the battle, its result (score, high score, the rank-up past a rival) and home; a week that ends meanwhile shows the game's message.</summary>
 		[Fact]
 		public void MpfWeekRankingRewardsMagicPointsBattleAndResult()
 		{
@@ -85,7 +85,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J41: a quest cleared while the raid event runs makes a boss appear (the rolls made to hit), whose window leads to the raid: the boss list, its info and joiners, the team select with no raid points (refilled for stones), the battle whose damage fells the boss; then the raid ranking lists the damage, the rank rewards show and the boss's reward (its item set) is received once. Points spent elsewhere meanwhile (result 15) show the game's message. The helper, still in its tutorial, finds no boss.</summary>
+		/// <summary>A quest cleared while the raid event runs makes a boss appear (the rolls made to hit), whose window leads to the raid: the boss list, its info and joiners, the team select with no raid points (refilled for stones), the battle whose damage fells the boss; then the raid ranking lists the damage, the rank rewards show and the boss's reward (its item set) is received once. Points spent elsewhere meanwhile (result 15) show the game's message. The helper, still in its tutorial, finds no boss.</summary>
 		[Fact]
 		public void ARaidBossAppearsAfterAQuestAndIsFoughtToItsRewards()
 		{
@@ -170,7 +170,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J17: the event square lists the collection event; its quest's clear earns the stamps of the event's data (shown in the result's drops), which trade for a potion and for coins; without the stamps the trade's button takes no tap.</summary>
+		/// <summary>The event square lists the collection event; its quest's clear earns the stamps of the event's data (shown in the result's drops), which trade for a potion and for coins; without the stamps the trade's button takes no tap.</summary>
 		[Fact]
 		public void CollectionEventQuestEarnsStampsThatExchangeForPrizes()
 		{
@@ -209,7 +209,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J16: the collection event's quest clear earns its score as event points; the ranking lists them, the friends' ranking holds the player and the helper who took the result's friend request (and cleared the quest too), not a stranger, the rewards list the rank prizes and a reached milestone's reward is claimed.</summary>
+		/// <summary>The collection event's quest clear earns its score as event points; the ranking lists them, the friends' ranking holds the player and the helper who took the result's friend request (and cleared the quest too), not a stranger, the rewards list the rank prizes and a reached milestone's reward is claimed.</summary>
 		[Fact]
 		public void EventQuestPointsRankingFriendsAndAchievementReward()
 		{

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>The gacha (J33): from home's footer, the top's kinds, the premium banner's single and multi draws, the lineup page and the two refusals.</summary>
+	/// <summary>The gacha: from home's footer, the top's kinds, the premium banner's single and multi draws, the lineup page and the two refusals.</summary>
 	[Collection("Engine")]
 	public class GachaTests
 	{
@@ -140,7 +140,7 @@ namespace HostTests
 				Assert.Contains("label  " + UnitDataManager.CreateUnitData(a.Units.Last().UnitId).Name, GameHost.Screen());
 				Assert.Equal(5u, a.Player.FriendPoint);
 				Assert.Equal(5u, PlayerData.Instance.GetPoint(Player.POINT_FRIEND));
-				// Back on the rebuilt list the friend banner is centred again: a swipe back moves one banner, to the second (J33).
+				// Back on the rebuilt list the friend banner is centred again: a swipe back moves one banner, to the second.
 				host.Click("BackBtn");
 				host.Frames(60);
 				host.Run("drag 300 480 360 480");

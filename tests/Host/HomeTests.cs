@@ -5,7 +5,7 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>The returning player's login, the login bonus, the home screen, its header and banners, and the session's upkeep (J08, J12, J13, J14, J18, J50).</summary>
+	/// <summary>The returning player's login, the login bonus, the home screen, its header and banners, and the session's upkeep.</summary>
 	[Collection("Engine")]
 	public class HomeTests
 	{
@@ -38,7 +38,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J12: the daily, login and comeback bonuses of the events the server runs, the comeback screen, the pick-a-box screen and the calendar, then home; each reward lands in the present box, once a day.</summary>
+		/// <summary>The daily, login and comeback bonuses of the events the server runs, the comeback screen, the pick-a-box screen and the calendar, then home; each reward lands in the present box, once a day.</summary>
 		[Fact]
 		public void TheDayFirstLoginGivesTheBonusesOfTheRunningEvents()
 		{
@@ -69,7 +69,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J13: the entry chain's badges come from the server's state, the raid and MPF buttons show for their running events, the map shows its hubs as the quests open them, and a home button loads its scene and the footer's Home leads back to the hubs.</summary>
+		/// <summary>The entry chain's badges come from the server's state, the raid and MPF buttons show for their running events, the map shows its hubs as the quests open them, and a home button loads its scene and the footer's Home leads back to the hubs.</summary>
 		[Fact]
 		public void HomeShowsTheHubsAndBadgesAndItsButtonsLoadTheirScenes()
 		{
@@ -98,7 +98,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J14: the header shows the help ticker, the player's name, level, EXP to the next level, stamina with its recovery countdown and money; the leader
+		/// <summary>The header shows the help ticker, the player's name, level, EXP to the next level, stamina with its recovery countdown and money; the leader
 		/// icon's long press opens the unit detail; a footer button loads its scene.</summary>
 		[Fact]
 		public void TheHeaderShowsThePlayerAndItsButtonsLeadOn()
@@ -124,7 +124,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J18: the server's shipped banners load their images through WWW (a third banner sharing the first's image too) and a click follows the banner's link; the information button opens the news list.</summary>
+		/// <summary>The server's shipped banners load their images through WWW (a third banner sharing the first's image too) and a click follows the banner's link; the information button opens the news list.</summary>
 		[Fact]
 		public void ABannerLeadsToItsSceneAndInformationOpensTheNews()
 		{
@@ -157,7 +157,7 @@ namespace HostTests
 			Assert.Empty(host.Exceptions);
 		}
 
-		/// <summary>J50: outside battle the game pings the server every 60 s while its clock runs on from the server's time; when the server
+		/// <summary>Outside battle the game pings the server every 60 s while its clock runs on from the server's time; when the server
 		/// has ended the session, the ping's ERROR_NOTIFY shows the session timeout and OK goes back to the title.</summary>
 		[Fact]
 		public void TheMinutePingMeetsASessionTimeoutAndGoesBackToTheTitle()
@@ -171,7 +171,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J50: maintenance switched on mid-session with the host's command: the next request shows the maintenance window and OK goes back to the title.</summary>
+		/// <summary>Maintenance switched on mid-session with the host's command: the next request shows the maintenance window and OK goes back to the title.</summary>
 		[Fact]
 		public void MaintenanceMidSessionShowsItsWindowAndGoesBackToTheTitle()
 		{
@@ -183,7 +183,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J50: a request the server cannot answer brings the retry dialog; declining goes back to the title.</summary>
+		/// <summary>A request the server cannot answer brings the retry dialog; declining goes back to the title.</summary>
 		[Fact]
 		public void AnUnreachableServerOffersARetryAndNoGoesBackToTheTitle()
 		{

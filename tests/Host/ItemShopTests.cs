@@ -7,7 +7,7 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>Items, the shop, buying premium currency and the item shop (J32, J34, J35, J36), from the home screen's footer.</summary>
+	/// <summary>Items, the shop, buying premium currency and the item shop, from the home screen's footer.</summary>
 	[Collection("Engine")]
 	public class ItemShopTests
 	{
@@ -41,7 +41,7 @@ namespace HostTests
 			return host;
 		}
 
-		/// <summary>J32: a stamina potion from the special items, its popup clearing "new" first.</summary>
+		/// <summary>A stamina potion from the special items, its popup clearing "new" first.</summary>
 		[Fact]
 		public void APotionFromTheSpecialItemsRestoresStamina()
 		{
@@ -79,7 +79,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J32: the magic book list, the evolve materials and the event materials' list, then selling the sword the leader wears
+		/// <summary>The magic book list, the evolve materials and the event materials' list, then selling the sword the leader wears
 		/// for its price, with the game's warning; the sale takes it off the leader first. An item the client's master lacks is left out.</summary>
 		[Fact]
 		public void TheListsShowTheItemsAndSellingPaysTheirPrice()
@@ -130,7 +130,7 @@ namespace HostTests
 			return host;
 		}
 
-		/// <summary>J34: the lineup, a stamina refill and a unit box expansion, each for a stone.</summary>
+		/// <summary>The lineup, a stamina refill and a unit box expansion, each for a stone.</summary>
 		[Fact]
 		public void TheShopRefillsStaminaAndExpandsTheUnitBoxForStones()
 		{
@@ -179,7 +179,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J36: the item shop's lineup, a potion bought for two stones, its limit counting down.</summary>
+		/// <summary>The item shop's lineup, a potion bought for two stones, its limit counting down.</summary>
 		[Fact]
 		public void TheItemShopSellsAPotionForStones()
 		{
@@ -200,7 +200,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J35 up to the store: the birth year (the year list swiped on first the given times) and month, then the products; picks the first.</summary>
+		/// <summary>Buying, up to the store: the birth year (the year list swiped on first the given times) and month, then the products; picks the first.</summary>
 		static void AgeGateAndBuy(GameHost host, int swipes = 0, int year = 70)
 		{
 			host.Click("Item3");
@@ -216,7 +216,7 @@ namespace HostTests
 			host.Click("ShopUI_BillingPoint(Clone)/ScrollView/Grid/0/EntryButton");
 		}
 
-		/// <summary>J35 on the billing stand-in, which answers unpaid: the age gate is kept, the purchase fails with the game's message.</summary>
+		/// <summary>Buying on the billing stand-in, which answers unpaid: the age gate is kept, the purchase fails with the game's message.</summary>
 		[Fact]
 		public void AnUnpaidPurchaseEndsInTheGamesFailureMessage()
 		{
@@ -232,7 +232,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J35 with the test paying on the billing stand-in (MarkPaid) and the server taking the payment: the deposit credits the stones, as paid ones.</summary>
+		/// <summary>Buying with the test paying on the billing stand-in (MarkPaid) and the server taking the payment: the deposit credits the stones, as paid ones.</summary>
 		[Fact]
 		public void APaidPurchaseIsDepositedAsStones()
 		{
@@ -251,7 +251,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J35: a player of 13 (the year swiped to in the age gate) who spent 4900 yen this month may not pay 120 more (result 54): the buy-error dialog shows the month's spending.</summary>
+		/// <summary>A player of 13 (the year swiped to in the age gate) who spent 4900 yen this month may not pay 120 more (result 54): the buy-error dialog shows the month's spending.</summary>
 		[Fact]
 		public void TheMonthlyLimitShowsTheBuyErrorWithThisMonthsSpending()
 		{
@@ -270,7 +270,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J35's restore at login: a purchase the store paid but the server never took (its trans id saved, its receipt cached) is deposited before the game starts.</summary>
+		/// <summary>The purchase's restore at login: a purchase the store paid but the server never took (its trans id saved, its receipt cached) is deposited before the game starts.</summary>
 		[Fact]
 		public void ALeftOverPurchaseIsDepositedAtLogin()
 		{

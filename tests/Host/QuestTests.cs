@@ -9,8 +9,8 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>Quest select and departure (J15), the battle on the gem board (J19), its menu (J20), the continue after a defeat (J21),
-	/// the resume at login (J22), the result (J23) and the story scenes (J24), from the home screen of a returning player.</summary>
+	/// <summary>Quest select and departure, the battle on the gem board, its menu, the continue after a defeat,
+	/// the resume at login, the result and the story scenes, from the home screen of a returning player.</summary>
 	[Collection("Engine")]
 	public class QuestTests
 	{
@@ -54,7 +54,7 @@ namespace HostTests
 			return BattleSceneManager.Instance != null && BattleSceneManager.Instance.GetState() == state;
 		}
 
-		/// <summary>J15: the hub, the section, the quest list, the helper list from the server (the player who played last first) and the team;
+		/// <summary>The hub, the section, the quest list, the helper list from the server (the player who played last first) and the team;
 		/// quest_receive spends the quest's stamina and answers the battle plan, and the battle starts with the team and the helper.</summary>
 		[Fact]
 		public void AQuestWithAHelperSpendsStaminaAndStartsItsBattle()
@@ -83,7 +83,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J15: with too little stamina the quest offers the game's choices (shop, items, no) and sends nothing.</summary>
+		/// <summary>With too little stamina the quest offers the game's choices (shop, items, no) and sends nothing.</summary>
 		[Fact]
 		public void TooLittleStaminaOffersTheShopOrItems()
 		{
@@ -106,7 +106,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J15: with more units than the box holds the quest sends the player to make room (expand, strengthen or sell).</summary>
+		/// <summary>With more units than the box holds the quest sends the player to make room (expand, strengthen or sell).</summary>
 		[Fact]
 		public void AFullUnitBoxSendsThePlayerToMakeRoom()
 		{
@@ -122,7 +122,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J19: the first quest's battle played on the gem board to its clear, with a unit's special once its gauge is full (the tap on
+		/// <summary>The first quest's battle played on the gem board to its clear, with a unit's special once its gauge is full (the tap on
 		/// the unit plays its cut-in, then its attack); quest_clear grants the enemies' exp and money, the quest's player exp (level 2 starts
 		/// at cl_player_exp row 2's 30, as the header counts), the clear and the next quest from the server's state and master data. The
 		/// cleared quest stays listed with its clear mark and is played again.</summary>
@@ -168,7 +168,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J23: after the clear, the score with its stars and star reward, the drops, the units' exp, the mission the battle cleared
+		/// <summary>After the clear, the score with its stars and star reward, the drops, the units' exp, the mission the battle cleared
 		/// (quest_clear counts the enemies, the log's heat gauges and the coins) with its reward, then the friend request to the helper (friend_request)
 		/// and back home; the buttons and touches advance it. The helper, another player, paid its friend points.</summary>
 		[Fact]
@@ -197,7 +197,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J24: a quest with a story before it plays its story script in StoryScene, touches advance the text, and the
+		/// <summary>A quest with a story before it plays its story script in StoryScene, touches advance the text, and the
 		/// battle follows.</summary>
 		[Fact]
 		public void AQuestsStoryPlaysBeforeItsBattle()
@@ -226,7 +226,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J22: a battle left when the game closed is offered at the next login, resumes from battleinfo.dat and is won to the quest's clear.</summary>
+		/// <summary>A battle left when the game closed is offered at the next login, resumes from battleinfo.dat and is won to the quest's clear.</summary>
 		[Fact]
 		public void ABattleLeftWhenTheGameClosedResumesAtTheNextLogin()
 		{
@@ -277,7 +277,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J22: a battle left unfinished is offered at login; declining sends battle_end and goes home.</summary>
+		/// <summary>A battle left unfinished is offered at login; declining sends battle_end and goes home.</summary>
 		[Fact]
 		public void ABattleLeftUnfinishedIsOfferedAtLoginAndCanBeEnded()
 		{
@@ -295,7 +295,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J20: the battle menu's retire asks first, then quest_retire ends the quest on the server and leads home.</summary>
+		/// <summary>The battle menu's retire asks first, then quest_retire ends the quest on the server and leads home.</summary>
 		[Fact]
 		public void TheBattleMenuRetiresBackHome()
 		{
@@ -317,7 +317,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J21: the guardian at the third quest's last stage defeats the team; a touch brings the revive offer, and quest_continue spends
+		/// <summary>The guardian at the third quest's last stage defeats the team; a touch brings the revive offer, and quest_continue spends
 		/// its stones and revives the team (the billing currency, 3). With too few stones the offer opens the stone shop instead.</summary>
 		[Theory]
 		[InlineData(10u)]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>The present box, friends, missions and achievements (J37-J40), from the home screen.</summary>
+	/// <summary>The present box, friends, missions and achievements, from the home screen.</summary>
 	[Collection("Engine")]
 	public class SocialTests
 	{
@@ -41,7 +41,7 @@ namespace HostTests
 			Gift(8001, 2, 100001, 2, "Potions for you"), Gift(8002, 3, 0, 1000, "Coins for you"), Gift(8003, 1, 100100002, 1, "A new ally"),
 		};
 
-		/// <summary>J37: the list, one present received, then the rest at once (coins and a unit).</summary>
+		/// <summary>The list, one present received, then the rest at once (coins and a unit).</summary>
 		[Fact]
 		public void PresentsAreReceivedOneAndAll()
 		{
@@ -78,7 +78,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J37's delete: a present that would pass the item's stack cap may be deleted from the box.</summary>
+		/// <summary>A present that would pass the item's stack cap may be deleted from the box.</summary>
 		[Fact]
 		public void APresentPastTheStackCapIsDeletedOnRequest()
 		{
@@ -113,7 +113,7 @@ namespace HostTests
 			return host;
 		}
 
-		/// <summary>J38: the friend list; a favorite can't be removed until unmarked, then the friend is removed.</summary>
+		/// <summary>The friend list; a favorite can't be removed until unmarked, then the friend is removed.</summary>
 		[Fact]
 		public void FriendsAreMarkedFavoriteAndRemoved()
 		{
@@ -142,7 +142,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J38: a request received is accepted; one that came later is rejected.</summary>
+		/// <summary>A request received is accepted; one that came later is rejected.</summary>
 		[Fact]
 		public void RequestsReceivedAreAcceptedOrRejected()
 		{
@@ -168,7 +168,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J38: the recommended players, a request sent to one; a name nobody has shows the game's message; a search by ID finds the player.</summary>
+		/// <summary>The recommended players, a request sent to one; a name nobody has shows the game's message; a search by ID finds the player.</summary>
 		[Fact]
 		public void SearchesFindPlayersAndARequestIsSent()
 		{
@@ -199,7 +199,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J39: the mission board with progress; the quest mission reached at home is cleared and its reward given, and the mission
+		/// <summary>The mission board with progress; the quest mission reached at home is cleared and its reward given, and the mission
 		/// screen's check takes it off the board for the next mission of cl_mission.</summary>
 		[Fact]
 		public void TheMissionBoardShowsProgressAndClaimsAReachedMission()
@@ -225,7 +225,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J40: the unclaimed achievements with their progress; the one reached is claimed (its item set's coins) and moves to the received list.</summary>
+		/// <summary>The unclaimed achievements with their progress; the one reached is claimed (its item set's coins) and moves to the received list.</summary>
 		[Fact]
 		public void AReachedAchievementIsClaimedAndMovesToTheReceivedList()
 		{

@@ -16,7 +16,7 @@ namespace HostTests
 	{
 	}
 
-	/// <summary>The start (J01, J02): the host boots the game in-process against the server stand-in.</summary>
+	/// <summary>The start: the host boots the game in-process against the server stand-in.</summary>
 	[Collection("Engine")]
 	public class StartTests
 	{

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>The sub menu from the home screen's menu button (J43-J49), on the device's and the SDKs' stand-ins.</summary>
+	/// <summary>The sub menu from the home screen's menu button, on the device's and the SDKs' stand-ins.</summary>
 	[Collection("Engine")]
 	public class SubMenuTests
 	{
@@ -178,7 +178,7 @@ namespace HostTests
 			Assert.True(host.Until("window/ptn1/button1"));
 		}
 
-		/// <summary>J47 with a code issued as the start's --serial option gives it: an unknown code is refused, the issued one sends its item set to the present box once, and
+		/// <summary>The serial code, issued with the start's --serial option: an unknown code is refused, the issued one sends its item set to the present box once, and
 		/// a second use shows the game's message.</summary>
 		[Fact]
 		public void ASerialCodeSendsItsRewardToThePresentBoxOnce()

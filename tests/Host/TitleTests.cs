@@ -9,7 +9,7 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>The title's buttons and a new account (J03-J07, J09), against the server stand-in; the web views run on the
+	/// <summary>The title's buttons and a new account, against the server stand-in; the web views run on the
 	/// device's web view plug-in stand-in, which records the page it shows.</summary>
 	[Collection("Engine")]
 	public class TitleTests
@@ -159,7 +159,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>J07: a wrong invite code shows the game's message; a right one, during the invite event, creates the account and
+		/// <summary>A wrong invite code shows the game's message; a right one, during the invite event, creates the account and
 		/// puts the event's rewards in the present boxes of both players.</summary>
 		[Fact]
 		public void AWrongInviteCodeShowsTheMessageAndARightOneCreatesTheAccount()

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>The tutorial (J10): a new account from the name entry through the opening story and the starter choice to the
+	/// <summary>The tutorial: a new account from the name entry through the opening story and the starter choice to the
 	/// guided steps, which follow the step flags the server sets; a restart resumes at the step the flags say.</summary>
 	[Collection("Engine")]
 	public class TutorialTests

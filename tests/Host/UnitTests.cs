@@ -7,7 +7,7 @@ using Xunit;
 
 namespace HostTests
 {
-	/// <summary>The unit menu (J25-J31): from home's footer into UnitScene, each sub screen to its server function and result.</summary>
+	/// <summary>The unit menu: from home's footer into UnitScene, each sub screen to its server function and result.</summary>
 	[Collection("Engine")]
 	public class UnitTests
 	{
@@ -43,7 +43,7 @@ namespace HostTests
 			host.Click(icon.transform.parent.name + "/" + icon.name);
 		}
 
-		/// <summary>J25: a swipe on the team pages turns to the second team, whose leader is replaced; leaving sends it, now the main team.</summary>
+		/// <summary>A swipe on the team pages turns to the second team, whose leader is replaced; leaving sends it, now the main team.</summary>
 		[Fact]
 		public void TeamEditSendsTheChangedTeamWhenLeaving()
 		{

@@ -9,7 +9,7 @@ using Xunit;
 namespace SydeRelTests
 {
 	/// <summary>
-	/// Jobs that run engine frames; they share the engine's statics, so they run one at a time.
+	/// Tests that run engine frames; they share the engine's statics, so they run one at a time.
 	/// </summary>
 	[Collection("Engine")]
 	public class EngineTests
