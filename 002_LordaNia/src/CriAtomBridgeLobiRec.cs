@@ -24,7 +24,7 @@ public class CriAtomBridgeLobiRec : MonoBehaviour
 
     private void Awake()
     {
-        Beltelio.Lobi.SDK.LobiRecBridge.LobiRecDelegates = new CriAtomLobiRecDelegates();
+        Kayac.Lobi.SDK.LobiRecBridge.LobiRecDelegates = new CriAtomLobiRecDelegates();
         CriWareInitializer cri_ware_initializer = GameObject.FindObjectOfType<CriWareInitializer>();
         criAtomBridge_Setup_LOBIREC(cri_ware_initializer.atomConfig.outputSamplingRate);
     }

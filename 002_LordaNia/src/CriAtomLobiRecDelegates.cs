@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CriAtomLobiRecDelegates : Beltelio.Lobi.SDK.ILobiRecDelegates
+public class CriAtomLobiRecDelegates : Kayac.Lobi.SDK.ILobiRecDelegates
 {
     public void BeforeStartCapturingDelegate()
     {

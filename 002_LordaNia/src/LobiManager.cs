@@ -1,5 +1,5 @@
 using UnityEngine;
-using Beltelio.Lobi.SDK;
+using Kayac.Lobi.SDK;
 
 /// <summary>
 /// Wrapper around the Lobi recording and community plugin; one instance lives across scene loads.

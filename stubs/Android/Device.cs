@@ -14,7 +14,7 @@ namespace Android
 			WebViewPlugin.Open.Clear();
 			global::FB.Reset();
 			global::AdStorePlugin.Calls.Clear();
-			Beltelio.Lobi.SDK.LobiRecBridge.Reset();
+			Kayac.Lobi.SDK.LobiRecBridge.Reset();
 			UnityEngine.Caching.CleanCache();
 			UnityEngine.Handheld.PlayedMovies.Clear();
 		}

@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 using Android;
 
-namespace Beltelio.Lobi.SDK
+namespace Kayac.Lobi.SDK
 {
 	public interface ILobiRecDelegates
 	{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.Json;
 using Android;
-using Beltelio.Lobi.SDK;
+using Kayac.Lobi.SDK;
 using Host;
 using SydeRel;
 using UnityEngine;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Text.Json;
 using Android;
-using Beltelio.Lobi.SDK;
+using Kayac.Lobi.SDK;
 using Host;
 using UnityEngine;
 using UnityEngine.Hosting;

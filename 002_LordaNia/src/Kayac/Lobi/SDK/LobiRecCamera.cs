@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace Beltelio.Lobi.SDK {
+namespace Kayac.Lobi.SDK {
 
 	public class LobiRecCamera : MonoBehaviour {
 		

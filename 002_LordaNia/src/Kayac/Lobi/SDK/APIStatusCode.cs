@@ -1,4 +1,4 @@
-namespace Beltelio.Lobi.SDK
+namespace Kayac.Lobi.SDK
 {
 	public enum APIStatusCode
 	{		

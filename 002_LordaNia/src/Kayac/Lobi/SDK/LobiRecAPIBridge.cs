@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace Beltelio.Lobi.SDK {
+namespace Kayac.Lobi.SDK {
 	/// <summary>
 	/// Lobi rec API bridge.
 	/// </summary>
