@@ -134,13 +134,7 @@ public class Chara : CharaBase
 	public override void dead(System.Action endAct = null)
 	{
 		mMotion.SetBool("isDead", true);
-		playMotion("down", delegate() {
-			if (endAct != null) {
-				System.Action act = endAct;
-				endAct = null;
-				act();
-			}
-		});
+		playMotion("down", ()=>{ endAct.Call(); });
 	}
 
 	public override void win()
