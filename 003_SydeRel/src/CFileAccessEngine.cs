@@ -368,6 +368,9 @@ namespace SydeRel {
 		 */
 		public void cancelSend() {
 			if (mSm.getState() == (int)WWW_STATE.RETRY_WAIT) {
+				// The URL is released, so a later request for it is sent again; callers still
+				// waiting on it are answered when that one succeeds.
+				mAccessList.Remove(current.url);
 				setState(WWW_STATE.READY);
 			}
 		}

@@ -75,6 +75,28 @@ namespace SydeRelTests
 		}
 
 		[Fact]
+		public void CancelledDownloadIsSentAgainWhenRequestedLater()
+		{
+			Engine.Reset();
+			using (var http = new LocalHttp())
+			{
+				var engine = new CFileAccessEngine();
+				string url = http.Url + "late.txt";
+				engine.access(url, fa => true);
+				Frames(20, engine.heartbeat);
+				Assert.Equal(CFileAccessEngine.WWW_STATE.RETRY_WAIT, engine.getState());
+				engine.cancelSend();
+
+				http.Add("late.txt", "here");
+				string text = null;
+				engine.access(url, fa => { text = fa.www.text; return true; });
+				Frames(3, engine.heartbeat);
+				Assert.Equal("here", text);
+				Assert.Empty(engine.getAccessList());
+			}
+		}
+
+		[Fact]
 		public void DownloadWithoutTimeStampGivesUpAndReleasesItsUrl()
 		{
 			Engine.Reset();
