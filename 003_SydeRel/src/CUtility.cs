@@ -24,7 +24,7 @@ namespace SydeRel
 			/// <summary>
 			/// Values are code page numbers handed to Encoding.GetEncoding.
 			/// </summary>
-			ENCODE_SHIFT_JIS	= 0,						//Shift-JIS
+			ENCODE_SHIFT_JIS	= 932,						//Shift-JIS
 			ENCODE_EUC_JP		= 20932,					//EUC-JP
 			ENCODE_UTF_8		= 65001,					//UTF-8
 		}
@@ -56,6 +56,12 @@ namespace SydeRel
 		private static string				mCacheDir				= null;
 		private static string				mExternalFilesDir		= null;
 		private static string				mExternalCacheDir		= null;
+
+		static CUtility()
+		{
+			// .NET knows the Shift-JIS and EUC-JP code pages only through this provider.
+			Encoding.RegisterProvider( CodePagesEncodingProvider.Instance );
+		}
 
 
 		//===========================================================================================

@@ -145,6 +145,15 @@ namespace SydeRelTests
 		}
 
 		[Fact]
+		public void JapaneseEncodingsUseTheirOwnCodePages()
+		{
+			byte[] sjis = CUtility.string2Byte("あ", CUtility.ENCODE_TYPE.ENCODE_SHIFT_JIS);
+			Assert.Equal(new byte[] { 0x82, 0xA0 }, sjis);
+			Assert.Equal("あ", CUtility.byte2String(sjis, CUtility.ENCODE_TYPE.ENCODE_SHIFT_JIS));
+			Assert.Equal(new byte[] { 0xA4, 0xA2 }, CUtility.string2Byte("あ", CUtility.ENCODE_TYPE.ENCODE_EUC_JP));
+		}
+
+		[Fact]
 		public void SaveDataRoundTripsTheGamesSaveObjectsEncrypted()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "syderel_" + Guid.NewGuid(), "Data");
