@@ -134,8 +134,8 @@ public class PlayerData : SingletonTemplate<PlayerData>
 
             MasterPlayerExpData lv_data = PlayerData.Instance.GetData( Level );
             // Returns 0 when the current or next level is missing; GetData clamps to MaxPlayerLv,
-            // so at max level both lookups find the same row and the result is exactly next minus
-            // NowExp.
+            // so at max level both lookups find the same row and nothing is left, however far
+            // NowExp runs past it.
             if( lv_data == null ) return 0;
 
             uint past = lv_data.mExp;
@@ -146,7 +146,7 @@ public class PlayerData : SingletonTemplate<PlayerData>
             uint next = next_data.mExp;
             // Reduces to next minus NowExp. For example, with next at 500 and NowExp at 420, 80
             // remains.
-            return next - past - (NowExp - past);
+            return next == past ? 0 : next - past - (NowExp - past);
         }
     }
 
@@ -173,9 +173,8 @@ public class PlayerData : SingletonTemplate<PlayerData>
             uint next = next_data.mExp;
 
             // Clamped to the 0 to 1 range. For example, past 100, next 500 and NowExp 300 give
-            // 0.5. At max level next equals past, the divisor is 0, and the result depends on how
-            // Clamp01 handles the float infinity or NaN.
-            float result = Mathf.Clamp01( (float)( NowExp - past ) / (float)( next - past ) );
+            // 0.5. At max level next equals past and the gauge is full.
+            float result = next == past ? 1f : Mathf.Clamp01( (float)( NowExp - past ) / (float)( next - past ) );
 
             return result;
         }
@@ -359,8 +358,9 @@ public class PlayerData : SingletonTemplate<PlayerData>
 
         recoveryTime = diffTime % 3600;
 
-        // For example, with 4 points and 1400 seconds into the cycle this returns 2200 + 7200.
-        uint e = (6 - now) * 3600;
+        // Counts whole cycles for every point still missing after the next one arrives. For
+        // example, with 4 points and 1400 seconds into the cycle this returns 2200 + 3600.
+        uint e = (6 - now - 1) * 3600;
 
         return 3600 - recoveryTime + e;
     }

@@ -23,6 +23,22 @@ namespace HostTests
 			}
 		}
 
+		/// <summary>A player at the top level, with the exp that reaches it or more, sees the header's exp gauge full and nothing left to the next level.</summary>
+		[Theory]
+		[InlineData(1500)]
+		[InlineData(1600)]
+		public void AtTheTopLevelTheExpGaugeIsFullAndNothingIsLeft(double exp)
+		{
+			using (GameHost host = Play.Returning()) {
+				Play.Player(host).Player.Level = 10;
+				Play.Player(host).Player.Exp = exp;
+				Play.ToHome(host);
+				Assert.Equal(1f, AppManager.ExpGauge.value);
+				Assert.Equal("0", AppManager.ExpLabel.text);
+				Assert.Empty(host.Exceptions);
+			}
+		}
+
 		[Fact]
 		public void ASavedBattleOffersToResumeAndDecliningEndsItOnTheServer()
 		{
