@@ -252,9 +252,9 @@ public class UnitStateEquipSelectEquip : IState<UnitScene>
 	private void OpenItemWindow(GameObject clickObj)
 	{
 		ItemIcon iicon = clickObj.GetComponent<ItemIcon>();
-		// The change button appears only when the icon is flagged new. Otherwise the window only
-		// shows the item.
-		var prm_open_flag = iicon.IsNewActive() ? ItemWindow.OPEN_FLAG.EQUIP_CHG_BTN : ItemWindow.OPEN_FLAG.NONE;
+		// An icon flagged new opens with NEW_UPDATE, as the other item lists do, so viewing it
+		// clears the mark on the server; the Yes button is the equip button either way.
+		var prm_open_flag = iicon.IsNewActive() ? ItemWindow.OPEN_FLAG.NEW_UPDATE : ItemWindow.OPEN_FLAG.NONE;
 		SingletonTemplate<ItemWindow>.Instance.Open(mScene.UIFrontRootObject,
 			CSingletonMonoBehaviour<UnitScene>.Instance.mEquipCrrHaveInfo,
 			GetEquipCrrHaveInfo(),

@@ -295,5 +295,24 @@ namespace HostTests
 				Assert.Empty(host.Exceptions);
 			}
 		}
+
+		/// <summary>A new item picked for the unit: its window offers Equip, not Swap, and the view clears its new mark on the server.</summary>
+		[Fact]
+		public void ANewItemsWindowOffersEquipAndClearsItsNewMark()
+		{
+			using (GameHost host = Units((a, g) => a.Items.Add(new Item { Uniqid = g.NewId(), ItemId = 200600102, Amount = 1 }))) {
+				Item sword = Play.Player(host).Items.Last();
+				host.Click("Equip");
+				host.Frames(30);
+				ClickIcon(host, Spare(host, 100100002).Uniqid);
+				host.Frames(60);
+				host.Click("Icon_1");
+				host.Until("BtnYes");
+				host.Frames(30);
+				Assert.Contains("label  Equip\n", GameHost.Screen());
+				Assert.Equal(0, sword.IsNew);
+				Assert.Empty(host.Exceptions);
+			}
+		}
 	}
 }
