@@ -163,10 +163,11 @@ public class FadeManager : CSingletonMonoBehaviour<FadeManager>
 		// scaling that manager applies.
 		mFadeTimeCounter += TimeManager.deltaTime;
 		
-		// Lerp clamps t to 0..1, so once the counter passes mFadeTime alpha equals mEndAlpha
-		// exactly and the exact comparison below ends the fade. Example: time 0.5, start 1, end 0,
-		// counter 0.25 gives alpha 0.5. A time of 0 gives t as infinity or NaN on the first frame.
-		float alpha = Mathf.Lerp(mStartAlpha, mEndAlpha, (float)mFadeTimeCounter / (float)mFadeTime);
+		// Once the counter reaches mFadeTime alpha is mEndAlpha itself (Lerp at t 1 can miss a
+		// partial end such as 0.7 to 0.1 by a rounding step), so the exact comparison below ends
+		// the fade. Example: time 0.5, start 1, end 0, counter 0.25 gives alpha 0.5. A time of 0
+		// ends the fade on the first frame.
+		float alpha = (mFadeTimeCounter >= mFadeTime) ? mEndAlpha : Mathf.Lerp(mStartAlpha, mEndAlpha, (float)mFadeTimeCounter / (float)mFadeTime);
 		if(mFadeType == FADE_TYPE.COLOR) {
 			mDefaultFadeSprite.alpha = alpha;
 		}
@@ -250,6 +251,11 @@ public class FadeManager : CSingletonMonoBehaviour<FadeManager>
 	/// <param name="">Function.</param>
 	private void SetFadeIn(float time, CallbackAfterFade func)
 	{
+		// A fade-in uncovers the screen, so a visual left on by an earlier fade of another type is
+		// hidden here; the Start* call then turns on its own one.
+		mDefaultFadeSprite.gameObject.SetActive(false);
+		mFadeSprite.gameObject.SetActive(false);
+		mTexture.gameObject.SetActive(false);
 		SetFade(time, 1.0f, 0.0f, func);
 	}
 
@@ -333,8 +339,8 @@ public class FadeManager : CSingletonMonoBehaviour<FadeManager>
 		}
 
 		SetFadeIn(time, func);
-		// Only the visual for this fade type is turned on; a visual left active by an earlier fade
-		// of another type stays visible.
+		// Only the visual for this fade type is turned on; SetFadeIn has hidden any other one an
+		// earlier fade left active.
 		mTexture.gameObject.SetActive(true);
 		// addIndex defaults to -1 in the texture and sprite overloads but 0 in the colour ones;
 		// its meaning belongs to UIDepthManager.
