@@ -160,13 +160,14 @@ public class LwfObjectWrap : LWFObject
 		this.gameObject.layer = layer;
 		this.gameObject.name = this.mLwfName;
 
-		// Runs before any actions queued later, so mCreate is already true when those actions run.
-		// The caller's callback is appended after it.
-		this.mComplete += ( LWFObject lwfObject ) => {
+		// Put ahead of the actions queued before this call, so mCreate is already true when they
+		// run and a queued setPause or destroy is not undone by it. The caller's callback is
+		// appended after them.
+		this.mComplete = (Action<LWFObject>)(( LWFObject lwfObject ) => {
 			this.mCreate = true;
 
 			this.mIsPause = false;
-		};
+		}) + this.mComplete;
 		this.mComplete += loadCallback;
 
 		Func<string, byte[]> lwfDataCall = (string name) => {
