@@ -206,8 +206,8 @@ public class UISpriteNumber : UIWidget{
 			}
 		}else{
 			
-			// In this branch mNumber is stored back as its absolute value, so a negative input is
-			// lost after one redraw and later redraws show it as positive.
+			// The sign is written into numStr from the absolute value; mNumber keeps its sign, so
+			// later redraws and Number still see a negative input.
 			string numStr = mNumber.ToString();
 			
 			//表示するnameを決める
@@ -216,14 +216,14 @@ public class UISpriteNumber : UIWidget{
 				mNumber = Mathf.Abs(mNumber);
 				numStr = mNumber.ToString();
 			}else if ( 0 > mNumber ){
-				mNumber = Mathf.Abs(mNumber);
+				int absNumber = Mathf.Abs(mNumber);
 				// PLUS only hides the minus sign; MINUS or ALL shows it.
 				if( SIGN_STYLE.NONE == mSignStyle || SIGN_STYLE.PLUS == mSignStyle ){
-					numStr = mNumber.ToString();
+					numStr = absNumber.ToString();
 				}else{
 					// Written as "-" plus the absolute value so a sign sprite is always a separate
 					// character.
-					numStr = "-" + mNumber;
+					numStr = "-" + absNumber;
 				}
 			}else{
 				mNumber = Mathf.Abs(mNumber);
