@@ -991,8 +991,9 @@ using SydeRel;
 		/// Update drives the queued download one file per request. With no request it only raises
 		/// IsInstallDone. When a request finishes without error, the next file is started. Once
 		/// SetInstall reports an empty queue, the request is cleared, so IsInstallDone turns true
-		/// on the following frame. A finished request with an error stays in place, so the queue
-		/// stops and IsInstallDone stays false.
+		/// on the following frame. A finished request with an error is logged and cleared, which
+		/// ends the install with that file missing: IsInstallDone turns true, and CheckFile fails,
+		/// so the next start downloads again.
 		/// </summary>
 		void Update(){
 			if (installRequest == null) {
@@ -1006,6 +1007,9 @@ using SydeRel;
 					if( flag == true ){
 						installRequest = null;
 					}
+				} else {
+					Debug.LogError( "CSoundManager install: " + installRequest.error );
+					installRequest = null;
 				}
 			}
 		}

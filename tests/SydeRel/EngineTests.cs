@@ -202,6 +202,32 @@ namespace SydeRelTests
 		}
 
 		[Fact]
+		public void SoundInstallEndsWhenAFileFails()
+		{
+			Engine.Reset();
+			string saved = Engine.SaveFolder;
+			Engine.SaveFolder = Path.Combine(Path.GetTempPath(), "syderel_" + Guid.NewGuid());
+			try
+			{
+				using (var http = new LocalHttp())
+				{
+					http.Add("SoundData/voice.acb", "voice.acb");
+					CSoundManager sound = CSoundManager.Instance;
+					sound.InitPath(http.Url.TrimEnd('/'), "SoundData");
+					sound.Install();
+					Frames(8);
+					Assert.True(sound.IsInstallDone);
+					Assert.False(sound.CheckFile());
+				}
+			}
+			finally
+			{
+				Directory.Delete(Engine.SaveFolder, true);
+				Engine.SaveFolder = saved;
+			}
+		}
+
+		[Fact]
 		public void SoundFadeStepsLinearlyAndStopsAtTheClampedTarget()
 		{
 			Engine.Reset();
