@@ -38,8 +38,8 @@ public class FriendMenuRequestList : MonoBehaviour
 	}
 	public void SetScrollObj()
 	{
-		// Lists only received requests; this is a copy, so changes reach FriendManager only
-		// through SetFriendInfo.
+		// Lists only received requests; this is a copy holding FriendManager's own entries, so an
+		// entry changed here changes there, and a removal is made in friend_info too.
 		this.mFriendList = FriendManager.Instance.GetFriendReceiveList();
 		// Shows the cached friend_num, not this list's count, so accepting a request updates it
 		// through the increment below.
@@ -62,10 +62,10 @@ public class FriendMenuRequestList : MonoBehaviour
 					// Set before sending so the reply can apply the removal; a second tap before
 					// the reply replaces this handler.
 					this.onRecvApply = ()=>{
+						// The entry becomes a friend in FriendManager's list in place, so its other
+						// friends and requests stay.
+						this.mFriendList[dataIndex].status = (int)FRIEND_STATUS.FRIEND;
 						this.mFriendList.RemoveAt(dataIndex);
-						// Writes back only received requests, so friends and sent requests held in
-						// FriendManager are dropped.
-						FriendManager.Instance.SetFriendInfo(this.mFriendList.ToArray());
 						// One accept adds one friend, clamped at MaxFriend; for example 30 of 30
 						// stays 30.
 						FriendManager.Instance.friend_num = (int)Mathf.Clamp((FriendManager.Instance.friend_num + 1),0,PlayerData.Instance.MaxFriend);
@@ -84,8 +84,8 @@ public class FriendMenuRequestList : MonoBehaviour
 				sclrItem.onRejectBtnAct = ()=>{
 					this.onRecvReject = ()=>{
 						// Rejecting removes the entry but leaves friend_num unchanged.
+						FriendManager.Instance.friend_info.Remove(this.mFriendList[dataIndex]);
 						this.mFriendList.RemoveAt(dataIndex);
-						FriendManager.Instance.SetFriendInfo(this.mFriendList.ToArray());
 						this.SetScrollObj();
 					};
 					if(AppManager.IsNetOffline)

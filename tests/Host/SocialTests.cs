@@ -142,7 +142,7 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>A request received is accepted; one that came later is rejected.</summary>
+		/// <summary>A request received is accepted and joins the friend kept; one that came later is rejected, the friends kept.</summary>
 		[Fact]
 		public void RequestsReceivedAreAcceptedOrRejected()
 		{
@@ -159,11 +159,13 @@ namespace HostTests
 				Assert.Equal(Game.FRIEND_FRIEND, bram.Friends[me]);
 				host.Click("window/ptn1/button1");
 				Assert.Contains("Friends 2/" + me.Player.MaxFriend, GameHost.Screen());
+				Assert.Equal(new[] { "Aria", "Bram" }, FriendManager.Instance.GetFriendList().Select(f => f.player_summary_info.player_name));
 				host.Click("FriendRequest/RequestRejectBtn");
 				host.Frames(30);
 				Assert.False(me.Friends.ContainsKey(cleo));
 				Assert.False(cleo.Friends.ContainsKey(me));
 				Assert.DoesNotContain("Cleo", GameHost.Screen());
+				Assert.Equal(2, FriendManager.Instance.GetFriendList().Count);
 				Assert.Empty(host.Exceptions);
 			}
 		}
