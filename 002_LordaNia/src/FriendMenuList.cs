@@ -39,7 +39,8 @@ public class FriendMenuList : MonoBehaviour
 	}
 	public void SetScrollObj()
 	{
-		// This is a filtered copy, so every edit here must be written back through SetFriendInfo.
+		// This is a filtered copy holding FriendManager's own entries, so an entry changed here
+		// changes there, and a removal is made in friend_info too.
 		this.mFriendList = FriendManager.Instance.GetFriendList();
 		this.mFriendNumLabel.text = StringManager.Instance.GetString("FRIEND_MENU_FRIEND_NUM")+this.mFriendList.Count+"/"+PlayerData.Instance.MaxFriend;
 
@@ -87,10 +88,10 @@ public class FriendMenuList : MonoBehaviour
 						SystemWindow systemWindow = new SystemWindow();
 						systemWindow.Open(string.Empty,StringManager.Instance.GetString("FRIEND_DELETE"),()=>{
 							this.onRecvDelete = ()=>{
+								// Removed from FriendManager's list itself, so the sent and received
+								// requests held there stay.
+								FriendManager.Instance.friend_info.Remove(this.mFriendList[dataIndex]);
 								this.mFriendList.RemoveAt(dataIndex);
-								// This writes back only the friend-status entries, so the sent and
-								// received requests held in FriendManager are dropped.
-								FriendManager.Instance.SetFriendInfo(this.mFriendList.ToArray());
 								// Clamped to 0..MaxFriend; for example a count of 0 stays 0 after
 								// a deletion.
 								FriendManager.Instance.friend_num = (int)Mathf.Clamp((FriendManager.Instance.friend_num - 1),0,PlayerData.Instance.MaxFriend);

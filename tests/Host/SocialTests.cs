@@ -113,7 +113,7 @@ namespace HostTests
 			return host;
 		}
 
-		/// <summary>The friend list; a favorite can't be removed until unmarked, then the friend is removed.</summary>
+		/// <summary>The friend list; a favorite can't be removed until unmarked, then the friend is removed and the request received is kept.</summary>
 		[Fact]
 		public void FriendsAreMarkedFavoriteAndRemoved()
 		{
@@ -138,6 +138,7 @@ namespace HostTests
 				Assert.False(me.Friends.ContainsKey(aria));
 				Assert.False(aria.Friends.ContainsKey(me));
 				Assert.DoesNotContain("Aria", GameHost.Screen());
+				Assert.Equal("Bram", FriendManager.Instance.GetFriendReceiveList().Single().player_summary_info.player_name);
 				Assert.Empty(host.Exceptions);
 			}
 		}
