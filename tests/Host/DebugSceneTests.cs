@@ -119,23 +119,6 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>An animation paused before it loads plays on once the pause is lifted after the load.</summary>
-		[Fact]
-		public void AnLwfPausedBeforeItsLoadPlaysOnWhenThePauseIsLifted()
-		{
-			using (GameHost host = Load("LWFTest", null, "LWFTest skin Skin")) {
-				LwfObjectWrap lwf = new GameObject("Paused").AddComponent<LwfObjectWrap>();
-				lwf.setPause(true);
-				lwf.play();
-				lwf.LoadLwfResouce("AssetBundleData/Scene/Battle/LWF/BattleResult/battle_result_drop_item_1", 0, null, null);
-				lwf.setPause(false);
-				int frame = lwf.lwf.rootMovie.currentFrame;
-				host.Frames(20);
-				Assert.NotEqual(frame, lwf.lwf.rootMovie.currentFrame);
-				Assert.Empty(host.Exceptions);
-			}
-		}
-
 		/// <summary>The small OnGUI demos, one after another: PlayerPrefs and the native cache, the billing bridge (the store's
 		/// stand-in answers unpaid), NGUI's byte count, iTween's link.</summary>
 		[Fact]

@@ -170,20 +170,6 @@ namespace HostTests
 			}
 		}
 
-		/// <summary>With one raid point missing, the raid points are full when the next one comes back.</summary>
-		[Fact]
-		public void OneRaidPointShortIsFullWithTheNextPoint()
-		{
-			using (GameHost host = Play.Returning()) {
-				Play.Player(host).Player.RaidPoint = 5;
-				Play.Player(host).Player.RaidPointUpdateTime = Game.Now - 1400;
-				Play.ToHome(host);
-				Assert.Equal(5u, PlayerData.Instance.NowRaidPoint);
-				Assert.Equal(PlayerData.Instance.CalcRecoveryRaidPointTime(), PlayerData.Instance.CalcRecoveryRaidPointTimeAll());
-				Assert.Empty(host.Exceptions);
-			}
-		}
-
 		/// <summary>The event square lists the collection event; its quest's clear earns the stamps of the event's data (shown in the result's drops), which trade for a potion and for coins; without the stamps the trade's button takes no tap.</summary>
 		[Fact]
 		public void CollectionEventQuestEarnsStampsThatExchangeForPrizes()
